@@ -1,0 +1,5 @@
+namespace ZennoRix.Flashers {
+    public class ResultVersion {
+        public ZennoRix.Tools.FlashVer version;
+    }
+}

@@ -1,0 +1,5 @@
+namespace ZennoRix.Flashers {
+    public class ResultWrite {
+        public uint next_offset;
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace ZennoRix.Flashers
+{
+    public class FlasherException : Exception
+    {
+    }
+}

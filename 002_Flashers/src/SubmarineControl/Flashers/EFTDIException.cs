@@ -1,0 +1,6 @@
+using System;
+
+namespace ZennoRix.Flashers {
+    public class EFTDIException : Exception {
+    }
+}

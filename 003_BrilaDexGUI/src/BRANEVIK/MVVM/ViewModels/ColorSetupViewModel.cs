@@ -1,0 +1,37 @@
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Media;
+using GalaSoft.MvvmLight;
+using Microsoft.Win32;
+using BrilaDex.GUI.Constants;
+using BrilaDex.GUI.Core;
+using BrilaDex.GUI.Shared.Core;
+using BrilaDex.GUI.Shared.Models;
+using BrilaDex.GUI.Stores;
+
+namespace BrilaDex.GUI.ViewModels
+{
+    /// <summary>
+    /// ViewModel for the application Color Setup View
+    /// </summary>
+    public partial class ColorSetupViewModel : ViewModelBase
+    {
+        public void LoadMostRecentColor()
+        {
+            var _currentTheme = JLAFLBBMDLAPDODMCDPLIOLMJIOJNEDDEOBE.CurrentTheme;
+
+            var path = Path.Combine(PMConstants.ClientThemeDirectoryPath, _currentTheme.ThemeId);
+
+            if(Directory.Exists(path))
+            {
+                var files = new DirectoryInfo(path).GetFiles("*.txt");
+                var mostRecentFile = files.OrderByDescending(f => f.LastWriteTime).FirstOrDefault();
+                if (mostRecentFile != null)
+                {
+                    LoadColorFromFile(mostRecentFile.FullName);
+                }
+            }
+        }
+    }
+}

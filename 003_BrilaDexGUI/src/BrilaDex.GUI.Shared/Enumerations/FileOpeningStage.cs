@@ -1,0 +1,12 @@
+namespace BrilaDex.GUI.Enumerations
+{
+    /// <summary>
+    /// Opening file processing stage.
+    /// </summary>
+    public enum FileOpeningStage
+    {
+        Default,
+        Loading,
+        Processing
+    }
+}

@@ -1,0 +1,7 @@
+namespace BrilaDex.GUI.Enumerations
+{
+    internal enum UpdateOptions
+    {
+        None = 0
+    }
+}

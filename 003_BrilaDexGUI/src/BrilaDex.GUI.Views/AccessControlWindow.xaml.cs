@@ -1,0 +1,13 @@
+namespace BrilaDex.GUI.Views
+{
+    /// <summary>
+    ///     Interaction logic for AccessControlWindow.xaml
+    /// </summary>
+    public partial class AccessControlWindow
+    {
+        public AccessControlWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}

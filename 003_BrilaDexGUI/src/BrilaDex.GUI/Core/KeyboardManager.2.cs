@@ -1,0 +1,250 @@
+using BrilaDex.GUI.Abstract;
+using BrilaDex.GUI.Helpers;
+using BrilaDex.GUI.Models;
+using BrilaDex.GUI.Shared.Enumerations;
+using BrilaDex.GUI.Shared.Helpers;
+using BrilaDex.GUI.Shared.Models;
+using BrilaDex.GUI.Views;
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace BrilaDex.GUI.Core
+{
+    public partial class KeyboardManager : IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    {
+        private void EvaluateAction(Key k, bool modifier, bool pressed)
+        {
+            lock (JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB)
+            {
+                ControlAction action = new ControlAction();
+                bool changed = false;
+                if (pressed)
+                {
+                    if (modifier)
+                    {
+                        if (!MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Contains(k))
+                        {
+                            MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Add(k);
+                            changed = true;
+                        }
+                    }
+                    else if (LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.ContainsKey(k) && !DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Contains(k))
+                    {
+                        DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Add(k);
+                        KMHPKLBEJFLOMAINIPAELELOGMKBKADLFJLO = true;
+                        changed = true;
+                    }
+                }
+                else if (modifier)
+                {
+                    if (MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Contains(k))
+                    {
+                        MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Remove(k);
+                        changed = true;
+                    }
+                }
+                else
+                {
+                    if (!DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Contains(k))
+                    {
+                        return;
+                    }
+                    action.ActionID = LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC[k];
+                    action.Value = 0d;
+                    int i = 0;
+                    while (i < MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Count)
+                    {
+                        action.ModifierKeys = action.ModifierKeys | DGAELNJPFOPHPKFPFIMMJJDBFDGABNLHIFCC[MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB[i]];
+                        i++;
+                    }
+                    OnControlActionDone(action);
+                    DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Remove(k);
+                    if (DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Count == 0)
+                    {
+                        KMHPKLBEJFLOMAINIPAELELOGMKBKADLFJLO = false;
+                    }
+                    return;
+                }
+                if (!changed || !KMHPKLBEJFLOMAINIPAELELOGMKBKADLFJLO)
+                {
+                    return;
+                }
+                int j = 0;
+                while (j < DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Count)
+                {
+                    action.ActionID = LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC[DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB[j]];
+                    action.Value = 1d;
+                    int l = 0;
+                    while (l < MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Count)
+                    {
+                        action.ModifierKeys = action.ModifierKeys | DGAELNJPFOPHPKFPFIMMJJDBFDGABNLHIFCC[MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB[l]];
+                        l++;
+                    }
+                    OnControlActionDone(action);
+                    j++;
+                }
+            }
+        }
+
+        private bool EvaluateKeyUp(Key c)
+        {
+            bool result = false;
+            if (DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Contains(c))
+            {
+                EvaluateAction(c, false, false);
+                result = true;
+            }
+            else if (MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Contains(c))
+            {
+                EvaluateAction(c, true, false);
+                result = true;
+            }
+            return result;
+        }
+
+        private void HandleGestures(object container, out bool handled)
+        {
+            Button obj = container as Button;
+            if (obj != null && obj.IsDefault)
+            {
+                handled = false;
+                return;
+            }
+            if (container is Window)
+            {
+                handled = false;
+                return;
+            }
+            ContentControl cc = HelperMethods.FindVisualParent<ContentControl>(container as DependencyObject);
+            if (cc == null)
+            {
+                handled = true;
+                return;
+            }
+            FrameworkElement fe = cc.GetValue(AttachedProperties.DefaultFocusedElementProperty) as FrameworkElement;
+            if (fe == null)
+            {
+                HandleGestures(cc, out handled);
+                return;
+            }
+            fe.Focus();
+            handled = true;
+        }
+
+        private void HandlePreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            Key key = e.Key;
+            if (e.Key == Key.System)
+            {
+                key = e.SystemKey;
+            }
+            if (key.Equals(Key.F4) && e.KeyboardDevice.Modifiers.Equals(ModifierKeys.Alt))
+            {
+                e.Handled = false;
+                return;
+            }
+            if (key.Equals(Key.Escape))
+            {
+                if (OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.IsEditingGesture)
+                {
+                    e.Handled = false;
+                    return;
+                }
+                bool handled = true;
+                HandleGestures(e.OriginalSource, out handled);
+                e.Handled = handled;
+                return;
+            }
+            if (!OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.HotKeysAvailable)
+            {
+                return;
+            }
+            bool processed = false;
+            if (LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.ContainsKey(key))
+            {
+                MainWindow w = sender as MainWindow;
+                if (w != null)
+                {
+                    w.mainBackground.Focus();
+                }
+                EvaluateAction(key, false, true);
+                processed = true;
+                e.Handled = true;
+            }
+            if (!processed && DGAELNJPFOPHPKFPFIMMJJDBFDGABNLHIFCC.ContainsKey(key))
+            {
+                MainWindow w = sender as MainWindow;
+                if (w != null)
+                {
+                    w.mainBackground.Focus();
+                }
+                EvaluateAction(key, true, true);
+                processed = true;
+                e.Handled = true;
+            }
+            if (processed)
+            {
+                return;
+            }
+            foreach (AnyKeyGesture g in CKFGHLMAPMGLEHFADLCOIGGALKGCCPKAINAG)
+            {
+                if (g.Key.Equals(key) && g.Modifiers.Equals(e.KeyboardDevice.Modifiers))
+                {
+                    if (g.Type == ShortcutActionType.Execute && !e.IsRepeat)
+                    {
+                        foreach (KeyValuePair<CompositeID, KeyboardShortcutInfo> pair in PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE)
+                        {
+                            if (pair.Value.Gesture.Equals(g))
+                            {
+                                MainWindow w = sender as MainWindow;
+                                if (w != null)
+                                {
+                                    w.mainBackground.Focus();
+                                }
+                                ICommand command;
+                                if (PMEIHHAFFDCJAEFHMDNPHDNPINCNAHBOCBPM.TryGetValue(pair.Key, out command))
+                                {
+                                    command.Execute(null);
+                                }
+                                break;
+                            }
+                        }
+                    }
+                    else if (g.Type == ShortcutActionType.Hold)
+                    {
+                        foreach (KeyValuePair<CompositeID, KeyboardShortcutInfo> pair2 in PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE)
+                        {
+                            if (pair2.Value.Gesture.Equals(g))
+                            {
+                                PMEIHHAFFDCJAEFHMDNPHDNPINCNAHBOCBPM[pair2.Key].Execute(null);
+                                break;
+                            }
+                        }
+                    }
+                    break;
+                }
+            }
+            e.Handled = true;
+        }
+
+        private void HandlePreviewKeyUp(object sender, KeyEventArgs e)
+        {
+            if (!OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.HotKeysAvailable)
+            {
+                return;
+            }
+            Key key = e.Key;
+            if (e.Key == Key.System)
+            {
+                key = e.SystemKey;
+            }
+            if (EvaluateKeyUp(key))
+            {
+                e.Handled = true;
+            }
+        }
+    }
+}

@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.Ioc;
+using Microsoft.Practices.ServiceLocation;
+using Newtonsoft.Json.Linq;
+using BrilaDex.GUI.Abstract;
+using BrilaDex.GUI.Network;
+using BrilaDex.GUI.Persistence;
+using BrilaDex.GUI.Shared.Models;
+using BrilaDex.GUI.Shared.Models.UWP;
+using BrilaDex.GUI.ViewModels;
+using WPFFolderBrowser;
+using static BrilaDex.GUI.ViewModels.PreviewControlViewModel;
+using BrilaDex.GUI.Shared.Core;
+using System.Net;
+using BrilaDex.GUI.Shared.Models.CUDA;
+using BrilaDex.GUI.Shared.Core.FileTypeAnalysis;
+using BrilaDex.GUI.Views;
+using LicenseFormatter = BrilaDex.GUI.Shared.Models.License.LicenseFormatter;
+using License = BrilaDex.GUI.Shared.Models.License.License;
+
+namespace BrilaDex.GUI.Core
+{
+    public partial class MainCore
+    {
+        #region Instance registration methods helpers
+        /// <summary>
+        /// Unregisters the control action event publisher instances.
+        /// </summary>
+        public void UnregisterControlsUpdatedEventSubscriber(IControlsUpdatedEventSubscriber subscriber)
+        {
+            if (subscriber != null)
+                ControlsUpdated -= subscriber.ControlsUpdatedEventHandler;
+        }
+
+        /// <summary>
+        /// Unregisters the control action event publishers.
+        /// </summary>
+        void UnregisterControlsUpdatedEventSubscribers()
+        {
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<LicenseEditionInfoViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<KeyboardManager>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<AxisControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<FeedRateControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<GCodeControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<ManualControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<ProgramControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<mToolInfoControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<mProbingControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<RapidRateControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<SpindleControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<MainWindowViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<ConfigurationDataViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<ClientVisualState>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<PluginManager>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<ToolTableViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<mTubeDiamControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<mUserMacroControlViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<DiagnosticViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<SheetAlignmentViewModel>());
+            UnregisterControlsUpdatedEventSubscriber(SimpleIoc.Default.GetInstance<PreviewControlViewModel>());
+        }
+
+        /// <summary>
+        /// Registers the control action event subscriber instances.
+        /// </summary>
+        public void RegisterControlsUpdatedEventSubscriber(IControlsUpdatedEventSubscriber subscriber)
+        {
+            if (subscriber != null)
+                ControlsUpdated += subscriber.ControlsUpdatedEventHandler;
+        }
+
+        /// <summary>
+        /// Unregisters the control action event publisher instances.
+        /// </summary>
+        public void UnregisterControlActionEventPublisher(IControlActionEventPublisher publisher)
+        {
+            if (publisher != null)
+                publisher.ControlActionDone -= ControlActionEventHandler;
+        }
+
+        /// <summary>
+        /// Unregisters the control action event publishers.
+        /// </summary>
+        void UnregisterControlActionEventPublisers()
+        {
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<KeyboardManager>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<AxisControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<FeedRateControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<GCodeControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<ManualControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<ProgramControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<mToolInfoControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<mProbingControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<RapidRateControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<SpindleControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<MainWindowViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<ConfigurationDataViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<PluginManager>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<ToolTableViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<mTubeDiamControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<mUserMacroControlViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<DiagnosticViewModel>());
+            UnregisterControlActionEventPublisher(SimpleIoc.Default.GetInstance<SheetAlignmentViewModel>());
+        }
+
+        /// <summary>
+        /// Registers the control action event publisher instances.
+        /// </summary>
+        public void RegisterControlActionEventPublisher(IControlActionEventPublisher publisher)
+        {
+            if (publisher != null)
+                publisher.ControlActionDone += ControlActionEventHandler;
+        }
+
+        #endregion Instance initialization helpers
+
+        #region Core initialization
+
+        /// <summary>
+        /// Initializes the core instance.
+        /// </summary>
+        private void InitializeCore(IPAddress ip, int cmdPort, int cmdReconnectInterval)
+        {
+            LogCoordinator.Info("attempting to connect with the default command port #");
+
+            if (!Closing)
+            {
+                if (HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.FileLoaded)
+                {
+                    //close the current file to make sure the preview opens fresh.
+                    CloseCurrentFile();
+                }
+
+                registerPreViewTimer();
+
+                // create the command port to read/write commands
+                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN = new BrilaDexCommandPortImp(ip, cmdPort, cmdReconnectInterval);
+
+                // create data parser to parse buffer from the command connection
+                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL = new InputDataParser();
+
+                BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC = new CommandDispatcher();
+
+                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.NotificationSent += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<string>>(HandleNotifications);
+                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.ParsedDataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<BrilaDex.GUI.Models.ParsedData>>(HandleParsedData);
+
+                // register events for command connection status changes
+                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.ConnectionEstablished += OnServerIsAlive;
+
+                // register the command data handler when data arrives from the device.
+                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.DataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<byte[]>>(OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.HandleRawInputData);
+                BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.DataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<byte[]>>(PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.SendData);
+
+                if (BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ != null)
+                    BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ = null;
+
+                // start the command connection
+                BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ = new Task(PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.Connect);
+                BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ.ContinueWith(o => { }, TaskContinuationOptions.OnlyOnFaulted);
+                BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ.Start();
+            }
+        }
+        #endregion Core initialization
+
+        #region Event handlers
+
+        /// <summary>
+        /// Called when the connection state of the briladex command port changes.
+        /// </summary>
+        private void OnServerIsAlive(object sender, ConnectionStatusEventArgs e)
+        {
+            if (e.Status == ConnectionStatus.Connected)
+            {
+                LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available = true;
+                if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed != null && LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed.Count() > 0)
+                {
+                    NewControlActionHandler(new BrilaDex.GUI.Shared.Models.ControlAction(PMID.LoadedModuleID,
+                        (int)OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.LoadedModuleGeneric, "", BrilaDex.GUI.Shared.Enumerations.CMDModifiers.None));
+                    ExecuteSubscribeAction();
+                }
+                OnServerConnected(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available);
+            }
+            else
+            {
+                LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available = false;
+                if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed != null && LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed.Count() > 0)
+                    OnControlsUpdated(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed);
+                InitializeCore(SrvIP, CmdPort, CmdReconnectInterval);
+            }
+
+            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available && !HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.FileLoaded && JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC != null)
+                LoadFileAtStartup();
+        }
+
+        /// <summary>
+        /// Handles the control action started.
+        /// </summary>
+        private void ControlActionStarted(object sender, BrilaDex.GUI.Shared.Models.EventArgs<ControlAction> data)
+        {
+            if (data.Data.ControlID.Equals(PMID.BtnMCoordID))
+            {
+                OnControlsUpdated(new HashSet<CompositeID>() { PMID.BtnMCoordID });
+            }
+
+            NewControlActionHandler(data.Data);
+        }
+
+        /// <summary>
+        /// Handler called with new control actions.
+        /// </summary>
+        private void NewControlActionHandler(ControlAction data)
+        {
+            var type = data.ControlID.ControlType;
+            switch (type)
+            {
+                case BrilaDex.GUI.Shared.Enumerations.PMControlType.Text:
+                    LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.SetStringValue(data.ControlID, data.StringValue);
+                    LogCoordinator.Info(string.Format("Data bind requested for {0} {1} value: {2}", type,
+                                        data.ControlID.ControlIdentifierSpecString, data.StringValue));
+                    BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendText(data);
+                    break;
+                case BrilaDex.GUI.Shared.Enumerations.PMControlType.Button:
+                case BrilaDex.GUI.Shared.Enumerations.PMControlType.Toggle:
+                    LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.SetValue(data.ControlID, data.NumericValue);
+                    LogCoordinator.Info(string.Format("Data bind requested for {0} {1} value: {2}", type,
+                                        data.ControlID.ControlIdentifierSpecString, data.NumericValue));
+                    BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendCommand(data);
+                    break;
+                case BrilaDex.GUI.Shared.Enumerations.PMControlType.Value:
+                    LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.SetValue(data.ControlID, data.NumericValue);
+                    LogCoordinator.Info(string.Format("Cmd data bind requested for {0} {1} value: {2}. Command issued from source: {3}",
+                                        type, data.ControlID.ControlIdentifierSpecString, data.NumericValue, data.Issuer));
+                    BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendValue(data);
+                    break;
+                default:
+                    return;
+            }
+        }
+
+        #endregion Event handlers
+
+        #region Helpers
+
+        /// <summary>
+        /// Executes the subscribe command to configure briladex communication
+        /// </summary>
+        public void ExecuteSubscribeAction()
+        {
+            var subscribeAction = GenerateSubscribeAction(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed);
+            BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendSubscribeCommand(subscribeAction);
+        }
+
+        /// <summary>
+        /// Sends a notification built from the given state and message to the device.
+        /// </summary>
+        internal void SendNotification(bool state, string message)
+        {
+            BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendNotification(GenerateNotification(state, message));
+        }
+        #endregion
+    }
+}

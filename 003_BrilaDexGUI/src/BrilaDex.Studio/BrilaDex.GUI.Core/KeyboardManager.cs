@@ -1,0 +1,8 @@
+using BrilaDex.GUI.Abstract;
+
+namespace BrilaDex.GUI.Core
+{
+  public partial class KeyboardManager : IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+  {
+  }
+}

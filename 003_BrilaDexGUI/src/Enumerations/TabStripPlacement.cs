@@ -1,0 +1,11 @@
+namespace BrilaDex.GUI.Enumerations
+{
+    public enum TabStripPlacement
+    {
+        Auto,
+        Left,
+        Top,
+        Right,
+        Bottom,
+    }
+}

@@ -1,0 +1,38 @@
+namespace BrilaDex.GUI.Enumerations
+{
+    public enum ToolNumbers
+    {
+        Tool_0,
+        Tool_1,
+        Tool_2,
+        Tool_3,
+        Tool_4,
+        Tool_5,
+        Tool_6,
+        Tool_7,
+        Tool_8,
+        Tool_9,
+        Tool_10,
+        Tool_11,
+        Tool_12,
+        Tool_13,
+        Tool_14,
+        Tool_15,
+        Tool_16,
+        Tool_17,
+        Tool_18,
+        Tool_19,
+        Tool_20,
+        Tool_21,
+        Tool_22,
+        Tool_23,
+        Tool_24,
+        Tool_25,
+        Tool_26,
+        Tool_27,
+        Tool_28,
+        Tool_29,
+        Tool_30,
+        Tool_31,
+    }
+}

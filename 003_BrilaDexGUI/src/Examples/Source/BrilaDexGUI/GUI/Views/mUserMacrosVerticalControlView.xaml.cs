@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+
+using GalaSoft.MvvmLight.Messaging;
+using BrilaDex.GUI.Messages;
+using BrilaDex.GUI.ViewModel;
+
+namespace BrilaDex.GUI.Views
+{
+    /// <summary>
+    /// User macro control interaction logic
+    /// </summary>
+    public partial class mUserMacrosVerticalControlView : System.Windows.Controls.UserControl
+    {
+        public mUserMacrosVerticalControlView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

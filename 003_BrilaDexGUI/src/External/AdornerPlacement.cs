@@ -1,0 +1,8 @@
+namespace BrilaDex.GUI.External
+{
+    public enum AdornerPlacement
+    {
+        Inside,
+        Outside,
+    }
+}

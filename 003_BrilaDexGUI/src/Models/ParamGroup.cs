@@ -1,0 +1,15 @@
+namespace BrilaDex.GUI.Models
+{
+    public enum ParamGroup : byte
+    {
+        Unknown,
+        WorkPlane,
+        LengthUnit,
+        CutterRadius,
+        CoordSystem,
+        PathMode,
+        ModalMotionMode,
+        LinePositionMode,
+        ArcPositionMode,
+    }
+}

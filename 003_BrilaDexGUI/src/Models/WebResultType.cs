@@ -1,0 +1,11 @@
+using System;
+
+namespace BrilaDex.GUI.Models
+{
+    public enum WebResultType : byte
+    {
+        Unknown,
+        Version,
+        ReleaseNotes,
+    }
+}

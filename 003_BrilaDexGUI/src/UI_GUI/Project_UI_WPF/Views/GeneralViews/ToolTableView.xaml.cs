@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+using BrilaDex.GUI.Views;
+using BrilaDex.GUI.ViewModels;
+using BrilaDex.GUI.Shared.ViewModels.MachineViewModels;
+
+namespace BrilaDex.GUI.Views
+{
+    /// <summary>
+    /// Interaction logic for ToolTableView.xaml
+    /// </summary>
+    public partial class ToolTableView : Window
+    {
+        public ToolTableView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows.Controls;
+using System.Windows;
+using BrilaDex.GUI.Shared.Model;
+using BrilaDex.GUI.Shared.ViewModel;
+
+namespace BrilaDex.GUI.Oxyfuel.Views
+{
+  public partial class mwStatusBar : System.Windows.Controls.UserControl
+  {
+
+
+    #region Constructors
+
+    public mwStatusBar()
+    {
+      InitializeComponent();
+    }
+
+    #endregion Constructors
+
+
+
+  }
+}

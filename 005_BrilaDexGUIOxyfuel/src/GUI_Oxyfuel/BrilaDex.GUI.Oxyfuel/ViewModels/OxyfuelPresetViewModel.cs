@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using GalaSoft.MvvmLight;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Input;
+using Microsoft.Win32;
+using Microsoft.Practices.ServiceLocation;
+
+using GalaSoft.MvvmLight.Command;
+using BrilaDex.GUI.ViewModels;
+using BrilaDex.GUI.External;
+using BrilaDex.GUI.Core;
+using BrilaDex.GUI.Models;
+using BrilaDex.GUI.Controls;
+using BrilaDex.GUI.Shared.Models;
+
+using BrilaDex.GUI.Oxyfuel.Models;
+
+using BrilaDex.GUI.Models.Messages;
+
+namespace BrilaDex.GUI.Oxyfuel.ViewModels
+{
+    public partial class OxyfuelPresetViewModel : ViewModelBase
+    {
+        #region EventHandler
+
+        public event EventHandler SelectedPresetChanged;
+        public event EventHandler PresetLibraryImported;
+        public EventHandler<EventArgs<List<Enum>>> ReplaceParametersHandler { get { return _ReplaceParametersHandler; } }
+        public EventHandler<SettingsUpdatedEventArgs> SettingsUpdatedEventHandler { get { return _SettingsUpdatedEventHandler; } }
+
+        #region WindowEvenHandlers & Commands
+        public ICommand LoadedLibraryWindowCommand
+        {
+            get { return _LoadedLibraryWindowCommand ?? (_LoadedLibraryWindowCommand = new RelayCommand<RoutedEventArgs>(OnLibraryWindowLoaded)); }
+        }
+        public ICommand UnloadedLibraryWindowCommand
+        {
+            get { return _UnloadedLibraryWindowCommand ?? (_UnloadedLibraryWindowCommand = new RelayCommand(OnLibraryWindowUnloaded)); }
+        }
+
+        public ICommand ImportCommand
+        {
+            get { return _ImportCommand ?? (_ImportCommand = new RelayCommand(Import)); }
+        }
+        public ICommand ExportCommand
+        {
+            get { return _ExportCommand ?? (_ExportCommand = new RelayCommand(Export)); }
+        }
+
+        public ICommand SelectCommand
+        {
+            get { return _SelectCommand ?? (_SelectCommand = new RelayCommand<object>(Select)); }
+        }
+        public ICommand CancelCommand
+        {
+            get { return _CancelCommand ?? (_CancelCommand = new RelayCommand<object>(Cancel)); }
+        }
+        #endregion
+        #endregion
+
+        #region Field
+        readonly EventHandler<EventArgs<List<Enum>>> _ReplaceParametersHandler;
+        readonly EventHandler<SettingsUpdatedEventArgs> _SettingsUpdatedEventHandler;
+
+        FrameworkElement _PresetLibraryWindow;
+
+        readonly ResourceDictionary _Theme;
+        readonly ResourceDictionary _Locale;
+        readonly PmControls _Controls;
+
+        readonly ClientVisualState _VisualState;
+        readonly ConfigurationDataViewModel _Config;
+        readonly ParametersViewModel Params;
+        readonly PreheatViewModel PreheatParameters;
+        readonly CuttingViewModel CuttingParameters;
+        readonly RawDataManager _RawDataManager;
+        readonly AccessControlViewModel _AccessControl;
+
+        OxyfuelPresetApplyForEachViewModel _PresetApplyForEachVM;
+
+        OxyPreset _SelectedPreset;
+        ObservableSortedList<OxyPreset> _PresetLibrary;
+        public List<string> PresetNames
+        {
+            get { return _PresetLibrary?.Select(p => p.Name).ToList(); }
+        }
+
+        string _Input;
+        string _OldPresetName;
+        bool _IsReadyToTransition;
+        bool _IsInMainScreen;
+        bool _IsInCreateCopyScreen;
+
+        ICommand _LoadedLibraryWindowCommand;
+        ICommand _UnloadedLibraryWindowCommand;
+        ICommand _ImportCommand;
+        ICommand _ExportCommand;
+        ICommand _SelectCommand;
+        ICommand _CancelCommand;
+        ICommand _PresetSelectionChangedCommand;
+        ICommand _PresetLbToFirstLineCommand;
+        ICommand _PresetLbLineUpCommand;
+        ICommand _PresetLbLineDownCommand;
+        ICommand _PresetLbToLastLineCommand;
+        ICommand _PresetDeleteCommand;
+        ICommand _PresetCreateEmptyCommand;
+        ICommand _PresetSaveCommand;
+        ICommand _PresetCreateCopyCommand;
+        ICommand _ShowPresetApplyForEachWindowCommand;
+        ICommand _PresetNameTextBoxGotFocusCommand;
+        ICommand _PresetNameTextBoxLostFocusCommand;
+        ICommand _PresetTextBoxEditNameValueEnteredCommand;
+        ICommand _PresetNewNameBoxTextChangedCommand;
+        ICommand _PresetNewNameBoxLostFocusCommand;
+        ICommand _PresetNewNameBoxValueEnteredCommand;
+        ICommand _PlusCommand;
+        ICommand _MinusCommand;
+        #endregion
+
+        #region AvailableParameters & GetAndSet
+        readonly ObservableCollection<string> available;
+        #endregion
+
+        #region LibraryWindow Commands
+        public ICommand PresetSelectionChangedCommand
+        {
+            get { return _PresetSelectionChangedCommand ?? (_PresetSelectionChangedCommand = new RelayCommand(OnPresetSelectionChanged)); }
+        }
+        public ICommand PresetLbToFirstLineCommand
+        {
+            get { return _PresetLbToFirstLineCommand ?? (_PresetLbToFirstLineCommand = new RelayCommand<ListBox>(PresetLbToFirstLine)); }
+        }
+        public ICommand PresetLbLineUpCommand
+        {
+            get { return _PresetLbLineUpCommand ?? (_PresetLbLineUpCommand = new RelayCommand<ListBox>(PresetLbLineUp)); }
+        }
+        public ICommand PresetLbLineDownCommand
+        {
+            get { return _PresetLbLineDownCommand ?? (_PresetLbLineDownCommand = new RelayCommand<ListBox>(PresetLbLineDown)); }
+        }
+        public ICommand PresetLbToLastLineCommand
+        {
+            get { return _PresetLbToLastLineCommand ?? (_PresetLbToLastLineCommand = new RelayCommand<ListBox>(PresetLbToLastLine)); }
+        }
+
+        public ICommand PresetDeleteCommand
+        {
+            get { return _PresetDeleteCommand ?? (_PresetDeleteCommand = new RelayCommand(DeletePreset)); }
+        }
+        public ICommand PresetSaveCommand
+        {
+            get { return _PresetSaveCommand ?? (_PresetSaveCommand = new RelayCommand(SavePreset)); }
+        }
+        public ICommand PresetCreateEmptyCommand
+        {
+            get { return _PresetCreateEmptyCommand ?? (_PresetCreateEmptyCommand = new RelayCommand<string>(CreateEmptyPreset)); }
+        }
+        public ICommand PresetCreateCopyCommand
+        {
+            get { return _PresetCreateCopyCommand ?? (_PresetCreateCopyCommand = new RelayCommand(CreateCopyPreset)); }
+        }
+
+        public ICommand ShowPresetApplyForEachWindowCommand
+        {
+            get { return _ShowPresetApplyForEachWindowCommand ?? (_ShowPresetApplyForEachWindowCommand = new RelayCommand(ShowPresetApplyForEachWindow)); }
+        }
+
+        #region CreateCopyWindow
+        public ICommand PresetNameTextBoxGotFocusCommand
+        {
+            get { return _PresetNameTextBoxGotFocusCommand ?? (_PresetNameTextBoxGotFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNameTextBoxGotFocus)); }
+        }
+        public ICommand PresetNameTextBoxLostFocusCommand
+        {
+            get { return _PresetNameTextBoxLostFocusCommand ?? (_PresetNameTextBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNameTextBoxLostFocus)); }
+        }
+        public ICommand PresetTextBoxEditNameValueEnteredCommand
+        {
+            get { return _PresetTextBoxEditNameValueEnteredCommand ?? (_PresetTextBoxEditNameValueEnteredCommand = new RelayCommand<TextBox>(OnPresetTextBoxEditNameValueEntered)); }
+        }
+
+        public ICommand PresetNewNameBoxTextChangedCommand
+        {
+            get { return _PresetNewNameBoxTextChangedCommand ?? (_PresetNewNameBoxTextChangedCommand = new RelayCommand<RoutedEventArgs>(OnPresetNewNameBoxTextChanged)); }
+        }
+        public ICommand PresetNewNameBoxLostFocusCommand
+        {
+            get { return _PresetNewNameBoxLostFocusCommand ?? (_PresetNewNameBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNewNameBoxLostFocus)); }
+        }
+        public ICommand PresetNewNameBoxValueEnteredCommand
+        {
+            get { return _PresetNewNameBoxValueEnteredCommand ?? (_PresetNewNameBoxValueEnteredCommand = new RelayCommand<KeyEventArgs>(OnPresetNewNameBoxValueEntered)); }
+        }
+        #endregion
+        #endregion
+
+        #region Increase/Decrease Command
+        public ICommand PlusCommand
+        {
+            get { return _PlusCommand ?? (_PlusCommand = new RelayCommand<Enum>(Plus, CanPlus)); }
+        }
+        public ICommand MinusCommand
+        {
+            get { return _MinusCommand ?? (_MinusCommand = new RelayCommand<Enum>(Minus, CanMinus)); }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+namespace BrilaDex.GUI.Plasma.Views.ChildWindow
+{
+    public partial class chPresetsControlView : UserControl
+    {
+        public chPresetsControlView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace BrilaDex.GUI.Plasma.Views
+{
+    using System.Windows.Controls;
+    
+    
+    /// <summary>
+    /// dStateControls
+    /// </summary>
+    public partial class dStateControls : UserControl {
+        
+        public dStateControls() {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows.Controls;
+using System.Windows;
+using BrilaDex.GUI.PlasmaMaterialParams;
+using System.Xml.Serialization;
+using System.IO.Ports;
+using BrilaDex.GUI.Plasma.Support;
+using BrilaDex.GUI.Plasma.Views.Dialogs;
+using System.Windows.Markup;
+using System.Runtime.CompilerServices;
+
+namespace BrilaDex.GUI.Plasma.Views
+{
+    /// <summary>
+    /// Логика взаимодействия для mCutParamsTab.xaml
+    /// </summary>
+    public partial class mCutParamsTab : UserControl
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public mCutParamsTab()
+        {
+            PrepareView(this);
+            InitializeComponent();
+            Resources = Application.Current.Resources;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace BrilaDex.GUI.Plasma.Views {
+    
+    public partial class mRegParamsView {
+        
+        public mRegParamsView() {
+            PrepareView(this);
+            InitializeComponent();
+        }
+    }
+}

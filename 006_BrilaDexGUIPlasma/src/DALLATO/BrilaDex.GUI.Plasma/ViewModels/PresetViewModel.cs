@@ -1,0 +1,486 @@
+#region NameSpaces
+#region
+
+using System;
+using GalaSoft.MvvmLight;
+using BrilaDex.GUI.Core;
+using BrilaDex.GUI.Plasma.Models;
+using BrilaDex.GUI.Shared.Enumerations;
+
+#endregion
+#endregion
+
+namespace BrilaDex.GUI.Plasma.ViewModels
+{
+    public partial class PresetViewModel : ViewModelBase
+    {
+        #region Properties
+
+        #region Health
+
+        /// <summary>
+        ///   Define the tube diameter
+        /// </summary>
+        public double TubeDiameter
+        {
+            get
+            {
+                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                    return 0d;
+
+                if (!Parameters.TubeDiameter.IsDistance)
+                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.TubeDiameter;
+
+                DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
+                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
+                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(presetUnits, distanceUnits, LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.TubeDiameter, false);
+            }
+            set
+            {
+                double cutHeight;
+                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                    return;
+
+                if (Parameters.TubeDiameter.IsDistance)
+                {
+                    DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
+                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
+                    cutHeight = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(distanceUnits, presetUnits, value, false);
+                }
+                else
+                    cutHeight = value;
+
+                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.TubeDiameter - cutHeight) < Constant.VelocityEpsilon)
+                    return;
+
+                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.TubeDiameter = cutHeight;
+                RaisePropertyChanged("PROPERTY_NAME");
+            }
+        }
+
+        public double ArcSlowdownRadius
+        {
+            get
+            {
+                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                    return 0d;
+
+                if (!Parameters.ArcSlowdownRadius.IsDistance)
+                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadius;
+
+                DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
+                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
+                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(presetUnits, distanceUnits, LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadius, false);
+            }
+            set
+            {
+                double arcSlowdownRadius;
+                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                    return;
+
+                if (Parameters.ArcSlowdownRadius.IsDistance)
+                {
+                    DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
+                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
+                    arcSlowdownRadius = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(distanceUnits, presetUnits, value, false);
+                }
+                else
+                    arcSlowdownRadius = value;
+
+                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadius - arcSlowdownRadius) < Constant.VelocityEpsilon)
+                    return;
+
+                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadius = arcSlowdownRadius;
+                RaisePropertyChanged("PROPERTY_NAME");
+            }
+        }
+
+        public double ArcSlowdownPercent
+        {
+            get
+            {
+                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                    return 0d;
+
+                if (!Parameters.ArcSlowdownPercent.IsDistance)
+                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadiusPercent;
+
+                DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
+                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
+                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(presetUnits, distanceUnits, LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadiusPercent, false);
+            }
+            set
+            {
+                double arcSlowdownPercent;
+                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                    return;
+
+                if (Parameters.ArcSlowdownPercent.IsDistance)
+                {
+                    DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
+                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
+                    arcSlowdownPercent = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(distanceUnits, presetUnits, value, false);
+                }
+                else
+                    arcSlowdownPercent = value;
+
+                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadiusPercent - arcSlowdownPercent) < Constant.VelocityEpsilon)
+                    return;
+
+                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadiusPercent = arcSlowdownPercent;
+                RaisePropertyChanged("PROPERTY_NAME");
+            }
+        }
+
+        #endregion
+
+        #region Cut Feed Value
+
+        public bool BtnCutFeedMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnCutFeedMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnCutFeedPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnCutFeedPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+
+        #endregion
+
+        #region Start height
+
+        public bool BtnProbeStartHeightMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnProbeStartHeightMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnProbeStartHeightPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnProbeStartHeightPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+        #endregion
+
+        #region Probe feed value
+
+        public bool BtnProbeFeedMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnProbeFeedMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnProbeFeedPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnProbeFeedPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+        #endregion
+
+        #region Pierce height
+
+        public bool BtnPierceHeightMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnPierceHeightMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnPierceHeightPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnPierceHeightPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+        #endregion
+
+        #region Pierce delay
+
+        public bool BtnPierceDelayMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnPierceDelayMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnPierceDelayPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnPierceDelayPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+        #endregion
+
+        #region Cutting Height
+
+        public bool BtnCuttingHeightMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnCuttingHeightMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnCuttingHeightPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnCuttingHeightPlusState
+        {
+            get { return false; }
+            set { }
+        }
+        #endregion
+
+        #region Duration arc Transfer
+
+        public bool BtnDurationArcTransferMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnDurationArcTransferMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnDurationArcTransferPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnDurationArcTransferPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+        #endregion
+
+        #region rapid height
+     
+        public bool BtnRapidHeightMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnRapidHeightMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnRapidHeightPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnRapidHeightPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        #endregion
+
+        #region
+
+        public bool BtnProbeRadiusMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnProbeRadiusMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnProbeRadiusPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnProbeRadiusPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        #endregion
+
+        #region Nozzle height
+
+        public bool BtnNozzleHeightMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnNozzleHeightMinusState
+        {
+            get { return false; }
+            set { }
+        }
+        public bool BtnNozzleHeightPlusState
+        {
+            get { return false; }
+            set { }
+        }
+        public bool BtnNozzleHeightPlusEnabled
+        {
+            get { return true; }
+        }
+
+
+        #endregion
+
+        #region Voltage
+
+        public bool BtnVoltageDesiredMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnVoltageDesiredMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnVoltageDesiredPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnVoltageDesiredPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+        public bool BtnVoltageExcessMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnVoltageExcessMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnVoltageExcessPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnVoltageExcessPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+        public bool BtnVoltageDividerMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnVoltageDividerMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnVoltageDividerPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnVoltageDividerPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+        #endregion
+
+        #region regulation delay
+
+        public bool BtnRegulationDelayMinusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnRegulationDelayMinusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+        public bool BtnRegulationDelayPlusEnabled
+        {
+            get { return true; }
+        }
+        public bool BtnRegulationDelayPlusState
+        {
+            get { return false; }
+            set { }
+        }
+
+
+
+        #endregion
+
+
+        #endregion
+    }
+}

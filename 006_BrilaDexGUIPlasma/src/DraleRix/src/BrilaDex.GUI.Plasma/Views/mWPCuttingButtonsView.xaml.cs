@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using Microsoft.Practices.ServiceLocation;
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Ioc;
+using System.Windows.Threading;
+
+namespace BrilaDex.GUI.Plasma.Views
+{
+    public partial class mWPCuttingButtonsView : UserControl, System.Windows.Markup.IComponentConnector
+    {
+        public mWPCuttingButtonsView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using BrilaDex.GUI.Plasma.Helpers;
+using BrilaDex.GUI.Plasma.Model.PresetsLibrary;
+using BrilaDex.GUI.Plasma.Model.PresetsLibrary.Core;
+
+namespace BrilaDex.GUI.Plasma.Views.ChildWindow.PresetsLibrary
+{
+	/// <summary> Окно "Применить изменения для каждого пресета" </summary>
+	public partial class chPresetApplyForEachWindow
+	{
+		public chPresetApplyForEachWindow()
+		{
+			InitializeComponent();
+			this.MouseLeftButtonDown += chFormatting.DragHelper.dragMoveHandler;
+		}
+	}
+}
