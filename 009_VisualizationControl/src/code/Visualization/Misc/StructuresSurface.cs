@@ -85,8 +85,8 @@ namespace VisualizationControl
                                 float t0 = i / (float)iterations;
                                 float dt = 1f / iterations;
 
-                                var end = circleCmd.Point(t0 + dt);
-                                CheckPointFirstIter(modelInfo, end);
+                                var pointEnd = circleCmd.Point(t0 + dt);
+                                CheckPointFirstIter(modelInfo, pointEnd);
 
                             }
                             break;
@@ -170,8 +170,8 @@ namespace VisualizationControl
                                 float t0 = i / (float)iterations;
                                 float dt = 1f / iterations;
 
-                                var end = circleCmd.Point(t0 + dt);
-                                CheckPointSecondIter(modelInfo, end);
+                                var pointEnd = circleCmd.Point(t0 + dt);
+                                CheckPointSecondIter(modelInfo, pointEnd);
 
                             }
                             break;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Visualization.Deserialization.Structures;
+using VisualizationControl.Visualization.Deserialization.Structures;
 using System.Threading;
 using System.Windows.Controls;
 using System.Windows.Media.Media3D;
@@ -18,6 +18,8 @@ namespace VisualizationControl
         public int[] idOffsets;
         public int[] numsArray;
         public int[] arrayThresholds; 
+
+        VisualizationData vd => CmdTrajectory.vd;
 
         public void PrecalcThresholds(IEnumerable<CmdTrajectory> list, CancellationToken cancellationToken)
         {

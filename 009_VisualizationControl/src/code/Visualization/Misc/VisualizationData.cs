@@ -1,7 +1,7 @@
 using System;
 
-using Visualization.Deserialization.Structures;
-using Visualization.Deserialization;
+using VisualizationControl.Visualization.Deserialization.Structures;
+using VisualizationControl.Visualization.Deserialization;
 using NLog;
 using System.Windows;
 using System.Windows.Media.Media3D;
