@@ -18,6 +18,9 @@ namespace ZennoRix.Devices
 {
     public class DiscoveryUDP
     {
+        // where discovery and broadcast flashing send to; the ZENNORIX_BROADCAST setting points it at 127.0.0.1 (runs, tests)
+        public static IPAddress BroadcastAddress = IPAddress.Parse(Environment.GetEnvironmentVariable("ZENNORIX_BROADCAST") ?? "255.255.255.255");
+
         public static List<DevDescr> Search()
         {
             return DiscoveryUDP.Search(DevFamily.Any);
@@ -30,7 +33,8 @@ namespace ZennoRix.Devices
             List<IPAddress> ifaces = new List<IPAddress>();
             foreach (NetworkInterface f in NetworkInterface.GetAllNetworkInterfaces())
             {
-                if (f.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 ||
+                if (IPAddress.IsLoopback(BroadcastAddress) ? f.NetworkInterfaceType == NetworkInterfaceType.Loopback :
+                    f.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 ||
                     f.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
                 {
                     foreach (UnicastIPAddressInformation ip in f.GetIPProperties().UnicastAddresses)
@@ -57,7 +61,7 @@ namespace ZennoRix.Devices
                 }
                 udpSockets[k].EnableBroadcast = true;
                 udpSockets[k].Blocking = false;
-                udpSockets[k].SendTo(i_packet, new IPEndPoint(IPAddress.Broadcast, 5001));
+                udpSockets[k].SendTo(i_packet, new IPEndPoint(BroadcastAddress, 5001));
                 k++;
             }
 
@@ -148,6 +152,12 @@ namespace ZennoRix.Devices
         
         public  uint FlashVersion { get { return flashVersion; } }
 
+        public FTDIDevDescr(DevTypes a_type, FlashVer a_version, string a_serial, bool a_bootloader)
+            : base(a_type, DevMediaType.FTDI, a_version, a_serial, a_bootloader)
+        {
+            flashVersion = a_version.VerInt;
+        }
+
         public override bool BLMode
         {
             get { return mBootloader;  }
@@ -170,6 +180,17 @@ namespace ZennoRix.Devices
         public IPAddress Interface { get { return iface; } }
         public IPAddress InterfaceSubnetMask { get { return ifaceSubnetMask; } }
         public bool DHCP { get { return DHCPEnabled; } }
+
+        public IPDevDescr(string a_id, IPAddress a_device, IPAddress a_device_mask, IPAddress a_iface, IPAddress a_iface_mask, bool a_dhcp)
+            : base(a_id)
+        {
+            meMedia = DevMediaType.Ethernet;
+            device = a_device;
+            deviceSubnetMask = a_device_mask;
+            iface = a_iface;
+            ifaceSubnetMask = a_iface_mask;
+            DHCPEnabled = a_dhcp;
+        }
     };
 
     // UART device description
@@ -187,6 +208,13 @@ namespace ZennoRix.Devices
         {
             get { return isBinaryProto; }
             private set { isBinaryProto = value; }
+        }
+
+        public UARTDevDescr(DevTypes a_type, DevMediaType a_media, FlashVer a_version, uint a_serial, bool a_bootloader, string a_port, bool a_binary)
+            : base(a_type, a_media, a_version, a_serial, a_bootloader)
+        {
+            portName = a_port;
+            isBinaryProto = a_binary;
         }
 
         public bool Equals(UARTDevDescr other)
@@ -221,5 +249,13 @@ namespace ZennoRix.Devices
 
         public UInt16 VID { get { return _vid; } }
         public UInt16 PID { get { return _pid; } }
+
+        public USBDevDescr(string a_id, UInt16 a_vid, UInt16 a_pid)
+            : base(a_id)
+        {
+            meMedia = DevMediaType.USB;
+            _vid = a_vid;
+            _pid = a_pid;
+        }
     }
 }

@@ -85,7 +85,7 @@ namespace DeviceFlashing
                 Write(data);
                 if (OnCompeleted != null)
                 {
-                    OnCompeleted(descriptor, true, null);
+                    OnCompeleted(descriptor, succeeded, null);
                 }
                 return true;
             }

@@ -205,6 +205,7 @@ namespace DeviceFlashing2
                 }
                 catch (FlasherFailure)
                 {
+                    v = ErrorCode.Timeout;
                     if (y <= 0)
                         throw;
                 }

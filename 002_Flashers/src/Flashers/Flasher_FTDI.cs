@@ -158,6 +158,8 @@ namespace FtdiDriver
 					throw new EFTDIException( "Flasher_FTDI: Purge: Port purge error" );
 		}
 
+		public void Reset() { Purge(); }
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public bool ReadLine( out string s )
 		{

@@ -26,7 +26,7 @@ namespace SerialTransport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool TryOpen()
+        public override bool Open()
         {
             try
             {
@@ -41,19 +41,19 @@ namespace SerialTransport
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Close2()
+        public override void Close()
         {
             this.port.Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Send(byte[] data)
+        public override void Send(byte[] data)
         {
             this.port.Write(data, 0, data.Length);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public byte[] Receive(int timeout)
+        public override byte[] Receive(int timeout)
         {
             this.port.ReadTimeout = timeout;
             int size = 1000;

@@ -21,7 +21,7 @@ namespace UsbCommunication
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Open()
+        public override bool Open()
         {
             bool flag = this.usb.open(this.vendorId, this.productId, this.serial);
             this.usb.write_timeout = 300;
@@ -29,13 +29,13 @@ namespace UsbCommunication
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Close()
+        public override void Close()
         {
             this.usb.close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Send(byte[] data)
+        public override void Send(byte[] data)
         {
             try
             {
@@ -48,7 +48,7 @@ namespace UsbCommunication
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public byte[] Receive(int timeout)
+        public override byte[] Receive(int timeout)
         {
             this.usb.read_timeout = timeout;
             try

@@ -24,7 +24,7 @@ namespace UsbDeviceLink
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool Open()
+        public override bool Open()
         {
             bool flag = this.usb.open(this.vendorId, this.productId, this.serial);
             this.usb.write_timeout = 300;
@@ -32,19 +32,19 @@ namespace UsbDeviceLink
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Close()
+        public override void Close()
         {
             this.usb.close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Send(byte[] data)
+        public override void Send(byte[] data)
         {
             this.usb.send(data);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public byte[] Receive(int timeout)
+        public override byte[] Receive(int timeout)
         {
             this.usb.read_timeout = timeout;
             try

@@ -134,8 +134,8 @@ namespace ZennoRix.Devices
             int num = resp.IndexOf("VER\r\n");
             if (num == -1)
                 return str;
-            int num2 = resp.IndexOf("$VER\r\n", num + 8);
-            int i = FindLineEndOffset(resp, 0);
+            int num2 = num + 4;
+            int i = FindLineEndOffset(resp, num2 + 1) + num2 + 1;
             if (num2 == -1 || i == -1)
                 return str;
             str = resp.Substring(num2 + 1, i - (num2 + 1));
@@ -176,9 +176,9 @@ namespace ZennoRix.Devices
             if (al != RequestError.Ok || am == "")
                 return ak;
             int an = am.IndexOf("$disc\r\n");
-            if (an == -1 || am.Length < an + 10)
+            if (an == -1 || am.Length < an + 15)
                 return ak;
-            byte[] serial = StringToByteArray(am.Substring(an + 2, 8));
+            byte[] serial = StringToByteArray(am.Substring(an + 7, 8));
             if (serial.Length != 4)
                 return ak;
             ak = serial;

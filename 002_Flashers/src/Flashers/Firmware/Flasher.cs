@@ -6,27 +6,27 @@ namespace FlasherStubs
 {
     class NullFlasherProtocol : DeviceTransport
     {
-        public byte[] BuildSyncCommand(DevDescr dev)
+        public override byte[] BuildPacketKind1(DevDescr dev)
         {
             return null;
         }
 
-        public byte[] BuildReadCommand(DevDescr dev)
+        public override byte[] ReadVersion(DevDescr dev)
         {
             return null;
         }
 
-        public byte[] cmd_goto_flashmode(DevDescr dev)
+        public override byte[] BuildPacketKind3(DevDescr dev)
         {
             return null;
         }
 
-        public byte[] BuildFramedPacket(DevDescr dev, byte[] data, uint addr, int len, bool flash)
+        public override byte[] BuildDataPacket(DevDescr dev, byte[] data, uint addr, int len, bool flash)
         {
             return null;
         }
 
-        public object parse_version(DevDescr dev, FirmwareFormat mode, byte[] packet)
+        public override object ExecuteCommand(DevDescr dev, FirmwareFormat mode, byte[] packet)
         {
             return null;
         }

@@ -52,22 +52,22 @@ namespace FlasherProtocols
             return new byte[] { (byte)code, 0x00, 0x00, 0x00 };
         }
 
-        public byte[] BuildSyncCommand(DevDescr dev)
+        public override byte[] BuildPacketKind1(DevDescr dev)
         {
             return getCmdReferer(FirmwareFormat.system_boot);
         }
 
-        public byte[] BuildReadCommand(DevDescr dev)
+        public override byte[] ReadVersion(DevDescr dev)
         {
             return getCmdReferer(FirmwareFormat.devmode);
         }
 
-        public byte[] cmd_goto_flashmode(DevDescr dev)
+        public override byte[] BuildPacketKind3(DevDescr dev)
         {
             return getCmdReferer(FirmwareFormat.bootmode);
         }
 
-        public byte[] BuildFramedPacket(DevDescr dev, byte[] data, uint addr, int len, bool flash)
+        public override byte[] BuildDataPacket(DevDescr dev, byte[] data, uint addr, int len, bool flash)
         {
             const int hdr = 12;
             byte[] ret = new byte[hdr + len];
@@ -88,7 +88,7 @@ namespace FlasherProtocols
             return ret;
         }
 
-        public object parse_version(DevDescr dev, FirmwareFormat mode, byte[] packet)
+        public override object ExecuteCommand(DevDescr dev, FirmwareFormat mode, byte[] packet)
         {
             if (packet.Length != 16)
             {

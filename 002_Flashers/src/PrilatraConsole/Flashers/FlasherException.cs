@@ -4,5 +4,6 @@ namespace ZennoRix.Flashers
 {
     public class FlasherException : Exception
     {
+        public FlasherException(string message) : base(message) { }
     }
 }

@@ -2,5 +2,6 @@ using System;
 
 namespace ZennoRix.Flashers {
     public class EFTDIException : Exception {
+        public EFTDIException(string message) : base(message) { }
     }
 }

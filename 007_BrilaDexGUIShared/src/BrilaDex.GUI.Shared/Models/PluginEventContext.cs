@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.GUI.Shared.Events;
 using BrilaDex.GUI.Shared.Abstract;
 namespace BrilaDex.GUI.Shared.Models
 {

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.GUI.Shared.Events;
 using BrilaDex.GUI.Shared.Abstract;
 using BrilaDex.GUI.Shared.Constants;
 

@@ -9,7 +9,7 @@ namespace ZennoRix
 		{
 			#region Private fields ...
 			private DevTypes         meType;
-			private DevMediaType     meMedia;
+			protected DevMediaType   meMedia;
 			private UInt32           miSerial;
 			private String           msSerial;
 			private Tools.FlashVer   moVer;
@@ -226,9 +226,7 @@ namespace ZennoRix
 			private DevTypes GetDeviceType(String o)
 			{
 				int pos;
-				if( (pos = o.IndexOf("PLC")) >= 0 )
-					return DevTypes.PLCM4x;
-                else if ((pos = o.IndexOf("PLCMLPT2")) >= 0)
+                if ((pos = o.IndexOf("PLCMLPT2")) >= 0)
 					return DevTypes.PLCMLPT2;
 				else if( (pos = o.IndexOf("PLCMLPT")) >= 0 )
 					return DevTypes.PLCMLPT;
@@ -296,6 +294,8 @@ namespace ZennoRix
 					return DevTypes.PX2;
                 else if ((pos = o.IndexOf("PLCME7")) >= 0)
                     return DevTypes.PLCME7;
+				else if( (pos = o.IndexOf("PLC")) >= 0 )
+					return DevTypes.PLCM4x;
 				else
 					return DevTypes.Unknown;
 			}
@@ -448,7 +448,7 @@ namespace ZennoRix
 						default:                       aMedia = "Undefined"; break;
 					}
 					return String.Concat(
-						"LAN,",
+						"PLCM,",
 						aBName,
 						", ",
 						aMedia,

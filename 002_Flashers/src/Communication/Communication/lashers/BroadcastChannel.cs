@@ -30,24 +30,24 @@ namespace BroadcastDiscovery
             parser = new DevicePacketChecker(devdescr); /* instantiate packet parser */
         }
 
-        public bool Open()
+        public override bool Open()
         {
             return true;
         }
 
-        public void Close()
+        public override void Close()
         {
         }
 
-        public void Send2(byte[] data)
+        public override void Send(byte[] data)
         {
             /* broadcast raw data */
-            IPEndPoint remote_endpoint = new IPEndPoint(IPAddress.Broadcast, 5002);
+            IPEndPoint remote_endpoint = new IPEndPoint(DiscoveryUDP.BroadcastAddress, 5002);
 
             ((UdpClient)Socket).Send(data, data.Length, remote_endpoint);
         }
 
-        public byte[] Receive2(int timeout)
+        public override byte[] Receive(int timeout)
         {
             int read_timeout = Math.Min(timeout, 150);
 

@@ -20,22 +20,22 @@ namespace UdpTransport
             this.ip = ip;
         }
         
-        public bool Open()
+        public override bool Open()
         {
             return ((CommUDP) Comm).open(ip.ToString(), 5002);
         }
 
-        public void Close()
+        public override void Close()
         {
             ((CommUDP) Comm).close();
         }
 
-        public void Send(byte[] data)
+        public override void Send(byte[] data)
         {
             ((CommUDP) Comm).send(data);
         }
 
-        public byte[] Receive(int timeout)
+        public override byte[] Receive(int timeout)
         {
             ((CommUDP) Comm).read_timeout = timeout;
             try

@@ -4,6 +4,7 @@ using ZennoRix.Devices;
 using ZennoRix.Flashers;
 using ZennoRix.Tools;
 using FlasherImpl;
+using Errors;
 
 namespace DeviceFlashing3
 {
@@ -33,22 +34,22 @@ namespace DeviceFlashing3
             return hdr;
         }
 
-        public byte[] BuildPacketKind1(DevDescr dev)
+        public override byte[] BuildPacketKind1(DevDescr dev)
         {
             return MakePacketHeader(FirmwareFormat.start, dev);
         }
 
-        public byte[] ReadVersion(DevDescr dev)
+        public override byte[] ReadVersion(DevDescr dev)
         {
             return MakePacketHeader(FirmwareFormat.read, dev);
         }
 
-        public byte[] BuildPacketKind3(DevDescr dev)
+        public override byte[] BuildPacketKind3(DevDescr dev)
         {
             return MakePacketHeader(FirmwareFormat.end, dev);
         }
 
-        public byte[] BuildDataPacket(DevDescr dev, byte[] firmUnit, uint firmOffs, int fmSize, bool is_end)
+        public override byte[] BuildDataPacket(DevDescr dev, byte[] firmUnit, uint firmOffs, int fmSize, bool is_end)
         {
             byte[] trans;
             UInt16 lenwr;
@@ -72,7 +73,7 @@ namespace DeviceFlashing3
             return trans;
         }
 
-        public object ReadResult(DevDescr dev, FirmwareFormat curr, byte[] data)
+        public override object ExecuteCommand(DevDescr dev, FirmwareFormat curr, byte[] data)
         {
             UInt32 serial;
 

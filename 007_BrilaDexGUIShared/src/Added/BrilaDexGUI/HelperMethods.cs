@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace BrilaDex.GUI.Shared.Helpers
+{
+    public static partial class HelperMethods
+    {
+        /// <summary>
+        /// Gets every value of an enumeration.
+        /// </summary>
+        public static IEnumerable<T> GetAllValuesOfEnum<T>()
+        {
+            return Enum.GetValues(typeof(T)).Cast<T>();
+        }
+    }
+}
