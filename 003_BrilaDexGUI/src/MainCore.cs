@@ -91,8 +91,8 @@ namespace BrilaDex.GUI.Core
             ControlActionEventHandler = ControlActionDelegate;
             UpdateControlInsideClientEventHandler = UpdateControlInsideClientDelegate;
             UpdateDistanceUnitsDependentControlEventHandler = UpdateDistanceControlInsideClientDelegate;
-            UpdateConfirmedEventHandler = UpdateConfirmDelegate;
-            UpdateRequestedEventHandler = UpdateRequestedDelegate;
+            UpdateConfirmedEventHandler = PerformUpdate;
+            UpdateRequestedEventHandler = OnCheckUpdate;
             ServerAddressEnteredEventHandler = NewDestinationAddressEnteredDelegate;
             HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.NewFileLoaded += ExecuteFileReadyAction;
         }
@@ -112,13 +112,13 @@ namespace BrilaDex.GUI.Core
                     CmdReconnectInterval = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Network.ReconnectInterval;
                 }
             }
-            Connect(SrvIP, CmdPort, CmdReconnectInterval);
+            InitializeCore(SrvIP, CmdPort, CmdReconnectInterval);
         }
 
         #endregion
         #region Dispatched tasks
 
-        private void NewDataReceivedFunc(object sender, BrilaDex.GUI.Shared.Models.EventArgs<ParsedData> e)
+        private void HandleParsedData(object sender, BrilaDex.GUI.Shared.Models.EventArgs<ParsedData> e)
         {
             switch (e.Data.Type)
             {
@@ -144,7 +144,7 @@ namespace BrilaDex.GUI.Core
                     break;
                 case PMCommand.MD:
                     {
-                        HandleMovingDone(e.Data.Content as StrValAction);
+                        HandleChangedControlsList(e.Data.Content as StrValAction);
                     }
                     break;
                 case PMCommand.REAC:
@@ -203,7 +203,7 @@ namespace BrilaDex.GUI.Core
                 UnregisterCoreEvents();
                 SrvIP = e.ServerIp;
                 CmdPort = e.ServerPort;
-                Connect(SrvIP, CmdPort, CmdReconnectInterval);
+                InitializeCore(SrvIP, CmdPort, CmdReconnectInterval);
                 RegisterCoreEvents();
             }
         }

@@ -67,7 +67,7 @@ namespace BrilaDex.GUI.Network
                 socketArray[index].EnableBroadcast = true;
                 socketArray[index].Blocking = false;
                 PMExceptionHandler.LogMessage(StringDecryptor.Decrypt(0xD6E2), PMExceptionHandler.Level.Info, StringDecryptor.Decrypt(0xD518));
-                IPAddress address2 = address.Equals(IPAddress.Loopback) ? IPAddress.Loopback : IPAddress.Broadcast;
+                IPAddress address2 = address.Equals(IPAddress.Loopback) ? IPAddress.Loopback : IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["DiscoveryAddress"] ?? PMConstants.LocalhostIpAddress);
                 socketArray[index].SendTo(bytes, new IPEndPoint(address2, 0x1391));
                 index++;
             }

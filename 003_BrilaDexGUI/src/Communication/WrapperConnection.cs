@@ -7,7 +7,7 @@ using BrilaDex.GUI.Shared.Models;
 
 namespace BrilaDex.GUI.Communication
 {
-	internal class WrapperConnection {
+	internal class BrilaDexCommandPortImp {
 		private int timeout;
 		private int port;
 		private IPAddress ip;
@@ -16,16 +16,16 @@ namespace BrilaDex.GUI.Communication
 		private object locker;
 		private bool Disconnected;
 
-		public event EventHandler<EventArgs<byte[]>> MessageReceived;
-		public event EventHandler<ConnectionStatusEventArgs> ConnectionStatusChanged;
+		public event EventHandler<EventArgs<byte[]>> DataReady;
+		public event EventHandler<ConnectionStatusEventArgs> ConnectionEstablished;
 
 		protected void OnMessageReceived( byte[] c ) {
-			EventHandler<EventArgs<byte[]>> d = MessageReceived;
+			EventHandler<EventArgs<byte[]>> d = DataReady;
 			if (d != null)
 				d(this, new EventArgs<byte[]>(c));
 		}
 		protected void OnConnectionStatusChanged( ConnectionStatus c ) {
-			EventHandler<ConnectionStatusEventArgs> d = ConnectionStatusChanged;
+			EventHandler<ConnectionStatusEventArgs> d = ConnectionEstablished;
 			if (d != null)
 				d(this, new ConnectionStatusEventArgs(c));
 		}
@@ -43,7 +43,7 @@ namespace BrilaDex.GUI.Communication
 				}
 			}
 		}
-		public WrapperConnection ( IPAddress ip, int port, int timeout ) {
+		public BrilaDexCommandPortImp ( IPAddress ip, int port, int timeout ) {
 			locker = new object();
 			PMExceptionHandler.LogMessage("WrapperConnection created", PMExceptionHandler.Level.Low, "");
 			this.ip = ip;
@@ -107,7 +107,7 @@ namespace BrilaDex.GUI.Communication
 				PMExceptionHandler.Log(ex, PMExceptionHandler.Level.High, "");
 			}
 		}
-		public void OnSendRequested ( object sender, EventArgs<byte[]> e ) {
+		public void SendData ( object sender, EventArgs<byte[]> e ) {
 			Send(e.Data);
 		}
 		public void Send ( byte[] buffer ) {

@@ -27,18 +27,18 @@ namespace BrilaDex.GUI.Core
             OnServerConnected(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available);
             if (BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC != null)
             {
-                BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.DataReceived -= PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.HandleData;
+                BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.DataReady -= PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.SendData;
                 BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC = null;
             }
             if (OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL != null)
             {
                 OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.NotificationSent -= HandleNotifications;
-                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.ParsedDataReady -= ParsedDataReady;
+                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.ParsedDataReady -= HandleParsedData;
                 OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL = null;
             }
             if (PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN != null)
             {
-                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.ClientConnected -= HandleClientConnection;
+                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.ConnectionEstablished -= OnServerIsAlive;
                 DisposeObject(PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN);
                 PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN = null;
             }

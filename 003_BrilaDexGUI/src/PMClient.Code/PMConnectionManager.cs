@@ -11,7 +11,7 @@ using BrilaDex.GUI.Shared.Models;
 
 namespace PMClient
 {
-    internal partial class PMConnectionManager
+    internal partial class CommandDispatcher
     {
         #region Fields
 
@@ -21,7 +21,7 @@ namespace PMClient
 
         #region Constructors
 
-        public PMConnectionManager()
+        public CommandDispatcher()
         {
             RuntimeInitializer.Run();
             _pmControls = SimpleIoc.Default.GetInstance<PmControls>();
@@ -32,11 +32,11 @@ namespace PMClient
 
         #region Own Notifications
 
-        public event EventHandler<EventArgs<byte[]>> PacketReady;
+        public event EventHandler<EventArgs<byte[]>> DataReady;
 
         protected void FirePacketReady(byte[] packet)
         {
-            var handler = PacketReady;
+            var handler = DataReady;
             if (handler != null)
             {
                 handler(this, new EventArgs<byte[]>(packet));
@@ -47,7 +47,7 @@ namespace PMClient
 
         #region Output Messages Creators
 
-        public void BtnActionControlPush(ControlAction c)
+        public void SendCommand(ControlAction c)
         {
             if (null == c)
             {
@@ -87,7 +87,7 @@ namespace PMClient
             }
         }
 
-        public void NumValActionControlPush(ControlAction c)
+        public void SendValue(ControlAction c)
         {
             double dDoubleValue;
             byte[] pPacket;
@@ -134,7 +134,7 @@ namespace PMClient
             }
         }
 
-        public void StrValActionControlPush(ControlAction c)
+        public void SendText(ControlAction c)
         {
             if (null == c)
             {
@@ -166,7 +166,7 @@ namespace PMClient
             }
         }
 
-        public void SubscriberServerPush(SubscribeAction c)
+        public void SendSubscribeCommand(SubscribeAction c)
         {
             if (null == c)
             {
@@ -189,7 +189,7 @@ namespace PMClient
             }
         }
 
-        public void ResumePrepPush(string filename, byte[] fileByteArray, int fileLength, byte[] fileHash)
+        public void SendRenderingPathToVisualizer(string filename, byte[] fileByteArray, int fileLength, byte[] fileHash)
         {
             ushort packetLength;
 
@@ -220,7 +220,7 @@ namespace PMClient
             }
         }
 
-        internal void AccControlSetReadonlyPush(AccessControlSetReadonlyAction c)
+        internal void SendAction(AccessControlSetReadonlyAction c)
         {
             if (c == null)
             {
@@ -235,7 +235,7 @@ namespace PMClient
             FirePacketReady(pPacket);
         }
 
-        internal void AccControlChangePwdPush(AccessControlChangePwdAction c)
+        internal void SendAction(AccessControlChangePwdAction c)
         {
             if (c == null)
             {

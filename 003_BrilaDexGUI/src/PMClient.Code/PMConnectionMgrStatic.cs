@@ -6,7 +6,7 @@ using BrilaDex.GUI.Shared.Enumerations;
 
 namespace PMClient
 {
-    internal partial class PMConnectionManager
+    internal partial class CommandDispatcher
     {
         #region Output Messages Generators
 

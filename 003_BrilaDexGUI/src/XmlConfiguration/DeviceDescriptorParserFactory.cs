@@ -18,7 +18,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 return UsbDeviceDecscriptorParser.Instance;
             }
 
-            return NetDeviceDecscriptorParser.Instance;
+            return Parsing.DeviceDescriptorParser.Instance;
         }
 
         public IDeviceDecscriptorParser CreateParser(string[] descriptors)

@@ -6,7 +6,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml.Linq;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
@@ -18,12 +18,10 @@ using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.ViewModels;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Constants;
-using BrilaDex.GUI.ViewModels.Plugins;
 
 using BrilaDex.GUI.Shared.Abstract;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Shared.Constants;
-using BrilaDex.GUI.Shared.Behaviors;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Enumerations;
 using System.Linq;
@@ -66,7 +64,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                             }
                         }
                         var _idx = ((string)_jogSteps.Attribute(LastSelectedJogStepAttribute)).GetInt32(PMConstants.Int32DefaultValue);
-                        _defaultConfiguration.System.LastSelectedJogStep = _defaultConfiguration.System.JogSteps.FirstOrDefault(step => step.GetHashCode() == _idx);
+                        _defaultConfiguration.System.LastSelectedJogStep = _defaultConfiguration.System.JogSteps.FirstOrDefault(step => step.Id == _idx);
                     }
                     else
                     {
@@ -295,7 +293,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 }
                 if (_defaultConfiguration.Macros.UserMacros.Count == 0)
                 {
-                    _defaultConfiguration.Macros.UserMacros = PMConstants.CreateDefaultUserMacros();
+                    _defaultConfiguration.Macros.UserMacros = fetchUserMacros();
                 }
 
                 XElement _plugs = _xml.Root.Element(PluginsRootElement);
@@ -307,10 +305,10 @@ namespace BrilaDex.GUI.XmlConfiguration
                         IPluginContext _context = new PluginContext();
 
                         var _guidString = (string)_plugCheck.Attribute(GuidFieldAttribute);
-                        _context.GuidString = _guidString;
+                        _context.UniqueID = _guidString;
 
                         _guidString = (string)_plugCheck.Attribute(PluginPath);
-                        _context.PluginPath = _guidString;
+                        _context.FilePath = _guidString;
 
                         var _isEnabled = ((string)_plugCheck.Attribute(IsActiveAttribute)).ToBoolean();
 
@@ -329,25 +327,25 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     foreach (var _plugin in _defaultConfiguration.Plugins.PluginsActivity)
                     {
-                        if (_helper.mostRecentPlugins.Keys.Contains(_plugin.Key.GuidString))
+                        if (_helper.mostRecentPlugins.Keys.Contains(_plugin.Key.UniqueID))
                         {
-                            var _pluginVersion = new Version(_helper.mostRecentPlugins[_plugin.Key.GuidString]);
+                            var _pluginVersion = new Version(_helper.mostRecentPlugins[_plugin.Key.UniqueID]);
                             if (new Version(_plugin.Key.Version).CompareTo(_pluginVersion) > 0)
                             {
-                                _helper.mostRecentPlugins[_plugin.Key.GuidString] = _plugin.Key.Version;
+                                _helper.mostRecentPlugins[_plugin.Key.UniqueID] = _plugin.Key.Version;
                             }
                         }
                         else
                         {
-                            _helper.mostRecentPlugins.Add(_plugin.Key.GuidString, _plugin.Key.Version);
+                            _helper.mostRecentPlugins.Add(_plugin.Key.UniqueID, _plugin.Key.Version);
                         }
 
                     }
-                    _defaultConfiguration.Plugins.PluginsActivity = _defaultConfiguration.Plugins.PluginsActivity.Where(_item => _helper.mostRecentPlugins.Keys.Contains(_item.Key.GuidString)).ToDictionary(k => k.Key, v => v.Value);
+                    _defaultConfiguration.Plugins.PluginsActivity = _defaultConfiguration.Plugins.PluginsActivity.Where(_item => _helper.mostRecentPlugins.Keys.Contains(_item.Key.UniqueID)).ToDictionary(k => k.Key, v => v.Value);
                 }
 
                 XElement _modules = _xml.Root.Element(ModulesRootElement);
-                _defaultConfiguration.Modules.Entities = Constants.PMConstants.GetAllModules();
+                _defaultConfiguration.Modules.Entities = fetchModuleEntityList();
                 if (_modules != null)
                 {
                     foreach (var _module in _modules.Descendants(ModuleElement).ToList())

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using BrilaDex.GUI.Controls;
 using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Shared.Abstract;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.ViewModels;
-using BrilaDex.GUI.Views;
 
 namespace BrilaDex.GUI.Core
 {
@@ -206,11 +204,11 @@ namespace BrilaDex.GUI.Core
             {
                 // Note that _controlsByID dictionary will be final, nothing more will be added or removed. Only thing that will
                 // happen with it is update of particular list item. No need for its lock.
-                _controlsByID[c].StringValue = _controlsByID[c].Value;
+                _controlsByID[c].ControlStrValue = _controlsByID[c].ControlValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
-                _controlsByID[c].Value = _controlsByID[c].StringValue;
+                _controlsByID[c].ControlValue = double.TryParse(_controlsByID[c].ControlStrValue, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var value) ? value : _controlsByID[c].ControlValue;
             }
         }
 
@@ -232,7 +230,7 @@ namespace BrilaDex.GUI.Core
             PMControlType controlType = PMControlType.NotAssigned;
             foreach (KeyValuePair<CompositeID, IControl> control in _controlsByID)
             {
-                if (control.Value.Name != controlName)
+                if (control.Value.ControlName != controlName)
                 {
                     continue;
                 }
@@ -247,7 +245,7 @@ namespace BrilaDex.GUI.Core
             CompositeID outputId = new CompositeID();
             foreach (KeyValuePair<CompositeID, IControl> control in _controlsByID)
             {
-                if (control.Value.Name != controlName)
+                if (control.Value.ControlName != controlName)
                 {
                     continue;
                 }
@@ -261,7 +259,7 @@ namespace BrilaDex.GUI.Core
             uint index = 0;
             foreach (KeyValuePair<CompositeID, IControl> control in _controlsByID)
             {
-                if (control.Value.Name != controlName)
+                if (control.Value.ControlName != controlName)
                 {
                     continue;
                 }
@@ -277,7 +275,7 @@ namespace BrilaDex.GUI.Core
             ControlsRwLock.EnterReadLock();
             if (_controlsByID.TryGetValue(id, out control))
             {
-                name = (string)control.Name;
+                name = (string)control.ControlName;
             }
             ControlsRwLock.ExitReadLock();
             return name;
@@ -303,7 +301,7 @@ namespace BrilaDex.GUI.Core
                 ControlsRwLock.ExitReadLock();
                 return null;
             }
-            var data = (string)control.StringValue;
+            var data = (string)control.ControlStrValue;
             ControlsRwLock.ExitReadLock();
             return data;
         }
@@ -319,7 +317,7 @@ namespace BrilaDex.GUI.Core
                 ControlsRwLock.ExitWriteLock();
                 return false;
             }
-            _controlsByID[id].StringValue = controlStrValue;
+            _controlsByID[id].ControlStrValue = controlStrValue;
             ControlsRwLock.ExitWriteLock();
             return true;
         }

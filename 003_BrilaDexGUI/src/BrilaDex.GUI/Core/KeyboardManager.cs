@@ -3,11 +3,8 @@ namespace BrilaDex.GUI.Core
     using GalaSoft.MvvmLight.Ioc;
     using BrilaDex.GUI.Abstract;
     using BrilaDex.GUI.Constants;
-    using BrilaDex.GUI.Helper;
-    using BrilaDex.GUI.HelperClasses;
     using BrilaDex.GUI.Models;
     using BrilaDex.GUI.Shared.Enumerations;
-    using BrilaDex.GUI.Shared.Extensions;
     using BrilaDex.GUI.Shared.Models;
     using BrilaDex.GUI.ViewModels;
     using System;
@@ -151,12 +148,12 @@ namespace BrilaDex.GUI.Core
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetupEventHandlers()
         {
-            this.ControlsUpdatedEventHandler = new EventHandler<EventArgs<HashSet<CompositeID>>>(this.OnControlsUpdated);
-            this.ClientSettingsUpdatedEventHandler = new EventHandler(this.OnClientSettingsUpdated);
-            this.PreviewKeyDownEventHandler = new KeyEventHandler(this.OnPreviewKeyDown);
-            this.PreviewKeyUpEventHandler = new KeyEventHandler(this.OnPreviewKeyUp);
-            PmControls.AddHandler(System.Windows.UIElement.PreviewKeyDownEvent, PreviewKeyDownEventHandler, true);
-            PmControls.AddHandler(System.Windows.UIElement.PreviewKeyUpEvent, PreviewKeyUpEventHandler, true);
+            this.ControlsUpdatedEventHandler = new EventHandler<EventArgs<HashSet<CompositeID>>>(this.OnClientOnControlUpdated);
+            this.ClientSettingsUpdatedEventHandler = new EventHandler(this.OnClientOnClientSettingsLoaded);
+            this.PreviewKeyDownEventHandler = new KeyEventHandler(this.HandlePreviewKeyDown);
+            this.PreviewKeyUpEventHandler = new KeyEventHandler(this.HandlePreviewKeyUp);
+            EventManager.RegisterClassHandler(typeof(Window), System.Windows.UIElement.PreviewKeyDownEvent, PreviewKeyDownEventHandler, true);
+            EventManager.RegisterClassHandler(typeof(Window), System.Windows.UIElement.PreviewKeyUpEvent, PreviewKeyUpEventHandler, true);
         }
     }
 }

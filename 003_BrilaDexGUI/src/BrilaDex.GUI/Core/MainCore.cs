@@ -20,6 +20,7 @@ using System.Net;
 using BrilaDex.GUI.Shared.Models.CUDA;
 using BrilaDex.GUI.Shared.Core.FileTypeAnalysis;
 using BrilaDex.GUI.Views;
+using PMClient;
 using LicenseFormatter = BrilaDex.GUI.Shared.Models.License.LicenseFormatter;
 using License = BrilaDex.GUI.Shared.Models.License.License;
 

@@ -1,11 +1,7 @@
 namespace BrilaDex.GUI.Models
 {
-    [System.Serializable()]
-    [System.Xml.Serialization.XmlRootAttribute(ElementName = "profile")]
     public partial class Mach3XMLConfiguration
     {
-        [System.Serializable()]
-        [System.Xml.Serialization.XmlRootAttribute(ElementName = "Preferences")]
         public partial class PreferencesAttribute
         {
             private int setting1;

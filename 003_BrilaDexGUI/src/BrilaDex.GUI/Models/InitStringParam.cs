@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Text.RegularExpressions;
 using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Shared.Constants;
-using BrilaDex.GUI.Shared.Converters;
 using BrilaDex.GUI.Shared.Helpers;
 
 namespace BrilaDex.GUI.Models {

@@ -1,4 +1,3 @@
-using BrilaDex.GUI.Module;
 using System.ComponentModel;
 
 namespace BrilaDex.GUI.Models

@@ -1,5 +1,4 @@
 using BrilaDex.GUI.Enumerations;
-using BrilaDex.GUI.Module;
 using System.ComponentModel;
 
 namespace BrilaDex.GUI.Models

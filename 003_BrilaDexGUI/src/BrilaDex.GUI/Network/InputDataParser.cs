@@ -11,6 +11,7 @@ namespace BrilaDex.GUI.Network
     using BrilaDex.GUI.Shared.Core;
     using BrilaDex.GUI.Shared.Enumerations;
     using BrilaDex.GUI.Shared.Models;
+    using AccStatus = BrilaDex.GUI.Models.PMAccess;
 
     /// <summary>
     /// Class used to parse incoming data from network

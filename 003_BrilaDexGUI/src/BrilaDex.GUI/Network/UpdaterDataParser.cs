@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Newtonsoft.Json;
 using BrilaDex.GUI.Models;
-using BrilaDex.GUI.MVVM.Models.Component;
 using BrilaDex.GUI.Shared.Core;
 
 namespace BrilaDex.GUI.Network

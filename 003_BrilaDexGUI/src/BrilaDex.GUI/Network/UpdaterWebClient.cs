@@ -82,7 +82,7 @@ namespace BrilaDex.GUI.Network
             _webClient.DownloadStringCompleted -= _webClient_DownloadStringCompleted;
             _webClient.DownloadStringCompleted += _webClient_DownloadStringCompleted;
             _webClient.Encoding = Encoding.UTF8;
-            _webClient.DownloadStringAsync(new Uri(PMConstants.RemoteUpdateAddress + GetRandomValue()), WebResultType.Version);
+            _webClient.DownloadStringAsync(new Uri((System.Configuration.ConfigurationManager.AppSettings["RemoteUpdateAddress"] ?? PMConstants.RemoteUpdateAddress) + GetRandomValue()), WebResultType.Version);
         }
 
         private string GetRandomValue()

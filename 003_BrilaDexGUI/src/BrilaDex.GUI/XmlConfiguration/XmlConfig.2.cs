@@ -11,13 +11,12 @@ namespace BrilaDex.GUI.XmlConfiguration
 
     using GalaSoft.MvvmLight.Messaging;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using BrilaDex.GUI.Constants;
     using BrilaDex.GUI.Enumerations;
     using BrilaDex.GUI.Helpers;
     using BrilaDex.GUI.Models;
-    using BrilaDex.GUI.Utilities.Converters;
     using BrilaDex.GUI.ViewModels;
     using BrilaDex.GUI.XmlConfiguration;
     public partial class XmlConfig
@@ -47,7 +46,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                     ((IDisposable)xml).Dispose();
                 }
             }
-            XElement root = (from t in doc.Elements()
+            XElement root = (from t in doc.Descendants()
                              where t.Name == "configuration"
                              select t).FirstOrDefault();
 
@@ -198,7 +197,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(configRoot.Element("server")?.Element("safeZHeight")?.Value, PMConstants.DoubleDefaultValue);
                 if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                 {
-                    serverConfig.Server.SafeZHeight = UtilityMethods.ConvertControlValue(ViewModelLocator.ControlViewModelStatic, BrilaDexGUI.ClientSettings.DistanceUnits, convertedValue);
+                    serverConfig.Server.SafeZHeight = _pmControls.ConvertControlValue(_outDistanceUnits, _pmControls.ClientSettings.System.DistanceUnits, convertedValue);
                 }
             }
 
@@ -226,7 +225,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(configRoot.Element("server")?.Element("probingPlateHeight")?.Value, PMConstants.DoubleDefaultValue);
                 if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                 {
-                    serverConfig.Server.ProbingPlateHeight = UtilityMethods.ConvertControlValue(ViewModelLocator.ControlViewModelStatic, BrilaDexGUI.ClientSettings.DistanceUnits, convertedValue);
+                    serverConfig.Server.ProbingPlateHeight = _pmControls.ConvertControlValue(_outDistanceUnits, _pmControls.ClientSettings.System.DistanceUnits, convertedValue);
                 }
             }
 
@@ -236,7 +235,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(configRoot.Element("server")?.Element("probingSpeed")?.Value, PMConstants.DoubleDefaultValue);
                 if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                 {
-                    serverConfig.Server.ProbingSpeed = UtilityMethods.ConvertControlValue(ViewModelLocator.ControlViewModelStatic, BrilaDexGUI.ClientSettings.DistanceUnits, convertedValue);
+                    serverConfig.Server.ProbingSpeed = _pmControls.ConvertControlValue(_outDistanceUnits, _pmControls.ClientSettings.System.DistanceUnits, convertedValue);
                 }
             }
 
@@ -268,7 +267,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(configRoot.Element("server")?.Element("prepMove")?.Value, PMConstants.DoubleDefaultValue);
                 if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                 {
-                    serverConfig.Server.PrepMoveFeedrate = UtilityMethods.ConvertControlValue(ViewModelLocator.ControlViewModelStatic, BrilaDexGUI.ClientSettings.DistanceUnits, convertedValue);
+                    serverConfig.Server.PrepMoveFeedrate = _pmControls.ConvertControlValue(_outDistanceUnits, _pmControls.ClientSettings.System.DistanceUnits, convertedValue);
                 }
             }
 
@@ -347,7 +346,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                                             foreach (ConfigMotor motor in serverConfig.Device.Motors)
                                         {
                                             if (devAxisConfig?.Element("MappedAxisId") != null &&
-                                                motor.Id == UtilityMethods.GetInt32(devAxisConfig.Element("MappedAxisId")?.Value))
+                                                motor.MotorID == UtilityMethods.GetInt32(devAxisConfig.Element("MappedAxisId")?.Value))
                                                 {
                                                         motor.MappedToAxis = axis.ID;
                                                     }
@@ -369,12 +368,12 @@ namespace BrilaDex.GUI.XmlConfiguration
                 convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(configRoot.Element("spindle")?.Element("spinUpDelay")?.Value, PMConstants.DoubleDefaultValue);
                 if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                 {
-                    serverConfig.Device.Spindle.SpinUpDelay = convertedValue;
+                    serverConfig.Spindle.SpinUpDelay = convertedValue;
                 }
                 convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(configRoot.Element("spindle")?.Element("spinDownDelay")?.Value, PMConstants.DoubleDefaultValue);
                 if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                 {
-                    serverConfig.Device.Spindle.SpinDownDelay = convertedValue;
+                    serverConfig.Spindle.SpinDownDelay = convertedValue;
                 }
                 if (configRoot.Element("spindle").Element("macros") != null)
                 {
@@ -384,7 +383,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                         convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(macroNode?.Element("spindleAccel")?.Value, PMConstants.DoubleDefaultValue);
                         if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                         {
-                            serverConfig.Device.Spindle.StepDirSettings.Acceleration = convertedValue;
+                            serverConfig.Spindle.StepDirSettings.Acceleration = convertedValue;
                         }
                     }
                     if (!string.IsNullOrEmpty(macroNode?.Element("spindleVelocity")?.Value))
@@ -392,7 +391,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                         convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(macroNode?.Element("spindleVelocity")?.Value, PMConstants.DoubleDefaultValue);
                         if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                         {
-                            serverConfig.Device.Spindle.StepDirSettings.Velocity = convertedValue;
+                            serverConfig.Spindle.StepDirSettings.Velocity = convertedValue;
                         }
                     }
                     if (!string.IsNullOrEmpty(macroNode?.Element("spindleStepsPerUnit")?.Value))
@@ -400,7 +399,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                         convertedValue = ConfigXmlObjectFactory.SafeLoadDouble(macroNode?.Element("spindleStepsPerUnit")?.Value, PMConstants.DoubleDefaultValue);
                         if (convertedValue - PMConstants.DoubleDefaultValue > double.Epsilon)
                         {
-                            serverConfig.Device.Spindle.StepDirSettings.StepsPerUnit = convertedValue;
+                            serverConfig.Spindle.StepDirSettings.StepsPerUnit = convertedValue;
                         }
                     }
 
@@ -410,7 +409,7 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     if (stepPinNode != null)
                     {
-                        serverConfig.Device.Spindle.StepDirSettings.StepPin = ConfigXmlObjectFactory.LoadPinDescriptor(stepPinNode);
+                        serverConfig.Spindle.StepDirSettings.StepPin = ConfigXmlObjectFactory.LoadPinDescriptor(stepPinNode);
                     }
 
 
@@ -420,7 +419,7 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     if (dirPinNode != null)
                     {
-                        serverConfig.Device.Spindle.StepDirSettings.DirPin = ConfigXmlObjectFactory.LoadPinDescriptor(dirPinNode);
+                        serverConfig.Spindle.StepDirSettings.DirPin = ConfigXmlObjectFactory.LoadPinDescriptor(dirPinNode);
                     }
 
 
@@ -432,7 +431,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                         iTemp = UtilityMethods.GetInt32(macroNode?.Element("spindleMinRPM")?.Value, PMConstants.Int32DefaultValue);
                         if (iTemp != PMConstants.Int32DefaultValue)
                         {
-                            serverConfig.Device.Spindle.PWMSettings.MinRPM = iTemp;
+                            serverConfig.Spindle.PWMSettings.MinRPM = iTemp;
                         }
                     }
                     if (!string.IsNullOrEmpty(macroNode?.Element("spindleMaxRPM")?.Value))
@@ -440,7 +439,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                         iTemp = UtilityMethods.GetInt32(macroNode?.Element("spindleMaxRPM")?.Value, PMConstants.Int32DefaultValue);
                         if (iTemp != PMConstants.Int32DefaultValue)
                         {
-                            serverConfig.Device.Spindle.PWMSettings.MaxRPM = iTemp;
+                            serverConfig.Spindle.PWMSettings.MaxRPM = iTemp;
                         }
                     }
 
@@ -452,7 +451,7 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     if (spindlePWMPinNode != null)
                     {
-                        serverConfig.Device.Spindle.PWMSettings.PWMPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindlePWMPinNode);
+                        serverConfig.Spindle.PWMSettings.PWMPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindlePWMPinNode);
                     }
 
 
@@ -462,7 +461,7 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     if (spindlePWMdirPinNode != null)
                     {
-                        serverConfig.Device.Spindle.PWMSettings.DirPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindlePWMdirPinNode);
+                        serverConfig.Spindle.PWMSettings.DirPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindlePWMdirPinNode);
                     }
 
 
@@ -472,7 +471,7 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     if (spindlePWMCWPinNode != null)
                     {
-                        serverConfig.Device.Spindle.PWMSettings.CWPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindlePWMCWPinNode);
+                        serverConfig.Spindle.PWMSettings.CWPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindlePWMCWPinNode);
                     }
 
 
@@ -482,7 +481,7 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     if (spindlePWMCCWPinNode != null)
                     {
-                        serverConfig.Device.Spindle.PWMSettings.CCWPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindlePWMCCWPinNode);
+                        serverConfig.Spindle.PWMSettings.CCWPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindlePWMCCWPinNode);
                     }
 
                     // Discrete
@@ -492,7 +491,7 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     if (spindleCWPinNode != null)
                     {
-                        serverConfig.Device.Spindle.DiscreteSettings.CWPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindleCWPinNode);
+                        serverConfig.Spindle.DiscreteSettings.CWPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindleCWPinNode);
                     }
 
 
@@ -502,14 +501,14 @@ namespace BrilaDex.GUI.XmlConfiguration
 
                     if (spindleCCWPinNode != null)
                     {
-                        serverConfig.Device.Spindle.DiscreteSettings.CCWPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindleCCWPinNode);
+                        serverConfig.Spindle.DiscreteSettings.CCWPin = ConfigXmlObjectFactory.LoadPinDescriptor(spindleCCWPinNode);
                     }
                     if (!string.IsNullOrEmpty(macroNode?.Element("controlmode")?.Value))
                     {
                         int iMode;
                         if (int.TryParse(macroNode?.Element("controlmode")?.Value, out iMode))
                         {
-                            serverConfig.Device.Spindle.ControlMode = (SpindleMode)iMode;
+                            serverConfig.Spindle.ControlMode = (SpindleMode)iMode;
                         }
                     }
                 }

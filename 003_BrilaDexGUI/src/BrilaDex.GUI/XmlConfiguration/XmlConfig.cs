@@ -56,8 +56,8 @@ namespace BrilaDex.GUI.XmlConfiguration
                 objectArray7[1] = from x in config.System.JogSteps
                                   select new XElement(XDocumentKeywords.JogStep, new List<XAttribute>
                                   {
-                                      new XAttribute(XDocumentKeywords.JogStepDistance, x.Distance),
-                                      new XAttribute(XDocumentKeywords.JogStepFeedrate, x.Feedrate)
+                                      new XAttribute(XDocumentKeywords.JogStepDistance, x.Id),
+                                      new XAttribute(XDocumentKeywords.JogStepFeedrate, x.Value)
                                   });
                 objectArray6[num3] = new XElement((XName)obj2, objectArray7);
                 objectArray6[8] = new XElement(XDocumentKeywords.DistanceUnits, config.System.DistanceUnits);
@@ -65,7 +65,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 objectArray4[1] = new XElement(XDocumentKeywords.File, new object[]
                 {
                     new XElement(XDocumentKeywords.RecentFiles, from x in config.File.RecentFiles
-                                 select new XElement(XDocumentKeywords.Path, x)),
+                                 select new XElement(XDocumentKeywords.Path, new XAttribute(XDocumentKeywords.Path, x))),
                     new XElement(XDocumentKeywords.Editor, new XAttribute(XDocumentKeywords.EditorPath, config.File.EditorPath)),
                     new XElement(XDocumentKeywords.BugReporter, new XAttribute(XDocumentKeywords.BugReporterPath, config.File.BugReportPath)),
                     new XElement(XDocumentKeywords.GCodes, new XAttribute(XDocumentKeywords.GCodeExtensions, config.File.GCodeExtensions)),
@@ -107,26 +107,26 @@ namespace BrilaDex.GUI.XmlConfiguration
                     from x in config.Macros.UserMacros
                     select new XElement(XDocumentKeywords.UserMacro, new object[]
                     {
-                        new XAttribute(XDocumentKeywords.MacroId, x.Id),
-                        x.Title,
-                        x.Body
+                        new XAttribute(XDocumentKeywords.MacroId, x.ID),
+                        new XAttribute(XDocumentKeywords.MacroTitle, x.Caption),
+                        new XAttribute(XDocumentKeywords.MacroText, x.Action)
                     })
                 });
                 objectArray4[6] = new XElement(XDocumentKeywords.PMX, from x in config.Plugins.PluginsActivity
                                                                        select
                                   new XElement(XDocumentKeywords.Plugin, new object[]
                                   {
-                                      new XAttribute(XDocumentKeywords.ID, x.Key.ID),
-                                      new XElement(XDocumentKeywords.IsEnabled, x.Value)
+                                      new XAttribute(XDocumentKeywords.ID, x.Key.UniqueID),
+                                      new XAttribute(XDocumentKeywords.PluginPath, x.Key.FilePath),
+                                      new XAttribute(XDocumentKeywords.IsEnabled, x.Value)
                                   }));
                 objectArray4[7] = new XElement(XDocumentKeywords.Modules, from x in config.Modules.Entities
                                                                            select
                                   new XElement(XDocumentKeywords.Module, new object[]
                                   {
-                                      new XAttribute(XDocumentKeywords.Id, x.Key),
-                                      new XElement(XDocumentKeywords.IsInstalled, x.Value.IsInstalled),
-                                      new XElement(XDocumentKeywords.IsEnabled, x.Value.IsEnabled),
-                                      new XElement(XDocumentKeywords.UpdateAvailable, x.Value.UpdateAvailable)
+                                      new XAttribute(XDocumentKeywords.Id, PMConstants.RegisteredModules.First(m => m.Value == x.Key).Key),
+                                      new XElement(XDocumentKeywords.LastUsedProcess, x.Value.LastUsedProcess),
+                                      new XElement(XDocumentKeywords.ExpandedParts, (long)x.Value.ExpandedParts)
                                   }));
                 objectArray2[num] = new XElement((XName)nameExpression, objectArray4);
                 XDocument xdocument = new XDocument(xmlDeclaration, objectArray);
@@ -136,7 +136,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                     string path = ConfigFileName;
                     if (new FileInfo(path).Length == 0)
                     {
-                        PMExceptionHandler.Manager().HandleException(
+                        PMExceptionHandler.LogMessage(
                             OJKLIGNADBACMDEAEDNOPBKGMMFHBJDGGLIP
                                 .CurrentDictionary[Misc.OdbhnfhshdFileHasNoContentOrAccessIsDeniedWhichWillBeFixedOnNextStartupSaveIsOk] as
                                 string, PMExceptionHandler.Level.ConfigFileIsCorrupted);
@@ -147,6 +147,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                     }
                 }
 
+                Directory.CreateDirectory(Path.GetDirectoryName(ConfigFileName));
                 using (FileStream fileStream = new FileStream(ConfigFileName, FileMode.Create, FileAccess.Write))
                 {
                     using (XmlWriter xmlWriter =

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Abstract;
-using BrilaDex.GUI.Events;
 
 namespace BrilaDex.GUI.Core
 {

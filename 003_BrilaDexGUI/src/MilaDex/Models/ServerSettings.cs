@@ -1,7 +1,6 @@
 using BrilaDex.GUI.Shared.Abstract;
 using System;
 using System.ComponentModel;
-using BrilaDex.GUI.Shared.Classes;
 using System.Windows;
 using System.Xml.Serialization;
 using GalaSoft.MvvmLight.Messaging;

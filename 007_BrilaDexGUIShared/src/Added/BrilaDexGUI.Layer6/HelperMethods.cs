@@ -60,3 +60,24 @@ namespace BrilaDex.GUI.Shared.Helpers
         }
     }
 }
+
+namespace BrilaDex.GUI.Shared.Helpers
+{
+    using System.Windows.Media;
+
+    public static partial class HelperMethods
+    {
+        /// <summary>
+        /// The nearest visual ancestor of the given type; null when there is none.
+        /// </summary>
+        public static T FindVisualParent<T>(System.Windows.DependencyObject child) where T : System.Windows.DependencyObject
+        {
+            var parent = child == null ? null : VisualTreeHelper.GetParent(child);
+            while (parent != null && !(parent is T))
+            {
+                parent = VisualTreeHelper.GetParent(parent);
+            }
+            return parent as T;
+        }
+    }
+}

@@ -19,6 +19,13 @@ namespace BrilaDex.GUI.Shared.Models
         public double ControlValue { get { return _controlValue; } set { _controlValue = value; } }
         public string ControlStrValue { get { return _controlStrValue; } set { _controlStrValue = value; } }
 
+        // Names the callers also use for the same values
+        public CompositeID ActionID { get { return _controlID; } set { _controlID = value; } }
+        public double Value { get { return _controlValue; } set { _controlValue = value; } }
+        public double NumericValue { get { return _controlValue; } set { _controlValue = value; } }
+        public string StringValue { get { return _controlStrValue; } set { _controlStrValue = value; } }
+        public CMDModifiers ModifierKeys { get { return _modifiers; } set { _modifiers = value; } }
+
         /// <summary>
         /// Create a control action which will be sent by the plugin to the interface
         /// </summary>

@@ -12,9 +12,7 @@ using System.Text.RegularExpressions;
 using BrilaDex.GUI.Network;
 using BrilaDex.GUI.Constants;
 using System.Xml;
-using BrilaDex.GUI.Shared.Logger;
 using BrilaDex.GUI.Helpers;
-using BrilaDex.GUI.Shared.Enums;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Helpers;
@@ -39,7 +37,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 if (xmlConfigElem != null)
                 {
                     // Config attrs
-                    if (xmlConfigElem.Attribute("CurDeviceIP").Value == string.Empty)
+                    if (xmlConfigElem.Attribute("CurDeviceIP") == null)
                     {
                         xmlConfigElem.Add(new XAttribute("CurDeviceIP", curControls.ServerSettings.Device.CurDeviceIP));
                     }
@@ -47,7 +45,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                     {
                         xmlConfigElem.Attribute("CurDeviceIP").Value = curControls.ServerSettings.Device.CurDeviceIP;
                     }
-                    if (xmlConfigElem.Attribute("CurDeviceMask").Value == string.Empty)
+                    if (xmlConfigElem.Attribute("CurDeviceMask") == null)
                     {
                         xmlConfigElem.Add(new XAttribute("CurDeviceMask", curControls.ServerSettings.Device.CurDeviceMask));
                     }
@@ -55,7 +53,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                     {
                         xmlConfigElem.Attribute("CurDeviceMask").Value = curControls.ServerSettings.Device.CurDeviceMask;
                     }
-                    if (xmlConfigElem.Attribute("CurDeviceGate").Value == string.Empty)
+                    if (xmlConfigElem.Attribute("CurDeviceGate") == null)
                     {
                         xmlConfigElem.Add(new XAttribute("CurDeviceGate", curControls.ServerSettings.Device.CurDeviceGate));
                     }

@@ -1,19 +1,14 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Serialization;
 using BrilaDex.GUI.Constants;
-using BrilaDex.GUI.Converters;
 using BrilaDex.GUI.Core;
-using BrilaDex.GUI.Events.TinyMessage;
 using BrilaDex.GUI.Models;
 using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Shared.Abstract;
-using BrilaDex.GUI.Shared.Communication;
 using BrilaDex.GUI.Shared.Core;
-using BrilaDex.GUI.Shared.Generators;
-using BrilaDex.GUI.Shared.Resources;
-using BrilaDex.GUI.Utilities.Common;
+using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.ViewModels;
 using System;
 using System.Collections.Generic;
@@ -22,7 +17,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
-using BrilaDex.GUI.Utilities;
 using System.Windows.Input;
 using System.Windows.Media;
 
@@ -91,7 +85,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 Initialized = false;
                 if (!ex.IsFatal())
                 {
-                    OurException.HandleException(ex, PMExceptionHandler.Level.TerminatePathway, "");
+                    PMExceptionHandler.Log(ex, PMExceptionHandler.Level.TerminatePathway, "");
                 }
                 else
                 {
@@ -139,7 +133,7 @@ namespace BrilaDex.GUI.XmlConfiguration
             {
                 if (!e.IsFatal())
                 {
-                    OurException.HandleException(e, PMExceptionHandler.Level.TerminatePathway, "");
+                    PMExceptionHandler.Log(e, PMExceptionHandler.Level.TerminatePathway, "");
                     return (null);
                 }
                 else
@@ -207,7 +201,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 },
                 Macros =
                 {
-                    UserMacros = new Dictionary<string, string>()
+                    UserMacros = fetchUserMacros()
                 },
                 Plugins =
                 {
@@ -215,7 +209,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                 },
                 Modules =
                 {
-                    Entities = ServiceLocator.Current.GetAllInstances<IModuleEntityViewModel>().Select(x => x.Name)
+                    Entities = fetchModuleEntityList()
                 }
             };
 

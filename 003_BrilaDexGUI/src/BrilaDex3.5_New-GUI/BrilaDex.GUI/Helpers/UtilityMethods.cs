@@ -23,7 +23,7 @@ using BrilaDex.GUI.Shared.Models;
 
 namespace BrilaDex.GUI.Helpers
 {
-    public static class UtilityMethods
+    public static partial class UtilityMethods
     {
         #region Public methods
 

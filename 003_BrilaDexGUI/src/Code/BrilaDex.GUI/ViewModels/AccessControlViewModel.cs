@@ -8,9 +8,8 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using System.Windows.Controls;
-using BrilaDex.GUI.Messages;
-using BrilaDex.GUI.CustomControls;
 using BrilaDex.GUI.Helpers;
+using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Shared;
 using Windows = System.Windows;
 

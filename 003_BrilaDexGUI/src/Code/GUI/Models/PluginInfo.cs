@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Enumerations;
-using BrilaDex.GUI.Converters;
 using System.Windows;
 using BrilaDex.GUI.Shared.Enumerations;
 namespace BrilaDex.GUI.Models

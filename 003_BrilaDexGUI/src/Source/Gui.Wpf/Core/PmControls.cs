@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Windows;
 using BrilaDex.GUI.ViewModels;
 using BrilaDex.GUI.Models;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Shared.Abstract;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Shared;
-using EventArgs = BrilaDex.GUI.Shared.Models.EventArgs;
+
 using Control = BrilaDex.GUI.Shared.Abstract.IControl;
 using System.Threading;
 using System.Windows.Threading;

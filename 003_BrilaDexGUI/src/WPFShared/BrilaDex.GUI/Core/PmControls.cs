@@ -3,9 +3,6 @@ using System.Windows.Controls;
 using System.Runtime.CompilerServices;
 using GalaSoft.MvvmLight.Command;
 using BrilaDex.GUI.Shared.Models;
-using OxyPlot;
-using OxyPlot.Series;
-using OxyPlot.Axes;
 
 namespace BrilaDex.GUI.Core
 {

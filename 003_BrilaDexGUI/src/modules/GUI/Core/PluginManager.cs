@@ -19,6 +19,7 @@ using BrilaDex.GUI.Shared.Abstract;
 using BrilaDex.GUI.Shared.Constants;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Enumerations;
+using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.ViewModels;

@@ -93,7 +93,7 @@ namespace BrilaDex.GUI.Core
 
         public void PluginEventReady(PluginEventContext context)
         {
-            _manager.PluginEventReady(context);
+            _manager.ProcessPluginEvent(context);
         }
 
         #endregion Methods

@@ -107,7 +107,7 @@ namespace BrilaDex.GUI.Core
                 }
                 catch
                 {
-                    var resourcePath = string.Format(resource, string.Empty);
+                    var resourcePath = string.Format(resource, Constants.LanguageConstants.EnglishLanguage.TwoLetterISOLanguageName);
                     resourcePath = resourcePath.Replace(@"\", "/");
                     dictionary.Source = new Uri(resourcePath, UriKind.Absolute);
                 }

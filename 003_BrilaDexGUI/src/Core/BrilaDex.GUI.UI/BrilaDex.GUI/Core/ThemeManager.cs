@@ -6,7 +6,6 @@ using System.Windows;
 using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.Resources.Themes;
 
 namespace BrilaDex.GUI.Core
 {
@@ -22,8 +21,8 @@ namespace BrilaDex.GUI.Core
         {
             _defaultResources = new List<Uri>
             {
-                new Uri("/BrilaDex.GUI.Styles;component/styles.xaml", UriKind.Absolute),
-                new Uri("/BrilaDex.GUI.Shared;component/UIResources.xaml", UriKind.Absolute)
+                new Uri("/BrilaDex.GUI.Styles;component/styles.xaml", UriKind.Relative),
+                new Uri("/BrilaDex.GUI.Shared;component/UIResources.xaml", UriKind.Relative)
             };
 
             if (LicenseManager.UsageMode == LicenseUsageMode.Designtime) return;
@@ -40,7 +39,7 @@ namespace BrilaDex.GUI.Core
                 ResourceDictionary mainDic = new ResourceDictionary();
                 try
                 {
-                    Uri oDicRes = new Uri(string.Format("/BrilaDex.GUI.Shared;component/Resources/Themes/{0}/Theme.xaml", th.ThemeId), UriKind.Absolute);
+                    Uri oDicRes = new Uri(string.Format("/BrilaDex.GUI.Shared;component/Resources/Themes/{0}/Theme.xaml", th.ThemeId), UriKind.Relative);
                     mainDic.Source = oDicRes;
                     th.Resources.Add(oDicRes);
                 }

@@ -28,7 +28,7 @@ using BrilaDex.GUI.Shared.Constants;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class ClientVisualState : ViewModelBase, IControlsUpdatedEventSubscriber
+    public partial class ClientVisualState : ViewModelBase, IControlsUpdatedEventSubscriber
     {
         private readonly EventHandler<EventArgs<HashSet<CompositeID>>> _controlsUpdatedEventHandler;
         private readonly SharedVisualState _sharedVisualState;

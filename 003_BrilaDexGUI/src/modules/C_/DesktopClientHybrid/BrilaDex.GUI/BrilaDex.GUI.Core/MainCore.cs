@@ -21,7 +21,7 @@ namespace BrilaDex.GUI.Core {
 
     public partial class MainCore {
 
-        internal void ChangePassword(string oldPwd, string newPwd) {
+        internal void SetPassword(string oldPwd, string newPwd) {
             this.BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendAction(this.CreateChangePwdAction(oldPwd, newPwd));
         }
 

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+
+namespace BrilaDex.GUI
+{
+    /// <summary>
+    /// The numbered string table the obfuscated code reads (MDKNOLMJ...OBFMIK...DNAHBJHL(n)): each number is the
+    /// string its call site needs (a property name raised, a resource key). Add the numbers your part calls.
+    /// </summary>
+    public sealed class MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL
+    {
+        private static readonly Dictionary<int, string> Table = new Dictionary<int, string>
+        {
+            { 65260, "Caption" },   // UserMacro.Caption changed
+            { 133432, "Action" }    // UserMacro.Action changed
+        };
+
+        public static MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE { get; } = new MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL();
+
+        public object DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(int id)
+        {
+            return Table.TryGetValue(id, out var value) ? value : string.Empty;
+        }
+    }
+
+    /// <summary>
+    /// The obfuscator's runtime set-up calls (GIKFNJ...DCJGEE...()); this build has no runtime to set up.
+    /// </summary>
+    public sealed class GIKFNJHBAJEAMHFHOLFIENCBONEGMKKDOHGO
+    {
+        public static GIKFNJHBAJEAMHFHOLFIENCBONEGMKKDOHGO DCJGEECJNPHHHAMBFLFCJNJPDHPNEJNNKOCA { get; } = new GIKFNJHBAJEAMHFHOLFIENCBONEGMKKDOHGO();
+
+        public void GFMEJENLBJHOHHCPBAGPOKHPLIAHCMCKJIIC()
+        {
+        }
+
+        public void COCNDFMJFBIKEBNACJHPDGAABMNLFPGGFCGK()
+        {
+        }
+    }
+}
