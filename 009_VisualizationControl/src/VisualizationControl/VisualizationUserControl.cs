@@ -174,6 +174,8 @@ namespace VisualizationControl
 
         public void SetLimitsDisabled() => limits = null;
 
+        public bool AreSoftLimitsExceeded() => limits != null && model.Exceeds(limits);
+
         public void SetCurrentCoordinates(float x, float y, float z) => currentCoordinates = new[] { x, y, z };
 
         public void SetSurfaceMode(SurfaceMode mode) => surfaceMode = mode;

@@ -85,6 +85,16 @@ namespace BrilaDex.Tests.Visualization
         }
 
         [Fact]
+        public void SoftLimitsExceededOnlyWhenAPointLiesOutside()
+        {
+            Line(0, 0, 0, 10, 5);
+            var model = Load();
+
+            Assert.False(model.Exceeds(new float[] { 0, 10, 0, 5, -1, 1 }));
+            Assert.True(model.Exceeds(new float[] { 0, 10, 0, 4.9f, -1, 1 }));
+        }
+
+        [Fact]
         public void PrecalculatesFirstSortedIndexOfEachId()
         {
             Line(3, 0, 0, 1, 0);

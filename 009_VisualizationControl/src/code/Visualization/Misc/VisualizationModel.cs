@@ -46,6 +46,22 @@ namespace VisualizationControl
         }
 
         /// <summary>
+        /// Whether a loaded item starts or ends outside the limits (x min, x max, y min, y max, z min, z max).
+        /// </summary>
+        public bool Exceeds(float[] limits)
+        {
+            foreach (var item in new OptimizedList(Data.itemsLoaded))
+            {
+                foreach (var p in new[] { item.Start, item.End })
+                {
+                    if (p.x < limits[0] || p.x > limits[1] || p.y < limits[2] || p.y > limits[3] || p.z < limits[4] || p.z > limits[5])
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
         /// Index of the item passing nearest to (x, y) in the top view, or -1.
         /// </summary>
         public int FindNearestItem(float x, float y)
