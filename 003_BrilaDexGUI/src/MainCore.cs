@@ -8,34 +8,22 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Threading;
 using BrilaDex.GUI.Constants;
-using BrilaDex.GUI.Core.Network;
-using BrilaDex.GUI.Core.Session;
 using BrilaDex.GUI.Enumerations;
 using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Persistence;
-using BrilaDex.GUI.Persistence.Files;
 using BrilaDex.GUI.Properties;
 using BrilaDex.GUI.Shared.Constants;
-using BrilaDex.GUI.Shared.Core.PMExceptionHandler;
+using BrilaDex.GUI.Shared.Core;
+using static BrilaDex.GUI.Shared.Core.PMExceptionHandler;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.Parsers;
 using BrilaDex.GUI.ViewModels;
 using BrilaDex.GUI.XmlConfiguration;
 using System.Net.NetworkInformation;
 using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Messaging;
 using VisualizationControl;
-using BrilaDex.GUI.Shared.Models.Config;
-using VisualizationControl.Helpers;
-using BrilaDex.GUI.Core.Extensions;
-using BrilaDex.GUI.Plugin;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.GUI.Helpers.Logging;
-using BrilaDex.GUI.Helpers.Threading;
-using BrilaDex.GUI.Shared.Models.Parsing;
-using BrilaDex.GUI.Core.DataObjects;
-using BrilaDex.GUI.Shared.Models.Network;
 
 namespace BrilaDex.GUI.Core
 {
@@ -80,16 +68,16 @@ namespace BrilaDex.GUI.Core
             if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
                 return;
 
-            RegisterCoreEvents();
+            RegisterCoreEventHandlers();
         }
         #endregion
 
         #region Private methods
 
-        private void RegisterCoreEvents()
+        private void RegisterCoreEventHandlers()
         {
-            ControlActionEventHandler = ControlActionDelegate;
-            UpdateControlInsideClientEventHandler = UpdateControlInsideClientDelegate;
+            ControlActionEventHandler = ControlActionStarted;
+            UpdateControlInsideClientEventHandler = ClearPurgedFiles;
             UpdateDistanceUnitsDependentControlEventHandler = UpdateDistanceControlInsideClientDelegate;
             UpdateConfirmedEventHandler = PerformUpdate;
             UpdateRequestedEventHandler = OnCheckUpdate;
@@ -100,7 +88,7 @@ namespace BrilaDex.GUI.Core
         {
             MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB = HKANIEOEDHKCPIBDNHGHHNCLKJAOMDNPFFPM.CurrentDictionary;
             OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.VisualDisabled = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Visual.DisableVisual;
-            Messenger.Default.Register<NotificationMessage>(this, MainCoreToken, OnNotificationMessageReceived);
+            Messenger.Default.Register<NotificationMessage>(this, MainCoreToken, MvvMNotificationHandler);
 
             if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
             {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace BrilaDex.GUI.Models
 {
-	public class SpindleModeName : INotifyPropertyChanged
+	public partial class SpindleModeName : INotifyPropertyChanged
 	{
 		SpindleMode _mode;
 		string _name;

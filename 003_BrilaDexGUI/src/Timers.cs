@@ -2,7 +2,7 @@ using BrilaDex.GUI.Shared.Models;
 
 namespace BrilaDex.GUI.Models
 {
-	public class AddServerTimerState : GeneralTimerState
+	public partial class AddServerTimerState : GeneralTimerState
 	{
 		public bool AddFoundServer;
 

@@ -437,7 +437,7 @@ namespace BrilaDex.GUI
             e.Handled = true;
 
             BrilaDex.GUI.Shared.Core.PMExceptionHandler.Log(ex, BrilaDex.GUI.Shared.Core.PMExceptionHandler.Level.Full,
-                BrilaDex.GUI.Shared.Core.Strings.Error_Unhandled);
+                Strings.Error_Unhandled);
 
             if (BrilaDex.GUI.Shared.Core.PMExceptionHandler.IsCritical(ex))
             {

@@ -87,8 +87,8 @@ namespace BrilaDex.GUI.Core
 
         public void UnregisterCoreEvents()
         {
-            UnRegisterViewsActionEventPublisher();
-            UnRegisterControlsUpdatedEventSubscriber();
+            UnregisterControlActionEventPublisers();
+            UnregisterControlsUpdatedEventSubscribers();
         }
 
         //All the controls that create new messages to be sent

@@ -5,7 +5,7 @@ namespace BrilaDex.GUI.Models
     using System.Collections.ObjectModel;
     using System.ComponentModel;
 
-    public class PinStates : INotifyPropertyChanged
+    public partial class PinStates : INotifyPropertyChanged
     {
         #region Fields
         private ObservableCollection<InputSignalState> inputPins;

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Windows.Interop;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using MessageBox = System.Windows.MessageBox;

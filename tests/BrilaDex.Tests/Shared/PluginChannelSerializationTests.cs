@@ -7,18 +7,18 @@ using Xunit;
 namespace BrilaDex.Tests.Shared
 {
     /// <summary>
-    /// The host pushes HostInfoContext to the plug-in processes over WCF, which serializes it with the DataContractSerializer
+    /// The host and the plug-in processes exchange HostInfoContext and PluginEventContext over WCF, which serializes them with the DataContractSerializer
     /// </summary>
     public class PluginChannelSerializationTests
     {
-        static HostInfoContext RoundTrip(HostInfoContext info)
+        static T RoundTrip<T>(T info)
         {
-            var serializer = new DataContractSerializer(typeof(HostInfoContext));
+            var serializer = new DataContractSerializer(typeof(T));
             using (var stream = new MemoryStream())
             {
                 serializer.WriteObject(stream, info);
                 stream.Position = 0;
-                return (HostInfoContext)serializer.ReadObject(stream);
+                return (T)serializer.ReadObject(stream);
             }
         }
 
@@ -54,6 +54,25 @@ namespace BrilaDex.Tests.Shared
             Assert.Equal("Cycle start", action.Name);
             Assert.True(action.ModuleRequired.HasFlag(ModuleType.Plasma4Axis));
             Assert.Equal(ShortcutActionType.Hold, action.ActionType);
+        }
+
+        [Fact]
+        public void ControlActionRequestOfAPluginSurvivesTheChannel()
+        {
+            var sent = new PluginEventContext
+            {
+                PluginGUID = "6F1A0D52",
+                PluginState = new PluginState(PluginEventType.ActionRequest,
+                    new ControlAction(PMID.BtnCancelID, 1, "", CMDModifiers.Shift))
+            };
+
+            var received = RoundTrip(sent);
+
+            Assert.Equal(PluginEventType.ActionRequest, received.PluginState.PluginEvent);
+            var action = Assert.IsType<ControlAction>(received.PluginState.Payload);
+            Assert.Equal(PMID.BtnCancelID, action.ControlID);
+            Assert.Equal(1, action.ControlValue);
+            Assert.Equal(CMDModifiers.Shift, action.Modifiers);
         }
     }
 }

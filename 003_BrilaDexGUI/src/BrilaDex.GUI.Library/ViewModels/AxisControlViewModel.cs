@@ -4,25 +4,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using BrilaDex.GUI.Abstract;
-using BrilaDex.GUI.Application;
-using BrilaDex.GUI.Application.State;
-using BrilaDex.GUI.Application.State.Dynamic;
-using BrilaDex.GUI.Commands;
-using BrilaDex.GUI.Converters;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Properties;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Constants;
-using BrilaDex.GUI.Core.Device;
-using BrilaDex.GUI.Core.Device.QX;
-using BrilaDex.GUI.Messages;
-using BrilaDex.GUI.Misc;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.GUI.Shared.Messages;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.Utilities;
 using CompositeID = BrilaDex.GUI.Shared.Models.CompositeID;
 
 namespace BrilaDex.GUI.ViewModels

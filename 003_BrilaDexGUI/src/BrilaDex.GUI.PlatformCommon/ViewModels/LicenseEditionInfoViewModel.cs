@@ -5,7 +5,6 @@ using GalaSoft.MvvmLight;
 using BrilaDex.GUI.Shared.Models;
 using System.ComponentModel;
 using BrilaDex.GUI.Abstract;
-using BrilaDex.GUI.Shared.Managers;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Enumerations;

@@ -7,6 +7,7 @@ namespace BrilaDex.GUI.Enumerations
         Connecting = 2,
         Retrying = 3,
         Connected = 4,
+        Disconnected = Absent,
         Busy = 5,
         GivenUp = 8,
         ShowSettings = 200,

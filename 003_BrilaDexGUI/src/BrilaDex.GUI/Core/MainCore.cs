@@ -5,24 +5,19 @@ using System.Threading.Tasks;
 using System.Windows;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Newtonsoft.Json.Linq;
 using BrilaDex.GUI.Abstract;
+using BrilaDex.GUI.Communication;
 using BrilaDex.GUI.Network;
 using BrilaDex.GUI.Persistence;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.Models.UWP;
 using BrilaDex.GUI.ViewModels;
-using WPFFolderBrowser;
 using static BrilaDex.GUI.ViewModels.PreviewControlViewModel;
 using BrilaDex.GUI.Shared.Core;
 using System.Net;
-using BrilaDex.GUI.Shared.Models.CUDA;
-using BrilaDex.GUI.Shared.Core.FileTypeAnalysis;
 using BrilaDex.GUI.Views;
 using PMClient;
-using LicenseFormatter = BrilaDex.GUI.Shared.Models.License.LicenseFormatter;
-using License = BrilaDex.GUI.Shared.Models.License.License;
 
 namespace BrilaDex.GUI.Core
 {
@@ -252,7 +247,7 @@ namespace BrilaDex.GUI.Core
         /// </summary>
         public void ExecuteSubscribeAction()
         {
-            var subscribeAction = GenerateSubscribeAction(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed);
+            var subscribeAction = CreateSubscribeAction(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed);
             BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendSubscribeCommand(subscribeAction);
         }
 

@@ -9,6 +9,7 @@ using BrilaDex.GUI.Shared.Abstract;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Models;
+using AccStatus = BrilaDex.GUI.Models.PMAccess;
 using BrilaDex.GUI.ViewModels;
 
 namespace BrilaDex.GUI.Core
@@ -98,7 +99,7 @@ namespace BrilaDex.GUI.Core
 
         public void ApplyAccess(AccStatus status)
         {
-            AccessLevel = new AccessLevelState((LoginState)status.Status);
+            AccessLevel = new AccessLevelState((LoginState)status.Mode);
         }
 
         public PMControlType GetType(CompositeID id)

@@ -5,6 +5,11 @@ namespace BrilaDex.GUI.Properties
     /// </summary>
     internal static class Resources
     {
+        internal static string LocalizationDictionaryCurStringOn
+        {
+            get { return "LocalizationDictionaryCurStringOn"; }
+        }
+
         internal static string log_path
         {
             get { return "Tools"; }

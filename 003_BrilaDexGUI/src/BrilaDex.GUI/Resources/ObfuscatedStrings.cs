@@ -11,7 +11,14 @@ namespace BrilaDex.GUI
         private static readonly Dictionary<int, string> Table = new Dictionary<int, string>
         {
             { 65260, "Caption" },   // UserMacro.Caption changed
-            { 133432, "Action" }    // UserMacro.Action changed
+            { 133432, "Action" },   // UserMacro.Action changed
+            { 32846, "VisualizationQuality" },  // VisualizationQualityVariant.VisualizationQuality changed
+            { 133448, "FriendlyName" },         // VisualizationQualityVariant.FriendlyName changed
+            { 135166, "Description" },          // HardwarePin.Description changed
+            { 55954, "Licence type applied to the features" },                  // LicenseFeatureManager
+            { 56024, "Licence type change from an unknown sender ignored" },
+            { 56154, "Licence type undefined: the features stay off" },
+            { 56286, "Unknown licence type: the features stay off" }
         };
 
         public static MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE { get; } = new MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL();

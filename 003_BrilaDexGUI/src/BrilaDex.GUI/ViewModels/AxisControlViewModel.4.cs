@@ -5,7 +5,6 @@ using BrilaDex.GUI.Abstract;
 using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Structures;
 using BrilaDex.GUI.Views;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using GalaSoft.MvvmLight.Command;
 using BrilaDex.GUI.Abstract;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Helpers;
-using BrilaDex.GUI.Interface;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Views;
@@ -11,12 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
-using CommandService = BrilaDex.GUI.Service.CommandService;
-using BrilaDex.GUI.Far.Views;
-using BrilaDex.GUI.Shared.Models.Machine;
-using BrilaDex.GUI.ViewModels.Helpers;
-using BrilaDex.GUI.Far.ViewModels.Views;
-using BrilaDex.GUI.Far.ViewModels;
 
 namespace BrilaDex.GUI.ViewModels
 {

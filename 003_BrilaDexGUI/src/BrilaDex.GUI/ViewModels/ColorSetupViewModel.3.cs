@@ -1,21 +1,16 @@
-using BrilaDex.GUI.Model;
 using System;
 using System.Windows.Input;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using BrilaDex.GUI.Shared;
-using BrilaDex.GUI.Shared.JSON;
-using BrilaDex.GUI.Model.Entities;
 using System.ServiceModel;
-using BrilaDex.GUI.SharedEntities;
 
 
 using System.Media;
 using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Media;
-using WPFFolderBrowser;
 using System.Windows.Controls;
 
 namespace BrilaDex.GUI.ViewModels

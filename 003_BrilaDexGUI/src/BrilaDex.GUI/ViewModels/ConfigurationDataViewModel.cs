@@ -44,9 +44,9 @@ namespace BrilaDex.GUI.ViewModels {
             set{
 				if (String.IsNullOrEmpty(value))
 				{
-					if (GCodeInitStringParams.First(m=>m.Id == "G0").Parameters.ContainsKey(ResolveString(26070)))
+					if (GCodeInitStringParams.First(m=>m.Code == "G0").Parameters.ContainsKey(ResolveString(26070)))
 					{
-						GCodeInitStringParams.First(m=>m.Id == "G0").Parameters.Remove(ResolveString(26070));
+						GCodeInitStringParams.First(m=>m.Code == "G0").Parameters.Remove(ResolveString(26070));
 					}
 				}
 				Double feedrate;

@@ -1,15 +1,11 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Abstract;
-using BrilaDex.GUI.Client;
-using BrilaDex.GUI.Client.ViewModels;
 using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Enumerations;
-using BrilaDex.GUI.Exceptions;
 using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Models;
-using BrilaDex.GUI.PluginBase.Abstract;
 using BrilaDex.GUI.Shared.Abstract;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Helpers;
@@ -22,7 +18,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using BrilaDex.GUI.Commands;
 
 namespace BrilaDex.GUI.ViewModels
 {

@@ -12,23 +12,13 @@ using GalaSoft.MvvmLight.Command;
 using Ionic.Zip;
 using Newtonsoft.Json;
 using BrilaDex.GUI.Abstract;
-using BrilaDex.GUI.Behaviors;
 using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Core;
-using BrilaDex.GUI.Dialogs;
 using BrilaDex.GUI.Enumerations;
 using BrilaDex.GUI.Models;
-using BrilaDex.GUI.Models.ResourceModels;
-using BrilaDex.GUI.Resources;
-using BrilaDex.GUI.Services;
-using BrilaDex.GUI.Shared.Attributes;
 using BrilaDex.GUI.Shared.Constants;
-using BrilaDex.GUI.Shared.ExtensionMethods;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.Models.SaveSettings;
-using BrilaDex.GUI.ViewModels.MotorViewModels;
 using BrilaDex.GUI.Views;
-using BrilaDex.GUI.Wrappers;
 using BrilaDex.GUI.XmlConfiguration;
 
 #endregion

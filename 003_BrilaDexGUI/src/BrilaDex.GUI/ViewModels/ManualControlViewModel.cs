@@ -7,7 +7,6 @@ using BrilaDex.GUI.Shared.Constants;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.Models.StateController;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -85,7 +84,7 @@ namespace BrilaDex.GUI.ViewModels
                 _commands = Commands_Ini();
 
                 _propertyObserved_dict = PropertyObserved_Ini();
-                _controls.ControlsUpdatedEventHandler = PmControls_ControlsUpdated;
+                _controlsUpdatedEventHandler = PmControls_ControlsUpdated;
             }
 
         }

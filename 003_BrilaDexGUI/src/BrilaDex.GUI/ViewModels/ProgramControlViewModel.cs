@@ -20,7 +20,7 @@ using BrilaDex.GUI.Shared.Constants;
 
 namespace BrilaDex.GUI.ViewModels
 {
-	public class ProgramControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+	public partial class ProgramControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
 	{
 		#region Events
 		

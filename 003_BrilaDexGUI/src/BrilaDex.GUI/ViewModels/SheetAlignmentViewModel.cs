@@ -19,7 +19,7 @@ using System.Windows.Interactivity;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class SheetAlignmentViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class SheetAlignmentViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         public event EventHandler<EventArgs<ControlAction>> ControlActionDone;
 
@@ -153,7 +153,7 @@ namespace BrilaDex.GUI.ViewModels
 
         private Dictionary<CompositeID, string[]> InitControlsAffectedViewModelPropertiesMap()
         {
-            if (affectedPropertiesForControls != null)
+            if (this.affectedPropertiesForControls != null)
             {
                 throw new InvalidOperationException(string.Format(PmConstants.CAN_NOT_ALTER_1, PmConstants.HAS_BEEN_ALREADY_INITIALIZED_VM));
             }
@@ -176,7 +176,7 @@ namespace BrilaDex.GUI.ViewModels
 
         private Dictionary<CompositeID, ICommand> InitCommonButtonsMap()
         {
-            if (commonButtonsMap != null)
+            if (this.commonButtonsMap != null)
             {
                 throw new InvalidOperationException(string.Format(PmConstants.CAN_NOT_ALTER_1, PmConstants.HAS_BEEN_ALREADY_INITIALIZED_VM));
             }

@@ -1,9 +1,7 @@
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using BrilaDex.GUI.Core;
-using BrilaDex.GUI.Resources;
 using BrilaDex.GUI.Shared.Core;
-using BrilaDex.GUI.Tasks;
 using BrilaDex.GUI.XmlConfiguration;
 
 namespace BrilaDex.GUI.ViewModels

@@ -10,7 +10,6 @@ using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Models;
-using BrilaDex.GUI.Services;
 using BrilaDex.GUI.Shared;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Helpers;

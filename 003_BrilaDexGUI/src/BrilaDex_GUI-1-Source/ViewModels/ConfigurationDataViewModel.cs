@@ -13,22 +13,13 @@ using Newtonsoft.Json;
 
 using BrilaDex.GUI.Abstract;
 using BrilaDex.GUI.Constants;
-using BrilaDex.GUI.Enums;
 using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Properties;
 using BrilaDex.GUI.Shared.Abstract;
-using BrilaDex.GUI.Shared.Agents;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.PCC;
-using BrilaDex.GUI.Shared.PCC.Core;
-using BrilaDex.GUI.Shared.PCC.Models;
-using BrilaDex.GUI.Shared.Models.Structs;
-using BrilaDex.GUI.Shared.Settings;
-using BrilaDex.GUI.Shared.Settings.Models;
-using BrilaDex.GUI.ViewModels.Core;
 
 using IPageViewModel = BrilaDex.GUI.Shared.Abstract.IPageViewModel;
 

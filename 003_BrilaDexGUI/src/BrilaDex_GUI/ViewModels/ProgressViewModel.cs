@@ -5,7 +5,6 @@ using GalaSoft.MvvmLight.Command;
 using System.Windows;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Views;
-using BrilaDex.GUI.Mediator;
 using BrilaDex.GUI.Shared;
 using BrilaDex.GUI.Constants;
 using System.Timers;
@@ -15,7 +14,7 @@ namespace BrilaDex.GUI.ViewModels
     /// <summary>
     /// ViewModel for the progress window
     /// </summary>
-    public class ProgressViewModel : ViewModelBase
+    public partial class ProgressViewModel : ViewModelBase
     {
         /// <summary>
         /// Event handler for the event that occurs when the user cancels the process
@@ -236,7 +235,7 @@ namespace BrilaDex.GUI.ViewModels
         private void FitWindowToMainWindow()
         {
 
-            BrilaDex.GUI.Shared.Helpers.OsInterop.WindowInfo mainWindowInfo = this._mainWindow.GetWindowInfo();
+            BrilaDex.GUI.Shared.Helpers.WINDOWINFO mainWindowInfo = this._mainWindow.GetWindowInfo();
 
             WindowHeight = mainWindowInfo.rcClient.Height *
                 PMConstants.ProgressWindowHeightMultiplier;

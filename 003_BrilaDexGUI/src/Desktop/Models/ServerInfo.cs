@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace BrilaDex.GUI.Models
 {
-	public class ServerInfo : INotifyPropertyChanged, IEquatable<ServerInfo>
+	public partial class ServerInfo : INotifyPropertyChanged, IEquatable<ServerInfo>
 	{
 		private string _ipAddress;
 

@@ -209,7 +209,7 @@ namespace BrilaDex.GUI.ViewModels {
             get
             {
                 return this.AxisMoveOrder != null && 
-                    this.AxisMoveOrder.Count > 0 && this.SelectedAxis > 0;
+                    this.AxisMoveOrder.Count > 0 && AxisToMove != AxisMoveOrder[0];
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { this.RaisePropertyChanged("AxisOrderCanMoveUp"); }

@@ -13,7 +13,7 @@ using BrilaDex.GUI.Shared.Models;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class mProbingControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class mProbingControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         #region Fields
         private PmControls _controls;

@@ -10,7 +10,7 @@ using System.Windows.Input;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class mTubeDiamControlViewModel: ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class mTubeDiamControlViewModel: ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         #region events
         public event EventHandler<EventArgs<ControlAction>> ControlActionDone;

@@ -1,17 +1,11 @@
 using System.ServiceModel;
 using System.Threading;
 using System.Windows;
-using BrilaDex.Core;
 using BrilaDex.GUI.Core;
 using GalaSoft.MvvmLight.Messaging;
 using System.Windows.Controls;
-using BrilaDex.Core.DataTypes;
 using BrilaDex.GUI.Views;
 using System.IO.MemoryMappedFiles;
-using BrilaDex.ProBlocks.Extensions;
-using BrilaDex.Shared;
-using BrilaDex.Shared.MVVM;
-using BrilaDex.GUI.Services;
 
 namespace BrilaDex.GUI.Views
 {

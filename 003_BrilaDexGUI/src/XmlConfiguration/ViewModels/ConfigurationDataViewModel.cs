@@ -10,9 +10,7 @@ using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Network;
-using BrilaDex.GUI.Shared.Controls;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Update;
 using BrilaDex.GUI.XmlConfiguration;
 
 namespace BrilaDex.GUI.ViewModels

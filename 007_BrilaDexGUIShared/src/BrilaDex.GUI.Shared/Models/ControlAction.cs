@@ -25,6 +25,7 @@ namespace BrilaDex.GUI.Shared.Models
         public double NumericValue { get { return _controlValue; } set { _controlValue = value; } }
         public string StringValue { get { return _controlStrValue; } set { _controlStrValue = value; } }
         public CMDModifiers ModifierKeys { get { return _modifiers; } set { _modifiers = value; } }
+        public string Issuer { get; set; }                // Source the action was issued from, for the log
 
         /// <summary>
         /// Create a control action which will be sent by the plugin to the interface

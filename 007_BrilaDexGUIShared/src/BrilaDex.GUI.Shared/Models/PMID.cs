@@ -5,7 +5,7 @@
         /// <summary>
         /// Class that represents identification numbers for device's properties
         /// </summary>
-        public sealed class PMID    
+        public sealed partial class PMID    
         {
             #region Properties
 

@@ -8,7 +8,6 @@ using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Stores;
 
 namespace BrilaDex.GUI.ViewModels
 {

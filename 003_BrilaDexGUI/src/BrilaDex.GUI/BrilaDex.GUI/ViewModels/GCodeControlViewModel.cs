@@ -27,7 +27,7 @@ using CompositeID = BrilaDex.GUI.Shared.Models.CompositeID;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class GCodeControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class GCodeControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         #region Event declarations
 
@@ -744,7 +744,7 @@ namespace BrilaDex.GUI.ViewModels
             if (box == null || !box.IsDropDownOpen)
                 return;
 
-            HelperMethods.RunInDispatcherThread(() => box.IsDropDownOpen = false, null);
+            UtilityMethods.RunInDispatcherThread(() => box.IsDropDownOpen = false, null);
         }
 
         private void MdiBoxDrop(DragEventArgs e)
@@ -1066,7 +1066,7 @@ namespace BrilaDex.GUI.ViewModels
             if (source == null)
                 return;
 
-            HelperMethods.RunInDispatcherThread(() =>
+            UtilityMethods.RunInDispatcherThread(() =>
             {
                 var scrollViewer = (ScrollViewer)HelperMethods.GetChildByType(source, typeof(ScrollViewer));
                 var halfViewport = scrollViewer.ViewportHeight > 0 ? Math.Floor(scrollViewer.ViewportHeight / 2) : 8;

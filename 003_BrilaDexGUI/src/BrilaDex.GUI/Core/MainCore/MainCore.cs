@@ -75,7 +75,6 @@ namespace BrilaDex.GUI.Core
 
         InputDataParser _inputDataParser;
 
-        ParserSupport.ParserContext _parserContext;
 
         /// <summary>
         /// Holds the host IP address.
@@ -109,7 +108,6 @@ namespace BrilaDex.GUI.Core
 
         #region Network streams
 
-        StreamSupport.StreamMonitor _streamMonitor;
 
         /// <summary>
         /// The client carrying the GUI's network communications.

@@ -4,21 +4,15 @@ using System.ComponentModel;
 using System.Resources;
 using System.Windows;
 using System.Windows.Forms;
-using Client;
 using System.Collections.ObjectModel;
 using GalaSoft.MvvmLight.Messaging;
 using System.Globalization;
 using BrilaDex.GUI.Abstract;
 using BrilaDex.GUI.Shared;
 using BrilaDex.GUI.Shared.Core;
-using BrilaDex.GUI.Shared.Resources;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.SendUtility;
 using System.Collections.Generic;
-using BrilaDex.GUI.Messages;
 using BrilaDex.GUI.Models;
-using BrilaDex.GUI.Shared.ExtensionMethods;
-using BrilaDex.GUI.Shared.Printing;
 
 namespace BrilaDex.GUI.ViewModels
 {

@@ -6,18 +6,14 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight;
 using BrilaDex.GUI.Abstract;
-using BrilaDex.GUI.Config;
 using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Enumerations;
 using BrilaDex.GUI.Helpers;
-using BrilaDex.GUI.Managers;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.Utility;
-using BrilaDex.GUI.Utility;
 using BrilaDex.GUI.Views;
 using BrilaDex.GUI.XmlConfiguration;
 

@@ -5,9 +5,7 @@ using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Shared.Constants;
-using BrilaDex.GUI.Core.Constants;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.GUI.Infrastructure.Services;
 
 namespace BrilaDex.GUI.ViewModels
 {

@@ -12,12 +12,6 @@ namespace BrilaDex.GUI.ViewModels
         private string _disabledButtonBackgroundColorHex;
         private Color _disabledButtonBackgroundColor;
 
-        public Color DisabledButtonBackgroundColor
-        {
-            get { return _disabledButtonBackgroundColor;}
-            set { _disabledButtonBackgroundColor = value; }
-        }
-
         private string _disabledSecondaryBackgroundColorHex;
         public string DisabledSecondaryBackgroundColorHex
         {

@@ -13,7 +13,6 @@ using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Abstract;
 using BrilaDex.GUI.Shared.Helpers;
 using JetBrains.Annotations;
-using BrilaDex.GUI.Shared.Messages;
 
 namespace BrilaDex.GUI.ViewModels
 {

@@ -3,7 +3,7 @@ using BrilaDex.GUI.Shared.Abstract;
 
 namespace BrilaDex.GUI.Models
 {
-    public class ClientConfig : IDeepClonable<ClientConfig>, INotifyPropertyChanged
+    public partial class ClientConfig : IDeepClonable<ClientConfig>, INotifyPropertyChanged
     {
         FileSettings file;
         NetworkSettings network;

@@ -15,7 +15,7 @@ using Windows = System.Windows;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class AccessControlViewModel : ViewModelBase
+    public partial class AccessControlViewModel : ViewModelBase
     {
         PmControls Core;
 

@@ -9,7 +9,6 @@ using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Views;
 using System.Windows.Interop;
 using System.Linq;
-using BrilaDex.GUI.Shared.Core.Network;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Abstract;
 using BrilaDex.GUI.Models;

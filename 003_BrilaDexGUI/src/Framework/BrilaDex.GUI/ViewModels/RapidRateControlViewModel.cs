@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using BrilaDex.GUI.Shared.Constants;
-using BrilaDex.GUI.Shared.Extensions;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Core;
@@ -18,7 +17,7 @@ using BrilaDex.GUI.Shared.Enumerations;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class RapidRateControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class RapidRateControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         public event EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<ControlAction>> ControlActionDone;
 

@@ -5,7 +5,7 @@ namespace BrilaDex.GUI.Models
 {
     #region DeviceInfo
 
-    public class DeviceInfo : INotifyPropertyChanged, System.IEquatable<DeviceInfo>
+    public partial class DeviceInfo : INotifyPropertyChanged, System.IEquatable<DeviceInfo>
     {
         private string _modelName;
         private string _serialNumber;

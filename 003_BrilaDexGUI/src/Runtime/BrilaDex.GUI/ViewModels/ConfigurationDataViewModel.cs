@@ -18,22 +18,16 @@ using Microsoft.Win32;
 using BrilaDex.GUI.Abstract;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Enumerations;
-using BrilaDex.GUI.Extensions;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Properties;
-using BrilaDex.GUI.Services.Interfaces;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.GUI.Shared.Extensions;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
-using BrilaDex.GUI.Shared.ViewModels.Bindables;
-using BrilaDex.GUI.Singletons;
-using BrilaDex.GUI.Views.Windows;
 using BrilaDex.GUI.XmlConfiguration;
 using CollectionViewEntity=BrilaDex.GUI.Shared.Models.CollectionViewEntity;
-using EventArgs=BrilaDex.GUI.Shared.Models.EventArgs;
-using TabStripPlacement = BrilaDex.GUI.Shared.Enumerations.TabStripPlacement;
+using EventArgs=System.EventArgs;
+using TabStripPlacement = BrilaDex.GUI.Enumerations.TabStripPlacement;
 using Timer=System.Threading.Timer;
 
 namespace BrilaDex.GUI.ViewModels {
@@ -230,7 +224,6 @@ namespace BrilaDex.GUI.ViewModels {
         private RangeEnabledObservableCollection<GestureInfo> _gestures =
             new RangeEnabledObservableCollection<GestureInfo>();
 
-        private ICollectionView _gesturesView;
         private CollectionViewSource _groupedGestures;
         private GestureInfo _curGesture;
 

@@ -14,7 +14,6 @@ using GalaSoft.MvvmLight.Messaging;
 using Newtonsoft.Json;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Views;
-using WPFFolderBrowser;
 
 namespace BrilaDex.GUI.ViewModels
 {

@@ -12,7 +12,7 @@ using GalaSoft.MvvmLight.Command;
 
 namespace BrilaDex.GUI.ViewModels
 {
-  public class DiagnosticViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+  public partial class DiagnosticViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
   {
     private readonly string Class = "DiagnosticViewModel";
     private bool _outputControlIsAllowed;

@@ -1,7 +1,7 @@
 namespace BrilaDex.GUI.Models {
   using System.ComponentModel;
   using System.Runtime.CompilerServices;
-  using VisualizationControl.VisualizationUserControl;
+  using static VisualizationControl.VisualizationUserControl;
 
   /// <summary>
   ///   A visualization quality variant settings class

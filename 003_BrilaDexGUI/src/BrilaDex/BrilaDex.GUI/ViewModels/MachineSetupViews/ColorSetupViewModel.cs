@@ -19,11 +19,6 @@ namespace BrilaDex.GUI.ViewModels
         private string m_startBtnPressMouseOverBackHexColor;
 
         /// <summary>
-        /// Gets or sets the right side button border pressed disabled color.
-        /// </summary>
-        public Color BtnStartPressedDisabledBorderColor { get; set; }
-
-        /// <summary>
         /// Gets or sets the hex string for the mouse-over color for the start button.
         /// </summary>
         public string BtnStartPressedMouseOverBackgroundColorHex

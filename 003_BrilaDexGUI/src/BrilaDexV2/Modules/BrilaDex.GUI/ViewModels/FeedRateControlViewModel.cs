@@ -14,7 +14,7 @@ using BrilaDex.GUI.Shared.Models;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class FeedRateControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class FeedRateControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         public event EventHandler<EventArgs<ControlAction>> ControlActionDone;
 

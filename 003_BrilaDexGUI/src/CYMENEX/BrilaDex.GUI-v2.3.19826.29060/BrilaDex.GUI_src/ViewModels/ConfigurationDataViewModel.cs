@@ -8,7 +8,6 @@ using System.Windows.Data;
 using GalaSoft.MvvmLight;
 using BrilaDex.GUI.Abstract;
 using BrilaDex.GUI.Constants;
-using BrilaDex.GUI.FileParser;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Shared.Helpers;
 

@@ -3,20 +3,16 @@ using System.Collections.Generic;
 using BrilaDex.GUI.Shared.Models;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using BrilaDex.GUI.Commands;
 using System.Windows;
 using BrilaDex.GUI.Abstract;
-using BrilaDex.GUI.Customs;
-using BrilaDex.GUI.Services;
 using BrilaDex.GUI.Core;
 using System.Windows.Controls;
-using BrilaDex.GUI.Abstract.Core;
 
 
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class mToolInfoControlViewModel: ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class mToolInfoControlViewModel: ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         Dictionary<CompositeID, string[]> id_individualPropertiesPair;
         public EventHandler<EventArgs<HashSet<CompositeID>>> ControlsUpdatedEventHandler { get; private set; }

@@ -5,7 +5,7 @@ using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Persistence;
 using BrilaDex.GUI.Shared.Core;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.ViewModels;
 using System.IO;

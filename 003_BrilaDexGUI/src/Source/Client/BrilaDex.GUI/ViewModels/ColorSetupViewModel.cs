@@ -3,14 +3,11 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using BrilaDex.GUI.Common;
 
 using VisualizationControl;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
-using BrilaDex.GUI.Messages;
 using BrilaDex.GUI.Core;
-using BrilaDex.GUI.ServiceProvider;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 

@@ -11,7 +11,6 @@ namespace BrilaDex.GUI.ViewModels
 
 	using Constants;
 
-	using Extensions;
 
 	using GalaSoft.MvvmLight;
 	using GalaSoft.MvvmLight.CommandWpf;
@@ -20,16 +19,14 @@ namespace BrilaDex.GUI.ViewModels
 
 	using Helpers;
 
-	using Microsoft.Practices.ServiceLocation;
+	using CommonServiceLocator;
 
 	using Models;
 
-	using BrilaDex.GUI.ViewModels.TopTabs;
 
 	using Shared;
 	using Shared.Helpers;
 	using Shared.Models;
-	using Shared.Services;
 
 	using CollectionViewEntity = Shared.Models.CollectionViewEntity;
 

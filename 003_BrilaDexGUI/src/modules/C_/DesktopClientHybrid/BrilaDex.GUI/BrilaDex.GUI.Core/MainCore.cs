@@ -41,18 +41,18 @@ namespace BrilaDex.GUI.Core {
         private SubscribeAction CreateSubscribeAction(HashSet<CompositeID> compositeIDs) {
             if (compositeIDs != null && compositeIDs.Count > 0) {
                 CMDHeader header = new CMDHeader(
-                    cmdLength: (ushort)(BrilaDex.GUI.Constants.PMConstants.CMDHeaderSize + (BrilaDex.GUI.Constants.PMConstants.ControlIDSize * compositeIDs.Count)),
-                    PMCmd: PMCommand.SubscribeAction,
-                    modifiersValue: CMDModifiers.Default);
+                    packetLength: (ushort)(BrilaDex.GUI.Constants.PMConstants.CMDHeaderSize + (BrilaDex.GUI.Constants.PMConstants.ControlIDSize * compositeIDs.Count)),
+                    command: PMCommand.SubscribeAction,
+                    modifiers: CMDModifiers.Default);
 
                 //Creating controlIds from compositeIds
                 ControlId[] controlIds = new ControlId[compositeIDs.Count];
                 int i = 0;
                 foreach (CompositeID compositeId in compositeIDs) {
                     var controlId = new ControlId(
-                        idNumber: compositeId.IndexNumber,
-                        controlType: compositeId.ControlType,
-                        isMath: false);
+                        indexNumber: compositeId.IndexNumber,
+                        type: compositeId.ControlType,
+                        unitConversionNecessary: false);
                     
                     controlIds[i] = controlId;
                     ++i;
@@ -76,7 +76,7 @@ namespace BrilaDex.GUI.Core {
             this.AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF.NotificationSent += this.HandleNotifications;
 
             Task fileLoadingTask = new Task(() => {
-                this.AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF.ReceiveCigarFromServer(this.SrvIP, FileGCodeInPort);
+                this.AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF.SendBigGCodeToServer(this.SrvIP, FileGCodeOutPort, file);
             });
             fileLoadingTask.ContinueWith(task => {
                 task.Exception.Handle(x => {

@@ -1,0 +1,12 @@
+namespace BrilaDex.GUI.Models
+{
+    public partial class VisualizationQualityVariant
+    {
+        /// <summary>
+        /// Per-instance set-up of the obfuscator's runtime: nothing to set up in the plain build.
+        /// </summary>
+        private static void AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(object instance)
+        {
+        }
+    }
+}
