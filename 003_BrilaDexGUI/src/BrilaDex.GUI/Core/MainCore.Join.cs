@@ -29,6 +29,11 @@ namespace BrilaDex.GUI.Core
     {
         static readonly Lazy<MainCore> IHEEMPMNDBGBCGEICBKDAIFLJEEOBODCJGCP = new Lazy<MainCore>(() => new MainCore());
 
+        /// <summary>
+        /// The licence level the server reports (LicenseEditionInfoViewModel) goes to the licence features.
+        /// </summary>
+        public EventHandler<EventArgs<LicenseType>> LicenseTypeChangedEventHandler => BrilaDex.GUI.Logic.LicenseFeatureManager.Instance.LicenseTypeChanged;
+
         // services
         XmlConfig MAKFLOJPFHJHNLIHNLGHLMHKDCANDJBGGING;
         PmControls LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK;

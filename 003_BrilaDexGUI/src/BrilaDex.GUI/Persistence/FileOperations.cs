@@ -61,6 +61,11 @@ namespace BrilaDex.GUI.Persistence
         public LoadedFile CurrentFile { get; private set; }
 
         /// <summary>
+        /// The licence key in a licence file the user picked, sent to the server as is (DevLicenseKeyID).
+        /// </summary>
+        public string LoadLicenseFile(string path) => File.ReadAllText(path).Trim();
+
+        /// <summary>
         /// Reads the file into PmControls.CurrentFile and the file path/line count controls, then raises NewFileLoaded.
         /// </summary>
         public void SetNewFileInfo(string path, bool localLinearization)

@@ -18,12 +18,13 @@ namespace BrilaDex.GUI
             { 55954, "Licence type applied to the features" },                  // LicenseFeatureManager
             { 56024, "Licence type change from an unknown sender ignored" },
             { 56154, "Licence type undefined: the features stay off" },
-            { 56286, "Unknown licence type: the features stay off" }
+            { 56286, "Unknown licence type: the features stay off" },
+            { 26070, "F" }                                                      // TextToDoubleConverter: fixed-point format
         };
 
         public static MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE { get; } = new MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL();
 
-        public object DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(int id)
+        public string DNAHBJHLODABAAGAOBNAGFHGEJPDNLFCAIFG(int id)
         {
             return Table.TryGetValue(id, out var value) ? value : string.Empty;
         }

@@ -1,6 +1,7 @@
 using GalaSoft.MvvmLight.Ioc;
 using CommonServiceLocator;
 using BrilaDex.GUI.Core;
+using BrilaDex.GUI.Resources;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.XmlConfiguration;
 

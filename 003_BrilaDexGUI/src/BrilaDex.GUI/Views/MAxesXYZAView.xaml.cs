@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using BrilaDex.GUI.Shared.Component;
 using System.Windows;
 using BrilaDex.GUI.Models;
 

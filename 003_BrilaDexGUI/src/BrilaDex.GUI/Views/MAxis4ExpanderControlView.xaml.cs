@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using System.Windows;
 using BrilaDex.GUI.Models;
-using BrilaDex.GUI.Shared.Component;
 
 namespace BrilaDex.GUI.Views
 {

@@ -25,6 +25,7 @@ namespace BrilaDex.GUI.Models
             _prepMoveOrder = PMConstants.DefaultPrepMoveOrder;
             _lookAhead = PMConstants.Int32DefaultValue;
             _deviceLastUsed = string.Empty;
+            _srvName = string.Empty;
             _firingSparkPrepDelay = PMConstants.DoubleDefaultValue;
             _firingSparkDelay = PMConstants.DoubleDefaultValue;
             _probingSpeed = PMConstants.DoubleDefaultValue;

@@ -21,7 +21,6 @@ using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
 
-using IPageViewModel = BrilaDex.GUI.Shared.Abstract.IPageViewModel;
 
 namespace BrilaDex.GUI.ViewModels
 {

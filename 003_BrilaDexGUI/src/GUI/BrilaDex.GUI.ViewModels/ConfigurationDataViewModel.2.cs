@@ -103,7 +103,7 @@ namespace BrilaDex.GUI.ViewModels
 
             FillConfigurationSummary();
 
-            CELIBPEAMPDIEGACBHDEBNIAFPDIAAEDIBBF.Raise(this, new SettingsUpdatedEventArgs(createLocalCopy: false, modified: true, updateGUI: false));
+            CELIBPEAMPDIEGACBHDEBNIAFPDIAAEDIBBF.Raise(this, new SettingsUpdatedEventArgs(false, true, false));
 
             RaisePropertyChanged(nameof(ClientSettingsLocalCopy));
 

@@ -3,6 +3,7 @@ namespace BrilaDex.GUI.Validation
     using GalaSoft.MvvmLight.Ioc;
     using BrilaDex.GUI.Core;
     using BrilaDex.GUI.Helpers;
+    using BrilaDex.GUI.Shared.Helpers;
     using System.Windows.Controls;
 
     internal class IntegerValidationRule : ValidationRule

@@ -7,7 +7,7 @@ using GalaSoft.MvvmLight.Messaging;
 
 namespace BrilaDex.GUI.Models
 {
-    public class NetworkSettings : IDeepClonable<NetworkSettings>, INotifyPropertyChanged
+    public partial class NetworkSettings : IDeepClonable<NetworkSettings>, INotifyPropertyChanged
     {
         #region Fields
 

@@ -33,7 +33,7 @@ namespace BrilaDex.GUI.ViewModels
             var tempList = GEEEMPNNGICPAJHLGGKLIHLJCFHGCEAGNOIN.ParseAllServers(servers);
 
             //Update the ServerList from a dispatcher thread.
-            UtilityMethods.RunInDispatcherThread(() => AllServers = tempList);
+            UtilityMethods.RunInDispatcherThread(() => AllServers = new ObservableCollection<ServerInfo>(tempList));
 
             if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen) return;
 

@@ -8,7 +8,7 @@ using System.Windows.Input;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class PluginControlViewModel : ViewModelBase
+    public partial class PluginControlViewModel : ViewModelBase
     {
         private bool? dialogResultField;
         private bool pluginChangedField;

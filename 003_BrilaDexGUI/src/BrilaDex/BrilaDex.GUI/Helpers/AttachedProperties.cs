@@ -330,9 +330,9 @@ namespace BrilaDex.GUI.Helpers
                                                 new FrameworkPropertyMetadata(null,
                                                     DefaultFocusedElementChanged));
 
-        public static bool GetDefaultFocusedElement(DependencyObject obj)
+        public static UIElement GetDefaultFocusedElement(DependencyObject obj)
         {
-            return (bool)obj.GetValue(DefaultFocusedElementProperty);
+            return (UIElement)obj.GetValue(DefaultFocusedElementProperty);
         }
 
         public static void SetDefaultFocusedElement(DependencyObject obj, object value)

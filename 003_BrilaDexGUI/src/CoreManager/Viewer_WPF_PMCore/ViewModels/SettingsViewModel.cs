@@ -28,6 +28,8 @@ using BrilaDex.GUI.Shared.Models;
 
 namespace BrilaDex.GUI.ViewModels
 {
+    using Validation = System.Windows.Controls.Validation;
+
     public class SettingsViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         #region IControlActionEventPublisher Members
@@ -897,7 +899,7 @@ namespace BrilaDex.GUI.ViewModels
             {
                 StrokeThickness = 2.0,
                 Title = this.languageDictionary["MotionSettings_VelProfileT"] as string,
-                Smooth = false,
+                InterpolationAlgorithm = null,
                 CanTrackerInterpolatePoints = false,
                 Color = oxySeriesColor
             };

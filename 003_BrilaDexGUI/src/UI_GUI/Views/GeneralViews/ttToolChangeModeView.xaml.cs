@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using BrilaDex.GUI.ViewModels;
-using BrilaDex.GUI.Shared.ViewModels.MachineViewModels;
-using BrilaDex.GUI.Shared.Messaging;
 
 namespace BrilaDex.GUI.Views
 {

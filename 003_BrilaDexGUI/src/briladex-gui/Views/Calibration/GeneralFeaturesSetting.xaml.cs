@@ -2,7 +2,7 @@ using GalaSoft.MvvmLight;
 
 namespace BrilaDex.GUI.ViewModels
 {
-  public class GeneralFeaturesViewModel : ViewModelBase
+  public partial class GeneralFeaturesViewModel : ViewModelBase
   {
     /// <summary>
     /// is RROMotor available, which means it has been initialized (=&gt; RROReferenceRecorder had been loaded (TerminologyXml)).

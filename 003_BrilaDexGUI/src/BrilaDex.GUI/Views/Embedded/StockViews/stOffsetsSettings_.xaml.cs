@@ -1,4 +1,3 @@
-using BrilaDex.GUI.Models.Sawyer;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -9,7 +9,7 @@ namespace BrilaDex.GUI.ViewModels
     /// <summary>
     /// The part of the GUI's visual state that is shared with the plug-ins (culture, font size, loaded module, host parameters).
     /// </summary>
-    public class SharedVisualState : INotifyPropertyChanged
+    public partial class SharedVisualState : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
 

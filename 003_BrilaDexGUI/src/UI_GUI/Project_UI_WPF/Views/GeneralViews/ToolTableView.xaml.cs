@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using BrilaDex.GUI.Views;
 using BrilaDex.GUI.ViewModels;
-using BrilaDex.GUI.Shared.ViewModels.MachineViewModels;
 
 namespace BrilaDex.GUI.Views
 {

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GalaSoft.MvvmLight.Messaging;
 using BrilaDex.GUI.Helpers;
-using BrilaDex.GUI.Messaging;
 
 namespace BrilaDex.GUI.Views
 {

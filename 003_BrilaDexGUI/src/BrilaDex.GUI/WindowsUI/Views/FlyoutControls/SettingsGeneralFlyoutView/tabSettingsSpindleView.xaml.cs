@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Runtime;
 using System.Diagnostics;
-using BrilaDex.GUI.Classes;
 
 namespace BrilaDex.GUI.Views
 {

@@ -4,7 +4,6 @@ using System.Windows.Threading;
 
 using GalaSoft.MvvmLight.Messaging;
 using BrilaDex.GUI.Messages;
-using BrilaDex.GUI.ViewModel;
 
 namespace BrilaDex.GUI.Views
 {
