@@ -15,7 +15,7 @@ using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Helpers;
 namespace BrilaDex.GUI.Importers
 {
-internal class Mach3ConfigurationImporter : IConfigurationImporter
+internal partial class Mach3ConfigurationImporter : IConfigurationImporter
 {
 private ConfigurationDataViewModel _configurationDataViewModel;
 private ResourceDictionary _localizationDictionary;
