@@ -18,7 +18,7 @@ namespace BrilaDex.GUI.Views
 
             Loaded += delegate
             {
-                var dpiScale = HelperMethods.GetDPIScale(this);
+                var dpiScale = (System.Windows.Media.ScaleTransform)HelperMethods.GetDPIScale(this);
 
                 Width = Width * dpiScale.ScaleX;
                 Height = Height * dpiScale.ScaleY;

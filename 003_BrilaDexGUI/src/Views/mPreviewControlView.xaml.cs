@@ -1,5 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
+using BrilaDex.GUI.ViewModels;
+using GalaSoft.MvvmLight.Ioc;
 
 namespace BrilaDex.GUI.Views
 {
@@ -14,6 +16,8 @@ namespace BrilaDex.GUI.Views
         public mPreviewControlView()
         {
             InitializeComponent();
+            // hands the preview control to the view model (and MainCore) once it is loaded
+            VisualizationUserControl.Loaded += (s, e) => SimpleIoc.Default.GetInstance<PreviewControlViewModel>().VisControlLoadedCommand.Execute(VisualizationUserControl);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace BrilaDex.GUI.ViewModels
             Description = description;
         }
     }
-    public class CloseViewModel : ViewModelBase
+    public partial class CloseViewModel : ViewModelBase
     {
         private List<CloseVariant> _closeVariants;
         private int _selectedVariant = 0;

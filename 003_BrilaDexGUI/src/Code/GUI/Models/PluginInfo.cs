@@ -6,7 +6,7 @@ using System.Windows;
 using BrilaDex.GUI.Shared.Enumerations;
 namespace BrilaDex.GUI.Models
 {
-    public class PluginInfo : PluginContext, INotifyPropertyChanged
+    public partial class PluginInfo : PluginContext, INotifyPropertyChanged
     {
         private bool _isActive; 
         private PluginActualState _actualState;
