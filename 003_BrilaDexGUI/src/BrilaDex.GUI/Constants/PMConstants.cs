@@ -122,7 +122,7 @@ namespace BrilaDex.GUI.Constants
 
         public static string RelativeUpdaterPath { [MethodImpl(MethodImplOptions.NoInlining)] get => $@"{Properties.Resources.system_stringDownloads}" + Path.DirectorySeparatorChar + $@"BrilaDex{Properties.Resources.file_extension_updater}"; }
 
-        public static string ArgTemplate { [MethodImpl(MethodImplOptions.NoInlining)] get => $@"{{0}} {{1}}"; }
+        public static string ArgTemplate { [MethodImpl(MethodImplOptions.NoInlining)] get => $@" {{0}} "; }
 
         public static string CultureArg { [MethodImpl(MethodImplOptions.NoInlining)] get => $@"{Properties.Resources.app_launcherCultureArg}"; }
 
