@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Enumerations;
-using BrilaDex.GUI.Interfaces.Hardware;
 using BrilaDex.GUI.Messages;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Shared.Core;
