@@ -38,6 +38,7 @@ namespace BrilaDex.GUI.Mill4Axis
 		public void Deactivate()
 		{
 			SimpleIoc.Default.GetInstance<LicenseEditionInfoViewModel>().LicenseTypeChanged -= FeaturesServiceExample.Instance.FeaturesClassEventHandler;
+			SimpleIoc.Default.Unregister<FeaturesViewModel>();
 		}
 
 		public string GetID()
