@@ -58,7 +58,7 @@ namespace BrilaDex.GUI.Validation
 
   class LimitValidationRule : MinMaxDoubleValidationRule
   {
-    private readonly object dictionary;
+    private readonly object dictionary = GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.GetInstance<BrilaDex.GUI.Core.LocalizationManager>().CurrentDictionary;
     private LimitWrapper wrapper;
 
     public LimitWrapper Wrapper

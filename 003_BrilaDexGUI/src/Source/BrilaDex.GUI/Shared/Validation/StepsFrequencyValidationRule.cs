@@ -8,7 +8,7 @@ namespace BrilaDex.GUI.Validation
 {
     internal class StepsFrequencyValidationRule : DoubleValidationRule
     {
-        ResourceDictionary LocalizationDictionary;
+        ResourceDictionary LocalizationDictionary = SimpleIoc.Default.GetInstance<LocalizationManager>().CurrentDictionary;
 
         public StepsFrequencyWrapper Wrapper { get; set; }
 
