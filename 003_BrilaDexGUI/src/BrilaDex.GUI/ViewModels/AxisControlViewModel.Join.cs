@@ -47,8 +47,7 @@ namespace BrilaDex.GUI.ViewModels
 
         public AxisControlViewModel()
         {
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN = SimpleIoc.Default.GetInstance<PmControls>();
-            ControlsUpdatedEventHandler = On_ControlsUpdated;
+            InitializeViewModel();
             // the properties each control's new value changes
             OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisAMachineDimID()] = new[] { "AxisAMachineCoord" };
             OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisAWorkDimID()] = new[] { "AxisAWorkCoord" };

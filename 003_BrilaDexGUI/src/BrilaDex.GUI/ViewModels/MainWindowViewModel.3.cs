@@ -135,6 +135,7 @@ namespace BrilaDex.GUI.ViewModels
         {
             UtilityMethods.RunInDispatcherThread(new System.Action(delegate
             {
+                SimpleIoc.Default.GetInstance<NotificationsViewModel>().AddNotification(notification);
             }));
         }
 

@@ -15,6 +15,7 @@ using BrilaDex.GUI.XmlConfiguration;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
@@ -171,7 +172,7 @@ namespace BrilaDex.GUI.ViewModels
             switch (args.Data.Type)
             {
                 case PluginManagerEventType.PluginsAvailable:
-                    OnPluginsDiscovered(args.Data.Payload as Dictionary<IPluginContext, bool>);
+                    OnPluginsDiscovered((args.Data.Payload as List<PluginInfo>)?.ToDictionary(p => (IPluginContext)p, p => p.IsActive));
                     break;
                 case PluginManagerEventType.PluginStateChanged:
                     OnPluginStateChanged(args.Data.Source as IPluginContext, (PluginActualState)args.Data.Payload);

@@ -41,7 +41,8 @@ namespace BrilaDex.GUI.Constants
 namespace BrilaDex.GUI.Helpers
 {
     /// <summary>
-    /// The message service MainWindowViewModel.4.cs names: the message window, shown on the UI thread.
+    /// The message service MainWindowViewModel.4.cs names (and MainWindowViewModel.3.cs as MainCore's handler):
+    /// the message window, shown on the UI thread.
     /// </summary>
     internal static class IoC
     {
@@ -52,6 +53,9 @@ namespace BrilaDex.GUI.Helpers
     {
         public void ShowMessageBoxAsync(string message, string caption, MessageButtons buttons, MessageBoxImage image) =>
             UtilityMethods.RunInDispatcherThread(() => HelperMethods.ShowMessageWindow(message, caption, buttons, image), null);
+
+        public void ShowMessage(string message, string caption, MessageButtons buttons, MessageBoxImage image) =>
+            ShowMessageBoxAsync(message, caption, buttons, image);
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace BrilaDex.GUI.Shared.Models
     /// whatever their unit conversion flag
     /// </summary>
     [DataContract]
-    public class CompositeID
+    public partial class CompositeID
     {
         [DataMember]
         PMControlType _controlType;
