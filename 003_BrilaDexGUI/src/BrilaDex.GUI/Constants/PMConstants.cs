@@ -140,7 +140,7 @@ namespace BrilaDex.GUI.Constants
 
         public static string DemoModeArg { [MethodImpl(MethodImplOptions.NoInlining)] get => $@"{Properties.Resources.app_DemoArg}"; }
 
-        public static string ServerLogItemTemplate { [MethodImpl(MethodImplOptions.NoInlining)] get => $@"[{Properties.Resources.debug_logError}] [{{0}}] {{1}}"; }
+        public static string ServerLogItemTemplate { [MethodImpl(MethodImplOptions.NoInlining)] get => $@"[{Properties.Resources.debug_logError}] [{{0}} {{1}}] {{2}}"; }
 
         public static string SimulatorDescriptor { [MethodImpl(MethodImplOptions.NoInlining)] get => "simulator"; }
 

@@ -165,7 +165,26 @@ namespace BrilaDex.GUI.ViewModels
         private void HomingAndZero() => OnHomingAndZero();
         private void ToggleMachineCoord() => OnToggleMCoord();
         private void ToggleSoftLimits() => OnSoftLimits();
-        private void ShowSheetAlignmentWindow(System.Windows.FrameworkElement target) => ShowSheetAlignmentModal(target);
+
+        /// <summary>
+        /// Opens the sheet alignment window (SheetAlignmentViewModel) beside the element it is opened from.
+        /// </summary>
+        private void ShowSheetAlignmentWindow(System.Windows.FrameworkElement target)
+        {
+            ShowSheetAlignmentModal(target);
+            var window = CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH;
+            if (window == null || window.IsVisible)
+                return;
+            window.DataContext = SimpleIoc.Default.GetInstance<SheetAlignmentViewModel>();
+            window.Closed += (sender, e) =>
+            {
+                CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH = null;
+                SheetAlignmentWindowOpen = false;
+            };
+            SheetAlignmentWindowOpen = true;
+            window.Show();
+        }
+
         private void HalfX() => AxisAction_1();
         private void HalfY() => AxisAction_2();
         private void HalfZ() => AxisAction_3();

@@ -10,7 +10,7 @@ using System.Windows.Input;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class UpdateAvailableViewModel : ViewModelBase
+    public partial class UpdateAvailableViewModel : ViewModelBase
     {
         PmControls _pmMain;
         ResourceDictionary _stringResources;

@@ -213,6 +213,7 @@ namespace BrilaDex.GUI.ViewModels
 		private void OpenSetupColorsCommand()
 		{
 			var w = new Views.ChildWindows.ColorSetupWindow();
+			w.DataContext = SimpleIoc.Default.GetInstance<ColorSetupViewModel>();
 			w.ShowInTaskbar = true;
 			w.WindowStartupLocation = WindowStartupLocation.CenterScreen;
 			w.Show();

@@ -17,7 +17,7 @@ using BrilaDex.GUI.Views;
 
 namespace BrilaDex.GUI.ViewModels
 {
-    public class NotificationsViewModel : ViewModelBase
+    public partial class NotificationsViewModel : ViewModelBase
     {
         #region Private Fields
 
@@ -95,6 +95,7 @@ namespace BrilaDex.GUI.ViewModels
                 _view = new NotificationsView();
                 _view.Owner = (Window)Application.Current.MainWindow;
                 _view.DataContext = this;
+                _view.Show();
             }
         }
 
