@@ -101,12 +101,14 @@ namespace System.Windows.Interactivity
     }
 
     /// <summary>
-    /// Runs its actions each time the associated element raises the event named EventName.
+    /// Runs its actions each time the associated element raises the event named EventName: a CLR event of the
+    /// element, or an attached routed event named "Owner.Event" (e.g. Thumb.DragStarted) that reaches it.
     /// </summary>
     public class EventTrigger : TriggerBase
     {
         private Delegate _handler;
         private EventInfo _event;
+        private RoutedEvent _routedEvent;
 
         public EventTrigger()
         {
@@ -121,18 +123,34 @@ namespace System.Windows.Interactivity
 
         protected override void OnAttached()
         {
+            var onEvent = typeof(EventTrigger).GetMethod(nameof(OnEvent), BindingFlags.Instance | BindingFlags.NonPublic);
+            if (EventName.Contains(".") && AssociatedObject is UIElement element)
+            {
+                foreach (var routedEvent in EventManager.GetRoutedEvents())
+                {
+                    if (routedEvent.OwnerType.Name + "." + routedEvent.Name != EventName)
+                        continue;
+                    _routedEvent = routedEvent;
+                    _handler = Delegate.CreateDelegate(routedEvent.HandlerType, this, onEvent);
+                    element.AddHandler(routedEvent, _handler);
+                    return;
+                }
+            }
             _event = AssociatedObject.GetType().GetEvent(EventName);
             if (_event == null)
                 throw new ArgumentException("No event " + EventName + " on " + AssociatedObject.GetType().Name);
-            _handler = Delegate.CreateDelegate(_event.EventHandlerType, this, typeof(EventTrigger).GetMethod(nameof(OnEvent), BindingFlags.Instance | BindingFlags.NonPublic));
+            _handler = Delegate.CreateDelegate(_event.EventHandlerType, this, onEvent);
             _event.AddEventHandler(AssociatedObject, _handler);
         }
 
         protected override void OnDetaching()
         {
+            if (_routedEvent != null)
+                ((UIElement)AssociatedObject).RemoveHandler(_routedEvent, _handler);
             if (_event != null)
                 _event.RemoveEventHandler(AssociatedObject, _handler);
             _event = null;
+            _routedEvent = null;
         }
 
         private void OnEvent(object sender, EventArgs e)
