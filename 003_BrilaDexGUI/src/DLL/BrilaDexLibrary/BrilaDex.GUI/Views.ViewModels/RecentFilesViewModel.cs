@@ -9,7 +9,7 @@ namespace BrilaDex.GUI.ViewModels
     /// <summary>
     /// ViewModel for the recent files dialog.
     /// </summary>
-    public class RecentFilesViewModel : ViewModelBase
+    public partial class RecentFilesViewModel : ViewModelBase
     {
         #region Fields
         private LinkedList<string> recentFileList;
