@@ -28,6 +28,15 @@ namespace BrilaDex.GUI.Shared.Helpers
             }
         }
 
+        /// <summary>
+        /// The element the window is opened from, under the name MainWindowViewModel (DALLATO piece) sets it.
+        /// </summary>
+        public FrameworkElement Target
+        {
+            get { return TargetElement; }
+            set { TargetElement = value; }
+        }
+
         private void OnTargetLocationChanged(object sender, EventArgs e)
         {
             if (AssociatedObject == null)
@@ -63,6 +72,15 @@ namespace BrilaDex.GUI.Shared.Helpers
                 DeadZone = value;
                 OutsideWindow = value == null ? null : Window.GetWindow(value);
             }
+        }
+
+        /// <summary>
+        /// The element the window is opened from, under the name MainWindowViewModel (DALLATO piece) sets it.
+        /// </summary>
+        public FrameworkElement Target
+        {
+            get { return TargetElement; }
+            set { TargetElement = value; }
         }
 
         public Window OutsideWindow
