@@ -1,5 +1,3 @@
-using System.Windows;
-
 namespace BrilaDex.GUI.Shared.Helpers
 {
     /// <summary>
@@ -8,29 +6,5 @@ namespace BrilaDex.GUI.Shared.Helpers
     /// </summary>
     public class CloseWindowWhenClickOutsideBehavior : CloseWindowWhenClickOutsideRenderingBehavior
     {
-    }
-
-    /// <summary>
-    /// The element a child window's behaviours follow, under the name the main window's view model sets it.
-    /// </summary>
-    public static class WindowBehaviorTargets
-    {
-        extension(AutoRepositionWindowBehavior behavior)
-        {
-            public FrameworkElement Target
-            {
-                get => behavior.TargetElement;
-                set => behavior.TargetElement = value;
-            }
-        }
-
-        extension(CloseWindowWhenClickOutsideRenderingBehavior behavior)
-        {
-            public FrameworkElement Target
-            {
-                get => behavior.TargetElement;
-                set => behavior.TargetElement = value;
-            }
-        }
     }
 }
