@@ -7,7 +7,7 @@ using BrilaDex.GUI.Shared.Models;
 
 namespace BrilaDex.GUI.Plasma.ViewModels
 {
-    public class PresetApplyForEachViewModel : ViewModelBase
+    public partial class PresetApplyForEachViewModel : ViewModelBase
     {
         public event EventHandler<EventArgs<List<CuttingParameterType>>> OnReplaceParameters;
 

@@ -1,7 +1,6 @@
 using System;
 using GalaSoft.MvvmLight;
 using BrilaDex.GUI.Plasma.Models;
-using BrilaDex.GUI.Plasma.Properties;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Shared.Enumerations;
 
@@ -10,12 +9,12 @@ namespace BrilaDex.GUI.Plasma.ViewModels
     /// <summary>
     /// <para>View model exposing the torch height control values of a preset in the selected units.</para>
     /// </summary>
-    public class PresetViewModel : ViewModelBase
+    public partial class PresetViewModel : ViewModelBase
     {
-        readonly PmControls _pmControls;
+        PresetControls _pmControls => pmControls == null ? null : new PresetControls(pmControls);
         
         // ReSharper disable InconsistentNaming
-        Preset _preset;
+        Preset _preset => SelectedPreset;
         // ReSharper restore InconsistentNaming
 
         #region Properties

@@ -14,7 +14,6 @@ using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.ViewModels;
 using BrilaDex.GUI.Models;
-using BrilaDex.GUI.Plasma.MessageBoxes;
 using BrilaDex.GUI.Plasma.Enumerations;
 
 namespace BrilaDex.GUI.Plasma.ViewModels
@@ -26,7 +25,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		private readonly ResourceDictionary _FakeLanguage0043Translations;
 		private readonly MoveParamsViewModel _MoveParamsViewModel;
 		private readonly RegulationParamsViewModel _RegulationParamsViewModel;
-		private readonly PresetLibraryStorage.Repository _PresetStorage;
+		private readonly Library.PresetLibrary _PresetStorage = new Library.PresetLibrary();
 		private PresetApplyForEachViewModel _PresetApplyForEachViewModel;
 		private string _PresetNameToEdit;
 		private string _PresetNameToNew;
@@ -87,21 +86,21 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetsWindowLoadedCommand ?? (_CallPresetsWindowLoadedCommand = new RelayCommand<RoutedEventArgs>(OnPresetsWindowLoaded));
+				return _CallPresetsWindowLoadedCommand ?? (_CallPresetsWindowLoadedCommand = new RelayCommand<RoutedEventArgs>(XamlBehaviour));
 			}
 		}
 		public ICommand PresetsWindowUnloadedCommand
 		{
 			get
 			{
-				return _CallPresetsWindowUnloadedCommand ?? (_CallPresetsWindowUnloadedCommand = new RelayCommand(OnPresetsWindowUnloaded));
+				return _CallPresetsWindowUnloadedCommand ?? (_CallPresetsWindowUnloadedCommand = new RelayCommand(OnUnloadedMainWindow));
 			}
 		}
 		public ICommand PresetSelectionChangedCommand
 		{
 			get
 			{
-				return _CallPresetSelectionChangedCommand ?? (_CallPresetSelectionChangedCommand = new RelayCommand(OnPresetSelectionChanged));
+				return _CallPresetSelectionChangedCommand ?? (_CallPresetSelectionChangedCommand = new RelayCommand(RefreshPresetButtons));
 			}
 		}
 		public ICommand PresetSelectCommand
@@ -115,49 +114,49 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetCancelCommand ?? (_CallPresetCancelCommand = new RelayCommand<Window>(CancelPreset));
+				return _CallPresetCancelCommand ?? (_CallPresetCancelCommand = new RelayCommand<Window>(CloseWindow));
 			}
 		}
 		public ICommand PresetImportCommand
 		{
 			get
 			{
-				return _CallPresetImportCommand ?? (_CallPresetImportCommand = new RelayCommand(ImportPresets));
+				return _CallPresetImportCommand ?? (_CallPresetImportCommand = new RelayCommand(FOHPKFPKFLNCDKKPEGLKEJDCMGPKMCGPACDL));
 			}
 		}
 		public ICommand PresetExportCommand
 		{
 			get
 			{
-				return _CallPresetExportCommand ?? (_CallPresetExportCommand = new RelayCommand(ExportPresets));
+				return _CallPresetExportCommand ?? (_CallPresetExportCommand = new RelayCommand(EALKHMGIMIEBIKDNPBAADDELEPHBAKPKJIHL));
 			}
 		}
 		public ICommand PresetDeleteCommand
 		{
 			get
 			{
-				return _CallPresetDeleteCommand ?? (_CallPresetDeleteCommand = new RelayCommand(DeletePreset));
+				return _CallPresetDeleteCommand ?? (_CallPresetDeleteCommand = new RelayCommand(MPBDDBCJOFBHGAMEEIMOKONCACKHCCBJJKNJ));
 			}
 		}
 		public ICommand PresetSaveCommand
 		{
 			get
 			{
-				return _CallPresetSaveCommand ?? (_CallPresetSaveCommand = new RelayCommand(SavePreset));
+				return _CallPresetSaveCommand ?? (_CallPresetSaveCommand = new RelayCommand(EDEBDOKCEIEPLAPACNPOMGBGPMGBAMDBPLHE));
 			}
 		}
 		public ICommand PresetCreateEmptyCommand
 		{
 			get
 			{
-				return _CallPresetCreateEmptyCommand ?? (_CallPresetCreateEmptyCommand = new RelayCommand<String>(CreateEmptyPreset));
+				return _CallPresetCreateEmptyCommand ?? (_CallPresetCreateEmptyCommand = new RelayCommand<String>(AAEIFLIBMFJIADHGCPPOLDEADJCOKEDGOCED));
 			}
 		}
 		public ICommand PresetCreateCopyCommand
 		{
 			get
 			{
-				return _CallPresetCreateCopyCommand ?? (_CallPresetCreateCopyCommand = new RelayCommand(CreateCopyPreset));
+				return _CallPresetCreateCopyCommand ?? (_CallPresetCreateCopyCommand = new RelayCommand(INBEJFMLKPILNIKDMOLMPHCGKDPJOEPIBNJK));
 			}
 		}
 		#region [Кнопки Autonumber]
@@ -165,7 +164,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetApplyForEachActivateCommand ?? (_CallPresetApplyForEachActivateCommand = new RelayCommand<Object>(ActivatePresetApplyForEach));
+				return _CallPresetApplyForEachActivateCommand ?? (_CallPresetApplyForEachActivateCommand = new RelayCommand<Object>(OGAGDNCLFMPLGIECHKFJPJFICNNMMPJCOCPP));
 			}
 		}
 		#endregion [Кнопки Autonumber]
@@ -175,21 +174,21 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetNameTextBoxGotFocusCommand ?? (_CallPresetNameTextBoxGotFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNameTextBoxGotFocus));
+				return _CallPresetNameTextBoxGotFocusCommand ?? (_CallPresetNameTextBoxGotFocusCommand = new RelayCommand<RoutedEventArgs>(LEHPFFJIJIOPEAGGKFHIDMNIOKFBCOEBNGNL));
 			}
 		}
 		public ICommand PresetNameTextBoxLostFocusCommand
 		{
 			get
 			{
-				return _CallPresetNameTextBoxLostFocusCommand ?? (_CallPresetNameTextBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNameTextBoxLostFocus));
+				return _CallPresetNameTextBoxLostFocusCommand ?? (_CallPresetNameTextBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OCMMBPKOEGAEBFBHJHCIBFHMODLFMCBJCFFM));
 			}
 		}
 		public ICommand PresetTextBoxEditNameValueEnteredCommand
 		{
 			get
 			{
-				return _CallPresetTextBoxEditNameValueEnteredCommand ?? (_CallPresetTextBoxEditNameValueEnteredCommand = new RelayCommand<TextBox>(OnPresetEditNameValueEntered));
+				return _CallPresetTextBoxEditNameValueEnteredCommand ?? (_CallPresetTextBoxEditNameValueEnteredCommand = new RelayCommand<TextBox>(FocusIfValid));
 			}
 		}
 
@@ -197,21 +196,21 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetNewNameBoxTextChangedCommand ?? (_CallPresetNewNameBoxTextChangedCommand = new RelayCommand<RoutedEventArgs>(OnPresetNewNameBoxTextChanged));
+				return _CallPresetNewNameBoxTextChangedCommand ?? (_CallPresetNewNameBoxTextChangedCommand = new RelayCommand<RoutedEventArgs>(UpdatePresetNewName));
 			}
 		}
 		public ICommand PresetNewNameBoxLostFocusCommand
 		{
 			get
 			{
-				return _CallPresetNewNameBoxLostFocusCommand ?? (_CallPresetNewNameBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNewNameBoxLostFocus));
+				return _CallPresetNewNameBoxLostFocusCommand ?? (_CallPresetNewNameBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(UpdateBindingSource));
 			}
 		}
 		public ICommand PresetNewNameBoxValueEnteredCommand
 		{
 			get
 			{
-				return _CallPresetNewNameBoxValueEnteredCommand ?? (_CallPresetNewNameBoxValueEnteredCommand = new RelayCommand<KeyEventArgs>(OnPresetNewNameBoxValueEntered));
+				return _CallPresetNewNameBoxValueEnteredCommand ?? (_CallPresetNewNameBoxValueEnteredCommand = new RelayCommand<KeyEventArgs>(OnPresetNameKeyDown));
 			}
 		}
 		#endregion [Работа с именем пресета]
@@ -222,28 +221,28 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetLbToFirstLineCommand ?? (_CallPresetLbToFirstLineCommand = new RelayCommand<ListBox>(MoveToFirstLine));
+				return _CallPresetLbToFirstLineCommand ?? (_CallPresetLbToFirstLineCommand = new RelayCommand<ListBox>(IELCCGJBFIFPPBMDDNFKCBGPPBHNMKPFKHAN));
 			}
 		}
 		public ICommand PresetLbLineUpCommand
 		{
 			get
 			{
-				return _CallPresetLbLineUpCommand ?? (_CallPresetLbLineUpCommand = new RelayCommand<ListBox>(MoveLineUp));
+				return _CallPresetLbLineUpCommand ?? (_CallPresetLbLineUpCommand = new RelayCommand<ListBox>(BBOOAAOADPAKNEFOFHNLGACFDKHLCJKCDOGB));
 			}
 		}
 		public ICommand PresetLbLineDownCommand
 		{
 			get
 			{
-				return _CallPresetLbLineDownCommand ?? (_CallPresetLbLineDownCommand = new RelayCommand<ListBox>(MoveLineDown));
+				return _CallPresetLbLineDownCommand ?? (_CallPresetLbLineDownCommand = new RelayCommand<ListBox>(CBMOKPBIIBFOPACOKEPBLCJGCMFENKAHFPGP));
 			}
 		}
 		public ICommand PresetLbToLastLineCommand
 		{
 			get
 			{
-				return _CallPresetLbToLastLineCommand ?? (_CallPresetLbToLastLineCommand = new RelayCommand<ListBox>(MoveToLastLine));
+				return _CallPresetLbToLastLineCommand ?? (_CallPresetLbToLastLineCommand = new RelayCommand<ListBox>(IGMGAFDBIFHGKLNGODOOJKMHJFDJPPKJNJLL));
 			}
 		}
 		#endregion [Кнопки LB_Autonumber]
@@ -252,14 +251,14 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallParameterPlusCommand ?? (_CallParameterPlusCommand = new RelayCommand<CuttingParameterType>(IncreaseParameter, CanIncreaseParameter));
+				return _CallParameterPlusCommand ?? (_CallParameterPlusCommand = new RelayCommand<CuttingParameterType>(KOLFMJHLABPOHKJEBCNPNGGHHDPJPLMIABJD, CanUpdateParameter));
 			}
 		}
 		public ICommand ParameterMinusCommand
 		{
 			get
 			{
-				return _CallParameterMinusCommand ?? (_CallParameterMinusCommand = new RelayCommand<CuttingParameterType>(DecreaseParameter, CanDecreaseParameter));
+				return _CallParameterMinusCommand ?? (_CallParameterMinusCommand = new RelayCommand<CuttingParameterType>(PDMJPGJADOENCJDKFJBCBHCBOPGKCKAGJAJF, CanUpdateParameter));
 			}
 		}
 		#endregion

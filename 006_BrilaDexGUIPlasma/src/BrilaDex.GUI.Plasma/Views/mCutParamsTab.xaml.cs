@@ -1,10 +1,7 @@
 using System.Windows.Controls;
 using System.Windows;
-using BrilaDex.GUI.PlasmaMaterialParams;
 using System.Xml.Serialization;
 using System.IO.Ports;
-using BrilaDex.GUI.Plasma.Support;
-using BrilaDex.GUI.Plasma.Views.Dialogs;
 using System.Windows.Markup;
 using System.Runtime.CompilerServices;
 

@@ -1,7 +1,5 @@
 using System.Windows.Controls;
 using System.Windows;
-using BrilaDex.GUI.Plasma.Views.Dialogs;
-using BrilaDex.GUI.Plasma.Support;
 using System.Windows.Markup;
 using System.Runtime.CompilerServices;
 

@@ -13,7 +13,7 @@ namespace BrilaDex.GUI.Plasma.Library
     using BrilaDex.GUI.Shared.Enumerations;
     using BrilaDex.GUI.Shared.Helpers;
 
-    internal class PresetLibrary
+    internal partial class PresetLibrary
     {
         private readonly object syncRoot;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
@@ -12,10 +12,8 @@ using System.ComponentModel;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.GUI.Shared.Behaviors;
 using BrilaDex.GUI.Plasma.Models;
 using System.Windows.Interactivity;
-using BrilaDex.GUI.Plasma.Validators;
 using BrilaDex.GUI.Plasma.Views;
 using BrilaDex.GUI.ViewModels;
 using BrilaDex.GUI.Abstract;
@@ -28,7 +26,6 @@ using BrilaDex.GUI.Core;
 using System.Windows.Media.Animation;
 using SharedConstants=BrilaDex.GUI.Shared.Constants.SharedConstants;
 using BrilaDex.GUI.Constants;
-using BrilaDex.GUI.Behaviors;
 
 namespace BrilaDex.GUI.Plasma.ViewModels
 {
@@ -409,7 +406,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             _PresetViewModel = SimpleIoc.Default.GetInstance<PresetViewModel>();
 			_PresetViewModel.PresetSelected += PresetSelectedEventHandler;
             _PresetViewModel.PresetLibraryImported += (d, e) => RaisePropertyChanged("PresetsListOnMainWindow");
-            _PresetViewModel.Initialize();
+            _PresetViewModel.LoadPresets();
 
             _PlasmaControlIdentifiersUsedInControlsUpdatedCallBack = _CreateStructureForControlsUpdatedEventHandler();
 
@@ -474,7 +471,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
          /// </summary>
          private void _ExecuteSaveToCurrentPreset()
          {
-            _PresetViewModel?.UserDefinedSaving(false);
+            _PresetViewModel?.SavePreset(false);
          }
 
          /// <summary>
@@ -482,7 +479,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
          /// </summary>
          private void _ExecuteSaveAsNewPreset()
          {
-            _PresetViewModel?.UserDefinedSaving(true);
+            _PresetViewModel?.SavePreset(true);
          }
 
          /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Windows.Media;
 using BrilaDex.GUI.Shared.Core;
@@ -9,7 +10,7 @@ namespace BrilaDex.GUI.Shared.Helpers
 {
     public static partial class ExtensionMethods
     {
-        public static void Raise(this PropertyChangedEventHandler handler, object sender, string propertyName)
+        public static void Raise(this PropertyChangedEventHandler handler, object sender, [CallerMemberName] string propertyName = null)
         {
             handler?.Invoke(sender, new PropertyChangedEventArgs(propertyName));
         }

@@ -12,7 +12,7 @@ using BrilaDex.GUI.Shared.Helpers;
 
 namespace BrilaDex.GUI.Plasma.Models
 {
-    public class PresetMetadata : INotifyPropertyChanged, IDeepClonable<PresetMetadata>, IEquatable<PresetMetadata>
+    public partial class PresetMetadata : INotifyPropertyChanged, IDeepClonable<PresetMetadata>, IEquatable<PresetMetadata>
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PresetMetadata(PresetType ptype, [NotNull] string name)

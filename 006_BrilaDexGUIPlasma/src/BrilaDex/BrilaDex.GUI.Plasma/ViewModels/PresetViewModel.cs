@@ -383,7 +383,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
 		internal static void InitializeRuntime()
 		{
-			RuntimeSupport.Initializer.Initialize();
+			Managers.PopulativeMethodsSwitcherViewModel.ActivatePopulativeMethods();
 		}
 
 		internal static LicenseUsageMode GetLicenseUsageMode()
@@ -396,9 +396,9 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 			return SimpleIoc.Default;
 		}
 
-		internal static object ResolveService(ServiceAccess.Resolver resolver)
+		internal static object ResolveService(CommonServiceLocator.ServiceLocatorProvider resolver)
 		{
-			return resolver.Resolve();
+			return resolver();
 		}
 
 		internal static ResourceDictionary GetCurrentDictionary(LocalizationManager localizationManager)
@@ -436,14 +436,14 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 			return first != second;
 		}
 
-		internal static LicenseValidator.Manager GetLicenseManager()
+		internal static FLEIODLEDMMBOKDNCLIFNFFAHIIAPDLLOHCB.LicenseStatus GetLicenseManager()
 		{
-			return LicenseValidator.Manager.GetCurrent();
+			return FLEIODLEDMMBOKDNCLIFNFFAHIIAPDLLOHCB.LicenseStatus.GetInstance();
 		}
 
-		internal static bool IsLicensed(LicenseValidator.Manager manager)
+		internal static bool IsLicensed(FLEIODLEDMMBOKDNCLIFNFFAHIIAPDLLOHCB.LicenseStatus manager)
 		{
-			return manager.IsLicensed();
+			return manager.IsFullVersion();
 		}
 
 		internal static object GetModules(ClientConfig config)
@@ -486,7 +486,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 			mainWindow.ShowServerWarning(message);
 		}
 
-		internal static LicenseType GetLicenseType(LicenseValidator.Manager manager)
+		internal static LicenseType GetLicenseType(FLEIODLEDMMBOKDNCLIFNFFAHIIAPDLLOHCB.LicenseStatus manager)
 		{
 			return manager.GetLicenseType();
 		}
@@ -561,9 +561,9 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 			UtilityMethods.StartNewTask(action, state);
 		}
 
-		internal static bool StorePreset(PresetStorage.Writer writer, Preset preset)
+		internal static bool StorePreset(Library.PresetLibrary writer, Preset preset)
 		{
-			return writer.Save(preset);
+			return writer.SavePreset(preset);
 		}
 
 		internal static int GetPresetCount(ObservableSortedList<Preset> presets)

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
 using BrilaDex.GUI.Plasma.Models;
-using BrilaDex.GUI.Shared.Application;
 
 namespace BrilaDex.GUI.Plasma.Views
 {
@@ -18,7 +17,9 @@ namespace BrilaDex.GUI.Plasma.Views
         /// </summary>
         public PresetsLibraryView()
         {
+#if PRESETS_LIBRARY_MODEL // another product's preset library model (PresetsLibraryModel, PLASMA_INSTANCES): left out of the build
           PresetsLibraryModel.setmodel(PLASMA_INSTANCES.sPresetsLibraryModel);
+#endif
             InitializeComponent();
         }
 

@@ -254,7 +254,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         /// <summary>
         /// Gets whether the button "btnSelectPreset" is enabled.
         /// </summary>
-        public bool BtnSelectPresetEnabled { get { return this.presetIsSelected && !this.accessControl.HighVoltageAccess; } }
+        public bool BtnSelectPresetEnabled { get { return this.presetIsSelected && !this.accessControl.ClientReadonly; } }
 
         /// <summary>
         /// Gets whether the button "btnLBnavigation" is enabled.
@@ -328,11 +328,11 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             #endregion
 
             this.plasmaLanguageDictionary = SimpleIoc.Default.GetInstance<PlasmaLocalizationManager>().LanguageDictionary;
-            this.rssLanguageDictionary = SimpleIoc.Default.GetInstance<BrilaDex.GUI.Core.LocalizationManager>().LanguageDictionary;
+            this.rssLanguageDictionary = SimpleIoc.Default.GetInstance<BrilaDex.GUI.Core.LocalizationManager>().CurrentDictionary;
             this.alertedAttributes = new ObservableCollection<string>();
 
-            this.CIOValueChangedMessageRXHandler = new EventHandler<EventArgs<List<CuttingParameterType>>>(OnCIOValueChangedMessageReceived);
-            this.SettingsValidatorSA5_Updated = new EventHandler<SettingsUpdatedEventArgs>(RemotelyOverwriteSettings);
+            this._ReplaceParametersHandler = new EventHandler<EventArgs<List<CuttingParameterType>>>(OnCuttingParametersChanged);
+            this._SettingsUpdatedEventHandler = new EventHandler<SettingsUpdatedEventArgs>(OnSettingsUpdated);
         }
         #endregion
 
@@ -342,7 +342,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         /// <param name="d">The event data of the loaded window.</param>
         private void XamlBehaviour(RoutedEventArgs d)
         {
-            this.ClientVisualState.ConfigurationIsSelected = true;
+            this.ClientVisualState.ChildWindowOpened = true;
             this.defaultElement = ((Window)d.Source).GetValue(AttachedProperties.DefaultFocusedElementProperty) as FrameworkElement;
             if(this.defaultElement != null)
             {
@@ -359,7 +359,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
         private void OnUnloadedMainWindow()
         {
-            this.ClientVisualState.ConfigurationIsSelected = false;
+            this.ClientVisualState.ChildWindowOpened = false;
         }
 
         /// <summary>
@@ -380,19 +380,19 @@ namespace BrilaDex.GUI.Plasma.ViewModels
                 if (MachineConnection.Current.IsConnected)
                 {
                     this.PrepareParametersUpdate();
-                    this.SwitchToSelectedPreset();
+                    this.SelectPreset();
 
-                    if (this.pmControls.MachineConfiguration.Settings.Entities.TryGetValue(this.ClientVisualState.SelectedAttribute, out attribute))
-                        attribute.Value = this.selectedPreset.Id.ToString();
+                    if (this.pmControls.ClientSettings.Modules.Entities.TryGetValue(this.ClientVisualState.LoadedModule, out attribute))
+                        attribute.LastUsedProcess = this.selectedPreset.Id.ToString();
 
-                    if (this.settingsVM.Configuration.Settings.Entities.TryGetValue(this.ClientVisualState.SelectedAttribute, out attribute))
-                        attribute.Value = this.selectedPreset.Id.ToString();
+                    if (this.settingsVM.ClientSettingsLocalCopy.Modules.Entities.TryGetValue(this.ClientVisualState.LoadedModule, out attribute))
+                        attribute.LastUsedProcess = this.selectedPreset.Id.ToString();
 
                     Exceptions.Manage("KO_SELECT_PRESET" + this.selectedPreset.Id.ToString(), PMExceptionHandler.Level.Info, "");
                 }
                 else
                 {
-                    SimpleIoc.Default.GetInstance<MainWindowViewModel>().ShowMessage(this.plasmaLanguageDictionary["MSG_SELECT_PRESET_UNAVAILABLE"] as string);
+                    SimpleIoc.Default.GetInstance<MainWindowViewModel>().ShowServerWarning(this.plasmaLanguageDictionary["MSG_SELECT_PRESET_UNAVAILABLE"] as string);
                     Exceptions.Manage("KO_SELECT_PRESET_BIS_" + this.selectedPreset.Id.ToString() + MachineConnection.Current.Status, PMExceptionHandler.Level.Warning, "");
                 }
 

@@ -9,7 +9,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.ViewModels;
-using BrilaDex.GUI.Shared.ViewModels;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Plasma.Models;
@@ -168,8 +167,8 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
             // Calculate the window size
             OsInterop.WindowInfo ownerInfo = OsInterop.GetWindowInfo(owner);
-            double scaleX = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ScaleX;
-            double scaleY = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ScaleY;
+            double scaleX = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.DpiScaleX;
+            double scaleY = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.DpiScaleY;
             double height = ownerInfo.rcWindow.Height * ApplyForEachHeightRatio * scaleY;
             double width = ownerInfo.rcWindow.Width * ApplyForEachWidthRatio * scaleX;
 
@@ -237,12 +236,12 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
         private void PDMJPGJADOENCJDKFJBCBHCBOPGKCKAGJAJF(CuttingParameterType parameterType)
         {
-            ReArrangeCuttingParameterPositions(parameterType, false);
+            SetParameter(parameterType, false);
         }
 
         private void KOLFMJHLABPOHKJEBCNPNGGHHDPJPLMIABJD(CuttingParameterType parameterType)
         {
-            ReArrangeCuttingParameterPositions(parameterType, true);
+            SetParameter(parameterType, true);
         }
 
         private void LEHPFFJIJIOPEAGGKFHIDMNIOKFBCOEBNGNL(RoutedEventArgs args)

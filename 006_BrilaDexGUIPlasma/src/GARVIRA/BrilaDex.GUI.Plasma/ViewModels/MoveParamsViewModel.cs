@@ -14,7 +14,7 @@ using System.ComponentModel;
 
 namespace BrilaDex.GUI.Plasma.ViewModels
 {
-    public class MoveParamsViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class MoveParamsViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         #region PrivateFields
 

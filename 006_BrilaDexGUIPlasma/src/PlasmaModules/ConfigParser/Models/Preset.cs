@@ -7,7 +7,7 @@ using BrilaDex.GUI.Shared.Constants;
 using BrilaDex.GUI.Shared.Helpers;
 
 namespace BrilaDex.GUI.Plasma.Models {
-    public class Preset : INotifyPropertyChanged, IDeepClonable<Preset>, IComparable<Preset>, IEquatable<Preset> {
+    public partial class Preset : INotifyPropertyChanged, IDeepClonable<Preset>, IComparable<Preset>, IEquatable<Preset> {
         private readonly PresetMetadata _metadata;
         private double _cuttingFeed;
         private double _cuttingFeedProd;

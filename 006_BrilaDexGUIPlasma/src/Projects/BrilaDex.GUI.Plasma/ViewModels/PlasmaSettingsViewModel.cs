@@ -63,7 +63,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 			{
 				var eventArgs = new SettingsUpdatedEventArgs(dataUpdated, languageUpdated, distUnitsUpdated);
 
-				mainModel.OnSettingsUpdatedHandler(eventArgs);
+				mainModel.RaiseModuleSettingsUpdated(eventArgs);
 			}
 		}
 
@@ -262,7 +262,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
 		private void OnSettingsApplying(object sender, System.EventArgs e)
 		{
-			m_PlasmaClientVisualState.ApplySettings();
+			m_PlasmaClientVisualState.OnSetTHCModeChanged();
 		}
 
 		private void ProcessUpdatedThcItem(CompositeID item)

@@ -13,13 +13,12 @@ using GalaSoft.MvvmLight.Ioc;
 using BrilaDex.GUI.Shared.Constants;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Command;
-using BrilaDex.GUI.Shared.EventArguments;
 using BrilaDex.GUI.Plasma.ViewModels.Managers;
 using BrilaDex.GUI.Shared.Enumerations;
 
 namespace BrilaDex.GUI.Plasma.ViewModels
 {
-    public class RegulationParamsViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
+    public partial class RegulationParamsViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
         // control action event publisher
         public event EventHandler<Shared.Models.EventArgs<ControlAction>> ControlActionDone;

@@ -4,7 +4,6 @@ namespace BrilaDex.GUI.Plasma
     using BrilaDex.GUI;
     using BrilaDex.GUI.Abstract;
     using BrilaDex.GUI.Helpers;
-    using BrilaDex.GUI.Shared.Interfaces;
     using System.Windows;
     using System.Collections.Generic;
     using System.Threading;
@@ -15,6 +14,7 @@ namespace BrilaDex.GUI.Plasma
     using BrilaDex.GUI.Plasma.ViewModels;
     using BrilaDex.GUI.Plasma.Localization;
     using BrilaDex.GUI.Plasma.Licensing;
+    using BrilaDex.GUI.Plasma.Views;
     using BrilaDex.GUI.Shared.Helpers;
     using BrilaDex.GUI.Core;
     using BrilaDex.GUI.Models;
@@ -53,15 +53,20 @@ namespace BrilaDex.GUI.Plasma
         {
             RaisePMControlsReady();
 
+            // the view models the module registers (PlasmaViewModelLocator) are looked up by Execute and the views
+            RuntimeHelpers.RunClassConstructor(typeof(PlasmaViewModelLocator).TypeHandle);
+
             m_Manager = new DataTemplateManager();
-            m_Manager.RegisterDataTemplate(typeof(PlasmaSettingsViewModel), typeof(PlasmaSettings));
-            m_Manager.RegisterDataTemplate(typeof(MoveParamsViewModel), typeof(MoveParams));
-            m_Manager.RegisterDataTemplate(typeof(RegulationParamsViewModel), typeof(RegulationParams));
+            m_Manager.RegisterDataTemplate(typeof(PlasmaSettingsViewModel), typeof(tabSettingsPlasmaView));
+            m_Manager.RegisterDataTemplate(typeof(MoveParamsViewModel), typeof(mMoveParamsView));
+            m_Manager.RegisterDataTemplate(typeof(RegulationParamsViewModel), typeof(mRegParamsView));
+            m_Manager.RegisterDataTemplate(typeof(ConfigurationDataViewModel), typeof(tabSettingsPlasmaView));
+            m_Manager.RegisterDataTemplate(typeof(MainWindowViewModel), typeof(PlasmaMainView));
 
             // Установка языка модуля.
             new CultureInitializer().Apply(Thread.CurrentThread.CurrentCulture);
 
-            SimpleIoc.Default.GetInstance<LocalizationManager>().SetCulture(Thread.CurrentThread.CurrentUICulture);
+            SimpleIoc.Default.GetInstance<LocalizationManager>().SetApplicationCulture(Thread.CurrentThread.CurrentUICulture);
         }
 
         /// <summary>
@@ -110,7 +115,7 @@ namespace BrilaDex.GUI.Plasma
 
             SimpleIoc.Default.GetInstance<ConfigurationDataViewModel>().SettingsApplying -= SimpleIoc.Default.GetInstance<PlasmaSettingsViewModel>().SettingsApplyingEventHandler;
 
-            PlasmaViewModelLocator.Cleanup();
+            PlasmaViewModelLocator.UnregisterVeiwModels();
         }
 
         /// <summary>

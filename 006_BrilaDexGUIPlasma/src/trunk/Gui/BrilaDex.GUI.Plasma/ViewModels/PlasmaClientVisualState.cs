@@ -6,7 +6,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
     using GalaSoft.MvvmLight.Ioc;
     using BrilaDex.GUI.Core;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using GalaSoft.MvvmLight;
     using Enumerations;

@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using BrilaDex.GUI.Plasma.Helpers;
-using BrilaDex.GUI.Plasma.Model.PresetsLibrary;
-using BrilaDex.GUI.Plasma.Model.PresetsLibrary.Core;
 
 namespace BrilaDex.GUI.Plasma.Views.ChildWindow.PresetsLibrary
 {

@@ -1,6 +1,6 @@
 using GalaSoft.MvvmLight.Ioc;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using BrilaDex.GUI.Plasma.Server;
 using BrilaDex.GUI.Plasma.ViewModels.Features;

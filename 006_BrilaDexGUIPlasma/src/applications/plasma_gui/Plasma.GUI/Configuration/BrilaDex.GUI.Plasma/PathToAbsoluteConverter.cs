@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 
-using EventResources = BrilaDex.GUI.Plasma.Properties.Resources;
+using EventResources = BrilaDex.GUI.Plasma.Resources;
 
 namespace BrilaDex.GUI.Plasma
 {

@@ -118,9 +118,9 @@ namespace BrilaDex.GUI.Plasma.ViewModels
                     LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.MBBCNEADFHDFKLKJBHDFNDIFDCADNHFNBNBP(preset, null, null, null);
                 }
 
-                if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Module.Settings).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.Name, out ModuleEntity entity))
+                if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Module.Modules).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule, out ModuleEntity entity))
                 {
-                    var lastPresetName = (string)entity.Value;
+                    var lastPresetName = entity.LastUsedProcess;
                     var lastPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault(p => string.Equals(p.Name, lastPresetName, StringComparison.InvariantCultureIgnoreCase));
 
                     SelectedPreset = lastPreset ?? LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault();

@@ -6,7 +6,7 @@ using BrilaDex.GUI.Plasma.Server;
 
 namespace BrilaDex.GUI.Plasma.ViewModels.Features
 {
-    public class FeaturesViewModel : ViewModelBase
+    public partial class FeaturesViewModel : ViewModelBase
     {
         public FeaturesViewModel()
         {
