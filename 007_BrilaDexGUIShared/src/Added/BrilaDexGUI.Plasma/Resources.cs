@@ -14,12 +14,13 @@ namespace BrilaDex.GUI.Shared.Properties
     }
 
     /// <summary>
-    /// Settings of BrilaDex.GUI.Shared: the time format appended to the name of a preset saved as new.
+    /// Settings of BrilaDex.GUI.Shared: the time stamp appended to the name of a preset saved as new (it keeps the
+    /// name a valid preset name).
     /// </summary>
     public sealed class Settings
     {
         public static Settings Default { get; } = new Settings();
 
-        public string TimeDisplayFormat => " yyyy-MM-dd HH:mm:ss";
+        public string TimeDisplayFormat => " yyyy-MM-dd HH-mm-ss";
     }
 }
