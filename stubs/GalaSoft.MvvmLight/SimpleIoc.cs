@@ -6,7 +6,7 @@ using CommonServiceLocator;
 
 namespace GalaSoft.MvvmLight.Ioc
 {
-    public class SimpleIoc : IServiceLocator
+    public partial class SimpleIoc : IServiceLocator
     {
         // Per registered type: the factory of each key (null key = default instance) and the instances created so far
         private readonly Dictionary<Type, Dictionary<string, Func<object>>> _factories = new Dictionary<Type, Dictionary<string, Func<object>>>();

@@ -9,9 +9,9 @@ namespace BrilaDex.GUI.Shared.Helpers
         /// <summary>
         /// Gets every value of an enumeration.
         /// </summary>
-        public static IEnumerable<T> GetAllValuesOfEnum<T>()
+        public static T[] GetAllValuesOfEnum<T>()
         {
-            return Enum.GetValues(typeof(T)).Cast<T>();
+            return (T[])Enum.GetValues(typeof(T));
         }
     }
 }

@@ -92,7 +92,7 @@ namespace BrilaDex.Plugins.Pendant.XHCModule
 
         bool IsInputChannel(HidDevice device)
         {
-            return (device.ProductID == 0xEB70 && device.MaxInputReportLength == 6) || (device.ProductID == 0xEBB3 && device.MaxInputReportLength == 8); 
+            return (device.ProductID == 0xEB70 && device.MaxInputReportLength == 6) || (device.ProductID == 0xEB93 && device.MaxInputReportLength == 8); 
         }
 
         bool IsOutputChannel(HidDevice device)
@@ -193,7 +193,7 @@ namespace BrilaDex.Plugins.Pendant.XHCModule
         }
         bool IsWHB04B(ShuttleInfo device)
         {
-            return device.ProductID == 0xEBB3; // WHB04B
+            return device.ProductID == 0xEB93; // WHB04B
         }
 
         public void Deactivate(ShuttleInfo device)
