@@ -68,7 +68,7 @@ namespace BrilaDex.Plugins.Pendant
         {
             this.host = host;
             dispatcher = Dispatcher.CurrentDispatcher;
-            dispatcher.BeginInvoke(new Action(Start));
+            dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(Start));
         }
 
         private void Start()
@@ -131,7 +131,7 @@ namespace BrilaDex.Plugins.Pendant
         public void DeactivationComplete()
         {
             Send(PluginEventType.Deactivated);
-            dispatcher?.BeginInvokeShutdown(DispatcherPriority.Normal);
+            dispatcher?.BeginInvoke(DispatcherPriority.Normal, new Action(dispatcher.InvokeShutdown));
         }
 
         #endregion
@@ -140,7 +140,7 @@ namespace BrilaDex.Plugins.Pendant
 
         public void UpdateHostInfo(HostInfoContext info)
         {
-            dispatcher.BeginInvoke(new Action(() => Core.HandleHostInfoUpdates(info)));
+            dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => Core.HandleHostInfoUpdates(info)));
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace BrilaDex.Plugins.Pendant
         /// </summary>
         public void Execute(object[] args)
         {
-            dispatcher.BeginInvoke(new Action(() =>
+            dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
             {
                 Core.RequestMainWindow();
                 Send(PluginEventType.Executed);
@@ -157,7 +157,7 @@ namespace BrilaDex.Plugins.Pendant
 
         public void Deactivate()
         {
-            dispatcher.BeginInvoke(new Action(() => Core.Shutdown()));
+            dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() => Core.Shutdown()));
         }
 
         #endregion

@@ -20,7 +20,7 @@ namespace BrilaDex.GUI.Shared.Helpers
             if (dispatcher == null || dispatcher.CheckAccess())
                 action();
             else
-                dispatcher.Invoke(action);
+                dispatcher.Invoke(DispatcherPriority.Normal, action);
         }
 
         /// <summary>
