@@ -80,10 +80,12 @@ namespace BrilaDex.Plugins.Pendant
             var locator = new ViewModelLocatorContext();
             SimpleIoc.Default.GetInstance<PendantThemeManager>();
             var core = locator.PendantCore;
+            core.Start(this);
+
+            // the main view model copies the settings the core has read
             var viewModel = locator.PendantMainViewModel;
             viewModel.UserEventFired += core.UserEventsHandler;
             core.CoreEventFired += viewModel.CoreEventsHandler;
-            core.Start(this);
 
             Send(PluginEventType.Activated);
             Send(PluginEventType.ControlsAvailableRequest, new PluginAvailableControlsRequest());

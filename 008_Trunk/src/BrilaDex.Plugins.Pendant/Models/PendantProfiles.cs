@@ -29,6 +29,13 @@ namespace BrilaDex.Plugins.Pendant.Models
         public ModuleType SupportedModules { get; set; }
         public List<DeviceID> DevicesSupported { get; set; } = new List<DeviceID>();
 
+        /// <summary>
+        /// For the settings file's serializer.
+        /// </summary>
+        public PendantProfile()
+        {
+        }
+
         protected PendantProfile(int id, ModuleType supportedModules, PendantInputType deviceType)
         {
             Id = id;
