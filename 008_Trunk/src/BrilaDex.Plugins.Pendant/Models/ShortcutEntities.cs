@@ -5,14 +5,14 @@ using GalaSoft.MvvmLight;
 namespace BrilaDex.Plugins.Pendant.Models
 {
     /// <summary>
-    /// A button of a pendant picture: its shortcut, the actions it may take and whether the mouse is over it.
+    /// A control of a pendant picture: its shortcut, the actions it may take and whether the mouse is over it.
     /// </summary>
-    public class PendantButtonShortcutEntity : ObservableObject, IPendantShortcutEntity
+    public abstract class PendantShortcutEntity<TShortcut> : ObservableObject, IPendantShortcutEntity
     {
         private bool _isHighlighted;
 
         public int ID { get; set; }
-        public ButtonShortcut Shortcut { get; set; }
+        public TShortcut Shortcut { get; set; }
         public CollectionViewEntity ActionView { get; set; }
 
         public bool IsHighlighted
@@ -27,24 +27,16 @@ namespace BrilaDex.Plugins.Pendant.Models
     }
 
     /// <summary>
+    /// A key of a pendant picture.
+    /// </summary>
+    public class PendantButtonShortcutEntity : PendantShortcutEntity<ButtonShortcut>
+    {
+    }
+
+    /// <summary>
     /// An axis (switch position, potentiometer) of a pendant picture, with its value range.
     /// </summary>
-    public class PendantAxisShortcutEntity : ObservableObject, IPendantShortcutEntity
+    public class PendantAxisShortcutEntity : PendantShortcutEntity<AxisShortcutMinMax>
     {
-        private bool _isHighlighted;
-
-        public int ID { get; set; }
-        public AxisShortcutMinMax Shortcut { get; set; }
-        public CollectionViewEntity ActionView { get; set; }
-
-        public bool IsHighlighted
-        {
-            get { return _isHighlighted; }
-            set
-            {
-                _isHighlighted = value;
-                RaisePropertyChanged("IsHighlighted");
-            }
-        }
     }
 }
