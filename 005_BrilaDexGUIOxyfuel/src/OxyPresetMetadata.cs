@@ -8,6 +8,7 @@ using BrilaDex.GUI.Shared.Abstract;
 using BrilaDex.GUI.Shared.Constants;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Helpers;
+using JetBrains.Annotations;
 
 namespace BrilaDex.GUI.Oxyfuel.Models
 {

@@ -8,7 +8,7 @@ using System.Windows.Markup;
 
 namespace System.Windows.Interactivity
 {
-    public static class Interaction
+    public static partial class Interaction
     {
         private static readonly DependencyProperty BehaviorsProperty =
             DependencyProperty.RegisterAttached("ShadowBehaviors", typeof(BehaviorCollection), typeof(Interaction));

@@ -1,7 +1,6 @@
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Oxyfuel.Models;
-using BrilaDex.GUI.Shared.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +13,7 @@ using BrilaDex.GUI.Shared.Helpers;
 
 namespace BrilaDex.GUI.Oxyfuel.Library
 {
-	internal class OxyPresetLibrary
+	internal partial class OxyPresetLibrary
 	{
 		private static readonly object FileLock = new object();
 		
@@ -23,7 +22,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 		internal OxyPresetLibrary()
 		{
 			this.LibraryFilePath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData),
-				PMConstants.ProfileDirectory, PMConstants.ClientPlasmaPresetLibFileName);
+				PMConstants.ProfileDirectory, PMConstants.ClientOxyfuelPresetLibFileName);
 		}
 		
 		internal void InitializeLibrary()
@@ -394,7 +393,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						foreach (XElement node in xElement.Descendants("Preset"))
 						{
 							PresetType presetType;
-							if (System.Enum.TryParse<PresetType>(node.AttributeValueOrEmpty("PresetType"), true, out presetType) == false || presetType != PresetType.Cutting)
+							if (System.Enum.TryParse<PresetType>(node.AttributeValueOrEmpty("PresetType"), true, out presetType) == false)
 							{
 								continue;
 							}

@@ -1,10 +1,7 @@
 using GalaSoft.MvvmLight;
 using BrilaDex.GUI.Models;
-using BrilaDex.GUI.Oxyfuel.Converters;
 using BrilaDex.GUI.Oxyfuel.Enumerations;
 using BrilaDex.GUI.Oxyfuel.Models;
-using BrilaDex.GUI.Oxyfuel.Resources;
-using BrilaDex.GUI.Oxyfuel.Service;
 using BrilaDex.GUI.Shared.Constants;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Enumerations;
@@ -42,10 +39,10 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				LastAddedEditPreset.RegDelay = Parameters.RegDelay;
 				LastAddedEditPreset.RegSpeed = Parameters.RegSpeed;
 				LastAddedEditPreset.PipeDiameter = Parameters.PipeDiameter;
-				LastAddedEditPreset.PreheatDelay = StartDelays.PreheatDelay;
-				LastAddedEditPreset.BurningDelay = StartDelays.BurningDelay;
-				LastAddedEditPreset.CutOffDelay = EndDelays.CutOffDelay;
-				LastAddedEditPreset.PreheatOffDelay = EndDelays.PreheatOffDelay;
+				LastAddedEditPreset.PreheatDelay = CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay;
+				LastAddedEditPreset.BurningDelay = FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay;
+				LastAddedEditPreset.CutOffDelay = FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay;
+				LastAddedEditPreset.PreheatOffDelay = CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay;
 				PresetDataAccessService.SavePreset(LastAddedEditPreset);
 				return;
 			}
@@ -64,10 +61,10 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				RegDelay = PMID.OxyRegDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RegDelay, false) : Parameters.RegDelay,
 				RegSpeed = PMID.OxyRegSpeedID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RegSpeed, false) : Parameters.RegSpeed,
 				PipeDiameter = PMID.OxyPipeDiameterID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.PipeDiameter, false) : Parameters.PipeDiameter,
-				PreheatDelay = PMID.OxyPreheatDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, StartDelays.PreheatDelay, false) : StartDelays.PreheatDelay,
-				BurningDelay = PMID.OxyBurningDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, StartDelays.BurningDelay, false) : StartDelays.BurningDelay,
-				CutOffDelay = PMID.OxyCutOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, EndDelays.CutOffDelay, false) : EndDelays.CutOffDelay,
-				PreheatOffDelay = PMID.OxyPreheatOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, EndDelays.PreheatOffDelay, false) : EndDelays.PreheatOffDelay
+				PreheatDelay = PMID.OxyPreheatDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay, false) : CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay,
+				BurningDelay = PMID.OxyBurningDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay, false) : FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay,
+				CutOffDelay = PMID.OxyCutOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay, false) : FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay,
+				PreheatOffDelay = PMID.OxyPreheatOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay, false) : CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay
 			};
 
 			PresetList.Add(preset);
@@ -175,7 +172,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
 	private void UpdatePreset()
 	{
-		SavePreset(LastAddedEditPreset);
+		SaveParameters(LastAddedEditPreset);
 	}
 
 	/// <summary>

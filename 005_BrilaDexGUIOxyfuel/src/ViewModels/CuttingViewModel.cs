@@ -66,7 +66,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         {
             get { return setActiveOutputCommand ?? (setActiveOutputCommand = new RelayCommand(ExecuteSetActiveOutput)); }
         }
-        public Models.OutputSignalState LEDOxyValveState
+        public OutputSignalState LEDOxyValveState
         {
             get { return _LEDOxyValveState; }
             private set
@@ -295,7 +295,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                                     {
                                         LEDOxyValveState =
                                         _PmControls.PinState.OutputPins.FirstOrDefault
-                                        (led => (led.Pin == Enumerations.Outputs.PIN3_OUT));
+                                        (led => (led.Pin == GUI.Enumerations.Outputs.PIN3_OUT));
                                     }
                                     catch (Exception exc)
                                     {
@@ -442,7 +442,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #endregion Private Methods
         #region Private Fields
 
-        private Models.OutputSignalState _LEDOxyValveState;
+        private OutputSignalState _LEDOxyValveState;
         private ICommand setTorchCommand;
         private ICommand setRegulationUsedCommand;
         private ICommand feedRateDesiredMinusCommand;

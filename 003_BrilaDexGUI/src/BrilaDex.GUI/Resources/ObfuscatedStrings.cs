@@ -19,7 +19,9 @@ namespace BrilaDex.GUI
             { 56024, "Licence type change from an unknown sender ignored" },
             { 56154, "Licence type undefined: the features stay off" },
             { 56286, "Unknown licence type: the features stay off" },
-            { 26070, "F" }                                                      // TextToDoubleConverter: fixed-point format
+            { 26070, "F" },                                                     // TextToDoubleConverter: fixed-point format
+            { 2946, "/BrilaDex.GUI.Oxyfuel;component/views/mainwindow/dstate4axiscoordinates.xaml" },   // Oxyfuel dState4AxisCoordinates.InitializeComponent
+            { 3134, "/BrilaDex.GUI.Oxyfuel;component/views/mainwindow/dstatecontrols.xaml" }            // Oxyfuel dStateControls.InitializeComponent
         };
 
         public static MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL OBFMIKMJHHLBMPKGNFOFNCICLKNEKPMBHPBE { get; } = new MDKNOLMJIHAOOGKIBPAGIKFJHEMIPPOMFLDL();

@@ -7,11 +7,13 @@ using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Oxyfuel.ViewModels;
-using BrilaDex.GUI.Oxyfuel.ViewModels.Locator;
+using BrilaDex.GUI.Oxyfuel.Views.MainWindow;
+using BrilaDex.GUI.Oxyfuel.Views.SettingsWindow;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.ViewModels;
+using OxyLocalizationHelper = BrilaDex.GUI.Oxyfuel.ViewLocatorBase;
 
 namespace BrilaDex.GUI.Oxyfuel
 {
@@ -26,22 +28,24 @@ namespace BrilaDex.GUI.Oxyfuel
 		{
 			this.RegisterPMControls();
 			this.mainTemplateManager = new DataTemplateManager();
-			this.mainTemplateManager.RegisterDataTemplate(typeof(PreheatViewModel), typeof(PreheatViewModel));
-			this.mainTemplateManager.RegisterDataTemplate(typeof(ParametersViewModel), typeof(ParametersViewModel));
-			this.mainTemplateManager.RegisterDataTemplate(typeof(OxyConfigurationViewModel), typeof(OxyConfigurationViewModel));
-			this.mainTemplateManager.RegisterDataTemplate(typeof(mIgnitionViewModel), typeof(mIgnitionViewModel));
+			this.mainTemplateManager.RegisterDataTemplate(typeof(PreheatViewModel), typeof(mPreheatView));
+			this.mainTemplateManager.RegisterDataTemplate(typeof(ParametersViewModel), typeof(CutParamsTabView));
+			this.mainTemplateManager.RegisterDataTemplate(typeof(OxyConfigurationViewModel), typeof(tabSettingsOxyfuelView));
+			this.mainTemplateManager.RegisterDataTemplate(typeof(mIgnitionViewModel), typeof(mPreheatView));
+			this.mainTemplateManager.RegisterDataTemplate(typeof(MainWindowViewModel), typeof(mwUserControl));
+			this.mainTemplateManager.RegisterDataTemplate(typeof(ConfigurationDataViewModel), typeof(settingsUserControl));
 			this.moduleResources = new ModuleResources();
 			this.localizationHelper = SimpleIoc.Default.GetInstance<OxyLocalizationHelper>();
-			this.localizationHelper.SetCulture(Thread.CurrentThread.CurrentUICulture);
-			SimpleIoc.Default.GetInstance<LocalizationManager>().OnLanguageChanged += this.localizationHelper.GetLanguageChangedHandler();
+			this.localizationHelper.UpdateLanguage(Thread.CurrentThread.CurrentUICulture);
+			SimpleIoc.Default.GetInstance<LocalizationManager>().OnLanguageChanged += this.localizationHelper.SettingsUpdated;
 		}
 
 		public void Deactivate()
 		{
-			ViewModelLocator.ViewModelLocator_Deactivate();
-			SimpleIoc.Default.GetInstance<LocalizationManager>().OnLanguageChanged -= this.localizationHelper.GetLanguageChangedHandler();
+			SimpleIoc.Default.GetInstance<LocalizationManager>().OnLanguageChanged -= this.localizationHelper.SettingsUpdated;
 			SimpleIoc.Default.GetInstance<ConfigurationDataViewModel>().SettingsApplying -= SimpleIoc.Default.GetInstance<OxyConfigurationViewModel>().SettingsApplyingEventHandler;
 			SimpleIoc.Default.GetInstance<ConfigurationDataViewModel>().SettingsUpdated -= SimpleIoc.Default.GetInstance<OxyConfigurationViewModel>().SettingsUpdatedEventHandler;
+			ViewModels.Locator.ViewModelLocator.Cleanup();
 		}
 
 		public void Execute(object[] args)

@@ -134,14 +134,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Ignition gas relay"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyFiringGas)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Ignition gas relay"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyFiringGas)] = value;
       }
     }
 
@@ -150,14 +150,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Ignition spark relay"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyFiringSpark)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Ignition spark relay"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyFiringSpark)] = value;
       }
     }
 
@@ -166,14 +166,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Preheat Gas valve relay"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyPreheatGas)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Preheat Gas valve relay"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyPreheatGas)] = value;
       }
     }
 
@@ -182,14 +182,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Preheat Oxygen valve relay"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyPreheatOxy)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Preheat Oxygen valve relay"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyPreheatOxy)] = value;
       }
     }
 
@@ -198,14 +198,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Cutting Oxygen valve relay"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyCuttingOxy)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["Cutting Oxygen valve relay"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyCuttingOxy)] = value;
       }
     }
 
@@ -214,14 +214,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins["Oxygen up switch"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins[nameof(Inputs.THCUp)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins["Oxygen up switch"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins[nameof(Inputs.THCUp)] = value;
       }
     }
 
@@ -230,14 +230,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins["Oxygen down switch"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins[nameof(Inputs.THCDown)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins["Oxygen down switch"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins[nameof(Inputs.THCDown)] = value;
       }
     }
 
@@ -246,14 +246,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["External Z Register up"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyRegUpOutput)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["External Z Register up"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyRegUpOutput)] = value;
       }
     }
 
@@ -262,14 +262,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["External Z Register down"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyRegDownOutput)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["External Z Register down"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyRegDownOutput)] = value;
       }
     }
 
@@ -278,14 +278,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["External Z Register active"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyActiveOutput)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins["External Z Register active"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).OutputPins[nameof(Outputs.OxyActiveOutput)] = value;
       }
     }
 
@@ -294,14 +294,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       get
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins["External Z Register collision"];
+          return ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins[nameof(Inputs.OxyExternalZLimitHigh)];
 
         return new PinDescriptor();
       }
       set
       {
         if (_configurationDataViewModel.ServerSettingsLocalCopy != null)
-          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins["External Z Register collision"] = value;
+          ((DeviceSettings)(_configurationDataViewModel.ServerSettingsLocalCopy).Device).InputPins[nameof(Inputs.OxyExternalZLimitHigh)] = value;
       }
     }
     #endregion

@@ -27,7 +27,7 @@ using BrilaDex.GUI.Core;
 using BrilaDex.GUI.External;
 using BrilaDex.GUI.ViewModels;
 using BrilaDex.GUI.Shared.Core;
-using BrilaDex.GUI.Shared.Helpers.OsInterop;
+using WindowInfo = BrilaDex.GUI.Shared.Helpers.WINDOWINFO;
 using UtilityMethods = BrilaDex.GUI.Helpers.UtilityMethods;
 using ExtensionMethods = BrilaDex.GUI.Shared.Helpers.ExtensionMethods;
 
@@ -218,7 +218,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeServices()
         {
-            OxyfuelStartup.Services.Initialize();
+            new Locator.ViewModelLocator();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -240,9 +240,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetVisualState(OxyfuelWindows.WindowController controller)
+        internal static object GetVisualState(OxyClientVisualState controller)
         {
-            return controller.GetVisualState();
+            return controller.CurrentOxyfuelMode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -432,9 +432,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool StorePreset(OxyfuelStorage.PresetStore store, OxyPreset preset)
+        internal static bool StorePreset(Library.OxyPresetLibrary store, OxyPreset preset)
         {
-            return store.StorePreset(preset);
+            return store.SavePreset(preset);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -602,7 +602,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsTextEmpty(object text)
         {
-            return IsTextBlank(text);
+            return string.IsNullOrWhiteSpace(text as string);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -708,9 +708,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStorePath(OxyfuelStorage.PresetStore store)
+        internal static object GetStorePath(Library.OxyPresetLibrary store)
         {
-            return store.GetStorePath();
+            return store.LibraryFilePath;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

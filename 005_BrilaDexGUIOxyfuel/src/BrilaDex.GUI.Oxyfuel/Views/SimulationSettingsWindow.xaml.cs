@@ -1,10 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using BrilaDex.GUI.Shared.DataPacket;
-using BrilaDex.GUI.Shared.Helper;
-using BrilaDex.GUI.Shared.Model;
-using BrilaDex.GUI.Shared.ViewModel;
-using FloatConverter = BrilaDex.GUI.Shared.Helper.FloatConverter;
 
 namespace BrilaDex.GUI.Oxyfuel.Views
 {

@@ -1,7 +1,5 @@
 using System.Windows.Controls;
 using System.Windows;
-using BrilaDex.GUI.Shared.Model;
-using BrilaDex.GUI.Shared.ViewModel;
 
 namespace BrilaDex.GUI.Oxyfuel.Views
 {

@@ -9,7 +9,7 @@ namespace BrilaDex.GUI.Oxyfuel.Models
     /// <summary>
     /// Oxygen cutting presets
     /// </summary>
-    public class OxyPreset : INotifyPropertyChanged, IDeepClonable<OxyPreset>, IComparable<OxyPreset>
+    public partial class OxyPreset : INotifyPropertyChanged, IDeepClonable<OxyPreset>, IComparable<OxyPreset>
     {
         private readonly OxyPresetMetadata _metadata;
 

@@ -5,9 +5,8 @@ using GalaSoft.MvvmLight.Command;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Oxyfuel.Models;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.Core;
 using BrilaDex.GUI.Shared;
-using BrilaDex.Core.Model;
+using BrilaDex.GUI.Shared.Models;
 
 namespace BrilaDex.GUI.Oxyfuel.ViewModels {
     public partial class OxyfuelPresetViewModel : ViewModelBase {
@@ -17,22 +16,22 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels {
                 if (_Preset == null)
                     return 0;
 
-                if (!RapidHeightUnit.IsDistance)
+                if (!PMID.OxyRapidHeightID.UnitConversionNecessary)
                     return _Preset.RapidHeight;
 
-                var units = _PmControls.DisplayUnits;
-                var presetUnits = _Preset.UnitsEnum;
-                return OxyfuelConverter.Convert(_PmControls, presetUnits, units, _Preset.RapidHeight, false);
+                var units = _PmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = _Preset.Metadata.DistanceUnits;
+                return _PmControls.ConvertControlValue(presetUnits, units, _Preset.RapidHeight, false);
             }
             set {
                 if (_Preset == null)
                     return;
 
                 double newVal;
-                if (RapidHeightUnit.IsDistance) {
-                    var units = _PmControls.DisplayUnits;
-                    var presetUnits = _Preset.UnitsEnum;
-                    newVal = OxyfuelConverter.Convert(_PmControls, units, presetUnits, value, false);
+                if (PMID.OxyRapidHeightID.UnitConversionNecessary) {
+                    var units = _PmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = _Preset.Metadata.DistanceUnits;
+                    newVal = _PmControls.ConvertControlValue(units, presetUnits, value, false);
                 } else {
                     newVal = value;
                 }
@@ -50,22 +49,22 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels {
                 if (_Preset == null)
                     return 0;
 
-                if (!ProbeRadiusUnit.IsDistance)
+                if (!PMID.OxyProbeRadiusID.UnitConversionNecessary)
                     return _Preset.ProbeRadius;
 
-                var units = _PmControls.DisplayUnits;
-                var presetUnits = _Preset.UnitsEnum;
-                return OxyfuelConverter.Convert(_PmControls, presetUnits, units, _Preset.ProbeRadius, false);
+                var units = _PmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = _Preset.Metadata.DistanceUnits;
+                return _PmControls.ConvertControlValue(presetUnits, units, _Preset.ProbeRadius, false);
             }
             set {
                 if (_Preset == null)
                     return;
 
                 double newVal;
-                if (ProbeRadiusUnit.IsDistance) {
-                    var units = _PmControls.DisplayUnits;
-                    var presetUnits = _Preset.UnitsEnum;
-                    newVal = OxyfuelConverter.Convert(_PmControls, units, presetUnits, value, false);
+                if (PMID.OxyProbeRadiusID.UnitConversionNecessary) {
+                    var units = _PmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = _Preset.Metadata.DistanceUnits;
+                    newVal = _PmControls.ConvertControlValue(units, presetUnits, value, false);
 
                 } else {
                     newVal = value;
@@ -84,22 +83,22 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels {
                 if ((_Preset == null))
                     return 0;
 
-                if (!NozzleHeightUnit.IsDistance)
+                if (!PMID.OxyNozzleHeightID.UnitConversionNecessary)
                     return _Preset.NozzleHeight;
 
-                var units = _PmControls.DisplayUnits;
-                var presetUnits = _Preset.UnitsEnum;
-                return OxyfuelConverter.Convert(_PmControls, presetUnits, units, _Preset.NozzleHeight, false);
+                var units = _PmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = _Preset.Metadata.DistanceUnits;
+                return _PmControls.ConvertControlValue(presetUnits, units, _Preset.NozzleHeight, false);
             }
             set {
                 if (_Preset == null)
                     return;
 
                 double newVal;
-                if (NozzleHeightUnit.IsDistance) {
-                    var units = _PmControls.DisplayUnits;
-                    var presetUnits = _Preset.UnitsEnum;
-                    newVal = OxyfuelConverter.Convert(_PmControls, units, presetUnits, value, false);
+                if (PMID.OxyNozzleHeightID.UnitConversionNecessary) {
+                    var units = _PmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = _Preset.Metadata.DistanceUnits;
+                    newVal = _PmControls.ConvertControlValue(units, presetUnits, value, false);
                 } else {
                     newVal = value;
                 }
@@ -117,22 +116,22 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels {
                 if ((_Preset == null))
                     return 0;
 
-                if (!RegDelayUnit.IsDistance)
+                if (!PMID.OxyRegDelayID.UnitConversionNecessary)
                     return _Preset.RegDelay;
 
-                var units = _PmControls.DisplayUnits;
-                var presetUnits = _Preset.UnitsEnum;
-                return OxyfuelConverter.Convert(_PmControls, presetUnits, units, _Preset.RegDelay, false);
+                var units = _PmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = _Preset.Metadata.DistanceUnits;
+                return _PmControls.ConvertControlValue(presetUnits, units, _Preset.RegDelay, false);
             }
             set {
                 if (_Preset == null)
                     return;
 
                 double newVal;
-                if (RegDelayUnit.IsDistance) {
-                    var units = _PmControls.DisplayUnits;
-                    var presetUnits = _Preset.UnitsEnum;
-                    newVal = OxyfuelConverter.Convert(_PmControls, units, presetUnits, value, false);
+                if (PMID.OxyRegDelayID.UnitConversionNecessary) {
+                    var units = _PmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = _Preset.Metadata.DistanceUnits;
+                    newVal = _PmControls.ConvertControlValue(units, presetUnits, value, false);
                 } else {
                     newVal = value;
                 }
@@ -150,22 +149,22 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels {
                 if ((_Preset == null))
                     return 0;
 
-                if (!RegSpeedUnit.IsDistance)
+                if (!PMID.OxyRegSpeedID.UnitConversionNecessary)
                     return _Preset.RegSpeed;
 
-                var units = _PmControls.DisplayUnits;
-                var presetUnits = _Preset.UnitsEnum;
-                return OxyfuelConverter.Convert(_PmControls, presetUnits, units, _Preset.RegSpeed, false);
+                var units = _PmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = _Preset.Metadata.DistanceUnits;
+                return _PmControls.ConvertControlValue(presetUnits, units, _Preset.RegSpeed, false);
             }
             set {
                 if (_Preset == null)
                     return;
 
                 double newVal;
-                if (RegSpeedUnit.IsDistance) {
-                    var units = _PmControls.DisplayUnits;
-                    var presetUnits = _Preset.UnitsEnum;
-                    newVal = OxyfuelConverter.Convert(_PmControls, units, presetUnits, value, false);
+                if (PMID.OxyRegSpeedID.UnitConversionNecessary) {
+                    var units = _PmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = _Preset.Metadata.DistanceUnits;
+                    newVal = _PmControls.ConvertControlValue(units, presetUnits, value, false);
                 } else {
                     newVal = value;
                 }
@@ -184,22 +183,22 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels {
                 if ((_Preset == null))
                     return 0;
 
-                if (!PipeDiameterUnit.IsDistance)
+                if (!PMID.PipeDiameterID.UnitConversionNecessary)
                     return _Preset.PipeDiameter;
 
-                var units = _PmControls.DisplayUnits;
-                var presetUnits = _Preset.UnitsEnum;
-                return OxyfuelConverter.Convert(_PmControls, presetUnits, units, _Preset.PipeDiameter, false);
+                var units = _PmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = _Preset.Metadata.DistanceUnits;
+                return _PmControls.ConvertControlValue(presetUnits, units, _Preset.PipeDiameter, false);
             }
             set {
                 if (_Preset == null)
                     return;
 
                 double newVal;
-                if (PipeDiameterUnit.IsDistance) {
-                    var units = _PmControls.DisplayUnits;
-                    var presetUnits = _Preset.UnitsEnum;
-                    newVal = OxyfuelConverter.Convert(_PmControls, units, presetUnits, value, false);
+                if (PMID.PipeDiameterID.UnitConversionNecessary) {
+                    var units = _PmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = _Preset.Metadata.DistanceUnits;
+                    newVal = _PmControls.ConvertControlValue(units, presetUnits, value, false);
                 } else {
                     newVal = value;
                 }

@@ -30,7 +30,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				PMExceptionHandler.LogException(String.Format("File name - {0}", fileName), 
 					PMExceptionHandler.Level.trace, "OxyfuelPresetViewModel");
 
-				data = FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.PresetsListFromXml(fileName);
+				data = FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.ImportLibrary(fileName);
 
 				if (data == null)
 				{
@@ -67,7 +67,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.LoadPresetFiles();
 
 				bool saved;
-				LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP = new ObservableSortedList<OxyPreset>(FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.LoadPresetsFromXml(out saved));
+				LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP = new ObservableSortedList<OxyPreset>(FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.ReadDefinedPresets(out saved));
 
 				PresetNewName = string.Empty;
 
@@ -78,13 +78,13 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
 				foreach (var item in LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP)
 				{
-					FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.PresetToXmlSave(item);
+					FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.SavePreset(item);
 				}
 
 				ModuleEntity entity;
-				if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Module.Settings).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.Name, out entity))
+				if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.Modules).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule, out entity))
 				{
-					var lastPresetName = (string) entity.LastConfigFileName;
+					var lastPresetName = (string) entity.LastUsedProcess;
 					var lastPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault(i => i.Name == lastPresetName);
 					SelectedPreset = lastPreset ?? LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault();
 				}
@@ -110,7 +110,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 					return;
 				}
 
-				var isSaved = FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.PresetToXmlSave(oxyfuelPreset);
+				var isSaved = FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.SavePreset(oxyfuelPreset);
 
 				PMExceptionHandler.LogException($"{oxyfuelPreset.Name} - {isSaved}", 
 					PMExceptionHandler.Level.trace, "SaveParameters method in OxyfuelPresetViewModel class.");
@@ -126,11 +126,11 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 		/// </summary>
 		private void ProvideParametersToTextBoxes()
 		{
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingSpeed = CuttingFeed;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeXYParameter = ProbeStartHeight;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbePrefeedXParameter = ProbeFeed;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbePrefeedYParameter = CuttingHeight;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbePrefeedZParameter = RapidHeight;
+			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingFeed = CuttingFeed;
+			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeStartHeight = ProbeStartHeight;
+			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeFeed = ProbeFeed;
+			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingHeight = CuttingHeight;
+			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RapidHeight = RapidHeight;
 			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeRadius = ProbeRadius;
 			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.NozzleHeight = NozzleHeight;
 			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegDelay = RegDelay;
@@ -167,51 +167,51 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				switch ((OxyfuelParameterType)param)
 				{
 				case OxyfuelParameterType.CuttingFeed:
-					CuttingFeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryCuttingSpeedIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryCuttingSpeedIncrement;
+					CuttingFeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingFeedIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingFeedIncVal;
 					CuttingFeed = CuttingFeed >= 0 ? CuttingFeed : 0;
 					break;
 
 				case OxyfuelParameterType.ProbeStartHeight:
-					ProbeStartHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryXYIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryXYIncrement;
+					ProbeStartHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeStartHeightIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeStartHeightIncVal;
 					ProbeStartHeight = ProbeStartHeight >= 0 ? ProbeStartHeight : 0;
 					break;
 
 				case OxyfuelParameterType.ProbeFeed:
-					ProbeFeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryPrefeedXIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryPrefeedXIncrement;
+					ProbeFeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeFeedIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeFeedIncVal;
 					ProbeFeed = ProbeFeed >= 0 ? ProbeFeed : 0;
 					break;
 
 				case OxyfuelParameterType.CuttingHeight:
-					CuttingHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryPrefeedYIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryPrefeedYIncrement;
+					CuttingHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingHeightIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingHeightIncVal;
 					CuttingHeight = CuttingHeight >= 0 ? CuttingHeight : 0;
 					break;
 
 				case OxyfuelParameterType.RapidHeight:
-					RapidHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryPrefeedZIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryPrefeedZIncrement;
+					RapidHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RapidHeightIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RapidHeightIncVal;
 					RapidHeight = RapidHeight >= 0 ? RapidHeight : 0;
 					break;
 
 				case OxyfuelParameterType.ProbeRadius:
-					ProbeRadius += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryRadiusIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryRadiusIncrement;
+					ProbeRadius += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeRadiusIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeRadiusIncVal;
 					ProbeRadius = ProbeRadius >= 0 ? ProbeRadius : 0;
 					break;
 
 				case OxyfuelParameterType.NozzleHeight:
-					NozzleHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryNozzleHeightIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryNozzleHeightIncrement;
+					NozzleHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.NozzleHeightIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.NozzleHeightIncVal;
 					break;
 
 				case OxyfuelParameterType.RegDelay:
-					RegDelay += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryRegDelayIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryRegDelayIncrement;
+					RegDelay += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegDelayIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegDelayIncVal;
 					RegDelay = RegDelay >= 0 ? RegDelay : 0;
 					break;
 
 				case OxyfuelParameterType.RegSpeed:
-					RegSpeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryRegSpeedIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryRegSpeedIncrement;
+					RegSpeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegSpeedIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegSpeedIncVal;
 					RegSpeed = RegSpeed >= 0 ? RegSpeed : 0;
 					break;
 			
 				case OxyfuelParameterType.PipeDiameter:
-					PipeDiameter += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryPipeDiameterIncrement : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.EntryPipeDiameterIncrement;
+					PipeDiameter += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.PipeDiameterIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.PipeDiameterIncVal;
 					PipeDiameter = PipeDiameter >= 0 ? PipeDiameter : 0;
 					break;
 
@@ -229,26 +229,26 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				{
 					case OxyfuelDelayType.Preheat:
 						PreheatDelay += isDec
-							? -CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.EntryPreheatDelayIncrement
-							: CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.EntryPreheatDelayIncrement;
+							? -CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelayIncVal
+							: CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelayIncVal;
 						PreheatDelay = PreheatDelay >= 0 ? PreheatDelay : 0;
 						break;
 					case OxyfuelDelayType.PreheatOff:
 						PreheatOffDelay += isDec
-							? -CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.EntryPreheatOffDelayIncrement
-							: CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.EntryPreheatOffDelayIncrement;
+							? -CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelayIncVal
+							: CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelayIncVal;
 						PreheatOffDelay = PreheatOffDelay >= 0 ? PreheatOffDelay : 0;
 						break;
 					case OxyfuelDelayType.Burning:
 						BurningDelay += isDec
-							? -FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.EntryBurningDelayIncrement
-							: FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.EntryBurningDelayIncrement;
+							? -FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelayIncVal
+							: FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelayIncVal;
 						BurningDelay = BurningDelay >= 0 ? BurningDelay : 0;
 						break;
 					case OxyfuelDelayType.CutOff:
 						CutOffDelay += isDec
-							? -FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.EntryCutOffDelayIncrement
-							: FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.EntryCutOffDelayIncrement;
+							? -FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelayIncVal
+							: FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelayIncVal;
 						CutOffDelay = CutOffDelay >= 0 ? CutOffDelay : 0;
 						break;
 					case OxyfuelDelayType.Unknown:

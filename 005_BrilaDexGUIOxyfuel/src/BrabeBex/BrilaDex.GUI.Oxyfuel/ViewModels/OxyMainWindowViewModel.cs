@@ -22,7 +22,7 @@ using BrilaDex.GUI.Oxyfuel.Views.PresetLibraryWindow;
 using BrilaDex.GUI.Shared.Constants;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Helpers;
-using BrilaDex.GUI.Shared.Helpers.OsInterop;
+using WindowInfo = BrilaDex.GUI.Shared.Helpers.WINDOWINFO;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.GUI.ViewModels;
 
@@ -173,7 +173,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
 			_presetViewModel.SelectedPresetChanged += SelectedPresetChangedHandler;
 			_presetViewModel.PresetLibraryImported += PresetLibraryImportedHandler;
-			_presetViewModel.LoadPresets();
+			_presetViewModel.InitializeViewModel();
 
 			_propertyNamesById = CreatePropertyNamesMap();
 			_commandsById = CreateCommandsMap();
@@ -241,12 +241,12 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
 		private void SaveToCurrentPreset()
 		{
-			_presetViewModel?.SavePreset(false);
+			_presetViewModel?.AddPreset(false);
 		}
 
 		private void SaveAsNewPreset()
 		{
-			_presetViewModel?.SavePreset(true);
+			_presetViewModel?.AddPreset(true);
 		}
 
 		private void SetSimulation()
@@ -265,6 +265,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				return;
 
 			_simulationSettingsWindow = new SimulationSettingsWindow { Owner = Application.Current.MainWindow };
+			_simulationSettingsWindow.Closed += OnThcSimulationWindowClosed;
+			IsThcSimulationWindowOpen = true;
+			_simulationSettingsWindow.Show();
 
 			if (targetElement == null)
 				return;

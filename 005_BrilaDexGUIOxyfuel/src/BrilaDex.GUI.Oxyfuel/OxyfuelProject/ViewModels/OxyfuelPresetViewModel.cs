@@ -21,7 +21,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             if (ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA == null)
                 ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA = SimpleIoc.Default.GetInstance<OxyfuelPresetApplyForEachViewModel>();
 
-            ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA.IsApplied = false;
+            ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA.CloseTrigger = false;
 
             var chPresetApplyForEachWindow = new chPresetApplyForEachWindow();
             Window presetLibraryWindow = Application.Current.Windows.OfType<PresetLibraryWindow>().FirstOrDefault();
@@ -29,9 +29,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             chPresetApplyForEachWindow.Owner = presetLibraryWindow;
             chPresetApplyForEachWindow.DataContext = ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA;
 
-            var wndPositions = OsInterop.GetWindowPositions(presetLibraryWindow);
-            var scaleX = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ScaleFactorX;
-            var scaleY = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ScaleFactorY;
+            var wndPositions = presetLibraryWindow.GetWindowInfo();
+            var scaleX = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.DpiScaleX;
+            var scaleY = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.DpiScaleY;
             var chPresetApplyForEachWindow_Height = wndPositions.rcWindow.Height * ApplyForEachWindowHeightRatio * scaleY;
             var chPresetApplyForEachWindow_Width = wndPositions.rcWindow.Width * ApplyForEachWindowWidthRatio * scaleX;
 
@@ -81,7 +81,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             if (editTextbox.IsEnabled)
             {
                 FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.RenamePreset(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD, true, FDJOCLMNEDAOCOJNECJEHBFOLDDMAEBKMLGJ, editTextbox.Text);
-                SelectedPreset.Preset.Name = editTextbox.Text;
+                SelectedPreset.Metadata.Name = editTextbox.Text;
                 CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE.Focus();
             }
             else
@@ -142,7 +142,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
                 BindingExpression textBindingExpression = editTextbox.GetBindingExpression(TextBox.TextProperty);
                 if (textBindingExpression != null)
-                    Validation.ClearInvalid(textBindingExpression);
+                    System.Windows.Controls.Validation.ClearInvalid(textBindingExpression);
                 return;
             }
 
@@ -199,7 +199,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             PresetsNamesHistory.Add((String)autoCompleteBox.Text);
 
-            SetPresetNewName((String)autoCompleteBox.Text);
+            PresetNewName = (String)autoCompleteBox.Text;
             RaisePropertyChanged("EditEnabled");
             CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE.BringIntoView();
         }

@@ -1,4 +1,4 @@
-using BrilaDex.GUI.Oxyfuel.BackendCommunication;
+using BrilaDex.GUI.Oxyfuel.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
 

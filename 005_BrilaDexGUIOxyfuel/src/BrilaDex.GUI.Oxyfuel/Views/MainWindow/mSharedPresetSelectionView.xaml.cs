@@ -1,4 +1,5 @@
 using System.Windows;
+using mSharedPresetSelectionViewModel = BrilaDex.GUI.Oxyfuel.ViewModels.OxyMainWindowViewModel;
 using System.Windows.Controls;
 
 namespace BrilaDex.GUI.Oxyfuel.Views.MainWindow

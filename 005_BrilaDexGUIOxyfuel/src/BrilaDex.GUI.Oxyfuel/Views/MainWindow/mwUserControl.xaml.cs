@@ -1,10 +1,4 @@
-using BrilaDex.GUI.Oxyfuel.BackendCommunication;
-using BrilaDex.GUI.Oxyfuel.BackendCommunication.Base;
-using BrilaDex.GUI.Oxyfuel.BackendCommunication.Base.Interfaces;
-using BrilaDex.GUI.Oxyfuel.BackendCommunication.Oxyfuel;
-using BrilaDex.GUI.Oxyfuel.Codegen;
-using BrilaDex.GUI.Oxyfuel.Codegen.Oxyfuel;
-using BrilaDex.GUI.Shared.Services;
+using mwViewModel = BrilaDex.GUI.Oxyfuel.ViewModels.OxyMainWindowViewModel;
 using System.Windows;
 using System.Windows.Controls;
 

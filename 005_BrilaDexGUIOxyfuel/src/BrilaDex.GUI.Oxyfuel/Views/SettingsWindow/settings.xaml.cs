@@ -1,6 +1,4 @@
 using System.Windows.Controls;
-using BrilaDex.GUI.Shared.ViewModel;
-using BrilaDex.GUI.Shared.Helper;
 
 namespace BrilaDex.GUI.Oxyfuel.Views.SettingsWindow
 {

@@ -3,22 +3,18 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
-using BrilaDex.Core.Files.Utils;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.External;
 using BrilaDex.GUI.Oxyfuel.Models;
-using BrilaDex.GUI.Oxyfuel.Processors;
-using BrilaDex.GUI.Security;
 using BrilaDex.GUI.Shared.Enumerations;
-using BrilaDex.GUI.Utils;
 using BrilaDex.GUI.ViewModels;
 
 namespace BrilaDex.GUI.Oxyfuel.ViewModels
 {
     public partial class OxyfuelPresetViewModel : ViewModelBase
     {
-        private readonly PmControls _pmControls;
-        private readonly AccessControlViewModel _accessControlViewModel;
+        private PmControls _pmControls => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
+        private AccessControlViewModel _accessControlViewModel => KHBDBMPECNFMELFBMPIAIHFGGKLBEMFGCMCH;
 
         private OxyPreset _selectedPreset;
         private ObservableSortedList<OxyPreset> _presetsList;
@@ -27,7 +23,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         private bool _btnApplyForEachState;
         private bool _newNameIsValid;
 
-        private readonly ObservableCollection<string> _presetsNamesHistory; 
+        private ObservableCollection<string> _presetsNamesHistory => OIBCLMIGOCAJFLGECPBHBBCKOBPMEIGMIPIE;
 
 
         public bool NewNameIsValid
@@ -123,7 +119,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         {
             get
             {
-                return PresetIsSelected && !_accessControlViewModel.ControlsAreLocked;
+                return PresetIsSelected && !_accessControlViewModel.ClientReadonly;
                 // if ctrls are locked, prevent selection of any preset
             }
         }
@@ -195,9 +191,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 if ( SelectedPreset == null) return 0.0;
                 if ( !Properties.Settings.Default.ConvertPresetUnits )
                     return SelectedPreset.CuttingFeed;
-                var displayUnits = _pmControls.ModelContext.CoordSystem.ImperialMetric;
-                var presetUnits = SelectedPreset.CoordSystem.ImperialMetric;
-                return _pmControls.ConvertDistance( presetUnits, displayUnits, SelectedPreset.CuttingFeed, false );
+                var displayUnits = _pmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = SelectedPreset.Metadata.DistanceUnits;
+                return _pmControls.ConvertControlValue( presetUnits, displayUnits, SelectedPreset.CuttingFeed, false );
             }
             set
             {
@@ -208,9 +204,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     newValue = value;
                 else
                 {
-                    var displayUnits = _pmControls.ModelContext.CoordSystem.ImperialMetric;
-                    var presetUnits = SelectedPreset.CoordSystem.ImperialMetric;
-                    newValue = _pmControls.ConvertDistance( displayUnits, presetUnits, value, false );
+                    var displayUnits = _pmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = SelectedPreset.Metadata.DistanceUnits;
+                    newValue = _pmControls.ConvertControlValue( displayUnits, presetUnits, value, false );
                 }
 
                 if ( Math.Abs( SelectedPreset.CuttingFeed - newValue ) < MicroDelta ) return;
@@ -228,10 +224,10 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             {
                 if ( SelectedPreset == null ) return 0.0;
                 if ( !Properties.Settings.Default.ConvertPresetUnits )
-                    return SelectedPreset.AaliProbeStartHeight;
-                var displayUnits = _pmControls.ModelContext.CoordSystem.ImperialMetric;
-                var presetUnits = SelectedPreset.CoordSystem.ImperialMetric;
-                return _pmControls.ConvertDistance( presetUnits, displayUnits, SelectedPreset.AaliProbeStartHeight, false );
+                    return SelectedPreset.ProbeStartHeight;
+                var displayUnits = _pmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = SelectedPreset.Metadata.DistanceUnits;
+                return _pmControls.ConvertControlValue( presetUnits, displayUnits, SelectedPreset.ProbeStartHeight, false );
             }
             set
             {
@@ -242,14 +238,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     newValue = value;
                 else
                 {
-                    var displayUnits = _pmControls.ModelContext.CoordSystem.ImperialMetric;
-                    var presetUnits = SelectedPreset.CoordSystem.ImperialMetric;
-                    newValue = _pmControls.ConvertDistance( displayUnits, presetUnits, value, false );
+                    var displayUnits = _pmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = SelectedPreset.Metadata.DistanceUnits;
+                    newValue = _pmControls.ConvertControlValue( displayUnits, presetUnits, value, false );
                 }
 
-                if ( Math.Abs( SelectedPreset.AaliProbeStartHeight - newValue ) < MicroDelta ) return;
+                if ( Math.Abs( SelectedPreset.ProbeStartHeight - newValue ) < MicroDelta ) return;
 
-                SelectedPreset.AaliProbeStartHeight = newValue;
+                SelectedPreset.ProbeStartHeight = newValue;
 
                 RaisePropertyChanged( "SelectedPreset" );
             }
@@ -261,10 +257,10 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             {
                 if ( SelectedPreset == null ) return 0.0;
                 if ( !Properties.Settings.Default.ConvertPresetUnits )
-                    return SelectedPreset.AaliProbeFeed;
-                var displayUnits = _pmControls.ModelContext.CoordSystem.ImperialMetric;
-                var presetUnits = SelectedPreset.CoordSystem.ImperialMetric;
-                return _pmControls.ConvertDistance( presetUnits, displayUnits, SelectedPreset.AaliProbeFeed, false );
+                    return SelectedPreset.ProbeFeed;
+                var displayUnits = _pmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = SelectedPreset.Metadata.DistanceUnits;
+                return _pmControls.ConvertControlValue( presetUnits, displayUnits, SelectedPreset.ProbeFeed, false );
             }
             set
             {
@@ -275,14 +271,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     newValue = value;
                 else
                 {
-                    var displayUnits = _pmControls.ModelContext.CoordSystem.ImperialMetric;
-                    var presetUnits = SelectedPreset.CoordSystem.ImperialMetric;
-                    newValue = _pmControls.ConvertDistance( displayUnits, presetUnits, value, false );
+                    var displayUnits = _pmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = SelectedPreset.Metadata.DistanceUnits;
+                    newValue = _pmControls.ConvertControlValue( displayUnits, presetUnits, value, false );
                 }
 
-                if ( Math.Abs( SelectedPreset.AaliProbeFeed - newValue ) < MicroDelta ) return;
+                if ( Math.Abs( SelectedPreset.ProbeFeed - newValue ) < MicroDelta ) return;
 
-                SelectedPreset.AaliProbeFeed = newValue;
+                SelectedPreset.ProbeFeed = newValue;
 
                 RaisePropertyChanged( "SelectedPreset" );
             }
@@ -296,9 +292,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 if ( SelectedPreset == null ) return 0.0;
                 if ( !Properties.Settings.Default.ConvertPresetUnits )
                     return SelectedPreset.CuttingHeight;
-                var displayUnits = _pmControls.ModelContext.CoordSystem.ImperialMetric;
-                var presetUnits = SelectedPreset.CoordSystem.ImperialMetric;
-                return _pmControls.ConvertDistance( presetUnits, displayUnits, SelectedPreset.CuttingHeight, false );
+                var displayUnits = _pmControls.ClientSettings.System.DistanceUnits;
+                var presetUnits = SelectedPreset.Metadata.DistanceUnits;
+                return _pmControls.ConvertControlValue( presetUnits, displayUnits, SelectedPreset.CuttingHeight, false );
             }
             set
             {
@@ -309,9 +305,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     newValue = value;
                 else
                 {
-                    var displayUnits = _pmControls.ModelContext.CoordSystem.ImperialMetric;
-                    var presetUnits = SelectedPreset.CoordSystem.ImperialMetric;
-                    newValue = _pmControls.ConvertDistance( displayUnits, presetUnits, value, false );
+                    var displayUnits = _pmControls.ClientSettings.System.DistanceUnits;
+                    var presetUnits = SelectedPreset.Metadata.DistanceUnits;
+                    newValue = _pmControls.ConvertControlValue( displayUnits, presetUnits, value, false );
                 }
 
                 if ( Math.Abs( SelectedPreset.CuttingHeight - newValue ) < MicroDelta ) return;

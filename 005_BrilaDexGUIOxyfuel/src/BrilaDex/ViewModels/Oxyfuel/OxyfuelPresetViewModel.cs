@@ -10,6 +10,8 @@ using BrilaDex.GUI.Oxyfuel.Models;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.ViewModels;
 using DistanceUnits = BrilaDex.GUI.Shared.Enumerations.DistanceUnits;
+using BrilaDex.GUI.Shared.Models;
+using OxyfuelLocalizationManager = BrilaDex.GUI.Oxyfuel.ViewLocatorBase;
 
 namespace BrilaDex.GUI.Oxyfuel.ViewModels
 {
@@ -23,14 +25,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 {
                     return 0;
                 }
-                if (!NumericConverters.IsConversionRequired(OxyPreset.PreheatDelayValueType))
+                if (!PMID.OxyPreheatDelayID.UnitConversionNecessary)
                 {
                     return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay;
                 }
-                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Client.Settings.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Settings.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertToN_UnitsIfNecessary(presetUnits, displayUnits,
-                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay, isTimeValue: false);
+                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
+                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(presetUnits, displayUnits,
+                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay, inversed: false);
             }
             set
             {
@@ -39,17 +41,17 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     return;
                 }
                 double newValue;
-                if (NumericConverters.IsConversionRequired(OxyPreset.PreheatDelayValueType))
+                if (PMID.OxyPreheatDelayID.UnitConversionNecessary)
                 {
-                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Client.Settings.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Settings.DistanceUnits;
-                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertToN_UnitsIfNecessary(displayUnits, presetUnits, value, isTimeValue: false);
+                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
+                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
                 }
                 else
                 {
                     newValue = value;
                 }
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay - newValue) < PmControls.MillisecondsEpsilon)
+                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay - newValue) < Tolerance)
                 {
                     return;
                 }
@@ -66,14 +68,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 {
                     return 0;
                 }
-                if (!NumericConverters.IsConversionRequired(OxyPreset.PreheatOffDelayValueType))
+                if (!PMID.OxyPreheatOffDelayID.UnitConversionNecessary)
                 {
                     return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay;
                 }
-                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Client.Settings.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Settings.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertToN_UnitsIfNecessary(presetUnits, displayUnits,
-                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay, isTimeValue: false);
+                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
+                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(presetUnits, displayUnits,
+                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay, inversed: false);
             }
             set
             {
@@ -82,17 +84,17 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     return;
                 }
                 double newValue;
-                if (NumericConverters.IsConversionRequired(OxyPreset.PreheatOffDelayValueType))
+                if (PMID.OxyPreheatOffDelayID.UnitConversionNecessary)
                 {
-                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Client.Settings.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Settings.DistanceUnits;
-                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertToN_UnitsIfNecessary(displayUnits, presetUnits, value, isTimeValue: false);
+                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
+                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
                 }
                 else
                 {
                     newValue = value;
                 }
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay - newValue) < PmControls.MillisecondsEpsilon)
+                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay - newValue) < Tolerance)
                 {
                     return;
                 }
@@ -109,14 +111,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 {
                     return 0;
                 }
-                if (!NumericConverters.IsConversionRequired(OxyPreset.BurningDelayValueType))
+                if (!PMID.OxyBurningDelayID.UnitConversionNecessary)
                 {
                     return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay;
                 }
-                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Client.Settings.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Settings.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertToN_UnitsIfNecessary(presetUnits, displayUnits,
-                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay, isTimeValue: false);
+                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
+                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(presetUnits, displayUnits,
+                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay, inversed: false);
             }
             set
             {
@@ -125,17 +127,17 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     return;
                 }
                 double newValue;
-                if (NumericConverters.IsConversionRequired(OxyPreset.BurningDelayValueType))
+                if (PMID.OxyBurningDelayID.UnitConversionNecessary)
                 {
-                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Client.Settings.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Settings.DistanceUnits;
-                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertToN_UnitsIfNecessary(displayUnits, presetUnits, value, isTimeValue: false);
+                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
+                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
                 }
                 else
                 {
                     newValue = value;
                 }
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay - newValue) < PmControls.MillisecondsEpsilon)
+                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay - newValue) < Tolerance)
                 {
                     return;
                 }
@@ -152,14 +154,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 {
                     return 0;
                 }
-                if (!NumericConverters.IsConversionRequired(OxyPreset.CutOffDelayValueType))
+                if (!PMID.OxyCutOffDelayID.UnitConversionNecessary)
                 {
                     return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay;
                 }
-                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Client.Settings.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Settings.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertToN_UnitsIfNecessary(presetUnits, displayUnits,
-                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay, isTimeValue: false);
+                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
+                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(presetUnits, displayUnits,
+                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay, inversed: false);
             }
             set
             {
@@ -168,17 +170,17 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     return;
                 }
                 double newValue;
-                if (NumericConverters.IsConversionRequired(OxyPreset.CutOffDelayValueType))
+                if (PMID.OxyCutOffDelayID.UnitConversionNecessary)
                 {
-                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Client.Settings.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Settings.DistanceUnits;
-                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertToN_UnitsIfNecessary(displayUnits, presetUnits, value, isTimeValue: false);
+                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
+                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
                 }
                 else
                 {
                     newValue = value;
                 }
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay - newValue) < PmControls.MillisecondsEpsilon)
+                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay - newValue) < Tolerance)
                 {
                     return;
                 }
@@ -194,8 +196,8 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 return;
             }
 
-            JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH = (ResourceDictionary)SimpleIoc.Default.GetInstance<LocalizationManager>().ResourceDictionary;
-            MPGHJCDNLGIFLADEGEPNDOOLDBFDAEHHGMBM = (ResourceDictionary)SimpleIoc.Default.GetInstance<OxyfuelLocalizationManager>().ResourceDictionary;
+            JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH = (ResourceDictionary)SimpleIoc.Default.GetInstance<LocalizationManager>().CurrentDictionary;
+            MPGHJCDNLGIFLADEGEPNDOOLDBFDAEHHGMBM = (ResourceDictionary)SimpleIoc.Default.GetInstance<OxyfuelLocalizationManager>().LanguageDictionary;
 
             BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN = SimpleIoc.Default.GetInstance<PmControls>();
             EDLHADMALKMOFPPGMIHPCIPGAMAHEAJKCEMP = SimpleIoc.Default.GetInstance<ConfigurationDataViewModel>();
@@ -203,19 +205,19 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC = SimpleIoc.Default.GetInstance<ParametersViewModel>();
             CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH = SimpleIoc.Default.GetInstance<PreheatViewModel>();
             FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL = SimpleIoc.Default.GetInstance<CuttingViewModel>();
-            FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD = new ViewModels.Oxyfuel.Models.OxyfuelCutter();
+            FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD = new Library.OxyPresetLibrary();
             KHBDBMPECNFMELFBMPIAIHFGGKLBEMFGCMCH = SimpleIoc.Default.GetInstance<AccessControlViewModel>();
 
             OIBCLMIGOCAJFLGECPBHBBCKOBPMEIGMIPIE = new ObservableCollection<string>();
 
-            OEBDECJKLMPOFMLFFIFBLIINHMHKBJEPFHAC = ClientSettingValuesProhibitedFromSetting;
-            DPMJDDMFCONGJGBHNHHECNPJKAFKEDGIABGK = ClientOnSettingsUpdated;
+            OEBDECJKLMPOFMLFFIFBLIINHMHKBJEPFHAC = OnPresetUpdatedFromClient;
+            DPMJDDMFCONGJGBHNHHECNPJKAFKEDGIABGK = OnClientSettingsSaved;
         }
 
         #region Methods
         private void CloseWindow(RoutedEventArgs d)
         {
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SetOxyfuelPresetVisibility(true);
+            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ChildWindowOpened = true;
             var win = (Window)d.OriginalSource;
             CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE = win.GetValue(AttachedProperties.DefaultFocusedElementProperty) as FrameworkElement;
             if (CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE != null)
@@ -232,7 +234,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
         private void HideOxyfuelPreset()
         {
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SetOxyfuelPresetVisibility(false);
+            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ChildWindowOpened = false;
         }
         #endregion
     }

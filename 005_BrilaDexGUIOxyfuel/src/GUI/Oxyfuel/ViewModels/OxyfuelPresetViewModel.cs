@@ -10,12 +10,10 @@ using BrilaDex.GUI.Helpers;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Oxyfuel.Models;
 using BrilaDex.GUI.ViewModels;
-using BrilaDex.GUI.ViewModels.Communication;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Helpers;
 using BrilaDex.GUI.External;
-using BrilaDex.GUI.Kernel;
 
 namespace BrilaDex.GUI.Oxyfuel.ViewModels
 {
@@ -81,6 +79,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             // Process save file dialog box results
             if (result.HasValue && result.Value == true)
             {
+                FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.ExportLibrary(dlg.FileName);
                 Application.Current.Dispatcher.Invoke(new Action(delegate ()
                 {
                     EventHandler handler = FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI;
@@ -109,13 +108,13 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     handler(this, EventArgs.Empty);
 
                 ModuleEntity entity = null;
-                if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Config.Settings).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SelectedModule, out entity))
+                if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.Modules).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule, out entity))
                 {
-                    entity.LoadPreset(presetName);
+                    entity.LastUsedProcess = presetName;
                 }
-                else if (((ModuleSettings)EDLHADMALKMOFPPGMIHPCIPGAMAHEAJKCEMP.Config.Settings).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SelectedModule, out entity))
+                else if (((ModuleSettings)EDLHADMALKMOFPPGMIHPCIPGAMAHEAJKCEMP.ClientSettingsLocalCopy.Modules).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule, out entity))
                 {
-                    entity.LoadPreset(presetName);
+                    entity.LastUsedProcess = presetName;
                 }
                 else
                 {
@@ -236,7 +235,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             OxyPreset newPreset = new OxyPreset(new OxyPresetMetadata(PresetType.Oxyfuel, presetName)
             {
-                WorkingDistanceUnits = DistanceUnits.Millimeters
+                DistanceUnits = DistanceUnits.Millimeters
             });
 
             OxyPreset existingPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault(
@@ -260,7 +259,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
                 return;
 
-            OxyPreset copyPreset = (OxyPreset)LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Clone();
+            OxyPreset copyPreset = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.DeepClone();
             copyPreset.Metadata.Name = HelperMethods.GenerateUniqueName(copyPreset.Metadata.Name, PresetNames, StringComparison.OrdinalIgnoreCase);
 
             this.PresetsList.Add(copyPreset);

@@ -8,7 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using Microsoft.Win32;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using GalaSoft.MvvmLight.Command;
 using BrilaDex.GUI.ViewModels;
@@ -19,8 +19,8 @@ using BrilaDex.GUI.Controls;
 using BrilaDex.GUI.Shared.Models;
 
 using BrilaDex.GUI.Oxyfuel.Models;
+using RawDataManager = BrilaDex.GUI.Oxyfuel.Library.OxyPresetLibrary;
 
-using BrilaDex.GUI.Models.Messages;
 
 namespace BrilaDex.GUI.Oxyfuel.ViewModels
 {
@@ -28,28 +28,28 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
     {
         #region EventHandler
 
-        public event EventHandler SelectedPresetChanged;
-        public event EventHandler PresetLibraryImported;
+        public event EventHandler SelectedPresetChanged { add { FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI += value; } remove { FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI -= value; } }
+        public event EventHandler PresetLibraryImported { add { EBBIHEDPONCIGHGFENMIMKMDBBILFPLLNNCG += value; } remove { EBBIHEDPONCIGHGFENMIMKMDBBILFPLLNNCG -= value; } }
         public EventHandler<EventArgs<List<Enum>>> ReplaceParametersHandler { get { return _ReplaceParametersHandler; } }
         public EventHandler<SettingsUpdatedEventArgs> SettingsUpdatedEventHandler { get { return _SettingsUpdatedEventHandler; } }
 
         #region WindowEvenHandlers & Commands
         public ICommand LoadedLibraryWindowCommand
         {
-            get { return _LoadedLibraryWindowCommand ?? (_LoadedLibraryWindowCommand = new RelayCommand<RoutedEventArgs>(OnLibraryWindowLoaded)); }
+            get { return _LoadedLibraryWindowCommand ?? (_LoadedLibraryWindowCommand = new RelayCommand<RoutedEventArgs>(CloseWindow)); }
         }
         public ICommand UnloadedLibraryWindowCommand
         {
-            get { return _UnloadedLibraryWindowCommand ?? (_UnloadedLibraryWindowCommand = new RelayCommand(OnLibraryWindowUnloaded)); }
+            get { return _UnloadedLibraryWindowCommand ?? (_UnloadedLibraryWindowCommand = new RelayCommand(HideOxyfuelPreset)); }
         }
 
         public ICommand ImportCommand
         {
-            get { return _ImportCommand ?? (_ImportCommand = new RelayCommand(Import)); }
+            get { return _ImportCommand ?? (_ImportCommand = new RelayCommand(OpenFile)); }
         }
         public ICommand ExportCommand
         {
-            get { return _ExportCommand ?? (_ExportCommand = new RelayCommand(Export)); }
+            get { return _ExportCommand ?? (_ExportCommand = new RelayCommand(SaveFile)); }
         }
 
         public ICommand SelectCommand
@@ -64,8 +64,8 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #endregion
 
         #region Field
-        readonly EventHandler<EventArgs<List<Enum>>> _ReplaceParametersHandler;
-        readonly EventHandler<SettingsUpdatedEventArgs> _SettingsUpdatedEventHandler;
+        EventHandler<EventArgs<List<Enum>>> _ReplaceParametersHandler => OEBDECJKLMPOFMLFFIFBLIINHMHKBJEPFHAC;
+        EventHandler<SettingsUpdatedEventArgs> _SettingsUpdatedEventHandler => DPMJDDMFCONGJGBHNHHECNPJKAFKEDGIABGK;
 
         FrameworkElement _PresetLibraryWindow;
 
@@ -84,7 +84,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         OxyfuelPresetApplyForEachViewModel _PresetApplyForEachVM;
 
         OxyPreset _SelectedPreset;
-        ObservableSortedList<OxyPreset> _PresetLibrary;
+        ObservableSortedList<OxyPreset> _PresetLibrary => _presetsList;
         public List<string> PresetNames
         {
             get { return _PresetLibrary?.Select(p => p.Name).ToList(); }
@@ -129,72 +129,72 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #region LibraryWindow Commands
         public ICommand PresetSelectionChangedCommand
         {
-            get { return _PresetSelectionChangedCommand ?? (_PresetSelectionChangedCommand = new RelayCommand(OnPresetSelectionChanged)); }
+            get { return _PresetSelectionChangedCommand ?? (_PresetSelectionChangedCommand = new RelayCommand(SelectChanged)); }
         }
         public ICommand PresetLbToFirstLineCommand
         {
-            get { return _PresetLbToFirstLineCommand ?? (_PresetLbToFirstLineCommand = new RelayCommand<ListBox>(PresetLbToFirstLine)); }
+            get { return _PresetLbToFirstLineCommand ?? (_PresetLbToFirstLineCommand = new RelayCommand<ListBox>(TopAction)); }
         }
         public ICommand PresetLbLineUpCommand
         {
-            get { return _PresetLbLineUpCommand ?? (_PresetLbLineUpCommand = new RelayCommand<ListBox>(PresetLbLineUp)); }
+            get { return _PresetLbLineUpCommand ?? (_PresetLbLineUpCommand = new RelayCommand<ListBox>(UpAction)); }
         }
         public ICommand PresetLbLineDownCommand
         {
-            get { return _PresetLbLineDownCommand ?? (_PresetLbLineDownCommand = new RelayCommand<ListBox>(PresetLbLineDown)); }
+            get { return _PresetLbLineDownCommand ?? (_PresetLbLineDownCommand = new RelayCommand<ListBox>(DownAction)); }
         }
         public ICommand PresetLbToLastLineCommand
         {
-            get { return _PresetLbToLastLineCommand ?? (_PresetLbToLastLineCommand = new RelayCommand<ListBox>(PresetLbToLastLine)); }
+            get { return _PresetLbToLastLineCommand ?? (_PresetLbToLastLineCommand = new RelayCommand<ListBox>(EndAction)); }
         }
 
         public ICommand PresetDeleteCommand
         {
-            get { return _PresetDeleteCommand ?? (_PresetDeleteCommand = new RelayCommand(DeletePreset)); }
+            get { return _PresetDeleteCommand ?? (_PresetDeleteCommand = new RelayCommand(DeleteSelP)); }
         }
         public ICommand PresetSaveCommand
         {
-            get { return _PresetSaveCommand ?? (_PresetSaveCommand = new RelayCommand(SavePreset)); }
+            get { return _PresetSaveCommand ?? (_PresetSaveCommand = new RelayCommand(UpdatePreset)); }
         }
         public ICommand PresetCreateEmptyCommand
         {
-            get { return _PresetCreateEmptyCommand ?? (_PresetCreateEmptyCommand = new RelayCommand<string>(CreateEmptyPreset)); }
+            get { return _PresetCreateEmptyCommand ?? (_PresetCreateEmptyCommand = new RelayCommand<string>(NewP)); }
         }
         public ICommand PresetCreateCopyCommand
         {
-            get { return _PresetCreateCopyCommand ?? (_PresetCreateCopyCommand = new RelayCommand(CreateCopyPreset)); }
+            get { return _PresetCreateCopyCommand ?? (_PresetCreateCopyCommand = new RelayCommand(Duplicate)); }
         }
 
         public ICommand ShowPresetApplyForEachWindowCommand
         {
-            get { return _ShowPresetApplyForEachWindowCommand ?? (_ShowPresetApplyForEachWindowCommand = new RelayCommand(ShowPresetApplyForEachWindow)); }
+            get { return _ShowPresetApplyForEachWindowCommand ?? (_ShowPresetApplyForEachWindowCommand = new RelayCommand(ComputeAndSetChPresetApplyForEachWindowPosition)); }
         }
 
         #region CreateCopyWindow
         public ICommand PresetNameTextBoxGotFocusCommand
         {
-            get { return _PresetNameTextBoxGotFocusCommand ?? (_PresetNameTextBoxGotFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNameTextBoxGotFocus)); }
+            get { return _PresetNameTextBoxGotFocusCommand ?? (_PresetNameTextBoxGotFocusCommand = new RelayCommand<RoutedEventArgs>(DataGridRow_TargetUpdated)); }
         }
         public ICommand PresetNameTextBoxLostFocusCommand
         {
-            get { return _PresetNameTextBoxLostFocusCommand ?? (_PresetNameTextBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNameTextBoxLostFocus)); }
+            get { return _PresetNameTextBoxLostFocusCommand ?? (_PresetNameTextBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(ApplyButton_Click)); }
         }
         public ICommand PresetTextBoxEditNameValueEnteredCommand
         {
-            get { return _PresetTextBoxEditNameValueEnteredCommand ?? (_PresetTextBoxEditNameValueEnteredCommand = new RelayCommand<TextBox>(OnPresetTextBoxEditNameValueEntered)); }
+            get { return _PresetTextBoxEditNameValueEnteredCommand ?? (_PresetTextBoxEditNameValueEnteredCommand = new RelayCommand<TextBox>(DataGridRow_SourceUpdated)); }
         }
 
         public ICommand PresetNewNameBoxTextChangedCommand
         {
-            get { return _PresetNewNameBoxTextChangedCommand ?? (_PresetNewNameBoxTextChangedCommand = new RelayCommand<RoutedEventArgs>(OnPresetNewNameBoxTextChanged)); }
+            get { return _PresetNewNameBoxTextChangedCommand ?? (_PresetNewNameBoxTextChangedCommand = new RelayCommand<RoutedEventArgs>(AutoCompleteBox_TargetUpdated)); }
         }
         public ICommand PresetNewNameBoxLostFocusCommand
         {
-            get { return _PresetNewNameBoxLostFocusCommand ?? (_PresetNewNameBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNewNameBoxLostFocus)); }
+            get { return _PresetNewNameBoxLostFocusCommand ?? (_PresetNewNameBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(AutoCompleteBox_Loaded)); }
         }
         public ICommand PresetNewNameBoxValueEnteredCommand
         {
-            get { return _PresetNewNameBoxValueEnteredCommand ?? (_PresetNewNameBoxValueEnteredCommand = new RelayCommand<KeyEventArgs>(OnPresetNewNameBoxValueEntered)); }
+            get { return _PresetNewNameBoxValueEnteredCommand ?? (_PresetNewNameBoxValueEnteredCommand = new RelayCommand<KeyEventArgs>(AutoCompleteBox_KeyUp)); }
         }
         #endregion
         #endregion
@@ -202,11 +202,11 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #region Increase/Decrease Command
         public ICommand PlusCommand
         {
-            get { return _PlusCommand ?? (_PlusCommand = new RelayCommand<Enum>(Plus, CanPlus)); }
+            get { return _PlusCommand ?? (_PlusCommand = new RelayCommand<Enum>(Plus, IsControlAllowed)); }
         }
         public ICommand MinusCommand
         {
-            get { return _MinusCommand ?? (_MinusCommand = new RelayCommand<Enum>(Minus, CanMinus)); }
+            get { return _MinusCommand ?? (_MinusCommand = new RelayCommand<Enum>(Minus, IsControlAllowed)); }
         }
         #endregion
     }

@@ -19,7 +19,7 @@ using System.Windows.Input;
 #nullable enable
 namespace BrilaDex.GUI.Oxyfuel.ViewModels
 {
-  public class mSharedLEDsViewModel : ViewModelBase, IControlsUpdatedEventSubscriber, IControlActionEventPublisher
+  public partial class mSharedLEDsViewModel : ViewModelBase, IControlsUpdatedEventSubscriber, IControlActionEventPublisher
   {
     private EventHandler<EventArgs<HashSet<CompositeID>>>? controlsUpdatedEventHandler;
     private Dictionary<CompositeID, string[]> propertyNamesById;

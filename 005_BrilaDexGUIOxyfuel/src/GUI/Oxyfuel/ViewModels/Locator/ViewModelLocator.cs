@@ -1,6 +1,8 @@
 using System.Runtime.CompilerServices;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
+using BrilaDex.GUI.Oxyfuel.ServiceLocators;
+using OxyfuelDataService = BrilaDex.GUI.Oxyfuel.Library.OxyPresetLibrary;
 namespace BrilaDex.GUI.Oxyfuel.ViewModels.Locator
 {
     /// <summary>
@@ -13,6 +15,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels.Locator
         static ViewModelLocator()
         {
             SimpleIoc.Default.Register<OxyfuelDataService>();
+            SimpleIoc.Default.Register<ViewLocatorBase>();
+            SimpleIoc.Default.Register<IHaveResourceDictionary>(() => SimpleIoc.Default.GetInstance<ViewLocatorBase>(), null);
+            SimpleIoc.Default.Register<IViewModelLocator>(() => SimpleIoc.Default.GetInstance<ViewLocatorBase>(), null);
             SimpleIoc.Default.Register<OxyConfigurationViewModel>();
             SimpleIoc.Default.Register<OxyMainWindowViewModel>();
             SimpleIoc.Default.Register<mIgnitionViewModel>();
@@ -145,6 +150,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels.Locator
         internal static void Cleanup()
         {
             SimpleIoc.Default.Unregister<OxyfuelDataService>();
+            SimpleIoc.Default.Unregister<ViewLocatorBase>();
+            SimpleIoc.Default.Unregister<IHaveResourceDictionary>();
+            SimpleIoc.Default.Unregister<IViewModelLocator>();
             SimpleIoc.Default.Unregister<OxyConfigurationViewModel>();
             SimpleIoc.Default.Unregister<OxyMainWindowViewModel>();
             SimpleIoc.Default.Unregister<mIgnitionViewModel>();

@@ -17,7 +17,7 @@ namespace BrilaDex.GUI.Oxyfuel
     /// <summary>
     /// Used to handle setting langauge option for application.
     /// </summary>
-    internal class ViewLocatorBase
+    internal partial class ViewLocatorBase
     {
         /// <summary>
         /// Handler that processes changes to settings in order to update the language settings of the application.
@@ -115,7 +115,7 @@ namespace BrilaDex.GUI.Oxyfuel
             if (e.LanguageUpdated)
             {
                 this.ChangeLanguage(System.Threading.Thread.CurrentThread.CurrentUICulture);
-                SimpleIoc.Default.GetInstance<OxyClientVisualState>().InitTextStrings();
+                SimpleIoc.Default.GetInstance<OxyClientVisualState>().DoBlock();
             }
         }
     }
