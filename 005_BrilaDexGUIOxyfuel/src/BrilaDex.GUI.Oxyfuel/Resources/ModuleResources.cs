@@ -6,11 +6,13 @@ namespace BrilaDex.GUI.Oxyfuel
     /// <summary>
     /// The module's resources that Main holds while it is loaded: its language dictionary (Resources/StringApp.xaml).
     /// </summary>
-    public class ModuleResources : ResourceDictionary
+    public class ModuleResources
     {
         public ModuleResources()
         {
-            Source = new Uri(ResourceUriHelper.StringApp, UriKind.RelativeOrAbsolute);
+            Dictionary = new ResourceDictionary { Source = new Uri(ResourceUriHelper.StringApp, UriKind.RelativeOrAbsolute) };
         }
+
+        public ResourceDictionary Dictionary { get; }
     }
 }
