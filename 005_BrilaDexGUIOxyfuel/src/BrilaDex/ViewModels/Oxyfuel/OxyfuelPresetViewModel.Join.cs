@@ -112,16 +112,12 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         }
 
         /// <summary>
-        /// The library window's buttons follow the selection.
+        /// The library window follows the selection: its buttons' states and the selected preset's values (SelectChanged
+        /// raises the names of another version's properties).
         /// </summary>
         private void CEBNJMOOECOFPJJBHEDBGOLAGOEGBFCHEBBG()
         {
-            RaisePropertyChanged("BtnSelectEnabled");
-            RaisePropertyChanged("BtnDeletePresetEnabled");
-            RaisePropertyChanged("BtnSavePresetEnabled");
-            RaisePropertyChanged("BtnCreatePresetCopyEnabled");
-            RaisePropertyChanged("BtnApplyForEachEnabled");
-            RaisePropertyChanged("BtnLBnavigationEnabled");
+            RaisePropertyChanged(string.Empty);
         }
 
         /// <summary>
