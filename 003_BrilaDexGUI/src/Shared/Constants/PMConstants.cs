@@ -1006,7 +1006,11 @@ namespace BrilaDex.GUI.Constants
                     { "visualization",          ModuleType.Visualization        },
                     { "dataExchange",           ModuleType.DataExchange         },
                     { "deviceInitialisation",   ModuleType.DeviceInitialisation },
-                    { "machining",              ModuleType.Machining            }
+                    { "machining",              ModuleType.Machining            },
+                    // this product's modules, by the id each one's GetID() returns
+                    { "b0bd5906-9403-41b2-8012-be88d532085c", ModuleType.Milling },
+                    { "7b9a91d4-031b-48a2-9206-874fb7f37295", ModuleType.Oxyfuel },
+                    { "b488d749-13cb-47a3-9bd4-ab3a10c4c6d8", ModuleType.Plasma }
                 };
             }
         }
