@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.Plugins.Pendant.Constants;
+using BrilaDex.Plugins.Pendant.Core;
 using BrilaDex.Plugins.Pendant.Models;
 using BrilaDex.Plugins.Pendant.XHCModule;
 using PendantStandIn;
@@ -93,6 +95,33 @@ namespace BrilaDex.Tests.Pendant
 
             rig.Whb04B.SendWhb04B(B_Fn, B_Stop, B_KnobLow, B_AxisOff, 0);
             Assert.Equal(PMID.BtnGcodeRewindId, rig.NextAction().ControlID);
+        }
+
+        [Fact]
+        public void PressAndReleaseKeysAloneSendTheirReleaseWhenLetGo()
+        {
+            UseWhb04B();
+            // HandleControlsAvailable records these from the host's list of actions (it reads the WPF dictionary first)
+            var pressAndRelease = (HashSet<CompositeID>)typeof(PendantCore)
+                .GetField("pressAndReleaseActions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rig.Core);
+            pressAndRelease.Add(PMID.BtnMachineStartID);
+            try
+            {
+                rig.Whb04B.SendWhb04B(B_Stop, 0, B_KnobLow, B_AxisOff, 0);
+                Assert.Equal(PMID.BtnMachineStopID, rig.NextAction().ControlID);
+                rig.Whb04B.SendWhb04B(B_Start, 0, B_KnobLow, B_AxisOff, 0);
+                Assert.Equal(PMID.BtnMachineStartID, rig.NextAction().ControlID);
+
+                rig.Whb04B.SendWhb04B(0, 0, B_KnobLow, B_AxisOff, 0);
+                var release = rig.NextAction();
+                Assert.Equal(PMID.BtnMachineStartID, release.ControlID);
+                Assert.Equal(0, release.ControlValue);
+                Assert.Null(rig.NextAction(500));
+            }
+            finally
+            {
+                pressAndRelease.Clear();
+            }
         }
 
         [Fact]
