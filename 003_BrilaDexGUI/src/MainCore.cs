@@ -155,7 +155,12 @@ namespace BrilaDex.GUI.Core
         {
             if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.PinState != null)
             {
-                UtilityMethods.RunInDispatcherThread(() => c.Update(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.PinState), null);
+                UtilityMethods.RunInDispatcherThread(() =>
+                {
+                    var updated = c.Update(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.PinState);
+                    if (updated != PinStateUpdated.None)
+                        OnPinStateUpdated(updated);
+                }, null);
                 return;
             }
 

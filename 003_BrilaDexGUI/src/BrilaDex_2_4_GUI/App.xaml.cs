@@ -129,6 +129,9 @@ namespace BrilaDex.GUI
 
             #endregion
 
+            // The locator registers the application's services (App.xaml's resource is created at its first look-up).
+            FindResource("Locator");
+
             // Sets application resources in use.
             _local = SimpleIoc.Default.GetInstance<LocalizationManager>();
             var cultureInfo = Thread.CurrentThread.CurrentUICulture;

@@ -94,7 +94,7 @@ namespace BrilaDex.Tests.Core
         }
 
         [Fact]
-        public void PinStatesFromTheServerAreDecoded()
+        public void PinStatesFromTheServerAreDecodedAndReplaceTheShownListsOnlyWhenTheseChange()
         {
             using (var server = new ControllerServer(0))
             {
@@ -112,15 +112,34 @@ namespace BrilaDex.Tests.Core
 
                 var parser = new PinStateParser();
                 var motors = new List<MotorMappingData> { new MotorMappingData(0, 0, "M0", "X"), new MotorMappingData(1, 1, "M1", "Y") };
-                byte[] frame;
+                Func<PinStates> next = () =>
+                {
+                    byte[] frame;
+                    while (frames.TryTake(out frame, 5000))
+                        if ((PMCommand)frame[0] == PMCommand.PinStatus)
+                            return parser.GetPinState(frame.Skip(PMConstants.DataToParseOffset).ToArray(), motors);
+                    throw new TimeoutException("No pin states received");
+                };
                 PinStates pins = null;
-                while ((pins == null || !pins.MotorPins.Any(m => m.LimitHighIsActive)) && frames.TryTake(out frame, 5000))
-                    if ((PMCommand)frame[0] == PMCommand.PinStatus)
-                        pins = parser.GetPinState(frame.Skip(PMConstants.DataToParseOffset).ToArray(), motors);
+                while (pins == null || !pins.MotorPins.Any(m => m.LimitHighIsActive))
+                    pins = next();
 
                 Assert.Equal(new[] { Inputs.Probing }, pins.InputPins.Where(i => i.IsActive).Select(i => i.Pin).ToArray());
                 Assert.Equal(new[] { Outputs.Flood }, pins.OutputPins.Where(o => o.IsActive).Select(o => o.Pin).ToArray());
                 Assert.Equal(new[] { 1 }, pins.MotorPins.Where(m => m.LimitHighIsActive).Select(m => m.MotorID).ToArray());
+
+                // MainCore.HandleHeatStateUpdated copies each state into PmControls.PinState and raises PinStateInfoUpdated
+                // with the lists replaced: all at the first states, none when only a pin changes, a list whose motors are remapped.
+                var shown = new PinStates();
+                Assert.Equal(PinStateUpdated.InputPins | PinStateUpdated.OutputPins | PinStateUpdated.MotorPins, pins.Update(shown));
+                var probe = shown.InputPins.Single(i => i.IsActive);
+                server.SetPin((int)PeriphType.PERIPH_PROBE, false);
+                Assert.Equal(PinStateUpdated.None, next().Update(shown));
+                Assert.False(probe.IsActive);
+                motors[1] = new MotorMappingData(1, 2, "M1", "Z");
+                server.SetMotorPin(1, (int)MotorPeriphType.PERIPH_LIMIT_HIGH, false);
+                Assert.Equal(PinStateUpdated.MotorPins, next().Update(shown));
+                Assert.Equal("Z", shown.MotorPins[1].MappedAxisName);
             }
         }
 

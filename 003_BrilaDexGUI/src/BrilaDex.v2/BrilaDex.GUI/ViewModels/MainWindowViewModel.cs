@@ -98,6 +98,10 @@ namespace BrilaDex.GUI.ViewModels
 
         private void OnGotFocus(RoutedEventArgs e)
         {
+            // Only a text field takes the keys from the shortcuts (mainBackground itself is focused before a shortcut).
+            if (!(e.OriginalSource is TextBox) && !(e.OriginalSource is PasswordBox))
+                return;
+
             if (OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ChildWindowOpened)
                 return;
 
@@ -232,6 +236,7 @@ namespace BrilaDex.GUI.ViewModels
                 OICNDFPCBCDPHNDNJMCKMHDLGDCECOADEOEO.GroupDescriptions.Clear();
                 OICNDFPCBCDPHNDNJMCKMHDLGDCECOADEOEO.GroupDescriptions.Add(new PropertyGroupDescription("PinType"));
                 RaisePropertyChanged("InputSignals");
+                RaisePropertyChanged("GroupedInputSignals");
             }
 
             if (updatedPinTypeMask.HasFlag(PinStateUpdated.OutputPins))
@@ -240,6 +245,7 @@ namespace BrilaDex.GUI.ViewModels
                 PPENIOAMLNDCOJPDAPOPBDPJEJEBACPGMMAD.GroupDescriptions.Clear();
                 PPENIOAMLNDCOJPDAPOPBDPJEJEBACPGMMAD.GroupDescriptions.Add(new PropertyGroupDescription("PinType"));
                 RaisePropertyChanged("OutputSignals");
+                RaisePropertyChanged("GroupedOutputSignals");
             }
 
             if (updatedPinTypeMask.HasFlag(PinStateUpdated.MotorPins))
@@ -248,6 +254,7 @@ namespace BrilaDex.GUI.ViewModels
                 NEPPFPEJOBNGBMCLADDBKGKPLPOLEDHCOCDG.GroupDescriptions.Clear();
                 NEPPFPEJOBNGBMCLADDBKGKPLPOLEDHCOCDG.GroupDescriptions.Add(new PropertyGroupDescription("Addr"));
                 RaisePropertyChanged("MotorSignals");
+                RaisePropertyChanged("GroupedAndSortedMotors");
             }
         }
 
