@@ -166,6 +166,41 @@ namespace BrilaDex.Tests.Pendant
         }
 
         [Fact]
+        public void Whb04LWheelOnTheAxisASpindleAndFeedPositionsActOnTheirFunctions()
+        {
+            var axes = PluginConstants.WHBPendantAxisMappings;
+            var profile = new Whb04LPendantProfile(0, ModuleType.Milling, PendantInputType.WHB04LPendant) { EncoderFullSpeedValue = 20 };
+            profile.AxisShortcuts.Add(new AxisShortcutMinMax(PMID.JogAAnalogID, axes[WHBPendantControl.A]));
+            profile.AxisShortcuts.Add(new AxisShortcutMinMax(PMID.SPOverrideIncrementalID, axes[WHBPendantControl.Spindle], 5, 200));
+            profile.AxisShortcuts.Add(new AxisShortcutMinMax(PMID.FROverrideIncrementalID, axes[WHBPendantControl.Feedrate], 5, 200));
+            rig.Use(rig.Whb04L.Instance, profile);
+            // the core keeps a WHB04B test's feed knob function (Switch1) across profiles, and the wheel would turn that one
+            typeof(PendantCore).GetField("currentFunctionForSecondSwitch", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(rig.Core, null);
+
+            rig.Whb04L.SendWhb04L(0, 0, 0x18, 0);
+            rig.Whb04L.SendWhb04L(0, 0, 0x18, 4);
+            var jog = rig.NextAction();
+            Assert.Equal(PMID.JogAAnalogID, jog.ControlID);
+            Assert.Equal(4 / 20.0, jog.ControlValue, 6);
+            rig.Whb04L.SendWhb04L(0, 0, 0x18, 0);
+            rig.Drain();
+
+            rig.Whb04L.SendWhb04L(0, 0, 0x14, 0);
+            rig.Whb04L.SendWhb04L(0, 0, 0x14, 2);
+            var spindle = rig.NextAction();
+            Assert.Equal(PMID.SPOverrideIncrementalID, spindle.ControlID);
+            Assert.Equal(2, spindle.ControlValue, 6);
+            rig.Whb04L.SendWhb04L(0, 0, 0x14, 0);
+            rig.Drain();
+
+            rig.Whb04L.SendWhb04L(0, 0, 0x15, 0);
+            rig.Whb04L.SendWhb04L(0, 0, 0x15, -3);
+            var feed = rig.NextAction();
+            Assert.Equal(PMID.FROverrideIncrementalID, feed.ControlID);
+            Assert.Equal(-3, feed.ControlValue, 6);
+        }
+
+        [Fact]
         public void GamepadButtonsCombineWithTriggerModifiersAndSticksSlowDown()
         {
             var profile = new XInputProfile(0, ModuleType.Milling, PendantInputType.XInput);
@@ -253,7 +288,7 @@ namespace BrilaDex.Tests.Pendant
         }
 
         [Fact]
-        public void Whb04LDisplayGetsTheCoordinatesAndOverridesAsBinary()
+        public void Whb04LDisplayGetsTheCoordinatesOverridesAndUnitsAsBinary()
         {
             var profile = new Whb04LPendantProfile(0, ModuleType.Milling, PendantInputType.WHB04LPendant);
             rig.Use(rig.Whb04L.Instance, profile);
@@ -261,7 +296,7 @@ namespace BrilaDex.Tests.Pendant
             rig.Core.HandleHostInfoUpdates(new HostInfoContext(HostInfoType.ControlChange, new ControlStatePackage(new[]
             {
                 new ControlState(PMID.AxisXCoordID, -1.5), new ControlState(PMID.FRCurPercentID, 120), new ControlState(PMID.BtnJogModeIncID, 1),
-                new ControlState(PMID.JogStepID, 0.01)
+                new ControlState(PMID.JogStepID, 0.01), new ControlState(PMID.LEDCurrentServerUnitsID, 1)
             }, new StringControlState[0])));
 
             List<byte> frame = null;
@@ -270,6 +305,7 @@ namespace BrilaDex.Tests.Pendant
             Assert.Equal(new byte[] { 0xFE, 0xFD, (byte)System.DateTime.Now.Day, 1, 0, 0x88, 0x93 }, frame.Take(7).ToArray());
             Assert.Equal(new byte[] { 120, 0 }, frame.Skip(27).Take(2).ToArray());
             Assert.Equal(0x03, frame[35]);
+            Assert.Equal(0x80, frame[36]);
         }
     }
 }

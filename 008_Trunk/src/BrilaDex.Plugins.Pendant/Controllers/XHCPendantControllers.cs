@@ -152,7 +152,7 @@ namespace BrilaDex.Plugins.Pendant.Controllers
                 CurrentFeed = Controls.GetHostControlValue(PMID.FRCurMinuteID),
                 CurrentSpindle = Controls.GetHostControlValue(PMID.SpCurMinuteID),
                 StepValue = GetStepDisplayMode(),
-                CurrentUnits = 0
+                CurrentUnits = (byte)Controls.GetHostControlValue(PMID.LEDCurrentServerUnitsID)
             };
         }
 

@@ -37,9 +37,9 @@ namespace BrilaDex.Plugins.Pendant.XHCModule
             { 0x11, WHBPendantControl.AxisX },
             { 0x12, WHBPendantControl.AxisY },
             { 0x13, WHBPendantControl.AxisZ },
-            { 0x14, WHBPendantControl.AxisA },
-            { 0x15, WHBPendantControl.Spindle },
-            { 0x16, WHBPendantControl.Feedrate },
+            { 0x18, WHBPendantControl.AxisA },
+            { 0x14, WHBPendantControl.Spindle },
+            { 0x15, WHBPendantControl.Feedrate },
         };
 
         public WHB04LReceiver(ShuttleInfo device, HidDevice inputChannel, byte day)
