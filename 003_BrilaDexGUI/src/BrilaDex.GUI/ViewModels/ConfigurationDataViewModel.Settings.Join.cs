@@ -396,6 +396,7 @@ namespace BrilaDex.GUI.ViewModels
 
         internal void SaveSettings()
         {
+            SettingsApplying.Raise(this);
             ApplyClientSettings();
             ApplyServerSettings();
         }
