@@ -69,6 +69,7 @@ namespace BrilaDex.GUI.Core
             Closing = true;
             if (DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ != null) CloseProgressView();
             if (HJCCMAJFBEBMLGEEMFHJCAHMNPJOLHLMAJJM != null) HJCCMAJFBEBMLGEEMFHJCAHMNPJOLHLMAJJM.CloseAllEditors();
+            SimpleIoc.Default.GetInstance<ModuleManager>().GetModule()?.Deactivate();
             Disconnect();
             //Save Settings
             MAKFLOJPFHJHNLIHNLGHLMHKDCANDJBGGING.SaveClientSettings(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings);
