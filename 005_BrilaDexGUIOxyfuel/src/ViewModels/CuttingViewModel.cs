@@ -295,7 +295,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                                     {
                                         LEDOxyValveState =
                                         _PmControls.PinState.OutputPins.FirstOrDefault
-                                        (led => (led.Pin == GUI.Enumerations.Outputs.PIN3_OUT));
+                                        (led => (led.Pin == GUI.Enumerations.Outputs.OxyCuttingOxy));
                                     }
                                     catch (Exception exc)
                                     {

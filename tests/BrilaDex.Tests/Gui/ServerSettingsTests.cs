@@ -1,8 +1,15 @@
 using System.IO;
+using System.Linq;
+using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Core;
+using BrilaDex.GUI.Enumerations;
 using BrilaDex.GUI.Models;
 using BrilaDex.GUI.Serialization;
 using BrilaDex.GUI.XmlConfiguration;
+using BrilaDex.GUI.Shared.Enumerations;
+using BrilaDex.GUI.Shared.Models;
+using BrilaDex.Stubs.ControllerServer;
+using BrilaDex.Tests.Core;
 using GalaSoft.MvvmLight.Ioc;
 using Xunit;
 
@@ -13,6 +20,7 @@ namespace BrilaDex.Tests.Gui
     /// and imported back. XmlConfig comes from SimpleIoc as the program registers it; its LocalizationManager holds a
     /// WPF ResourceDictionary that Mono can't load, and export/import never reads it, so it is registered empty here.
     /// </summary>
+    [Collection("ControllerServer")]
     public class ServerSettingsTests
     {
         static ServerSettingsTests()
@@ -56,6 +64,37 @@ namespace BrilaDex.Tests.Gui
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AnOxyfuelPinChosenInTheSettingsIsFoundUnderTheNameTheHostKeysItBy()
+        {
+            // the controller's configuration, its pins under the controller's names, as MainCore.HandleChangedControlsList reads it
+            var xmlConfig = SimpleIoc.Default.GetInstance<XmlConfig>();
+            var pins = string.Concat(PMConstants.ConfigPinNameToMacrosPinNameMapping.Keys.Select(n => "<pin name=\"" + n + "\" index=\"0\" />"));
+            var settings = xmlConfig.GetServerConfig("<configuration><xms.configuration>" + pins + "</xms.configuration></configuration>");
+            // OxyConfigurationViewModel's pin selectors set the chosen pins' indexes under these names
+            var outputs = new[] { nameof(Outputs.OxyFiringGas), nameof(Outputs.OxyFiringSpark), nameof(Outputs.OxyPreheatGas), nameof(Outputs.OxyPreheatOxy),
+                nameof(Outputs.OxyCuttingOxy), nameof(Outputs.OxyRegUpOutput), nameof(Outputs.OxyRegDownOutput), nameof(Outputs.OxyActiveOutput) };
+            var inputs = new[] { nameof(Inputs.THCUp), nameof(Inputs.THCDown), nameof(Inputs.OxyExternalZLimitHigh) };
+            for (int i = 0; i < outputs.Length; i++)
+                settings.Device.OutputPins[outputs[i]].Index = 20 + i;
+            for (int i = 0; i < inputs.Length; i++)
+                settings.Device.InputPins[inputs[i]].Index = 40 + i;
+
+            using (var server = new ControllerServer(0))
+            {
+                server.Start();
+                var link = new ServerLink(server.Port);
+                link.WaitFor(BrilaDex.GUI.ConnectionStatus.Connected);
+                link.Subscribe(PMID.SrvConfigID);
+                // ConfigurationDataViewModel.ApplyServerSettings -> MainCore: the configuration to the controller as text
+                link.Dispatcher.SendText(new ControlAction(PMID.SrvConfigID, 0, xmlConfig.CreateServerConfigString(settings)));
+
+                var applied = xmlConfig.GetServerConfig(link.Next<StrValAction>(PMCommand.ActionOnControl).Value);
+                Assert.Equal(outputs.Select((n, i) => 20 + i), outputs.Select(n => applied.Device.OutputPins[n].Index));
+                Assert.Equal(inputs.Select((n, i) => 40 + i), inputs.Select(n => applied.Device.InputPins[n].Index));
             }
         }
 

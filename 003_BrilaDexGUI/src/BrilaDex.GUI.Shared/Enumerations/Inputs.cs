@@ -54,12 +54,6 @@ namespace BrilaDex.GUI.Enumerations
 
         UserInput_13 = 23,
 
-        UserInput_14 = 24,
-
-        // the names the oxyfuel module reads: its settings' input pin selectors (X3, X5, X6) and its collision LED
-        X3 = OxyExternalZLimitHigh,
-        X5 = THCUp,
-        X6 = THCDown,
-        Collision = OxyExternalZLimitHigh
+        UserInput_14 = 24
     }
 }

@@ -66,23 +66,6 @@ namespace BrilaDex.GUI.Enumerations
 
         UserOutput_13 = 31,
 
-        UserOutput_14 = 32,
-
-        // the names the oxyfuel module reads: its settings' output pin selectors (Y4..Y11) and its LEDs
-        Y4 = OxyFiringGas,
-        Y5 = OxyFiringSpark,
-        Y6 = OxyPreheatOxy,
-        Y7 = OxyPreheatGas,
-        Y8 = OxyCuttingOxy,
-        Y9 = OxyRegUpOutput,
-        Y10 = OxyRegDownOutput,
-        Y11 = OxyActiveOutput,
-        O5_231_IGNITOR_GASVALVE = OxyFiringGas,
-        O6_254_IGNITOR_OXYVALVE = OxyFiringSpark,
-        OXY_LED_PreGasValve = OxyPreheatGas,
-        OXY_LED_PreOxValve = OxyPreheatOxy,
-        PIN3_OUT = OxyCuttingOxy,
-        TorchUp = OxyRegUpOutput,
-        TorchDown = OxyRegDownOutput
+        UserOutput_14 = 32
     }
 }

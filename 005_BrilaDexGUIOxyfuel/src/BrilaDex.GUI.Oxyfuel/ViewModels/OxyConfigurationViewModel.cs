@@ -430,17 +430,17 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
     {
       OxySignalsCollectionViewDictionary = new Dictionary<Enum, CollectionViewEntity>
       {
-        { Outputs.Y4, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
-        { Outputs.Y5, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
-        { Outputs.Y7, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
-        { Outputs.Y6, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
-        { Outputs.Y8, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
-        { Outputs.Y9, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
-        { Outputs.Y10, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
-        { Outputs.Y11, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
-        { Inputs.X3, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsInput) },
-        { Inputs.X5, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsInput) },
-        { Inputs.X6, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsInput) }
+        { Outputs.OxyFiringGas, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
+        { Outputs.OxyFiringSpark, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
+        { Outputs.OxyPreheatGas, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
+        { Outputs.OxyPreheatOxy, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
+        { Outputs.OxyCuttingOxy, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
+        { Outputs.OxyRegUpOutput, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
+        { Outputs.OxyRegDownOutput, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
+        { Outputs.OxyActiveOutput, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsOutput) },
+        { Inputs.OxyExternalZLimitHigh, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsInput) },
+        { Inputs.THCUp, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsInput) },
+        { Inputs.THCDown, new CollectionViewEntity(new CollectionViewSource { Source = _configurationDataViewModel.HardwarePins }, d => ((HardwarePin)d).IsInput) }
       };
     }
     /// <summary>

@@ -155,8 +155,8 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                              {
                                  try
                                  {
-                                     LEDGasValveState = pmControls.PinState.OutputPins.FirstOrDefault(led => led.Pin == Outputs.O5_231_IGNITOR_GASVALVE);
-                                     LEDSparkGapOutputState = pmControls.PinState.OutputPins.FirstOrDefault(led => led.Pin == Outputs.O6_254_IGNITOR_OXYVALVE);
+                                     LEDGasValveState = pmControls.PinState.OutputPins.FirstOrDefault(led => led.Pin == Outputs.OxyFiringGas);
+                                     LEDSparkGapOutputState = pmControls.PinState.OutputPins.FirstOrDefault(led => led.Pin == Outputs.OxyFiringSpark);
                                  }
                                  catch (Exception err)
                                  {

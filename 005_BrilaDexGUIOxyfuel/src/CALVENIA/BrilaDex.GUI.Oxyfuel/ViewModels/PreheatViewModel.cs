@@ -271,8 +271,8 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     {
                         try
                         {
-                            LEDGasValveState = _controls.PinState.OutputPins.FirstOrDefault(led => led.Pin == Outputs.OXY_LED_PreGasValve);
-                            LEDOxyValveState = _controls.PinState.OutputPins.FirstOrDefault(led => led.Pin == Outputs.OXY_LED_PreOxValve);
+                            LEDGasValveState = _controls.PinState.OutputPins.FirstOrDefault(led => led.Pin == Outputs.OxyPreheatGas);
+                            LEDOxyValveState = _controls.PinState.OutputPins.FirstOrDefault(led => led.Pin == Outputs.OxyPreheatOxy);
                         }
                         catch (Exception ex)
                         {

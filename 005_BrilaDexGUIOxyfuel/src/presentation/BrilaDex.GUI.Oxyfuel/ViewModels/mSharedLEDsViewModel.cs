@@ -417,14 +417,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
       {
         if (d is ObservableCollection<OutputSignalState>)
         {
-          this.LEDUpOutputSignalState = this.controls.PinState.OutputPins.FirstOrDefault<OutputSignalState>(led => led.Pin == Outputs.TorchUp);
-          this.LEDDownOutputSignalState = this.controls.PinState.OutputPins.FirstOrDefault<OutputSignalState>(led => led.Pin == Outputs.TorchDown);
+          this.LEDUpOutputSignalState = this.controls.PinState.OutputPins.FirstOrDefault<OutputSignalState>(led => led.Pin == Outputs.OxyRegUpOutput);
+          this.LEDDownOutputSignalState = this.controls.PinState.OutputPins.FirstOrDefault<OutputSignalState>(led => led.Pin == Outputs.OxyRegDownOutput);
         }
         else
         {
           if (!(d is ObservableCollection<InputSignalState>))
             return;
-          this.LEDCollisionInputSignalState = this.controls.PinState.InputPins.FirstOrDefault<InputSignalState>(led => led.Pin == Inputs.Collision);
+          this.LEDCollisionInputSignalState = this.controls.PinState.InputPins.FirstOrDefault<InputSignalState>(led => led.Pin == Inputs.OxyExternalZLimitHigh);
         }
       }
       catch (Exception ex)
