@@ -218,12 +218,12 @@ namespace BoardStandIn
             string port = Marshal.PtrToStringAnsi(ptsname(master));
             int keep = open(port, 2 | 0x100);                          // held so the pty stays up between the host's opens
             System.Diagnostics.Process.Start("stty", "-F " + port + " raw -echo").WaitForExit();
-            links.Add(new Fds { fds = new[] { keep, master } });
+            links.Add(new Fds { fds = new[] { keep } });            // the master's reads end once no slave is open
             Run(() =>
             {
                 var input = new List<byte>();
                 var buf = new byte[4096];
-                while (!disposed)                                       // the fd number is reused once closed
+                while (!disposed)
                 {
                     int n = read(master, buf, (IntPtr)buf.Length);
                     if (n <= 0)
@@ -238,6 +238,7 @@ namespace BoardStandIn
                         if (reply.Length > 0)
                             write(master, reply, (IntPtr)reply.Length);
                 }
+                close(master);                                          // the fd number is reused once closed: only this thread uses it
             });
             return port;
         }
