@@ -353,6 +353,7 @@ namespace BoardStandIn
         {
             using (client)
             {
+                client.NoDelay = true;                                  // replies go at once, as over USB
                 var reader = new StreamReader(client.GetStream(), Encoding.ASCII);
                 var writer = new StreamWriter(client.GetStream(), Encoding.ASCII) { AutoFlush = true, NewLine = "\n" };
                 byte[] chunk = null;

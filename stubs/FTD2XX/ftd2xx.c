@@ -5,6 +5,8 @@
 #include <dirent.h>
 #include <errno.h>
 #include <fcntl.h>
+#include <netinet/in.h>
+#include <netinet/tcp.h>
 #include <poll.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -51,6 +53,7 @@ DWORD FT_OpenEx(void *arg, DWORD flags, void **handle) {
     a.sin_family = AF_INET; a.sin_port = htons((unsigned short)port); a.sin_addr.s_addr = htonl(INADDR_LOOPBACK);
     h = calloc(1, sizeof *h);
     h->fd = socket(AF_INET, SOCK_STREAM, 0); h->rto = h->wto = 0;
+    setsockopt(h->fd, IPPROTO_TCP, TCP_NODELAY, &(int){1}, sizeof(int)); /* bytes go at once, as over USB: no 40-200 ms Nagle waits */
     if (connect(h->fd, (struct sockaddr *)&a, sizeof a) != 0) { close(h->fd); free(h); return FT_DEVICE_NOT_OPENED; }
     *handle = h;
     return FT_OK;
