@@ -13,6 +13,7 @@
 #include <string.h>
 #include <sys/ioctl.h>
 #include <sys/socket.h>
+#include <time.h>
 #include <unistd.h>
 
 typedef unsigned int DWORD;
@@ -76,15 +77,21 @@ DWORD FT_SetTimeouts(void *h, DWORD rto, DWORD wto) {
     return FT_OK;
 }
 
+static long long now_ms(void) { struct timespec t; clock_gettime(CLOCK_MONOTONIC, &t); return t.tv_sec * 1000LL + t.tv_nsec / 1000000; }
+
 /* reads until count bytes came or the read timeout passed (0 = wait forever), as D2XX does */
 DWORD FT_Read(void *h, void *buf, DWORD count, DWORD *got) {
-    dev_t_ *d = h; struct pollfd p; int r;
+    dev_t_ *d = h; struct pollfd p; int r; long long end, left;
     if (!d) return FT_INVALID_HANDLE;
     *got = 0;
+    end = now_ms() + d->rto;
     while (*got < count) {
         p.fd = d->fd; p.events = POLLIN;
-        if ((r = poll(&p, 1, d->rto ? (int)d->rto : -1)) == 0) break;
-        if (r < 0 || (r = (int)recv(d->fd, (char *)buf + *got, count - *got, 0)) <= 0) return FT_IO_ERROR;
+        left = end - now_ms();
+        if ((r = poll(&p, 1, !d->rto ? -1 : left > 0 ? (int)left : 0)) == 0) break;
+        if (r > 0) r = (int)recv(d->fd, (char *)buf + *got, count - *got, 0);
+        if (r < 0 && errno == EINTR) continue;  /* a signal (Mono's GC stops threads with one) is no read error */
+        if (r <= 0) return FT_IO_ERROR;
         *got += (DWORD)r;
     }
     return FT_OK;
@@ -93,7 +100,7 @@ DWORD FT_Read(void *h, void *buf, DWORD count, DWORD *got) {
 DWORD FT_Write(void *h, void *buf, DWORD count, DWORD *put) {
     dev_t_ *d = h; ssize_t r;
     if (!d) return FT_INVALID_HANDLE;
-    r = send(d->fd, buf, count, MSG_NOSIGNAL);
+    do r = send(d->fd, buf, count, MSG_NOSIGNAL); while (r < 0 && errno == EINTR);
     if (r < 0) return FT_IO_ERROR;
     *put = (DWORD)r;
     return FT_OK;
