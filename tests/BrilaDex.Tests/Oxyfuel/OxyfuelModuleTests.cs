@@ -113,7 +113,7 @@ namespace BrilaDex.Tests.Oxyfuel
             }
         }
 
-        static double WaitForValue(ControllerServer server, CompositeID id, double expected)
+        internal static double WaitForValue(ControllerServer server, CompositeID id, double expected)
         {
             for (int i = 0; i < 100 && server.GetValue(id) != expected; i++)
                 Thread.Sleep(50);
