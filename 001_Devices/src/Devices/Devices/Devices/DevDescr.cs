@@ -286,10 +286,10 @@ namespace ZennoRix
 					return DevTypes.PX1;
 				else if( (pos = o.IndexOf("PLD1090S")) >= 0 )
 					return DevTypes.PLD1090S;
-				else if( (pos = o.IndexOf("PLDB2080")) >= 0 )
-					return DevTypes.PLDB2080;
 				else if( (pos = o.IndexOf("PLDB2080S")) >= 0 )
 					return DevTypes.PLDB2080S;
+				else if( (pos = o.IndexOf("PLDB2080")) >= 0 )
+					return DevTypes.PLDB2080;
 				else if( (pos = o.IndexOf("PLB")) >= 0 )
 					return DevTypes.PX2;
                 else if ((pos = o.IndexOf("PLCME7")) >= 0)
@@ -392,7 +392,7 @@ namespace ZennoRix
             [MethodImpl(MethodImplOptions.NoInlining)]
 			public override int GetHashCode()
 			{
-				return FullDescription.GetHashCode();
+				return ((int)meType * 397 + (int)meMedia) * 397 ^ (int)(miSerial & 0x00ffffff);
 			}
 
 			public String FullDescription
