@@ -138,7 +138,7 @@ namespace ZennoRix.Devices
                 for (int i = 0; i < portNames.Length; i++)
                 {
                     Match match = System.Text.RegularExpressions.Regex.Match(portNames[i],
-                        "\\(COM[0-9]+\\)");
+                        "COM[0-9]+");
 
                     if (!match.Success)
                         continue;
