@@ -60,12 +60,26 @@ namespace DeviceFlashing
         {
             FlashDelegate flash = new FlashDelegate(Flash);
             AsyncCallback callback = new AsyncCallback(OnFlashFinished);
-            flash.BeginInvoke(data, callback, null);
+            flash.BeginInvoke(data, callback, flash);
         }
 
         private void OnFlashFinished(IAsyncResult result)
         {
-            device.CloseDevice();
+            try
+            {
+                ((FlashDelegate)result.AsyncState).EndInvoke(result);
+            }
+            catch (Exception ex)
+            {
+                if (OnCompeleted != null)
+                {
+                    OnCompeleted(descriptor, false, ex.Message);
+                }
+            }
+            finally
+            {
+                device.CloseDevice();
+            }
         }
 
         private bool Flash(byte[] data)
@@ -175,6 +189,7 @@ namespace DeviceFlashing
             }
             if (!connected)
             {
+                succeeded = false;
                 if (wasOpen)
                 {
                     device.CloseDevice();
