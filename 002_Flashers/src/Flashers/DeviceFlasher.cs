@@ -60,9 +60,9 @@ namespace DeviceFlashing2
                 if (u == ErrorCode.Timeout)
                     u = ErrorCode.Ok;
 
-                ReportCompleted(ErrorCode.Ok);
+                ReportCompleted(u);
 
-                return true;
+                return u == ErrorCode.Ok;
             }
             catch (FlasherException ex)
             {
