@@ -120,6 +120,8 @@ namespace FlasherProtocols
                     return new ResultWrite() { next_offset = Convertor.ToUInt32(packet, 12) };
                 case FirmwareFormat.system_boot:
                     return null;
+                case FirmwareFormat.bootmode:
+                    return null;
             }
 
             throw new FlasherException("Bad packet received.");
