@@ -91,7 +91,12 @@ namespace SerialTransport
             {
                 throw new Errors.FlasherFailure();
             }
-            return null;
+            object full = this.packetChecker.parse(buffer);
+            if (full == null)
+            {
+                throw new Errors.FlasherFailure();
+            }
+            return (byte[]) full;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
