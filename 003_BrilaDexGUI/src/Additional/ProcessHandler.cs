@@ -62,6 +62,8 @@ namespace BrilaDex.GUI.Network
                 catch (Exception exception)
                 {
                     PMExceptionHandler.Log(exception, PMExceptionHandler.Level.Error, StringDecryptor.Decrypt(0xD518));
+                    socketArray[index].Close();
+                    socketArray[index] = null;
                     continue;
                 }
                 socketArray[index].EnableBroadcast = true;
@@ -136,6 +138,10 @@ namespace BrilaDex.GUI.Network
                         }
                         PMExceptionHandler.Log(exception2, PMExceptionHandler.Level.Error, StringDecryptor.Decrypt(0xD518));
                         continue;
+                    }
+                    finally
+                    {
+                        socket.Close();
                     }
                 }
             }
