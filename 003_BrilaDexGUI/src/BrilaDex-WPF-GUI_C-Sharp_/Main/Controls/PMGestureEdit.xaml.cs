@@ -115,7 +115,7 @@ namespace BrilaDex.GUI.Controls
                 modifiers = GetModifiersFromKeys(keysStr);
                 isInvalid = UtilityMethods.GetSetBitCount((int)modifiers) != keysStr.Length - 1;
             }
-            else if (keysStr[0].IndexOf('+') > -1)
+            else if (keysStr.Length == 0 || keysStr[0].IndexOf('+') > -1)
             {
                 isInvalid = true;
             }
