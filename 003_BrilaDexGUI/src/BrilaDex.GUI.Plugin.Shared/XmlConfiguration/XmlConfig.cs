@@ -341,7 +341,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                         }
 
                     }
-                    _defaultConfiguration.Plugins.PluginsActivity = _defaultConfiguration.Plugins.PluginsActivity.Where(_item => _helper.mostRecentPlugins.Keys.Contains(_item.Key.UniqueID)).ToDictionary(k => k.Key, v => v.Value);
+                    _defaultConfiguration.Plugins.PluginsActivity = _defaultConfiguration.Plugins.PluginsActivity.Where(_item => _helper.mostRecentPlugins[_item.Key.UniqueID] == _item.Key.Version).ToDictionary(k => k.Key, v => v.Value);
                 }
 
                 XElement _modules = _xml.Root.Element(ModulesRootElement);
