@@ -9,6 +9,6 @@ namespace BrilaDex.GUI.Enumerations
         InputPins = 0x01,
         OutputPins = 0x02,
         MotorPins = 0x04,
-        All = 0x00
+        All = InputPins | OutputPins | MotorPins
     }
 }
