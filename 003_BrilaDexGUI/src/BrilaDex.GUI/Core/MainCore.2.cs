@@ -194,7 +194,7 @@ namespace BrilaDex.GUI.Core
                     break;
                 }
 
-                NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA = Process.Start(editorPath, gcodePath);
+                NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA = Process.Start(editorPath, "\"" + gcodePath + "\"");
                 NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA.WaitForExit();
 
             } while (false);
