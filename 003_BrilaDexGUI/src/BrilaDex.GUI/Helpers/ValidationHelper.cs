@@ -49,6 +49,7 @@ namespace BrilaDex.GUI.Validation
             }
 
             var intInput = UtilityMethods.GetInt32(value as string, int.MinValue);
+            _resourceDictionary = _resourceDictionary ?? Application.Current.Resources;
             switch (ComparisonRange)
             {
                 case ComparisonRanges.NotDefined:
