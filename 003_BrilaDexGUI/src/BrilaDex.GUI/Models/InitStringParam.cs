@@ -104,6 +104,8 @@ namespace BrilaDex.GUI.Models {
             return true;
         var splitThis = Regex.Split(Code, @"[,;\/]");
         var splitOther = Regex.Split(other.Code, @"[,;\/]");
+        if (splitThis.Length < 3 || splitOther.Length < 3)
+            return string.Equals(Code, other.Code, StringComparison.OrdinalIgnoreCase);
         return string.Equals(splitThis[1], splitOther[1], StringComparison.OrdinalIgnoreCase)
                  && Math.Abs(HelperMethods.GetDouble(splitThis[2], PMConstants.DoubleDefaultValue) -
                              HelperMethods.GetDouble(splitOther[2], PMConstants.DoubleDefaultValue)) <
@@ -130,7 +132,10 @@ namespace BrilaDex.GUI.Models {
     /// <returns>
     ///   A hash code for the current object.
     /// </returns>
-    public override int GetHashCode() { return StringComparer.OrdinalIgnoreCase.GetHashCode(Code); }
+    public override int GetHashCode() {
+      var split = Regex.Split(Code, @"[,;\/]");
+      return StringComparer.OrdinalIgnoreCase.GetHashCode(split.Length > 1 ? split[1] : Code);
+    }
 
     /// <summary>
     ///   Implements the operator ==.
