@@ -269,7 +269,7 @@ namespace BrilaDex.GUI.Models
             defaultModuleName = obj.defaultModuleName;
             supportEmailAddress = obj.supportEmailAddress;
             lastSelectedJogStep = obj.lastSelectedJogStep;
-            jogSteps = obj.jogSteps;
+            jogSteps = obj.jogSteps == null ? null : new List<JogStep>(obj.jogSteps);
             distanceUnits = obj.distanceUnits;
         }
         #endregion
