@@ -64,13 +64,13 @@ namespace BrilaDex.GUI.Validation
             {
                 foreach (var gesture in Wrapper.ExistingShortcuts)
                 {
-                    if (Wrapper.Gesture.ID.Equals(gesture.ID))
+                    if (null != Wrapper.Gesture && Wrapper.Gesture.ID.Equals(gesture.ID))
                     {
                         // skip comparision if this is the same gesture we want to edit
                         continue;
                     }
 
-                    if (Wrapper.Gesture.ModuleRequired != ModuleType.Recognition &&
+                    if ((null == Wrapper.Gesture || Wrapper.Gesture.ModuleRequired != ModuleType.Recognition) &&
                         gesture.ModuleRequired != ModuleType.Recognition &&
                         !gesture.ModuleRequired.Equals(_currentModule))
                     {
