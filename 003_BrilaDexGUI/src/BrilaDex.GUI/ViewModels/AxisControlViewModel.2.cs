@@ -193,7 +193,7 @@ namespace BrilaDex.GUI.ViewModels
         // ***POSITIVE MOVEMENT COMMAND***
         private void positiveMovementCommand()
         {
-            if (_lib.IsMachineAvailable())
+            if (!_lib.IsEnabled(CompositeID.O4) && _lib.IsMachineAvailable())
             {
                 _lib.SetValue(CompositeID.O3, 1);
                 ControlActionEvent.Raise(this, new EventArgs<ControlAction>(new ControlAction(CompositeID.O3, 1)));
@@ -203,7 +203,7 @@ namespace BrilaDex.GUI.ViewModels
         // ***NEGATIVE MOVEMENT COMMAND***
         private void negativeMovementCommand()
         {
-            if (_lib.IsMachineAvailable())
+            if (!_lib.IsEnabled(CompositeID.O3) && _lib.IsMachineAvailable())
             {
                 _lib.SetValue(CompositeID.O4, 1);
                 ControlActionEvent.Raise(this, new EventArgs<ControlAction>(new ControlAction(CompositeID.O4, 1)));
