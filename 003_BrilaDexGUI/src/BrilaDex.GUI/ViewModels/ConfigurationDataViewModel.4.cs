@@ -887,7 +887,7 @@ namespace BrilaDex.GUI.ViewModels
                                                        string eleName, ref double val, double defaultVal, double minVal, double maxVal)
         {
             var stringToParse = jsonVal;
-            var doubleVal = Convert.ToDouble(stringToParse);
+            var doubleVal = Convert.ToDouble(stringToParse, System.Globalization.CultureInfo.InvariantCulture);
             val = doubleVal;
         }
 
