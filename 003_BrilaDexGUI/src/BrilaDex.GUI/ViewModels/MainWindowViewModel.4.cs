@@ -16,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
@@ -216,6 +217,8 @@ namespace BrilaDex.GUI.ViewModels
             }
         }
 
+        private readonly ConditionalWeakTable<PluginInfo, string> _pluginInfoResourceNames = new ConditionalWeakTable<PluginInfo, string>();
+
         private void UpdatePluginInfosLanguage()
         {
             if (_pluginInfos == null)
@@ -230,8 +233,13 @@ namespace BrilaDex.GUI.ViewModels
                     continue;
                 }
 
-                var resourceName = pluginInfo.FullName.Trim();
-                resourceName = resourceName.Replace(AppResources.NewLineString, string.Empty);
+                string resourceName;
+                if (!_pluginInfoResourceNames.TryGetValue(pluginInfo, out resourceName))
+                {
+                    resourceName = pluginInfo.FullName.Trim();
+                    resourceName = resourceName.Replace(AppResources.NewLineString, string.Empty);
+                    _pluginInfoResourceNames.Add(pluginInfo, resourceName);
+                }
 
                 pluginInfo.FullName = _currentLanguage[string.Format(AppResources.PluginIsActivatedStringResourceKey, resourceName)] as string ?? pluginInfo.FullName;
                 pluginInfo.UpdateProperties(nameof(PluginInfo.FullName));
