@@ -292,7 +292,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                         if (devNode != null)
                         {
                             if (!string.IsNullOrEmpty(devNode.Element("name")?.Value) &&
-                                devNode?.Element("name")?.Value == serverConfig.Server.DeviceLastUsed)
+                                devNode?.Element("name")?.Value == configRoot.Element("defaultDevice")?.Value)
                             {
                                 RootObject deviceCache = JsonNetWrapper.DeserializeStringToObject<RootObject>(UtilityMethods.GetValidString(devNode?.Element("configuration")?.Value));
                                 serverConfig.Device.UpdateFromDeviceCache(deviceCache.device);
@@ -308,7 +308,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                                 serverConfig.Device.CurDeviceGate = UtilityMethods.GetValidatedIpString(deviceNode.Element("deviceconfig")?.Element("gate")?.Value, PMConstants.DefaultIPGate);
 
                                 // If there is a group of DeviceAxisSetting nodes
-                                if (deviceConfigNode.Elements("DeviceAxisSetting").Any())
+                                if (deviceConfigNode != null && deviceConfigNode.Elements("DeviceAxisSetting").Any())
                                 {
                             serverConfig.Device.Axes = new List<ConfigAxis>();
                             for (int axisId = 0; axisId < PMConstants.MaxAxisCount; axisId++)
