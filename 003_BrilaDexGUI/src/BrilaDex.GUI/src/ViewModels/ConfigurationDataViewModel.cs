@@ -107,7 +107,7 @@ namespace BrilaDex.GUI.ViewModels
                 _showProEditionFeatures = value;
                 if (ClientSettingsLocalCopy != null)
                     ClientSettingsLocalCopy.Visual.ShowProFeatures = value;
-                RaisePropertyChanged("empty");
+                RaisePropertyChanged("ProEditionFeaturesVisible");
             }
         }
 
