@@ -122,7 +122,7 @@ namespace BrilaDex.GUI.ViewModels
             {
                 box = (TextBox)e.OriginalSource;
 
-                if (!IsPasswordBoundControl(box))
+                if (IsPasswordBoundControl(box))
                 {
                     boundExpression = box.GetBindingExpression(TextBox.TextProperty);
 
@@ -138,7 +138,7 @@ namespace BrilaDex.GUI.ViewModels
             {
                 passwordBox = (PasswordBox)e.OriginalSource;
 
-                if (!IsPasswordBoundControl(passwordBox))
+                if (IsPasswordBoundControl(passwordBox))
                 {
                     boundPasswordExpression = passwordBox.GetBindingExpression(PasswordHelper.PasswordProperty);
 
