@@ -85,6 +85,8 @@ namespace BrilaDex.GUI.Helpers
                      });
 
             // attach or detach the observer
+            if (sourceCollection == null)
+                return;
             if ((bool)e.NewValue)
                 sourceCollection.CollectionChanged += ItemsCollectionChanged;
             else
