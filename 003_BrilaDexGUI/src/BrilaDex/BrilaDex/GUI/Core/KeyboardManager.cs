@@ -226,17 +226,6 @@ namespace BrilaDex.GUI.Core
             // To prevent crash from happening when two key are pressed at the same time
             bool hasFind = false;
 
-            // Retreive keyboard shortcut infos given the composite ID. Make a copy of the out variable
-            if (this.shortcuts.TryGetValue(currentShortcut, out keyboardShortcutInfo) == true)
-            {
-                keyboardShortcutInfo = new KeyboardShortcutInfo(keyboardShortcutInfo.FormattedName,
-                                                                  keyboardShortcutInfo.Modifiers,
-                                                                  keyboardShortcutInfo.Key,
-                                                                  keyboardShortcutInfo.CompositeID);
-
-                hasFind = true;
-            }
-
             //Use error correction to fix conflict between shift and ctrl-shift
             if (eventArgs.Key == Key.System)
             {
@@ -250,6 +239,17 @@ namespace BrilaDex.GUI.Core
             {
                 //Use error correction to fix modifier-only key stroke
                 currentShortcut.CustomAttribute = (int)Key.None;
+            }
+
+            // Retreive keyboard shortcut infos given the composite ID. Make a copy of the out variable
+            if (this.shortcuts.TryGetValue(currentShortcut, out keyboardShortcutInfo) == true)
+            {
+                keyboardShortcutInfo = new KeyboardShortcutInfo(keyboardShortcutInfo.FormattedName,
+                                                                  keyboardShortcutInfo.Modifiers,
+                                                                  keyboardShortcutInfo.Key,
+                                                                  keyboardShortcutInfo.CompositeID);
+
+                hasFind = true;
             }
 
             // If the there is a responsible button active
@@ -277,7 +277,7 @@ namespace BrilaDex.GUI.Core
                 // Only process shortcuts down events if the event has not been manually handled
                 if (keyboardShortcutInfo != null && eventArgs.Handled == false)
                 {
-                    if (keyboardShortcutInfo.Modifiers == 0)
+                    if (keyboardShortcutInfo.Modifiers == 0 && eventArgs.KeyboardDevice.Modifiers != ModifierKeys.None)
                     {
                         this.CheckSingleModifiers(kshi: keyboardShortcutInfo, eventArgs: eventArgs, keyDown: true);
                         return;
