@@ -596,7 +596,7 @@ namespace BrilaDex.GUI.Helpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsNewContourStartLine(string gCodeLine)
         {
-            const string cStartLineDef = @"GO.{1}[Xx].{1}[Yy].{1}[Zz].{1}";
+            const string cStartLineDef = @"G0.{1}[Xx].{1}[Yy].{1}[Zz].{1}";
 
             return Regex.IsMatch(gCodeLine, cStartLineDef, RegexOptions.Compiled);
         }
