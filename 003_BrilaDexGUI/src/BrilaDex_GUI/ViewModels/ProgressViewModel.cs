@@ -78,6 +78,7 @@ namespace BrilaDex.GUI.ViewModels
             set
             {
                 _currentProgress = value;
+                RaisePropertyChanged("CurrentProgress");
                 ProgressTitle = _initialProgressTitle + string.Format(" - {0} %", value);
                 
                 RaisePropertyChanged("IsIndeterminate");
