@@ -73,7 +73,8 @@ namespace BrilaDex.GUI.Core
                     if (indexC >= indexA)
                     {
                         // Get the property name by substringing it
-                        var dictionaryLanguage = dictionary.Source.OriginalString.Substring(indexA, indexC - indexA).Replace("/", string.Empty);
+                        var dictionaryLanguage = dictionary.Source.OriginalString.Substring(indexA, indexC - indexA);
+                        dictionaryLanguage = dictionaryLanguage.Substring(dictionaryLanguage.LastIndexOf('/') + 1);
                         // Look for the supported resources
                         foreach (var resource in resourcesToLookForCombination)
                         {
