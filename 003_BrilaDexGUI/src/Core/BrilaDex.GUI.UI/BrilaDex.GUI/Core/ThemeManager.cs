@@ -55,7 +55,11 @@ namespace BrilaDex.GUI.Core
             }
             _defaultTheme = new ThemeEntity(BrilaDexThemes.Default);
 
-            _defaultTheme.Name = AvailableThemes.First(th => th.ThemeId.Equals(_defaultTheme.ThemeId)).Name;
+            var defaultEntry = AvailableThemes.FirstOrDefault(th => th.ThemeId.Equals(_defaultTheme.ThemeId));
+            if (defaultEntry != null)
+            {
+                _defaultTheme.Name = defaultEntry.Name;
+            }
             foreach (var uri in _defaultResources)
             {
                 _defaultTheme.Resources.Add(uri);
@@ -79,7 +83,7 @@ namespace BrilaDex.GUI.Core
                 }
                 th.Name = oName;
             }
-            _defaultTheme.Name = AvailableThemes.First(th => th.ThemeId.Equals(_defaultTheme.ThemeId)).Name;
+            _defaultTheme.Name = AvailableThemes.FirstOrDefault(th => th.ThemeId.Equals(_defaultTheme.ThemeId))?.Name ?? _defaultTheme.Name;
         }
 
         private List<ThemeResourceDictionary> GetThemeResourcesFromId(string themeId)
