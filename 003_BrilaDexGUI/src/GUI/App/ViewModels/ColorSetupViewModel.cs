@@ -17,7 +17,7 @@ namespace BrilaDex.GUI.ViewModels
         {
             bool retVal = false;
 
-            if (s.StartsWith("0x") && s.Length >= 7 && s.Length <= 9 && (s.Length - 1) % 2 == 0)
+            if (s.StartsWith("#", StringComparison.Ordinal) && s.Length >= 7 && s.Length <= 9 && (s.Length - 1) % 2 == 0)
             {
                 try
                 {
