@@ -281,6 +281,9 @@ namespace BrilaDex.GUI.ViewModels {
               if ((object) this._selectedUserMacro == value)
                 return;
               this._selectedUserMacro = value;
+              this.RaisePropertyChanged("SelectedUserMacro");
+              this.RaisePropertyChanged("UserMacroCanMoveUp");
+              this.RaisePropertyChanged("UserMacroCanMoveDown");
               this.RaisePropertyChanged("UserMacroSettingsVisibility");
               this.RaisePropertyChanged("UserMacroCanBeAdded");
               this.RaisePropertyChanged("UserMacroCanBeRemoved");
