@@ -68,6 +68,7 @@ namespace BrilaDex.GUI.XmlConfiguration
             var root = new XElement(SharedConstants.Root, new object[]
             {
                 this.GenerateSystemSettingsXML(settings.SystemSettings), 
+                this.GenerateUserSectionsXML(settings.SystemSettings),
                 this.GenerateJogStepsXML(settings.JogSteps), 
                 this.GenerateMacroHistoryXML(settings.TerminalMacroHistory), 
                 this.GenerateUserMacrosXML(settings.UserMacros),  
@@ -161,7 +162,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                     CultureInfo uiCultureInfo = Thread.CurrentThread.CurrentUICulture;
                     CultureInfo appCultureInfo = HelperMethods.GetGenericCulture(uiCultureInfo);
                     string[] inputDevice = appCultureInfo.Name.Split(new[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
-                    CultureInfo culture = CultureInfo.GetCultureInfo(inputDevice[0], inputDevice[1]);
+                    CultureInfo culture = appCultureInfo;
 
                     LanguageResource language1 = new LanguageResource(culture);
                     if (!language1.IsAvailableLanguage)
@@ -667,6 +668,27 @@ namespace BrilaDex.GUI.XmlConfiguration
             return language;
         }
 
+        private XElement[] GenerateUserSectionsXML(SystemSettings systemSettings)
+        {
+            return new[]
+            {
+                new XElement(SharedConstants.ConfigSettings.RecentProject,
+                             new XElement(SharedConstants.ConfigSettings.AutoLoadLastProject, systemSettings.AutoLoadLastProject)),
+                new XElement(SharedConstants.ConfigSettings.ExceptionLog,
+                             new XElement(SharedConstants.ConfigSettings.ExceptionLogEnabled, systemSettings.ExceptionLogEnabled),
+                             new XElement(SharedConstants.ConfigSettings.ExceptionLogSize, systemSettings.ExceptionLogSize)),
+                new XElement(SharedConstants.ConfigSettings.DownloadSettings,
+                             new XElement(SharedConstants.ConfigSettings.DownloadPath, systemSettings.DownloadPath)),
+                new XElement(SharedConstants.ConfigSettings.UserSettings,
+                             new XElement(SharedConstants.ConfigSettings.ScanSelected, systemSettings.ScanSelected),
+                             new XElement(SharedConstants.ConfigSettings.ClearOnSelect, systemSettings.ClearOnSelectProject),
+                             new XElement(SharedConstants.ConfigSettings.AutoUnitConversion, systemSettings.AutoUnitConversion),
+                             new XElement(SharedConstants.ConfigSettings.TransientOvertemperature, systemSettings.TransientOvertemperatureError),
+                             new XElement(SharedConstants.ConfigSettings.AnnounceTransientErrors, systemSettings.AnnounceTransientErrors),
+                             new XElement(SharedConstants.ConfigSettings.VerboseTransientErrors, systemSettings.VerboseTransientErrors))
+            };
+        }
+
         /// <summary>
         /// Save a collection of jog steps to xml
         /// </summary>       
@@ -728,6 +750,14 @@ namespace BrilaDex.GUI.XmlConfiguration
                                 profiles.Select(profile =>
                                  {
                                      string filename = System.IO.Path.GetFileNameWithoutExtension(profile.Key);
+                                     string expectedPath = System.IO.Path.Combine(
+                                                     System.IO.Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory),
+                                                     SharedConstants.ConfigSettings.ProfilesFolder,
+                                                     filename + SharedConstants.ConfigSettings.ProfileExtension);
+                                     if (!string.Equals(System.IO.Path.GetFullPath(expectedPath), System.IO.Path.GetFullPath(profile.Key), StringComparison.OrdinalIgnoreCase))
+                                     {
+                                         filename = profile.Key;
+                                     }
                                      return new XElement(SharedConstants.ConfigSettings.Profile,
                                                             new XAttribute(SharedConstants.ConfigSettings.ProfileFilename, filename));
                                  }
