@@ -44,9 +44,9 @@ namespace BrilaDex.GUI.Helpers
         public static void FindDifference()
         {
             ResourceDictionary res1 = new ResourceDictionary();
-            res1.Source = new Uri(@"Resources/Localization.en-EN.xaml", UriKind.Absolute);
+            res1.Source = new Uri(@"Resources/Localization.en-EN.xaml", UriKind.Relative);
             ResourceDictionary res2 = new ResourceDictionary();
-            res2.Source = new Uri(@"Resources/Localization.ru-RU.xaml", UriKind.Absolute);
+            res2.Source = new Uri(@"Resources/Localization.ru-RU.xaml", UriKind.Relative);
             using (var resx = new ResXResourceWriter(@"../../test/Localization.en-EN.txt"))
             {
                 foreach (var ob in res1.Keys)
