@@ -97,8 +97,10 @@ namespace BrilaDex.GUI.ViewModels
             {
                 if (IsDefaultModuleFound)
                 {
+                    _currentModule = value;
                     IsDefaultModuleSet = true;
                     IsDefaultModuleFound = false;
+                    RaisePropertyChanged(() => SelectedModule);
                     return;
                 }
 
