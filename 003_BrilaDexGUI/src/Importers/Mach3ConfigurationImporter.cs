@@ -577,12 +577,14 @@ try{
 var config=LoadConfiguration(Import_LastImportedConfiguration);
 if(config!=null&&config.Preferences!=null)
 {
-bool success;
-Import_ImportingServerSettings.Device.Motors=ReadMotors(config,out success);
-Import_ImportingServerSettings.Device.Axes=ReadAxes(config,out success);
-Import_ImportingServerSettings.Device.InputPins=ReadInputPins(config,out success);
-Import_ImportingServerSettings.Device.OutputPins=ReadOutputPins(config,out success);
+bool success,motorsOk,axesOk,inputsOk,outputsOk;
+Import_ImportingServerSettings.Device.Motors=ReadMotors(config,out motorsOk);
+Import_ImportingServerSettings.Device.Axes=ReadAxes(config,out axesOk);
+Import_ImportingServerSettings.Device.InputPins=ReadInputPins(config,out inputsOk);
+Import_ImportingServerSettings.Device.OutputPins=ReadOutputPins(config,out outputsOk);
 Import_ImportingServerSettings.Spindle=ReadSpindleSettings(config,out success);
+if(!(motorsOk&&axesOk&&inputsOk&&outputsOk&&success))
+return false;
 }else
 {
 PMExceptionHandler.LogMessage("cbzf_fzyy",PMExceptionHandler.Level.Warning,"");
