@@ -194,7 +194,7 @@ namespace BrilaDex.GUI.ViewModels
                     continue;
                 }
 
-                resDict[colorName] = GetColorByName(colorName);
+                resDict[colorName] = resDict[colorName] is Brush ? (object)new SolidColorBrush(GetColorByName(colorName)) : GetColorByName(colorName);
 
                 if (!AOBAEPNFIJHAKPCFHKMHGKFBDAGIGDGKBKOG.ContainsKey(colorName))
                 {
