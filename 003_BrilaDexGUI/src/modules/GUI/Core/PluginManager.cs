@@ -230,7 +230,8 @@ namespace BrilaDex.GUI.Core
 
             if (updatedControlsIDs == null) return;
 
-            if (pluginData.SubscribedControls.Count == 0) return;
+            if (pluginData.SubscribedControls.Count == 0 &&
+                (pluginData.SubscribedStringControls == null || pluginData.SubscribedStringControls.Count == 0)) return;
 
             var updatedControlsState = new List<StringControlState>();
             var stringControlState = new List<ControlState>();
