@@ -29,6 +29,7 @@ namespace BrilaDex.GUI.Models {
 
             set {
                 this.value = value;
+                this.formattedValue = null;
                 this.PropertyChanged.Raise(this, "Value");
                 this.PropertyChanged.Raise(this, "FormattedValue");
                 this.PropertyChanged.Raise(this, "IsContinuous");
