@@ -377,6 +377,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 {PMID.OxyBtnSetPreheatID, this.SetPreheatCommand},
                 {PMID.OxyBtnAbortPreheatID, this.AbortPreheatCommand},
                 {PMID.OxyBtnAbortPreheatWithTrainingID, this.AbortPreheatWithTrainingCommand},
+                {PMID.OxyBtnSetKeepPreheatID, this.SetKeepPreheatCommand},
                 {PMID.OxyBtnSetManualPreheatModeID, this.SetManualPreheatModeCommand},
                 {PMID.OxyBtnIncreasePreheatTimeID, this.IncreasePreheatTimeCommand}
             };
