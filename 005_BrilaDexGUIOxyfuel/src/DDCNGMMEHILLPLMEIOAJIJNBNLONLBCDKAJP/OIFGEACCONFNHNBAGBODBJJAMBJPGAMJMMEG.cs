@@ -219,7 +219,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("CuttingFeed") != null)
 						{
-							preset1.Attribute("CuttingFeed").Value = preset.CuttingFeed.ToString();
+							preset1.Attribute("CuttingFeed").Value = XmlConvert.ToString(preset.CuttingFeed);
 						}
 						else
 						{
@@ -227,7 +227,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("ProbeStartHeight") != null)
 						{
-							preset1.Attribute("ProbeStartHeight").Value = preset.ProbeStartHeight.ToString();
+							preset1.Attribute("ProbeStartHeight").Value = XmlConvert.ToString(preset.ProbeStartHeight);
 						}
 						else
 						{
@@ -235,7 +235,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("ProbeFeed") != null)
 						{
-							preset1.Attribute("ProbeFeed").Value = preset.ProbeFeed.ToString();
+							preset1.Attribute("ProbeFeed").Value = XmlConvert.ToString(preset.ProbeFeed);
 						}
 						else
 						{
@@ -243,7 +243,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("CuttingHeight") != null)
 						{
-							preset1.Attribute("CuttingHeight").Value = preset.CuttingHeight.ToString();
+							preset1.Attribute("CuttingHeight").Value = XmlConvert.ToString(preset.CuttingHeight);
 						}
 						else
 						{
@@ -251,7 +251,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("RapidHeight") != null)
 						{
-							preset1.Attribute("RapidHeight").Value = preset.RapidHeight.ToString();
+							preset1.Attribute("RapidHeight").Value = XmlConvert.ToString(preset.RapidHeight);
 						}
 						else
 						{
@@ -259,7 +259,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("ProbeRadius") != null)
 						{
-							preset1.Attribute("ProbeRadius").Value = preset.ProbeRadius.ToString();
+							preset1.Attribute("ProbeRadius").Value = XmlConvert.ToString(preset.ProbeRadius);
 						}
 						else
 						{
@@ -267,7 +267,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("NozzleHeight") != null)
 						{
-							preset1.Attribute("NozzleHeight").Value = preset.NozzleHeight.ToString();
+							preset1.Attribute("NozzleHeight").Value = XmlConvert.ToString(preset.NozzleHeight);
 						}
 						else
 						{
@@ -275,7 +275,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("RegDelay") != null)
 						{
-							preset1.Attribute("RegDelay").Value = preset.RegDelay.ToString();
+							preset1.Attribute("RegDelay").Value = XmlConvert.ToString(preset.RegDelay);
 						}
 						else
 						{
@@ -283,7 +283,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("RegSpeed") != null)
 						{
-							preset1.Attribute("RegSpeed").Value = preset.RegSpeed.ToString();
+							preset1.Attribute("RegSpeed").Value = XmlConvert.ToString(preset.RegSpeed);
 						}
 						else
 						{
@@ -291,7 +291,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("PipeDiameter") != null)
 						{
-							preset1.Attribute("PipeDiameter").Value = preset.PipeDiameter.ToString();
+							preset1.Attribute("PipeDiameter").Value = XmlConvert.ToString(preset.PipeDiameter);
 						}
 						else
 						{
@@ -299,7 +299,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("PreheatDelay") != null)
 						{
-							preset1.Attribute("PreheatDelay").Value = preset.PreheatDelay.ToString();
+							preset1.Attribute("PreheatDelay").Value = XmlConvert.ToString(preset.PreheatDelay);
 						}
 						else
 						{
@@ -307,7 +307,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("BurningDelay") != null)
 						{
-							preset1.Attribute("BurningDelay").Value = preset.BurningDelay.ToString();
+							preset1.Attribute("BurningDelay").Value = XmlConvert.ToString(preset.BurningDelay);
 						}
 						else
 						{
@@ -315,7 +315,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("CutOffDelay") != null)
 						{
-							preset1.Attribute("CutOffDelay").Value = preset.CutOffDelay.ToString();
+							preset1.Attribute("CutOffDelay").Value = XmlConvert.ToString(preset.CutOffDelay);
 						}
 						else
 						{
@@ -323,7 +323,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("PreheatOffDelay") != null)
 						{
-							preset1.Attribute("PreheatOffDelay").Value = preset.PreheatOffDelay.ToString();
+							preset1.Attribute("PreheatOffDelay").Value = XmlConvert.ToString(preset.PreheatOffDelay);
 						}
 						else
 						{
@@ -490,7 +490,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 					}
 					doc.Add(
 						new XElement("PlasmaPresetLibrary",
-							presetsElement,
+							presetsElement.Elements(),
 							new XElement("Presets")));
 					SaveLibrary(doc);
 				}
@@ -509,7 +509,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 			{
 				bool readSucceeded;
 				XDocument document = ReadXmlFile(fileName);
-				if (document == null)
+				if (document == null || document.Element("PlasmaPresetLibrary") == null || document.Element("PlasmaPresetLibrary").Element("Presets") == null)
 				{
 					return null;
 				}
