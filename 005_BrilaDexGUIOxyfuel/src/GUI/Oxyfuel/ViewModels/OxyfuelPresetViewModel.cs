@@ -45,9 +45,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             OpenFileDialog dlg = new OpenFileDialog
             {
-                Title = "OpenPresetFileTitle",
+                Title = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["OpenPresetFileTitle"],
                 InitialDirectory = path,
-                DefaultExt = "PresetFileExtension",
+                DefaultExt = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["PresetFileExtension"],
                 Filter = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["SavePresetFileFilter"]
             };
 
@@ -68,8 +68,8 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             SaveFileDialog dlg = new SaveFileDialog
             {
-                Title = "SavePresetFileTitle",
-                DefaultExt = "PresetFileExtension",
+                Title = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["SavePresetFileTitle"],
+                DefaultExt = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["PresetFileExtension"],
                 Filter = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["SavePresetFileFilter"]
             };
 
