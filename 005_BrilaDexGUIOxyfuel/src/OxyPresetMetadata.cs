@@ -239,7 +239,7 @@ namespace BrilaDex.GUI.Oxyfuel.Models
         return true;
       }
 
-      return string.Equals(_name, other._name, StringComparison.OrdinalIgnoreCase);
+      return string.Equals(Name, other.Name, StringComparison.OrdinalIgnoreCase);
     }
 
     public override bool Equals(object obj)
@@ -263,7 +263,7 @@ namespace BrilaDex.GUI.Oxyfuel.Models
 
     public override int GetHashCode()
     {
-      return _name == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(_name);
+      return Name == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Name);
     }
 
     public static bool operator ==(OxyPresetMetadata left, OxyPresetMetadata right)
