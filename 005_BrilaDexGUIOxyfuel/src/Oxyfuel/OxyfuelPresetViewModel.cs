@@ -27,28 +27,29 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 		/// <param name="asNew">Determines if a new preset should be created</param>
 		internal void AddPreset(bool asNew = false)
 		{
+			var unit = ClientPMControls.ClientSettings.System.DistanceUnits;
 			if (!asNew)
 			{
-				LastAddedEditPreset.CuttingFeed = Parameters.CuttingFeed;
-				LastAddedEditPreset.ProbeStartHeight = Parameters.ProbeStartHeight;
-				LastAddedEditPreset.ProbeFeed = Parameters.ProbeFeed;
-				LastAddedEditPreset.CuttingHeight = Parameters.CuttingHeight;
-				LastAddedEditPreset.RapidHeight = Parameters.RapidHeight;
-				LastAddedEditPreset.ProbeRadius = Parameters.ProbeRadius;
-				LastAddedEditPreset.NozzleHeight = Parameters.NozzleHeight;
-				LastAddedEditPreset.RegDelay = Parameters.RegDelay;
-				LastAddedEditPreset.RegSpeed = Parameters.RegSpeed;
-				LastAddedEditPreset.PipeDiameter = Parameters.PipeDiameter;
-				LastAddedEditPreset.PreheatDelay = CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay;
-				LastAddedEditPreset.BurningDelay = FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay;
-				LastAddedEditPreset.CutOffDelay = FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay;
-				LastAddedEditPreset.PreheatOffDelay = CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay;
+				LastAddedEditPreset.CuttingFeed = PMID.OxyCuttingFeedID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.CuttingFeed, false) : Parameters.CuttingFeed;
+				LastAddedEditPreset.ProbeStartHeight = PMID.OxyProbeStartHeightId.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.ProbeStartHeight, false) : Parameters.ProbeStartHeight;
+				LastAddedEditPreset.ProbeFeed = PMID.OxyProbeFeedID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.ProbeFeed, false) : Parameters.ProbeFeed;
+				LastAddedEditPreset.CuttingHeight = PMID.OxyCuttingHeightID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.CuttingHeight, false) : Parameters.CuttingHeight;
+				LastAddedEditPreset.RapidHeight = PMID.OxyRapidHeightID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RapidHeight, false) : Parameters.RapidHeight;
+				LastAddedEditPreset.ProbeRadius = PMID.OxyProbeRadiusID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.ProbeRadius, false) : Parameters.ProbeRadius;
+				LastAddedEditPreset.NozzleHeight = PMID.OxyNozzleHeightID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.NozzleHeight, false) : Parameters.NozzleHeight;
+				LastAddedEditPreset.RegDelay = PMID.OxyRegDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RegDelay, false) : Parameters.RegDelay;
+				LastAddedEditPreset.RegSpeed = PMID.OxyRegSpeedID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RegSpeed, false) : Parameters.RegSpeed;
+				LastAddedEditPreset.PipeDiameter = PMID.OxyPipeDiameterID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.PipeDiameter, false) : Parameters.PipeDiameter;
+				LastAddedEditPreset.PreheatDelay = PMID.OxyPreheatDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay, false) : CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay;
+				LastAddedEditPreset.BurningDelay = PMID.OxyBurningDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay, false) : FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay;
+				LastAddedEditPreset.CutOffDelay = PMID.OxyCutOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay, false) : FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay;
+				LastAddedEditPreset.PreheatOffDelay = PMID.OxyPreheatOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay, false) : CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay;
+				LastAddedEditPreset.Metadata.DistanceUnits = DistanceUnits.Millimeters;
 				PresetDataAccessService.SavePreset(LastAddedEditPreset);
 				return;
 			}
 
 			var newPresetName = string.Concat(Strings.NewOxyfuelPreset, " ", DateTime.Now.ToString("yyyy-MM-dd HH:mm"));
-			var unit = ClientPMControls.ClientSettings.System.DistanceUnits;
 			var preset = new OxyPreset(new OxyPresetMetadata(PresetType.Custom, newPresetName) { DistanceUnits = DistanceUnits.Millimeters })
 			{
 				CuttingFeed = PMID.OxyCuttingFeedID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.CuttingFeed, false) : Parameters.CuttingFeed,
