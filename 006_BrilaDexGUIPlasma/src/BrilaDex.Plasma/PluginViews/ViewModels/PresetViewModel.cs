@@ -154,6 +154,8 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
                     xmlDocument.Save(dlg.FileName);
                 }
+                else
+                    return false;
             }
             return dlgResult;
         }
@@ -221,7 +223,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         /// <returns>Returns whether the removal was succesful.</returns>
         public bool RemovePreset()
         {
-            bool removed = PresetList.Remove(PresetList.First(p => p.Metadata.Name.Equals(Preset.Metadata.Name)));
+            bool removed = PresetList.Remove(PresetList.FirstOrDefault(p => p.Metadata.Name.Equals(Preset.Metadata.Name)));
             if (removed)
             {
                 SaveChanges();
