@@ -233,7 +233,7 @@ namespace BrilaDex.GUI.Plasma.Models
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return string.IsNullOrEmpty(_name)
-                           ? _defaultName
+                           ? GenerateAutoName()
                            : _name; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -333,7 +333,7 @@ namespace BrilaDex.GUI.Plasma.Models
         public override string ToString()
         {
             return string.IsNullOrEmpty(_name)
-                       ? _defaultName
+                       ? GenerateAutoName()
                        : _name;
         }
 
