@@ -299,7 +299,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(18998)) != null)
                         {
-                            element.Attribute(Text(18998)).Value = preset.CuttingFeed.ToString();
+                            element.Attribute(Text(18998)).Value = XmlConvert.ToString(preset.CuttingFeed);
                         }
                         else
                         {
@@ -307,7 +307,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(6066)) != null)
                         {
-                            element.Attribute(Text(6066)).Value = preset.ProbeStartHeight.ToString();
+                            element.Attribute(Text(6066)).Value = XmlConvert.ToString(preset.ProbeStartHeight);
                         }
                         else
                         {
@@ -315,7 +315,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19018)) != null)
                         {
-                            element.Attribute(Text(19018)).Value = preset.ProbeFeed.ToString();
+                            element.Attribute(Text(19018)).Value = XmlConvert.ToString(preset.ProbeFeed);
                         }
                         else
                         {
@@ -323,7 +323,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(6124)) != null)
                         {
-                            element.Attribute(Text(6124)).Value = preset.PierceHeight.ToString();
+                            element.Attribute(Text(6124)).Value = XmlConvert.ToString(preset.PierceHeight);
                         }
                         else
                         {
@@ -331,7 +331,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(6152)) != null)
                         {
-                            element.Attribute(Text(6152)).Value = preset.PierceDelay.ToString();
+                            element.Attribute(Text(6152)).Value = XmlConvert.ToString(preset.PierceDelay);
                         }
                         else
                         {
@@ -339,7 +339,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(6178)) != null)
                         {
-                            element.Attribute(Text(6178)).Value = preset.CuttingHeight.ToString();
+                            element.Attribute(Text(6178)).Value = XmlConvert.ToString(preset.CuttingHeight);
                         }
                         else
                         {
@@ -347,7 +347,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19042)) != null)
                         {
-                            element.Attribute(Text(19042)).Value = preset.DurationArcTransfer.ToString();
+                            element.Attribute(Text(19042)).Value = XmlConvert.ToString(preset.DurationArcTransfer);
                         }
                         else
                         {
@@ -355,7 +355,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19062)) != null)
                         {
-                            element.Attribute(Text(19062)).Value = preset.RapidHeight.ToString();
+                            element.Attribute(Text(19062)).Value = XmlConvert.ToString(preset.RapidHeight);
                         }
                         else
                         {
@@ -363,7 +363,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19088)) != null)
                         {
-                            element.Attribute(Text(19088)).Value = preset.ProbeRadius.ToString();
+                            element.Attribute(Text(19088)).Value = XmlConvert.ToString(preset.ProbeRadius);
                         }
                         else
                         {
@@ -371,7 +371,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19122)) != null)
                         {
-                            element.Attribute(Text(19122)).Value = preset.NozzleHeight.ToString();
+                            element.Attribute(Text(19122)).Value = XmlConvert.ToString(preset.NozzleHeight);
                         }
                         else
                         {
@@ -379,7 +379,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19144)) != null)
                         {
-                            element.Attribute(Text(19144)).Value = preset.VoltageDesired.ToString();
+                            element.Attribute(Text(19144)).Value = XmlConvert.ToString(preset.VoltageDesired);
                         }
                         else
                         {
@@ -387,7 +387,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19176)) != null)
                         {
-                            element.Attribute(Text(19176)).Value = preset.VoltageExcess.ToString();
+                            element.Attribute(Text(19176)).Value = XmlConvert.ToString(preset.VoltageExcess);
                         }
                         else
                         {
@@ -395,7 +395,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(6392)) != null)
                         {
-                            element.Attribute(Text(6392)).Value = preset.VoltageDivider.ToString();
+                            element.Attribute(Text(6392)).Value = XmlConvert.ToString(preset.VoltageDivider);
                         }
                         else
                         {
@@ -403,7 +403,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19224)) != null)
                         {
-                            element.Attribute(Text(19224)).Value = preset.RegulationDelay.ToString();
+                            element.Attribute(Text(19224)).Value = XmlConvert.ToString(preset.RegulationDelay);
                         }
                         else
                         {
@@ -411,7 +411,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19258)) != null)
                         {
-                            element.Attribute(Text(19258)).Value = preset.SmartBurnHeight.ToString();
+                            element.Attribute(Text(19258)).Value = XmlConvert.ToString(preset.SmartBurnHeight);
                         }
                         else
                         {
@@ -419,7 +419,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19282)) != null)
                         {
-                            element.Attribute(Text(19282)).Value = preset.RegulationSpeed.ToString();
+                            element.Attribute(Text(19282)).Value = XmlConvert.ToString(preset.RegulationSpeed);
                         }
                         else
                         {
@@ -427,7 +427,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(19302)) != null)
                         {
-                            element.Attribute(Text(19302)).Value = preset.RegulationSpeedMin.ToString();
+                            element.Attribute(Text(19302)).Value = XmlConvert.ToString(preset.RegulationSpeedMin);
                         }
                         else
                         {
@@ -435,7 +435,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(6566)) != null)
                         {
-                            element.Attribute(Text(6566)).Value = preset.TubeDiameter.ToString();
+                            element.Attribute(Text(6566)).Value = XmlConvert.ToString(preset.TubeDiameter);
                         }
                         else
                         {
@@ -443,7 +443,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(6594)) != null)
                         {
-                            element.Attribute(Text(6594)).Value = preset.ArcSlowdownRadius.ToString();
+                            element.Attribute(Text(6594)).Value = XmlConvert.ToString(preset.ArcSlowdownRadius);
                         }
                         else
                         {
@@ -451,7 +451,7 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(6632)) != null)
                         {
-                            element.Attribute(Text(6632)).Value = preset.ArcSlowdownPercent.ToString();
+                            element.Attribute(Text(6632)).Value = XmlConvert.ToString(preset.ArcSlowdownPercent);
                         }
                         else
                         {
