@@ -191,7 +191,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         public bool ThcLedLockedRegIsActive
         {
             get { return _PMControls.IsActive(PMID.PlasmaLedThcLockedRegId); }
-            set { RaisePropertyChanged("PMID.PlasmaLedThcLockedRegId"); }
+            set { RaisePropertyChanged("ThcLedLockedRegIsActive"); }
         } 
 
 		/// <summary>
@@ -607,7 +607,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             structure.Add(PMID.PlasmaLedTHCUp, new[] { "ThcLedThcUp" });
             structure.Add(PMID.PlasmaLedTHCDown, new[] { "ThcLedThcDown" });
             structure.Add(PMID.PlasmaLedThcLockedRegId,
-                new[] { "PMID.PlasmaLedThcLockedRegId" }); 
+                new[] { "ThcLedLockedRegIsActive" }); 
             structure.Add(PMID.PlasmaLedThcLockedFeedId,
                           new[] { "ThcLedLockedFeedIsActive" });
             structure.Add(PMID.PlasmaLedThcLockedVoltageId,
@@ -631,7 +631,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             structure.Add(PMID.BtnSetSimulationMarkingId,
                           new[] { "BtnSetSimulationMarkingEnabled", "BtnSetSimulationMarkingState" });
             structure.Add(PMID.PlasmaBtnSetRegulationUsedID,
-                          new[] { "ThcLedLockedBtnRegReleased", "PMID.PlasmaLedThcLockedRegId" });
+                          new[] { "ThcLedLockedBtnRegReleased", "ThcLedLockedRegIsActive" });
             return structure;
         }
 
