@@ -51,15 +51,15 @@ namespace BrilaDex.GUI.Plasma.ViewModels.UI
             ResourceDictionary dict = new ResourceDictionary();
 
             string parentName = culture.Parent.Name;
-            if (parentName == "")
+            if (parentName != "")
             {
                 dict.Source =
                     new Uri(String.Format("Theme/Resources/Lang/{0}.xaml", culture.Parent.Name),
-                        UriKind.Absolute);
+                        UriKind.Relative);
             }
             else
             {
-                dict.Source = new Uri("Theme/Resources/Lang/uk.xaml", UriKind.Absolute);
+                dict.Source = new Uri("Theme/Resources/Lang/uk.xaml", UriKind.Relative);
             }
 
             ResourceDictionary oldDict = FindLanguageDictionary();
