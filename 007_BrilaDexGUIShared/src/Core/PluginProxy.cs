@@ -200,7 +200,7 @@ namespace BrilaDex.GUI.Shared.Core
                     }
 
                     else
-                        Directory.CreateDirectory(ppc.Path);
+                        Directory.CreateDirectory(Path.GetDirectoryName(ppc.Path));
 
                     AppDomain.CurrentDomain.SetData(SharedConstants.PluginContextKey, ppc);
                 }
