@@ -136,6 +136,8 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
             {                
                 settingsToApply = new IPData();
                 settingsToApply.Gate = IPAddress.Parse("0.0.0.0");
+                settingsToApply.Address = IPAddress.Parse(deviceSettings.Address.ToString());
+                settingsToApply.Mask = IPAddress.Parse(deviceSettings.DevSubnetMask.ToString());
                 IpAddress = deviceSettings.Address.ToString();
                 IpMask = deviceSettings.DevSubnetMask.ToString();
                 _useDynamicIP = deviceSettings.DHCP;
