@@ -412,7 +412,7 @@ namespace BrilaDex.Plugins.Pendant.Persistence
             newProfile.ButtonShortcuts.Add(new ButtonShortcut(PMID.BtnZeroAllAxesID, PluginConstants.WHB04BPendantButtonMappings[XHCModule.WHB04BPendantControl.ZeroStep]));
             newProfile.ButtonShortcuts.Add(new ButtonShortcut(PMID.BtnSafeZId, PluginConstants.WHB04BPendantButtonMappings[XHCModule.WHB04BPendantControl.ZeroStep], ModifierButtons.LB));
 
-            newProfile.ButtonShortcuts.Add(new ButtonShortcut(PMID.BtnHomingAndZeroID, PluginConstants.WHB04BPendantButtonMappings[XHCModule.WHB04BPendantControl.Cont]));
+            newProfile.ButtonShortcuts.Add(new ButtonShortcut(PMID.BtnJogModeContID, PluginConstants.WHB04BPendantButtonMappings[XHCModule.WHB04BPendantControl.Cont]));
 
             newProfile.ButtonShortcuts.Add(new ButtonShortcut(PMID.BtnMCoordID, PluginConstants.WHB04BPendantButtonMappings[XHCModule.WHB04BPendantControl.MCoordModeSwitcher]));
 
