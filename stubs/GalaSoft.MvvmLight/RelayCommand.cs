@@ -27,6 +27,11 @@ namespace GalaSoft.MvvmLight.Command
             return _canExecute == null || _canExecute();
         }
 
+        public void RaiseCanExecuteChanged()
+        {
+            CommandManager.InvalidateRequerySuggested();
+        }
+
         public virtual void Execute(object parameter)
         {
             if (CanExecute(parameter))

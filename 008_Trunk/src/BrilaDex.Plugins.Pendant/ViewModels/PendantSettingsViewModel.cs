@@ -92,7 +92,7 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
         public string ProfileName
         {
             get { return _profileName; }
-            set { _profileName = value; RaisePropertyChanged("ProfileName"); }
+            set { _profileName = value; RaisePropertyChanged("ProfileName"); (_okCommand as RelayCommand)?.RaiseCanExecuteChanged(); }
         }
 
         public bool? DialogResult
