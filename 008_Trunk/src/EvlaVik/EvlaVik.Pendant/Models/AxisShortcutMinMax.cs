@@ -15,7 +15,7 @@ namespace BrilaDex.Plugins.Pendant.Models
             get { return _maxValue; }
             set
             {
-                if (Math.Abs(Math.Abs(_maxValue) - Math.Abs(value)) > SharedConstants.DoubleValueDifference)
+                if (Math.Abs(_maxValue - value) > SharedConstants.DoubleValueDifference)
                 {
                     _maxValue = value;
                     RaisePropertyChanged("MaxValue");
@@ -28,7 +28,7 @@ namespace BrilaDex.Plugins.Pendant.Models
             get { return _minValue; }
             set
             {
-                if (Math.Abs(Math.Abs(_minValue) - Math.Abs(value)) > SharedConstants.DoubleValueDifference)
+                if (Math.Abs(_minValue - value) > SharedConstants.DoubleValueDifference)
                 {
                     _minValue = value;
                     RaisePropertyChanged("MinValue");
