@@ -1030,7 +1030,7 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
                 return null;
             }
             XInputProfile newProfile;
-            int availId = PendantSettingsLocalCopy.Input.Profiles.Max(x => x.Id) + 1;
+            int availId = PendantSettingsLocalCopy.Input.Profiles.Select(x => x.Id).DefaultIfEmpty().Max() + 1;
             if (profileToCopy != null)
             {
                 newProfile = profileToCopy.DeepCloneWithNewId(availId);
@@ -1059,7 +1059,7 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
                 return null;
             }
             ObneVikProfile newProfile;
-            int availId = PendantSettingsLocalCopy.Input.Profiles.Max(x => x.Id) + 1;
+            int availId = PendantSettingsLocalCopy.Input.Profiles.Select(x => x.Id).DefaultIfEmpty().Max() + 1;
             if (profileToCopy != null)
             {
                 newProfile = profileToCopy.DeepCloneWithNewId(availId);
@@ -1083,7 +1083,7 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
                 return null;
             }
             Whb04LPendantProfile newProfile;
-            int availId = PendantSettingsLocalCopy.Input.Profiles.Max(x => x.Id) + 1;
+            int availId = PendantSettingsLocalCopy.Input.Profiles.Select(x => x.Id).DefaultIfEmpty().Max() + 1;
             if (profileToCopy != null)
             {
                 newProfile = profileToCopy.DeepCloneWithNewId(availId);
@@ -1108,7 +1108,7 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
             }
 
             Whb04BPendantProfile newProfile;
-            int availId = PendantSettingsLocalCopy.Input.Profiles.Max(x => x.Id) + 1;
+            int availId = PendantSettingsLocalCopy.Input.Profiles.Select(x => x.Id).DefaultIfEmpty().Max() + 1;
             if (profileToCopy != null)
             {
                 newProfile = profileToCopy.DeepCloneWithNewId(availId);
