@@ -565,6 +565,7 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
 		private void UpdateModifiersInButtonShortcutEntity(XInputButtonShortcutEntity shortcutEntity, ICollection<ModifierEntity> newModifiers)
 		{
 			int startIndex = 2;
+			ModifierButtons applied = shortcutEntity.Shortcut.ModifiersApplied;
 			for (int index = startIndex; index < shortcutEntity.CollectionViews.Count; index++)
 			{
 				shortcutEntity.CollectionViews[index].View.MoveCurrentToPosition(0);
@@ -574,7 +575,7 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
 			{
 				if (Convert.ToByte(mod) > 0)
 				{
-					if (shortcutEntity.Shortcut.ModifiersApplied.HasFlag(mod))
+					if (applied.HasFlag(mod))
 					{
 						foreach (ModifierEntity modifierEntity in newModifiers)
 						{
@@ -609,9 +610,10 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
 		{
 			if (CurrentProfile != null)
 			{
-				if (CurrentProfile.ButtonShortcuts.Count > shortcutToUpdate.ID)
+				int index = ButtonShortcutEntities.IndexOf(shortcutToUpdate);
+				if (index > -1 && CurrentProfile.ButtonShortcuts.Count > index)
 				{
-					CurrentProfile.ButtonShortcuts[shortcutToUpdate.ID] = shortcutToUpdate.Shortcut;
+					CurrentProfile.ButtonShortcuts[index] = shortcutToUpdate.Shortcut;
 				}
 			}
 		}
@@ -840,9 +842,10 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
 		{
 			if (CurrentProfile != null)
 			{
-				if (CurrentProfile.AxisShortcuts.Count > shortcutToUpdate.ID)
+				int index = AxisShortcutEntities.IndexOf(shortcutToUpdate);
+				if (index > -1 && CurrentProfile.AxisShortcuts.Count > index)
 				{
-					CurrentProfile.AxisShortcuts[shortcutToUpdate.ID] = shortcutToUpdate.Shortcut;
+					CurrentProfile.AxisShortcuts[index] = shortcutToUpdate.Shortcut;
 				}
 			}
 		}
