@@ -941,7 +941,18 @@ namespace BrilaDex.Plugins.Pendant.Core
                 //The vm has not Loaded yet (First check)
                 return;
             }
-            this.UpdateCurrentProfileData(activeProfile);
+            // HandleControllerState holds the lock while it waits for the UI thread: only the other threads take it here
+            if (HelperMethods.UIDispatcher?.CheckAccess() == true)
+            {
+                this.UpdateCurrentProfileData(activeProfile);
+            }
+            else
+            {
+                lock (this.shortcutLock)
+                {
+                    this.UpdateCurrentProfileData(activeProfile);
+                }
+            }
             this.pendantManager.UpdateCurrentDeviceController(controls.PendantSettings.System.LastKnownDevice.InterfacePath, activeProfile);
         }
 
