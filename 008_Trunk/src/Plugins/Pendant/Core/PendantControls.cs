@@ -132,7 +132,7 @@ namespace BrilaDex.Plugins.Pendant.Core
 
         public void OverrideHostControlValue(CompositeID id, double controlValue)
         {
-            hostControlValues.AddOrUpdate(PMID.JogCurrentAxisMultiplierID, controlValue, (key, value) => controlValue);
+            hostControlValues.AddOrUpdate(id, controlValue, (key, value) => controlValue);
         }
 
         public string GetHostStringValue(CompositeID source)
