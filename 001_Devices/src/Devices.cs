@@ -57,6 +57,8 @@ namespace ZennoRix.Devices
                 }
                 catch
                 {
+                    udpSockets[k].Close();
+                    udpSockets[k] = null;
                     continue;
                 }
                 udpSockets[k].EnableBroadcast = true;
@@ -101,6 +103,7 @@ namespace ZennoRix.Devices
                     }
                 }
                 catch (System.Exception ex) { }
+                finally { udpSock.Close(); }
               }
             }
 
