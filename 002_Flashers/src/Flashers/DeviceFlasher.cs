@@ -32,7 +32,8 @@ namespace DeviceFlashing2
 
         public void Program(byte[] o)
         {
-            new FlashWorker(Flash).BeginInvoke(o, new AsyncCallback(FlashCompleted), null);
+            FlashWorker worker = new FlashWorker(Flash);
+            worker.BeginInvoke(o, new AsyncCallback(FlashCompleted), worker);
         }
 
         private Boolean Flash(byte[] o)
@@ -80,7 +81,18 @@ namespace DeviceFlashing2
 
         private void FlashCompleted(IAsyncResult o)
         {
-            device.CloseSession();
+            try
+            {
+                ((FlashWorker)o.AsyncState).EndInvoke(o);
+            }
+            catch (Exception ex)
+            {
+                ReportCompleted(ErrorCode.Failed, ex.Message);
+            }
+            finally
+            {
+                device.CloseSession();
+            }
         }
 
         private ErrorCode StartSession()
