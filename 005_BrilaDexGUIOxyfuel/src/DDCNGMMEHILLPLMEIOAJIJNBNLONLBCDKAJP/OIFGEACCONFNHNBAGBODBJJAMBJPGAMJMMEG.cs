@@ -195,11 +195,11 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 						}
 						if (preset1.Attribute("Thickness") != null)
 						{
-							preset1.Attribute("Thickness").Value = preset.Metadata.Thickness.ToString();
+							preset1.Attribute("Thickness").Value = XmlConvert.ToString(preset.Metadata.Thickness);
 						}
 						else
 						{
-							preset1.Add(new XAttribute("Thickness", preset.Metadata.Thickness.ToString()));
+							preset1.Add(new XAttribute("Thickness", XmlConvert.ToString(preset.Metadata.Thickness)));
 						}
 						if (preset1.Attribute("DistanceUnits") != null)
 						{
@@ -355,7 +355,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 					new XAttribute("PresetType", preset.Metadata.PresetType.ToString()),
                     new XAttribute("DistanceUnits", preset.Metadata.DistanceUnits.ToString()),
 					new XAttribute("IsDefaultSetup", preset.Metadata.IsDefaultSetup.ToString()),
-					new XAttribute("Thickness", preset.Metadata.Thickness.ToString()),
+					new XAttribute("Thickness", XmlConvert.ToString(preset.Metadata.Thickness)),
 					new XAttribute("Material", preset.Metadata.Material),
 					new XAttribute("Created", preset.Metadata.Created.ToString()),
 					new XAttribute("Modified", preset.Metadata.Modified.ToString()),

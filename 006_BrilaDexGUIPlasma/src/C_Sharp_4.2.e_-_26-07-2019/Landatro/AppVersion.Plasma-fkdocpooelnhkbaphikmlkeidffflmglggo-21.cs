@@ -235,11 +235,11 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(18866)) != null)
                         {
-                            element.Attribute(Text(18866)).Value = preset.Metadata.Amperage.ToString();
+                            element.Attribute(Text(18866)).Value = XmlConvert.ToString(preset.Metadata.Amperage);
                         }
                         else
                         {
-                            element.Add(new XAttribute(Text(18866), preset.Metadata.Amperage.ToString()));
+                            element.Add(new XAttribute(Text(18866), XmlConvert.ToString(preset.Metadata.Amperage)));
                         }
                         if (element.Attribute(Text(18716)) != null)
                         {
@@ -267,11 +267,11 @@ namespace BrilaDex.GUI.Plasma.Library
                         }
                         if (element.Attribute(Text(18906)) != null)
                         {
-                            element.Attribute(Text(18906)).Value = preset.Metadata.Thickness.ToString();
+                            element.Attribute(Text(18906)).Value = XmlConvert.ToString(preset.Metadata.Thickness);
                         }
                         else
                         {
-                            element.Add(new XAttribute(Text(18906), preset.Metadata.Thickness.ToString()));
+                            element.Add(new XAttribute(Text(18906), XmlConvert.ToString(preset.Metadata.Thickness)));
                         }
                         if (element.Attribute(Text(18750)) != null)
                         {
@@ -529,12 +529,12 @@ namespace BrilaDex.GUI.Plasma.Library
             object[] attributes = new object[32];
             attributes[0] = new XAttribute(Text(18812), preset.Metadata.Name ?? string.Empty);
             attributes[1] = new XAttribute(Text(18704), preset.Metadata.PresetType.ToString());
-            attributes[2] = new XAttribute(Text(18866), preset.Metadata.Amperage.ToString());
+            attributes[2] = new XAttribute(Text(18866), XmlConvert.ToString(preset.Metadata.Amperage));
             attributes[3] = new XAttribute(Text(18716), preset.Metadata.ConsumablesType.ToString());
             attributes[4] = new XAttribute(Text(18780), preset.Metadata.CuttingTypeSet.ToString());
             attributes[5] = new XAttribute(Text(18750), preset.Metadata.DistanceUnits.ToString());
             attributes[6] = new XAttribute(Text(18928), preset.Metadata.IsDefaultSetup.ToString());
-            attributes[7] = new XAttribute(Text(18906), preset.Metadata.Thickness.ToString());
+            attributes[7] = new XAttribute(Text(18906), XmlConvert.ToString(preset.Metadata.Thickness));
             attributes[8] = new XAttribute(Text(18886), preset.Metadata.Material);
             object cuttingSystem = preset.Metadata.PlasmaCuttingSystem;
             if (cuttingSystem == null)
