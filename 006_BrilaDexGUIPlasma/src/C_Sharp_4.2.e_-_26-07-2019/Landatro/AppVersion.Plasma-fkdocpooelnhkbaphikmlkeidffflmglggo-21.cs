@@ -167,7 +167,7 @@ namespace BrilaDex.GUI.Plasma.Library
             try
             {
                 XDocument document = this.LoadDocument(path);
-                if (document == null)
+                if (document == null || document.Element(Text(18620)) == null || document.Element(Text(18620)).Element(Text(18650)) == null)
                 {
                     return null;
                 }
