@@ -324,8 +324,8 @@ namespace BrilaDex.GUI.Plasma.Models
                 return false;
             if(ReferenceEquals(this, other))
                 return true;
-            return string.Equals(_name,
-                                 other._name,
+            return string.Equals(Name,
+                                 other.Name,
                                  StringComparison.OrdinalIgnoreCase);
         }
 
@@ -352,7 +352,7 @@ namespace BrilaDex.GUI.Plasma.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
-            return _name == null ? 0 : (StringComparer.OrdinalIgnoreCase.GetHashCode(_name));
+            return Name == null ? 0 : (StringComparer.OrdinalIgnoreCase.GetHashCode(Name));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
