@@ -146,7 +146,7 @@ namespace BrilaDex.GUI.Oxyfuel.Models
     {
       get
       {
-        return string.IsNullOrEmpty(_name) ? _defaultName : _name;
+        return string.IsNullOrEmpty(_name) ? BuildDefaultName() : _name;
       }
 
       set
@@ -205,7 +205,7 @@ namespace BrilaDex.GUI.Oxyfuel.Models
 
     public override string ToString()
     {
-      return string.IsNullOrEmpty(_name) ? _defaultName : _name;
+      return string.IsNullOrEmpty(_name) ? BuildDefaultName() : _name;
     }
 
     #endregion
