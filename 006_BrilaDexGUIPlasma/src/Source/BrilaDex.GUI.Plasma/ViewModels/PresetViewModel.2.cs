@@ -25,26 +25,29 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         {
             if (!asNew)
             {
-                this.activePreset.CuttingFeed = this.cuttingParameters.CuttingFeed;
-                this.activePreset.ProbeStartHeight = this.cuttingParameters.ProbeStartHeight;
-                this.activePreset.ProbeFeed = this.cuttingParameters.ProbeFeed;
-                this.activePreset.PierceHeight = this.cuttingParameters.PierceHeight;
-                this.activePreset.PierceDelay = this.cuttingParameters.PierceDelay;
-                this.activePreset.CuttingHeight = this.cuttingParameters.CuttingHeight;
-                this.activePreset.DurationArcTransfer = this.cuttingParameters.DurationArcTransfer;
-                this.activePreset.RapidHeight = this.cuttingParameters.RapidHeight;
-                this.activePreset.ProbeRadius = this.cuttingParameters.ProbeRadius;
-                this.activePreset.NozzleHeight = this.cuttingParameters.NozzleHeight;
-                this.activePreset.VoltageDesired = this.heightControlParameters.VoltageDesired;
-                this.activePreset.VoltageExcess = this.heightControlParameters.VoltageExcess;
-                this.activePreset.VoltageDivider = this.heightControlParameters.VoltageDivider;
-                this.activePreset.RegulationDelay = this.heightControlParameters.RegulationDelay;
-                this.activePreset.SmartBurnHeight = this.heightControlParameters.SmartBurnHeight;
-                this.activePreset.RegulationSpeed = this.heightControlParameters.RegulationSpeed;
-                this.activePreset.RegulationSpeedMin = this.heightControlParameters.RegulationSpeedMin;
-                this.activePreset.TubeDiameter = this.heightControlParameters.TubeDiameter;
-                this.activePreset.ArcSlowdownRadius = this.heightControlParameters.ArcSlowdownRadius;
-                this.activePreset.ArcSlowdownPercent = this.heightControlParameters.ArcSlowdownPercent;
+                Func<CuttingParameterType, double, double> toMetric = (parameter, value) => this.IsDistanceParameter(parameter)
+                    ? this.settingsManager.ConvertDistance(this.settingsManager.Settings.General.DistanceUnits, DistanceUnits.Metric, value, false) : value;
+                this.activePreset.CuttingFeed = toMetric(CuttingParameterType.CuttingFeed, this.cuttingParameters.CuttingFeed);
+                this.activePreset.ProbeStartHeight = toMetric(CuttingParameterType.ProbeStartHeight, this.cuttingParameters.ProbeStartHeight);
+                this.activePreset.ProbeFeed = toMetric(CuttingParameterType.ProbeFeed, this.cuttingParameters.ProbeFeed);
+                this.activePreset.PierceHeight = toMetric(CuttingParameterType.PierceHeight, this.cuttingParameters.PierceHeight);
+                this.activePreset.PierceDelay = toMetric(CuttingParameterType.PierceDelay, this.cuttingParameters.PierceDelay);
+                this.activePreset.CuttingHeight = toMetric(CuttingParameterType.CuttingHeight, this.cuttingParameters.CuttingHeight);
+                this.activePreset.DurationArcTransfer = toMetric(CuttingParameterType.DurationArcTransfer, this.cuttingParameters.DurationArcTransfer);
+                this.activePreset.RapidHeight = toMetric(CuttingParameterType.RapidHeight, this.cuttingParameters.RapidHeight);
+                this.activePreset.ProbeRadius = toMetric(CuttingParameterType.ProbeRadius, this.cuttingParameters.ProbeRadius);
+                this.activePreset.NozzleHeight = toMetric(CuttingParameterType.NozzleHeight, this.cuttingParameters.NozzleHeight);
+                this.activePreset.VoltageDesired = toMetric(CuttingParameterType.VoltageDesired, this.heightControlParameters.VoltageDesired);
+                this.activePreset.VoltageExcess = toMetric(CuttingParameterType.VoltageExcess, this.heightControlParameters.VoltageExcess);
+                this.activePreset.VoltageDivider = toMetric(CuttingParameterType.VoltageDivider, this.heightControlParameters.VoltageDivider);
+                this.activePreset.RegulationDelay = toMetric(CuttingParameterType.RegulationDelay, this.heightControlParameters.RegulationDelay);
+                this.activePreset.SmartBurnHeight = toMetric(CuttingParameterType.SmartBurnHeight, this.heightControlParameters.SmartBurnHeight);
+                this.activePreset.RegulationSpeed = toMetric(CuttingParameterType.RegulationSpeed, this.heightControlParameters.RegulationSpeed);
+                this.activePreset.RegulationSpeedMin = toMetric(CuttingParameterType.RegulationSpeedMin, this.heightControlParameters.RegulationSpeedMin);
+                this.activePreset.TubeDiameter = toMetric(CuttingParameterType.TubeDiameter, this.heightControlParameters.TubeDiameter);
+                this.activePreset.ArcSlowdownRadius = toMetric(CuttingParameterType.ArcSlowdownRadius, this.heightControlParameters.ArcSlowdownRadius);
+                this.activePreset.ArcSlowdownPercent = toMetric(CuttingParameterType.ArcSlowdownPercent, this.heightControlParameters.ArcSlowdownPercent);
+                this.activePreset.Metadata.DistanceUnits = DistanceUnits.Metric;
                 this.presetRepository.SaveModel(this.activePreset, null, null, null);
                 return;
             }
