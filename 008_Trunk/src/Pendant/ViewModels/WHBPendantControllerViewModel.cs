@@ -346,7 +346,7 @@ namespace BrilaDex.Plugins.Pendant.ViewModels
                 {
                     if (_pendantAxisShortcutEntities[i].Shortcut.Button.Equals(newShortcuts[j].Button))
                     {
-                        _pendantAxisShortcutEntities[i].Shortcut.FunctionID = newShortcuts[j].FunctionID;
+                        _pendantAxisShortcutEntities[i].Shortcut = newShortcuts[j];
                         break;
                     }
                 }
