@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 using ZennoRix.Devices;
 
@@ -28,6 +29,16 @@ namespace BrilaDex.Tests.Devices
             Assert.True(legacy.BLMode);
             Assert.Equal(0x05000007u, legacy.Serial);
             Assert.Equal("1.2.0", legacy.VerStr);
+        }
+
+        [Fact]
+        public void EqualDescriptorsHashAlike()
+        {
+            // the same board seen with another firmware version and a serial text that differs in its top byte
+            var a = new DevDescr("PLCM,PLCME5,LAN,3.0.1,0A123456");
+            var b = new DevDescr("PLCM,PLCME5,LAN,3.0.2,00123456");
+            Assert.True(a.Equals(b));
+            Assert.Contains(b, new HashSet<DevDescr> { a });
         }
 
         [Fact]

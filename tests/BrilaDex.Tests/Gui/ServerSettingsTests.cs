@@ -99,6 +99,37 @@ namespace BrilaDex.Tests.Gui
         }
 
         [Fact]
+        public void TheDefaultDeviceIsLoadedEvenWithoutHardwarePinSettings()
+        {
+            var settings = SimpleIoc.Default.GetInstance<XmlConfig>().GetServerConfig(
+                "<configuration><xms.configuration><defaultDevice>D1</defaultDevice><devices><device><configuration><name>D1</name>" +
+                "<configuration>{}</configuration></configuration><deviceconfig><ip>127.0.0.1</ip></deviceconfig></device></devices>" +
+                "</xms.configuration></configuration>");
+            Assert.Equal("127.0.0.1", settings.Device.CurDeviceIP);
+        }
+
+        [Fact]
+        public void GCodeInitStringParamsCompareByTheirCode()
+        {
+            // the G-code tab's radio buttons are named by their one-word codes (G17, G18, ...)
+            Assert.False(new InitStringParam("G17", false, ParamGroup.WorkPlane).Equals(new InitStringParam("G18", false, ParamGroup.WorkPlane)));
+            var a = new InitStringParam("a,G64,0.5", true, ParamGroup.PathMode);
+            var b = new InitStringParam("b,G64,0.5", true, ParamGroup.PathMode);
+            Assert.True(a.Equals(b));
+            Assert.Equal(a.GetHashCode(), b.GetHashCode());
+        }
+
+        [Fact]
+        public void ClonedClientSettingsKeepTheirOwnJogSteps()
+        {
+            // the settings dialog edits a deep clone and refills its jog steps
+            var settings = new SystemSettings();
+            settings.JogSteps.Add(new JogStep(0, 1.0));
+            settings.DeepClone().JogSteps.Clear();
+            Assert.Single(settings.JogSteps);
+        }
+
+        [Fact]
         public void ABrokenSettingsFileIsNotImported()
         {
             var file = Path.GetTempFileName();

@@ -39,5 +39,19 @@ namespace BrilaDex.Tests.MainCore
             FileOperations.Instance.ClearCurrentFileInfo();
             Assert.False(FileOperations.Instance.FileLoaded);
         }
+
+        [Fact]
+        public void ARapidMoveToXYZStartsAContour()
+        {
+            if (!SimpleIoc.Default.IsRegistered<PmControls>())
+                SimpleIoc.Default.Register<PmControls>();
+            string path = Path.Combine(Path.GetTempPath(), "ContourStart.nc");
+            File.WriteAllText(path, "G1 X10 F100\nG0 X1Y2Z3\nM30\n");
+
+            FileOperations.Instance.SetNewFileInfo(path, false);
+
+            Assert.Equal(new[] { 1 }, SimpleIoc.Default.GetInstance<PmControls>().CurrentFile.ContourStartLines);
+            FileOperations.Instance.ClearCurrentFileInfo();
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
 using BrilaDex.GUI;
 using BrilaDex.GUI.Core;
 using BrilaDex.GUI.Models;
@@ -62,6 +64,34 @@ namespace BrilaDex.Tests.MainWindow
             finally
             {
                 controls.ApplyAccess(new PMAccess((int)PMAccess.AccessMode.None));
+            }
+        }
+
+        [Fact]
+        public void TheSavedDefaultModuleIsSelectedAtStart()
+        {
+            // App.Main -> ModuleFactory: the module selection with the client settings' default module (UniqueID#Version)
+            if (!SimpleIoc.Default.IsRegistered<PmControls>())
+                SimpleIoc.Default.Register<PmControls>();
+            if (!SimpleIoc.Default.IsRegistered<ThemeManager>())
+                SimpleIoc.Default.Register<ThemeManager>(() => (ThemeManager)FormatterServices.GetUninitializedObject(typeof(ThemeManager)), null);
+            var controls = SimpleIoc.Default.GetInstance<PmControls>();
+            var saved = controls.ClientSettings;
+            try
+            {
+                // ClientConfig's visual settings hold WPF colours, which Mono can't load: only its system settings here
+                controls.ClientSettings = (ClientConfig)FormatterServices.GetUninitializedObject(typeof(ClientConfig));
+                controls.ClientSettings.System = new SystemSettings { DefaultModuleName = "mill#1" };
+                var mill = new ModuleContext { UniqueID = "mill", Version = "1" };
+
+                var vm = new ModuleSelectionViewModel(new List<ModuleContext> { new ModuleContext { UniqueID = "oxy" }, mill });
+
+                Assert.Same(mill, vm.SelectedModule);
+                Assert.Equal("mill#1", controls.ClientSettings.System.DefaultModuleName);
+            }
+            finally
+            {
+                controls.ClientSettings = saved;
             }
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using BrilaDex.GUI.Constants;
 using BrilaDex.GUI.Oxyfuel.Library;
 using BrilaDex.GUI.Oxyfuel.Models;
@@ -73,6 +75,41 @@ namespace BrilaDex.Tests.Oxyfuel
         }
 
         [Fact]
+        public void AnUpdatedPresetReadsBackUnderADecimalCommaCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var preset = Preset(PresetType.Oxyfuel, "S235 10", 420);
+                _library.SavePreset(preset);
+
+                preset.CuttingHeight = 3.5;
+                preset.Metadata.Thickness = 12.5;
+                _library.SavePreset(preset);
+
+                var read = ReadBack().Single();
+                Assert.Equal(3.5, read.CuttingHeight);
+                Assert.Equal(1.5, read.CutOffDelay);
+                Assert.Equal(12.5, read.Metadata.Thickness);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ALibraryOfTheOldLayoutKeepsItsPresets()
+        {
+            File.WriteAllText(_library.LibraryFilePath, "<PresetLibrary><Presets><Preset Name=\"Old\" PresetType=\"Oxyfuel\" CuttingFeed=\"900\" /></Presets></PresetLibrary>");
+
+            _library.InitializeLibrary();
+
+            Assert.Equal(900, ReadBack().Single(p => p.Metadata.Name == "Old").CuttingFeed);
+        }
+
+        [Fact]
         public void RenameKeepsTheValuesAndRefusesAnEmptyName()
         {
             var preset = Preset(PresetType.Oxyfuel, "S235 10", 420);
@@ -125,6 +162,11 @@ namespace BrilaDex.Tests.Oxyfuel
 
             // the import leaves the library as it was
             Assert.Null(_library.ImportLibrary(broken));
+            Assert.Equal("S235 10", ReadBack().Single().Metadata.Name);
+            // so does an import of a well-formed file that is no preset library
+            string other = Path.Combine(_dir, "other.xml");
+            File.WriteAllText(other, "<Settings><Axis Name=\"X\" /></Settings>");
+            Assert.Null(_library.ImportLibrary(other));
             Assert.Equal("S235 10", ReadBack().Single().Metadata.Name);
 
             // a broken library file reads as failed, without presets

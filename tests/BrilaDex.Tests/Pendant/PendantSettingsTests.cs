@@ -1,12 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using BrilaDex.GUI.Shared.Core;
 using BrilaDex.GUI.Shared.Enumerations;
 using BrilaDex.GUI.Shared.Models;
 using BrilaDex.Plugins.Pendant;
 using BrilaDex.Plugins.Pendant.Models;
 using BrilaDex.Plugins.Pendant.Persistence;
+using BrilaDex.Plugins.Pendant.ViewModels;
 using Xunit;
 
 namespace BrilaDex.Tests.Pendant
@@ -19,6 +21,21 @@ namespace BrilaDex.Tests.Pendant
         {
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void ObneVikSettingsShownAgainUnchangedHaveNothingToApply()
+        {
+            var found = new ZennoRix.Devices.IPDevDescr("PLCM,PLCME5,LAN,3.0.1,0A123456", IPAddress.Parse("192.168.10.11"),
+                IPAddress.Parse("255.255.255.0"), IPAddress.Loopback, IPAddress.Parse("255.0.0.0"), false);
+            var device = new BrilaDex.Plugins.Pendant.ObneVikModule.Devices.IPDevDescr(found);
+            var settings = new ObneVikSettingsViewModel();
+
+            // the settings dialog opened twice on the same pendant
+            settings.UpdateSettings(device);
+            settings.UpdateSettings(device);
+
+            Assert.Null(settings.GetSettingsToApply());
         }
 
         [Fact]

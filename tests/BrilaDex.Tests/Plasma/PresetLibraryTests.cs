@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using BrilaDex.GUI.Plasma.Library;
 using BrilaDex.GUI.Plasma.Models;
 using BrilaDex.GUI.Shared.Enumerations;
@@ -58,6 +60,31 @@ namespace BrilaDex.Tests.Plasma
         }
 
         [Fact]
+        public void AnUpdatedPresetReadsBackUnderADecimalCommaCulture()
+        {
+            var library = NewLibrary();
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var preset = NewPreset("Steel", 2500);
+                library.SavePreset(preset);
+
+                preset.VoltageDesired = 121.5;
+                preset.Metadata.Thickness = 1.5;
+                library.SavePreset(preset);
+
+                var read = Load(library).Single(p => p.Metadata.Name == "Steel");
+                Assert.Equal(121.5, read.VoltageDesired);
+                Assert.Equal(1.5, read.Metadata.Thickness);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void CopyRenameAndDeleteChangeOnlyTheirPreset()
         {
             var library = NewLibrary();
@@ -103,6 +130,12 @@ namespace BrilaDex.Tests.Plasma
             Assert.Empty(library.LoadPresets(out success));
             Assert.False(success);
             Assert.Null(NewLibrary("other.xml").ImportPresets(broken));
+            // a well-formed file that is no preset library is not imported over the library either
+            var settings = Path.Combine(_folder, "settings.xml");
+            File.WriteAllText(settings, "<Settings><Axis Name=\"X\" /></Settings>");
+            var kept = NewLibrary("kept.xml");
+            Assert.Null(kept.ImportPresets(settings));
+            Assert.Equal(new[] { PresetFactory.DefaultPresetName }, Load(kept).Select(p => p.Metadata.Name));
             Assert.False(library.SavePreset(NewPreset("Steel", 2500)));
             Assert.Equal("<PlasmaPresetLibrary><Presets>", File.ReadAllText(broken));
         }

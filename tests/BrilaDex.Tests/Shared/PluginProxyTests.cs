@@ -32,6 +32,17 @@ namespace BrilaDex.Tests.Shared
         }
 
         [Fact]
+        public void InfoOnAMissingPluginFileLeavesItsPathFree()
+        {
+            string file = Path.Combine(_dir, "Later", "Later.dll");
+
+            new PluginProxy().GetSpecificPluginInfo(file);
+
+            Assert.False(Directory.Exists(file));
+            File.WriteAllText(file, "copied later");
+        }
+
+        [Fact]
         public void PluginAssemblyIsFoundAndABrokenDllIsSkipped()
         {
             const string source = @"
