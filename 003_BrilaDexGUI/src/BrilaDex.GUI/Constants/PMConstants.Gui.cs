@@ -1055,7 +1055,7 @@ namespace BrilaDex.GUI.Constants
         /// The maximum gcode lines count for reduce vis quality.
         /// </value>
         public static int MaxGcodeLinesCountForReduceVisQuality {
-            get { return CPBOLLLMLBILFGFAKJKNIDDGCFHPDGGCKNCH; }
+            get { return _maxGcodeLinesCountForReduceVisQuality; }
         }
 
         /// <summary>
@@ -1075,7 +1075,7 @@ namespace BrilaDex.GUI.Constants
         /// The minimum device tag byte counts.
         /// </value>
         public static int MinDeviceTagBytesCount {
-            get { return NIAFNMCPIEILFLDLEFKCDCLMCGHPJCKFLCMM; }
+            get { return _minDeviceTagBytesCount; }
         }
 
         /// <summary>
@@ -1085,7 +1085,7 @@ namespace BrilaDex.GUI.Constants
         /// The maximum device tag byte counts.
         /// </value>
         public static int MaxDeviceTagBytesCount {
-            get { return NJCNAIIILJINAGHCFBMCBBCMFPFIHPGCHHPD; }
+            get { return _maxDeviceTagBytesCount; }
         }
 
         #endregion Domain constants

@@ -9,13 +9,13 @@ namespace BrilaDex.GUI.Constants
     public static partial class PMConstants
     {
         // Set by the static constructor (DACServiceConfiguration.cs): 500000, 0, 39, 25.4.
-        private static readonly int CPBOLLLMLBILFGFAKJKNIDDGCFHPDGGCKNCH;
+        private static readonly int _maxGcodeLinesCountForReduceVisQuality;
 
-        private static readonly int NIAFNMCPIEILFLDLEFKCDCLMCGHPJCKFLCMM;
+        private static readonly int _minDeviceTagBytesCount;
 
-        private static readonly int NJCNAIIILJINAGHCFBMCBBCMFPFIHPGCHHPD;
+        private static readonly int _maxDeviceTagBytesCount;
 
-        private static readonly double PAAEFHPFGLNCLKHFKBHLLPFHBICECJLEFMIA;
+        private static readonly double _inchToMmMultiplier;
 
         public static int PluginWatchdogCheckInterval
         {

@@ -123,16 +123,16 @@ namespace BrilaDex.GUI.Constants
 
         public static double InchToMmMultiplier
         {
-            get { return PAAEFHPFGLNCLKHFKBHLLPFHBICECJLEFMIA; }
+            get { return _inchToMmMultiplier; }
         }
         #endregion
 
         static PMConstants()
         {
-            CPBOLLLMLBILFGFAKJKNIDDGCFHPDGGCKNCH = 500000;
-            NIAFNMCPIEILFLDLEFKCDCLMCGHPJCKFLCMM = 0;
-            NJCNAIIILJINAGHCFBMCBBCMFPFIHPGCHHPD = 39;
-            PAAEFHPFGLNCLKHFKBHLLPFHBICECJLEFMIA = 25.4;
+            _maxGcodeLinesCountForReduceVisQuality = 500000;
+            _minDeviceTagBytesCount = 0;
+            _maxDeviceTagBytesCount = 39;
+            _inchToMmMultiplier = 25.4;
         }
     }
         

@@ -14,34 +14,34 @@ namespace BrilaDex.GUI.Core
     {
         static KeyboardManager()
         {
-            APLBHMKHFBEOFDPGGBFJEPDDNBBCAHKPEDOA = new ReaderWriterLockSlim();
+            s_RWKeyConfigLock = new ReaderWriterLockSlim();
         }
 
         private void AddPressedKey(AnyKeyGesture c)
         {
-            lock (JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB)
+            lock (m_lock)
             {
-                if (!CKFGHLMAPMGLEHFADLCOIGGALKGCCPKAINAG.Contains(c))
-                    CKFGHLMAPMGLEHFADLCOIGGALKGCCPKAINAG.Add(c);
+                if (!m_registeredAnyKeyGestures.Contains(c))
+                    m_registeredAnyKeyGestures.Add(c);
             }
         }
 
         private void RemovePressedKey(AnyKeyGesture c)
         {
-            lock (JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB)
+            lock (m_lock)
             {
-                if (CKFGHLMAPMGLEHFADLCOIGGALKGCCPKAINAG.Contains(c))
-                    CKFGHLMAPMGLEHFADLCOIGGALKGCCPKAINAG.Remove(c);
+                if (m_registeredAnyKeyGestures.Contains(c))
+                    m_registeredAnyKeyGestures.Remove(c);
             }
         }
 
         public void RegisterAllCommands(Dictionary<CompositeID, ICommand> commands)
         {
-            lock (JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB)
+            lock (m_lock)
             {
                 foreach (var com in commands)
                 {
-                    PMEIHHAFFDCJAEFHMDNPHDNPINCNAHBOCBPM.Add(com.Key, com.Value);
+                    m_registeredCommands.Add(com.Key, com.Value);
                 }
             }
         }

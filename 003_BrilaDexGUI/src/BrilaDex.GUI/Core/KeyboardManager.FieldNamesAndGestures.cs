@@ -17,23 +17,11 @@ namespace BrilaDex.GUI.Core
     /// </summary>
     public partial class KeyboardManager
     {
-        private static ReaderWriterLockSlim APLBHMKHFBEOFDPGGBFJEPDDNBBCAHKPEDOA { get => s_RWKeyConfigLock; set => s_RWKeyConfigLock = value; }
-        private object JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB => m_lock;
-        private List<Key> MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB => preparedKeys;
-        private Dictionary<Key, CompositeID> LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC => keyShortcuts;
-        private List<Key> DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB => previewedControlActions;
-        private bool KMHPKLBEJFLOMAINIPAELELOGMKBKADLFJLO { get => isDirty; set => isDirty = value; }
-        private Dictionary<Key, CMDModifiers> DGAELNJPFOPHPKFPFIMMJJDBFDGABNLHIFCC => specialKeysDictionary;
-        private List<AnyKeyGesture> CKFGHLMAPMGLEHFADLCOIGGALKGCCPKAINAG => m_registeredAnyKeyGestures;
-        private Dictionary<CompositeID, KeyboardShortcutInfo> PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE
+        private Dictionary<CompositeID, KeyboardShortcutInfo> RegisteredShortcuts
         {
             get => m_registeredShortcuts ?? (m_registeredShortcuts = PMConstants.DefaultKeyboardShortcuts);
             set => m_registeredShortcuts = value;
         }
-        private Dictionary<CompositeID, ICommand> PMEIHHAFFDCJAEFHMDNPHDNPINCNAHBOCBPM => m_registeredCommands;
-        private Dictionary<CompositeID, KeyboardShortcutInfo> ICCLNJEJEIIFPKJBENMNKFEKGKKIJJNLCBIH => defaultKeyShortcuts;
-        private PmControls LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK => m_pmControls;
-        private ClientVisualState OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK => m_clientVisualState;
 
         /// <summary>
         /// Fills the default gestures (shown and edited in the settings) from the default shortcuts,
@@ -52,11 +40,11 @@ namespace BrilaDex.GUI.Core
 
         private void ResetKeyBindings(Key key)
         {
-            if (DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Contains(key))
+            if (previewedControlActions.Contains(key))
             {
                 EvaluateAction(key, false, false);
             }
-            MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Remove(key);
+            preparedKeys.Remove(key);
         }
 
         private void EnableShortcut(AnyKeyGesture gesture)

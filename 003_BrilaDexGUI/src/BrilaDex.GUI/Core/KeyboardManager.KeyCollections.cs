@@ -19,31 +19,31 @@ namespace BrilaDex.GUI.Core
             KeyboardShortcutInfo shortcutInfo;
             if (!PMConstants.DefaultKeyboardShortcuts.TryGetValue(compID, out shortcutInfo))
             {
-                ICCLNJEJEIIFPKJBENMNKFEKGKKIJJNLCBIH.Add(compID, new KeyboardShortcutInfo(
+                defaultKeyShortcuts.Add(compID, new KeyboardShortcutInfo(
                                       new AnyKeyGesture(Key.None, ModifierKeys.None,
                                                         ShortcutActionType.Released), ModuleType.All));
-                return ICCLNJEJEIIFPKJBENMNKFEKGKKIJJNLCBIH[compID];
+                return defaultKeyShortcuts[compID];
             }
             return shortcutInfo;
         }
 
         private void OnClientOnClientSettingsLoaded(object o, EventArgs eventArgs)
         {
-            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Input.Shortcuts.Count < PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE.Count)
+            if (m_pmControls.ClientSettings.Input.Shortcuts.Count < RegisteredShortcuts.Count)
             {
-                foreach (var currentShortcut in LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Input.Shortcuts)
+                foreach (var currentShortcut in m_pmControls.ClientSettings.Input.Shortcuts)
                 {
-                    if (PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE.ContainsKey(currentShortcut.Key))
-                        PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE[currentShortcut.Key] = currentShortcut.Value;
+                    if (RegisteredShortcuts.ContainsKey(currentShortcut.Key))
+                        RegisteredShortcuts[currentShortcut.Key] = currentShortcut.Value;
                 }
-                LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Input.Shortcuts = PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE;
+                m_pmControls.ClientSettings.Input.Shortcuts = RegisteredShortcuts;
             }
             else
             {
-                PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Input.Shortcuts;
+                RegisteredShortcuts = m_pmControls.ClientSettings.Input.Shortcuts;
             }
 
-            if (PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE != null && PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE.Count > 0)
+            if (RegisteredShortcuts != null && RegisteredShortcuts.Count > 0)
             {
                 InitializeKeysCollections();
             }
@@ -51,7 +51,7 @@ namespace BrilaDex.GUI.Core
 
         public void InitializeKeysCollections()
         {
-            lock (JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB)
+            lock (m_lock)
             {
                 ClearKeyCollections();
                 FillKeyCollections();
@@ -60,12 +60,12 @@ namespace BrilaDex.GUI.Core
 
         public void FillKeyCollections()
         {
-            foreach (var pair in PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE)
+            foreach (var pair in RegisteredShortcuts)
             {
                 var shortcutTypes = pair.Value.ModuleRequired;
                 if (shortcutTypes != ModuleType.None)
                 {
-                    if (!pair.Value.ModuleRequired.HasFlag(OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.LoadedModule)) continue;
+                    if (!pair.Value.ModuleRequired.HasFlag(m_clientVisualState.LoadedModule)) continue;
                 }
 
                 FillKeyMapCollections(pair.Key, pair.Value.Gesture);
@@ -75,20 +75,20 @@ namespace BrilaDex.GUI.Core
         public void ClearKeyCollections()
         {
             InitializeDictionaryKeys();
-            LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.Clear();
-            CKFGHLMAPMGLEHFADLCOIGGALKGCCPKAINAG.Clear();
+            keyShortcuts.Clear();
+            m_registeredAnyKeyGestures.Clear();
         }
 
         private void InitializeDictionaryKeys()
         {
-            lock (JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB)
+            lock (m_lock)
             {
-                foreach (var modifier in DGAELNJPFOPHPKFPFIMMJJDBFDGABNLHIFCC.Keys)
+                foreach (var modifier in specialKeysDictionary.Keys)
                 {
                     ResetKeyBindings(modifier);
                 }
 
-                foreach (var key in LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.Keys)
+                foreach (var key in keyShortcuts.Keys)
                 {
                     ResetKeyBindings(key);
                 }
@@ -97,7 +97,7 @@ namespace BrilaDex.GUI.Core
 
         private void FillKeyMapCollections(CompositeID iD, AnyKeyGesture keyGesture)
         {
-            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed.Count <= 0) return;
+            if (m_pmControls.ControlsUsed.Count <= 0) return;
 
             if (keyGesture == null) return;
 
@@ -116,26 +116,26 @@ namespace BrilaDex.GUI.Core
 
         private void AddToInputThresholdCollection(CompositeID iD, AnyKeyGesture keyGesture)
         {
-            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.IsEnabled(iD))
+            if (m_pmControls.IsEnabled(iD))
             {
-                if (!LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.ContainsKey(keyGesture.Key))
+                if (!keyShortcuts.ContainsKey(keyGesture.Key))
                 {
-                    LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.Add(keyGesture.Key, iD);
+                    keyShortcuts.Add(keyGesture.Key, iD);
                 }
             }
-            else if (LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.Keys.Contains(keyGesture.Key))
+            else if (keyShortcuts.Keys.Contains(keyGesture.Key))
             {
-                if (DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Contains(keyGesture.Key))
+                if (previewedControlActions.Contains(keyGesture.Key))
                 {
                     ResetKeyBindings(keyGesture.Key);
                 }
-                LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.Remove(keyGesture.Key);
+                keyShortcuts.Remove(keyGesture.Key);
             }
         }
 
         private void AddToPressReleaseModCollection(CompositeID iD, AnyKeyGesture keyGesture)
         {
-            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.IsEnabled(iD))
+            if (m_pmControls.IsEnabled(iD))
             {
                 EnableShortcut(keyGesture);
             }
@@ -147,17 +147,17 @@ namespace BrilaDex.GUI.Core
 
         private void OnClientOnControlUpdated(object c, EventArgs<HashSet<CompositeID>> d)
         {
-            lock (JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB)
+            lock (m_lock)
             {
                 foreach (var controlKey in d.Data)
                 {
                     if (controlKey.ControlType.Equals(PMControlType.Command))
                     {
                         KeyboardShortcutInfo shortcutInfo = null;
-                        if (PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE.TryGetValue(controlKey, out shortcutInfo))
+                        if (RegisteredShortcuts.TryGetValue(controlKey, out shortcutInfo))
                         {
                             if (shortcutInfo.ModuleRequired.Equals(ModuleType.All) ||
-                                shortcutInfo.ModuleRequired.HasFlag(OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.LoadedModule))
+                                shortcutInfo.ModuleRequired.HasFlag(m_clientVisualState.LoadedModule))
                             {
                                 FillKeyMapCollections(controlKey, shortcutInfo.Gesture);
                             }

@@ -18,7 +18,7 @@ namespace BrilaDex.GUI.Core
     {
         private void EvaluateAction(Key k, bool modifier, bool pressed)
         {
-            lock (JNEDGKBHGNNFEPCDGJKODCPNBLFBGDPOOBAB)
+            lock (m_lock)
             {
                 ControlAction action = new ControlAction();
                 bool changed = false;
@@ -26,62 +26,62 @@ namespace BrilaDex.GUI.Core
                 {
                     if (modifier)
                     {
-                        if (!MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Contains(k))
+                        if (!preparedKeys.Contains(k))
                         {
-                            MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Add(k);
+                            preparedKeys.Add(k);
                             changed = true;
                         }
                     }
-                    else if (LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.ContainsKey(k) && !DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Contains(k))
+                    else if (keyShortcuts.ContainsKey(k) && !previewedControlActions.Contains(k))
                     {
-                        DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Add(k);
-                        KMHPKLBEJFLOMAINIPAELELOGMKBKADLFJLO = true;
+                        previewedControlActions.Add(k);
+                        isDirty = true;
                         changed = true;
                     }
                 }
                 else if (modifier)
                 {
-                    if (MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Contains(k))
+                    if (preparedKeys.Contains(k))
                     {
-                        MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Remove(k);
+                        preparedKeys.Remove(k);
                         changed = true;
                     }
                 }
                 else
                 {
-                    if (!DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Contains(k))
+                    if (!previewedControlActions.Contains(k))
                     {
                         return;
                     }
-                    action.ActionID = LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC[k];
+                    action.ActionID = keyShortcuts[k];
                     action.Value = 0d;
                     int i = 0;
-                    while (i < MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Count)
+                    while (i < preparedKeys.Count)
                     {
-                        action.ModifierKeys = action.ModifierKeys | DGAELNJPFOPHPKFPFIMMJJDBFDGABNLHIFCC[MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB[i]];
+                        action.ModifierKeys = action.ModifierKeys | specialKeysDictionary[preparedKeys[i]];
                         i++;
                     }
                     OnControlActionDone(action);
-                    DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Remove(k);
-                    if (DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Count == 0)
+                    previewedControlActions.Remove(k);
+                    if (previewedControlActions.Count == 0)
                     {
-                        KMHPKLBEJFLOMAINIPAELELOGMKBKADLFJLO = false;
+                        isDirty = false;
                     }
                     return;
                 }
-                if (!changed || !KMHPKLBEJFLOMAINIPAELELOGMKBKADLFJLO)
+                if (!changed || !isDirty)
                 {
                     return;
                 }
                 int j = 0;
-                while (j < DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Count)
+                while (j < previewedControlActions.Count)
                 {
-                    action.ActionID = LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC[DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB[j]];
+                    action.ActionID = keyShortcuts[previewedControlActions[j]];
                     action.Value = 1d;
                     int l = 0;
-                    while (l < MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Count)
+                    while (l < preparedKeys.Count)
                     {
-                        action.ModifierKeys = action.ModifierKeys | DGAELNJPFOPHPKFPFIMMJJDBFDGABNLHIFCC[MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB[l]];
+                        action.ModifierKeys = action.ModifierKeys | specialKeysDictionary[preparedKeys[l]];
                         l++;
                     }
                     OnControlActionDone(action);
@@ -93,12 +93,12 @@ namespace BrilaDex.GUI.Core
         private bool EvaluateKeyUp(Key c)
         {
             bool result = false;
-            if (DEDCBEAIMOPOAABEAEPLMPHNJHNOIBOLPJFB.Contains(c))
+            if (previewedControlActions.Contains(c))
             {
                 EvaluateAction(c, false, false);
                 result = true;
             }
-            else if (MIPNIEGMDDHEMIHAFPBBFBLCANDMMLKNLPBB.Contains(c))
+            else if (preparedKeys.Contains(c))
             {
                 EvaluateAction(c, true, false);
                 result = true;
@@ -149,7 +149,7 @@ namespace BrilaDex.GUI.Core
             }
             if (key.Equals(Key.Escape))
             {
-                if (OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.IsEditingGesture)
+                if (m_clientVisualState.IsEditingGesture)
                 {
                     e.Handled = false;
                     return;
@@ -159,12 +159,12 @@ namespace BrilaDex.GUI.Core
                 e.Handled = handled;
                 return;
             }
-            if (!OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.HotKeysAvailable)
+            if (!m_clientVisualState.HotKeysAvailable)
             {
                 return;
             }
             bool processed = false;
-            if (LNCAPJIIIBKMOIMOCNBOKNCILHGHOEPKCAPC.ContainsKey(key))
+            if (keyShortcuts.ContainsKey(key))
             {
                 MainWindow w = sender as MainWindow;
                 if (w != null)
@@ -175,7 +175,7 @@ namespace BrilaDex.GUI.Core
                 processed = true;
                 e.Handled = true;
             }
-            if (!processed && DGAELNJPFOPHPKFPFIMMJJDBFDGABNLHIFCC.ContainsKey(key))
+            if (!processed && specialKeysDictionary.ContainsKey(key))
             {
                 MainWindow w = sender as MainWindow;
                 if (w != null)
@@ -190,13 +190,13 @@ namespace BrilaDex.GUI.Core
             {
                 return;
             }
-            foreach (AnyKeyGesture g in CKFGHLMAPMGLEHFADLCOIGGALKGCCPKAINAG)
+            foreach (AnyKeyGesture g in m_registeredAnyKeyGestures)
             {
                 if (g.Key.Equals(key) && g.Modifiers.Equals(e.KeyboardDevice.Modifiers))
                 {
                     if (g.Type == ShortcutActionType.Execute && !e.IsRepeat)
                     {
-                        foreach (KeyValuePair<CompositeID, KeyboardShortcutInfo> pair in PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE)
+                        foreach (KeyValuePair<CompositeID, KeyboardShortcutInfo> pair in RegisteredShortcuts)
                         {
                             if (pair.Value.Gesture.Equals(g))
                             {
@@ -206,7 +206,7 @@ namespace BrilaDex.GUI.Core
                                     w.mainBackground.Focus();
                                 }
                                 ICommand command;
-                                if (PMEIHHAFFDCJAEFHMDNPHDNPINCNAHBOCBPM.TryGetValue(pair.Key, out command))
+                                if (m_registeredCommands.TryGetValue(pair.Key, out command))
                                 {
                                     command.Execute(null);
                                 }
@@ -216,11 +216,11 @@ namespace BrilaDex.GUI.Core
                     }
                     else if (g.Type == ShortcutActionType.Hold)
                     {
-                        foreach (KeyValuePair<CompositeID, KeyboardShortcutInfo> pair2 in PKIDBBFMONOHFADAFIAGLEEDCJDALHHFLGBE)
+                        foreach (KeyValuePair<CompositeID, KeyboardShortcutInfo> pair2 in RegisteredShortcuts)
                         {
                             if (pair2.Value.Gesture.Equals(g))
                             {
-                                PMEIHHAFFDCJAEFHMDNPHDNPINCNAHBOCBPM[pair2.Key].Execute(null);
+                                m_registeredCommands[pair2.Key].Execute(null);
                                 break;
                             }
                         }
@@ -233,7 +233,7 @@ namespace BrilaDex.GUI.Core
 
         private void HandlePreviewKeyUp(object sender, KeyEventArgs e)
         {
-            if (!OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.HotKeysAvailable)
+            if (!m_clientVisualState.HotKeysAvailable)
             {
                 return;
             }

@@ -7,7 +7,7 @@ namespace BrilaDex.GUI.Core
         /// </summary>
         internal void SetClientReadonly(bool isReadonly, string password)
         {
-            BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendAction(CreateSetReadOnlyAction(isReadonly, password));
+            _commandDispatcher.SendAction(CreateSetReadOnlyAction(isReadonly, password));
         }
     }
 }

@@ -16,48 +16,48 @@ namespace BrilaDex.GUI.Core
     {
         public void SetGCodeExecuting(bool isExecutingNow)
         {
-            MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN?.SetGCodeExecuting(isExecutingNow);
+            _visualControl?.SetGCodeExecuting(isExecutingNow);
         }
 
         //Releases the connections to the controller and the servers
         private void Disconnect()
         {
             Log(string.Empty, PMExceptionHandler.Level.Info, "");
-            LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available = false;
-            OnServerConnected(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available);
-            if (BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC != null)
+            _pmControlsService.Available = false;
+            OnServerConnected(_pmControlsService.Available);
+            if (_commandDispatcher != null)
             {
-                BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.DataReady -= PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.SendData;
-                BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC = null;
+                _commandDispatcher.DataReady -= _commandConnection.SendData;
+                _commandDispatcher = null;
             }
-            if (OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL != null)
+            if (_inputParser != null)
             {
-                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.NotificationSent -= HandleNotifications;
-                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.ParsedDataReady -= HandleParsedData;
-                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL = null;
+                _inputParser.NotificationSent -= HandleNotifications;
+                _inputParser.ParsedDataReady -= HandleParsedData;
+                _inputParser = null;
             }
-            if (PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN != null)
+            if (_commandConnection != null)
             {
-                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.ConnectionEstablished -= OnServerIsAlive;
-                DisposeObject(PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN);
-                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN = null;
+                _commandConnection.ConnectionEstablished -= OnServerIsAlive;
+                DisposeObject(_commandConnection);
+                _commandConnection = null;
             }
-            if (CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON != null)
+            if (_gCodeReceiveClient != null)
             {
-                CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON.NotificationSent -= HandleNotifications;
-                CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON.CanBeClosed = true;
-                CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON = null;
+                _gCodeReceiveClient.NotificationSent -= HandleNotifications;
+                _gCodeReceiveClient.CanBeClosed = true;
+                _gCodeReceiveClient = null;
             }
-            if (AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF != null)
+            if (_gCodeSendClient != null)
             {
-                AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF.NotificationSent -= HandleNotifications;
-                AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF.CanBeClosed = true;
-                AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF = null;
+                _gCodeSendClient.NotificationSent -= HandleNotifications;
+                _gCodeSendClient.CanBeClosed = true;
+                _gCodeSendClient = null;
             }
-            if (IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE != null)
+            if (_model3DReceiveClient != null)
             {
-                IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE.NotificationSent -= HandleNotifications;
-                IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE = null;
+                _model3DReceiveClient.NotificationSent -= HandleNotifications;
+                _model3DReceiveClient = null;
             }
         }
  
@@ -67,12 +67,12 @@ namespace BrilaDex.GUI.Core
         public void MainWindowClosed(object sender, EventArgs e)
         {
             Closing = true;
-            if (DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ != null) CloseProgressView();
-            if (HJCCMAJFBEBMLGEEMFHJCAHMNPJOLHLMAJJM != null) HJCCMAJFBEBMLGEEMFHJCAHMNPJOLHLMAJJM.CloseAllEditors();
+            if (_loadingProgressView != null) CloseProgressView();
+            if (_pluginManagerService != null) _pluginManagerService.CloseAllEditors();
             SimpleIoc.Default.GetInstance<ModuleManager>().GetModule()?.Deactivate();
             Disconnect();
             //Save Settings
-            MAKFLOJPFHJHNLIHNLGHLMHKDCANDJBGGING.SaveClientSettings(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings);
+            _xmlConfiguration.SaveClientSettings(_pmControlsService.ClientSettings);
             CarefulShutdown.Start();
         }
 
@@ -151,23 +151,23 @@ namespace BrilaDex.GUI.Core
         {
             if (c.Sender is MainWindow)
             {
-                JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC = c.Sender as MainWindow;
+                _mainWindowView = c.Sender as MainWindow;
                 
-                AOGCGJAPOMLHDPCJBKECFBPBEDOPMCLPHKCE = SimpleIoc.Default.GetInstance<MainWindowViewModel>();
-                JGFOBNDGIBJAIHDLCIKGCIGBNHEDPBDHAHMP = SimpleIoc.Default.GetInstance<GCodeControlViewModel>();
+                _mainViewModel = SimpleIoc.Default.GetInstance<MainWindowViewModel>();
+                _gCodeViewModel = SimpleIoc.Default.GetInstance<GCodeControlViewModel>();
 
                 if (GCodeControlNotificationsEventHandler != null)
                 {
-                    JGFOBNDGIBJAIHDLCIKGCIGBNHEDPBDHAHMP.NotificationSent -= this.GCodeControlNotificationsEventHandler;
+                    _gCodeViewModel.NotificationSent -= this.GCodeControlNotificationsEventHandler;
                     GCodeControlNotificationsEventHandler = null;
                 }
                 GCodeControlNotificationsEventHandler = new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<string>>(HandleNotifications);
-                JGFOBNDGIBJAIHDLCIKGCIGBNHEDPBDHAHMP.NotificationSent += GCodeControlNotificationsEventHandler;
-                ALAOJPCEKKPDFFCFMIJAADEBFCFIJBOFIBKA = SimpleIoc.Default.GetInstance<PreviewControlViewModel>();
-                ALAOJPCEKKPDFFCFMIJAADEBFCFIJBOFIBKA.NotificationSent -= HandleNotifications;
-                ALAOJPCEKKPDFFCFMIJAADEBFCFIJBOFIBKA.NotificationSent += HandleNotifications;
+                _gCodeViewModel.NotificationSent += GCodeControlNotificationsEventHandler;
+                _previewViewModel = SimpleIoc.Default.GetInstance<PreviewControlViewModel>();
+                _previewViewModel.NotificationSent -= HandleNotifications;
+                _previewViewModel.NotificationSent += HandleNotifications;
 
-                if(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available) LoadFileAtStartup();
+                if(_pmControlsService.Available) LoadFileAtStartup();
             }
         }
 

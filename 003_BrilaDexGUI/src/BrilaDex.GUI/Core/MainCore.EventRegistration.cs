@@ -126,7 +126,7 @@ namespace BrilaDex.GUI.Core
 
             if (!Closing)
             {
-                if (HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.FileLoaded)
+                if (_fileOperationsService.FileLoaded)
                 {
                     //close the current file to make sure the preview opens fresh.
                     CloseCurrentFile();
@@ -135,30 +135,30 @@ namespace BrilaDex.GUI.Core
                 registerPreViewTimer();
 
                 // create the command port to read/write commands
-                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN = new BrilaDexCommandPortImp(ip, cmdPort, cmdReconnectInterval);
+                _commandConnection = new BrilaDexCommandPortImp(ip, cmdPort, cmdReconnectInterval);
 
                 // create data parser to parse buffer from the command connection
-                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL = new InputDataParser();
+                _inputParser = new InputDataParser();
 
-                BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC = new CommandDispatcher();
+                _commandDispatcher = new CommandDispatcher();
 
-                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.NotificationSent += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<string>>(HandleNotifications);
-                OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.ParsedDataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<BrilaDex.GUI.Models.ParsedData>>(HandleParsedData);
+                _inputParser.NotificationSent += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<string>>(HandleNotifications);
+                _inputParser.ParsedDataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<BrilaDex.GUI.Models.ParsedData>>(HandleParsedData);
 
                 // register events for command connection status changes
-                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.ConnectionEstablished += OnServerIsAlive;
+                _commandConnection.ConnectionEstablished += OnServerIsAlive;
 
                 // register the command data handler when data arrives from the device.
-                PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.DataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<byte[]>>(OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL.HandleRawInputData);
-                BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.DataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<byte[]>>(PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.SendData);
+                _commandConnection.DataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<byte[]>>(_inputParser.HandleRawInputData);
+                _commandDispatcher.DataReady += new EventHandler<BrilaDex.GUI.Shared.Models.EventArgs<byte[]>>(_commandConnection.SendData);
 
-                if (BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ != null)
-                    BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ = null;
+                if (_connectTask != null)
+                    _connectTask = null;
 
                 // start the command connection
-                BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ = new Task(PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN.Connect);
-                BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ.ContinueWith(o => { }, TaskContinuationOptions.OnlyOnFaulted);
-                BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ.Start();
+                _connectTask = new Task(_commandConnection.Connect);
+                _connectTask.ContinueWith(o => { }, TaskContinuationOptions.OnlyOnFaulted);
+                _connectTask.Start();
             }
         }
         #endregion Core initialization
@@ -172,24 +172,24 @@ namespace BrilaDex.GUI.Core
         {
             if (e.Status == ConnectionStatus.Connected)
             {
-                LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available = true;
-                if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed != null && LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed.Count() > 0)
+                _pmControlsService.Available = true;
+                if (_pmControlsService.ControlsUsed != null && _pmControlsService.ControlsUsed.Count() > 0)
                 {
                     NewControlActionHandler(new BrilaDex.GUI.Shared.Models.ControlAction(PMID.LoadedModuleID,
-                        (int)OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.LoadedModuleGeneric, "", BrilaDex.GUI.Shared.Enumerations.CMDModifiers.None));
+                        (int)_visualState.LoadedModuleGeneric, "", BrilaDex.GUI.Shared.Enumerations.CMDModifiers.None));
                     ExecuteSubscribeAction();
                 }
-                OnServerConnected(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available);
+                OnServerConnected(_pmControlsService.Available);
             }
             else
             {
-                LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available = false;
-                if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed != null && LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed.Count() > 0)
-                    OnControlsUpdated(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed);
+                _pmControlsService.Available = false;
+                if (_pmControlsService.ControlsUsed != null && _pmControlsService.ControlsUsed.Count() > 0)
+                    OnControlsUpdated(_pmControlsService.ControlsUsed);
                 InitializeCore(SrvIP, CmdPort, CmdReconnectInterval);
             }
 
-            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.Available && !HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.FileLoaded && JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC != null)
+            if (_pmControlsService.Available && !_fileOperationsService.FileLoaded && _mainWindowView != null)
                 LoadFileAtStartup();
         }
 
@@ -215,23 +215,23 @@ namespace BrilaDex.GUI.Core
             switch (type)
             {
                 case BrilaDex.GUI.Shared.Enumerations.PMControlType.Text:
-                    LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.SetStringValue(data.ControlID, data.StringValue);
+                    _pmControlsService.SetStringValue(data.ControlID, data.StringValue);
                     LogCoordinator.Info(string.Format("Data bind requested for {0} {1} value: {2}", type,
                                         data.ControlID.ControlIdentifierSpecString, data.StringValue));
-                    BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendText(data);
+                    _commandDispatcher.SendText(data);
                     break;
                 case BrilaDex.GUI.Shared.Enumerations.PMControlType.Button:
                 case BrilaDex.GUI.Shared.Enumerations.PMControlType.Toggle:
-                    LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.SetValue(data.ControlID, data.NumericValue);
+                    _pmControlsService.SetValue(data.ControlID, data.NumericValue);
                     LogCoordinator.Info(string.Format("Data bind requested for {0} {1} value: {2}", type,
                                         data.ControlID.ControlIdentifierSpecString, data.NumericValue));
-                    BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendCommand(data);
+                    _commandDispatcher.SendCommand(data);
                     break;
                 case BrilaDex.GUI.Shared.Enumerations.PMControlType.Value:
-                    LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.SetValue(data.ControlID, data.NumericValue);
+                    _pmControlsService.SetValue(data.ControlID, data.NumericValue);
                     LogCoordinator.Info(string.Format("Cmd data bind requested for {0} {1} value: {2}. Command issued from source: {3}",
                                         type, data.ControlID.ControlIdentifierSpecString, data.NumericValue, data.Issuer));
-                    BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendValue(data);
+                    _commandDispatcher.SendValue(data);
                     break;
                 default:
                     return;
@@ -247,8 +247,8 @@ namespace BrilaDex.GUI.Core
         /// </summary>
         public void ExecuteSubscribeAction()
         {
-            var subscribeAction = CreateSubscribeAction(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsUsed);
-            BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendSubscribeCommand(subscribeAction);
+            var subscribeAction = CreateSubscribeAction(_pmControlsService.ControlsUsed);
+            _commandDispatcher.SendSubscribeCommand(subscribeAction);
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace BrilaDex.GUI.Core
         /// </summary>
         internal void SendNotification(bool state, string message)
         {
-            BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendNotification(GenerateNotification(state, message));
+            _commandDispatcher.SendNotification(GenerateNotification(state, message));
         }
         #endregion
     }

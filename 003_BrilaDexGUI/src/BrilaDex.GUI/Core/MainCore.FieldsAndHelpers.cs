@@ -27,7 +27,7 @@ namespace BrilaDex.GUI.Core
     /// </summary>
     public partial class MainCore
     {
-        static readonly Lazy<MainCore> IHEEMPMNDBGBCGEICBKDAIFLJEEOBODCJGCP = new Lazy<MainCore>(() => new MainCore());
+        static readonly Lazy<MainCore> _lazyInstance = new Lazy<MainCore>(() => new MainCore());
 
         /// <summary>
         /// The licence level the server reports (LicenseEditionInfoViewModel) goes to the licence features.
@@ -35,53 +35,52 @@ namespace BrilaDex.GUI.Core
         public EventHandler<EventArgs<LicenseType>> LicenseTypeChangedEventHandler => BrilaDex.GUI.Logic.LicenseFeatureManager.Instance.LicenseTypeChanged;
 
         // services
-        XmlConfig MAKFLOJPFHJHNLIHNLGHLMHKDCANDJBGGING;
-        PmControls LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK;
-        ClientVisualState OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK;
-        AccessControlViewModel KHBDBMPECNFMELFBMPIAIHFGGKLBEMFGCMCH;
-        LocalizationManager HKANIEOEDHKCPIBDNHGHHNCLKJAOMDNPFFPM;
-        PluginManager HJCCMAJFBEBMLGEEMFHJCAHMNPJOLHLMAJJM;
-        FileOperations HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH;
-        ResourceDictionary MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB;
+        XmlConfig _xmlConfiguration;
+        PmControls _pmControlsService;
+        ClientVisualState _visualState;
+        AccessControlViewModel _accessControl;
+        LocalizationManager _localizationService;
+        PluginManager _pluginManagerService;
+        FileOperations _fileOperationsService;
+        ResourceDictionary _languageDictionary;
 
         // server address, command port, reconnect interval
-        IPAddress NAHNOIPCOAIFMPJCNCNEPEJKDPHJNPKPMHHH;
-        int BHBJEGBBDKHOAJLGJFNKPGIACEHPNHLPNFPN;
-        int NOJPPPDPEGLLBLJLNNGNNFJNJIHEEELJAPIK;
+        IPAddress _serverAddress;
+        int _cmdPort;
+        int _cmdReconnectInterval;
 
         // G-code editor: file times before and after editing, editor processes
-        DateTime FFGMHCLBKIHMEFBOFGCGGCNIABLBICLJDHIO;
-        DateTime ADKEHNLCAJPDOEKEPGGHEOHPENEHJDIAGBEH;
-        Process NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA;
-        Process DEFELIOOCGNPMJIPLCPHLPDBNBOKPOFIJDLM;
+        DateTime _gCodeFileTimeBeforeEdit;
+        DateTime _gCodeFileTimeAfterEdit;
+        Process _gCodeEditorProcess;
+        Process _editorProcess;
 
-        object POFODLJDKOMJHJIMJBCJAHJBFENJADNFADEI;
-        PinStateUpdated PBBJJHNBCNOMPMPJMLONKCFBDKENOAAMPGAN;
-        EventHandler<EventArgs<PinStateUpdated>> MMAPBPJMDANIHBPBIDJLLMIMBPMJNHJNLLEN => PinStateInfoUpdated;
+        object _syncRoot;
+        PinStateUpdated _lastPinStateUpdate;
 
         // views and view models
-        VisualizationUserControl MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN;
-        MainWindowViewModel AOGCGJAPOMLHDPCJBKECFBPBEDOPMCLPHKCE;
-        MainWindow JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC;
-        GCodeControlViewModel JGFOBNDGIBJAIHDLCIKGCIGBNHEDPBDHAHMP;
-        PreviewControlViewModel ALAOJPCEKKPDFFCFMIJAADEBFCFIJBOFIBKA;
-        ProgressViewModel BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO;
-        ProgressView DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ;
+        VisualizationUserControl _visualControl;
+        MainWindowViewModel _mainViewModel;
+        MainWindow _mainWindowView;
+        GCodeControlViewModel _gCodeViewModel;
+        PreviewControlViewModel _previewViewModel;
+        ProgressViewModel _loadingProgressViewModel;
+        ProgressView _loadingProgressView;
 
         // connection: command port, parser, dispatcher, connect task; file channels (send, receive G-code, receive 3D)
-        BrilaDexCommandPortImp PGNJLBAAHLFHNJPHNAFDMMMJLMDFFOBMJCIN;
-        InputDataParser OEIMGFDJOICOHIEGMAOAFPFPFPNDGMCFGBBL;
-        CommandDispatcher BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC;
-        Task BJKCBNMABNNHFIANMMGNKBAPCGKCDHDKBNKJ;
-        TCPClient AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF;
-        TCPClient CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON;
-        TCPClient IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE;
+        BrilaDexCommandPortImp _commandConnection;
+        InputDataParser _inputParser;
+        CommandDispatcher _commandDispatcher;
+        Task _connectTask;
+        TCPClient _gCodeSendClient;
+        TCPClient _gCodeReceiveClient;
+        TCPClient _model3DReceiveClient;
 
-        public PmControls PmControls => LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK;
+        public PmControls PmControls => _pmControlsService;
 
-        public ClientVisualState ClientVisualState => OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK;
+        public ClientVisualState ClientVisualState => _visualState;
 
-        public ClientConfig ClientSettings => LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings;
+        public ClientConfig ClientSettings => _pmControlsService.ClientSettings;
 
         /// <summary>
         /// Sends a control action to the server, as one from a view model.
@@ -95,9 +94,9 @@ namespace BrilaDex.GUI.Core
         /// </summary>
         private void UpdateDistanceControlInsideClientDelegate(object sender, DistanceUnitsUpdatedEventArgs e)
         {
-            var ids = new HashSet<CompositeID>(e.Controls ?? LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ControlsInMillimeters);
+            var ids = new HashSet<CompositeID>(e.Controls ?? _pmControlsService.ControlsInMillimeters);
             foreach (CompositeID id in ids)
-                LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.SetValue(id, LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetConvertedValue(e.DistanceUnitsPrev, e.DistanceUnitsNext, id));
+                _pmControlsService.SetValue(id, _pmControlsService.GetConvertedValue(e.DistanceUnitsPrev, e.DistanceUnitsNext, id));
             OnControlsUpdated(ids);
         }
 
@@ -110,17 +109,17 @@ namespace BrilaDex.GUI.Core
             SetNewFileData(path);
         }
 
-        private void LoadStartupFile() => LoadGCodeFile(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.StartupArgs[PMConstants.LoadFileArg]);
+        private void LoadStartupFile() => LoadGCodeFile(_pmControlsService.StartupArgs[PMConstants.LoadFileArg]);
 
         private void PrepareNewFileLoading()
         {
-            if (HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.FileLoaded)
+            if (_fileOperationsService.FileLoaded)
                 CloseCurrentFile();
         }
 
         private void OnNewFileLoadingStarted() => InitializeNotificationWindow();
 
-        private void CloseProgressView() => DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ?.Close();
+        private void CloseProgressView() => _loadingProgressView?.Close();
 
         /// <summary>
         /// The preview control is ready: receive the 3D model of the loaded file.
@@ -132,8 +131,8 @@ namespace BrilaDex.GUI.Core
         /// </summary>
         private void VisualOutOfMemory()
         {
-            OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.VisualDisabled = true;
-            MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN?.CancelLoadModel();
+            _visualState.VisualDisabled = true;
+            _visualControl?.CancelLoadModel();
         }
 
         private static void DisposeObject(BrilaDexCommandPortImp port) => port.Disconnect();
@@ -148,8 +147,8 @@ namespace BrilaDex.GUI.Core
             if (_previewTimer != null || Application.Current == null)
                 return;
             _previewTimer = new System.Windows.Threading.DispatcherTimer(TimeSpan.FromSeconds(1), System.Windows.Threading.DispatcherPriority.Background, (s, e) =>
-                MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN?.SetCurrentCoordinates((float)LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(PMID.AxisXCoordID),
-                    (float)LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(PMID.AxisYCoordID), (float)LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(PMID.AxisZCoordID)),
+                _visualControl?.SetCurrentCoordinates((float)_pmControlsService.GetValue(PMID.AxisXCoordID),
+                    (float)_pmControlsService.GetValue(PMID.AxisYCoordID), (float)_pmControlsService.GetValue(PMID.AxisZCoordID)),
                 Application.Current.Dispatcher);
         }
 

@@ -53,7 +53,7 @@ namespace BrilaDex.GUI.Core
                         break;
 
                     case MessageIds.GCodeControlViewModel_ShowRecentFilesList:
-                        JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC.Dispatcher.Invoke(new Action(() =>
+                        _mainWindowView.Dispatcher.Invoke(new Action(() =>
                         {
                             ShowAscFilesList((GCodeControlViewModel)sender);
                         }));
@@ -91,28 +91,28 @@ namespace BrilaDex.GUI.Core
 
                     case MessageIds.TCPClientLiveServer_ShutDown:
 
-                        if (AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF != null && (object)(TCPClient)sender == (object)AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF)
+                        if (_gCodeSendClient != null && (object)(TCPClient)sender == (object)_gCodeSendClient)
                         {
-                            AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF.NotificationSent -= HandleNotifications;
-                            AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF = null;
+                            _gCodeSendClient.NotificationSent -= HandleNotifications;
+                            _gCodeSendClient = null;
                         }
                         break;
 
                     case MessageIds.TCPClientMainServer_ShutDown:
 
-                        if (CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON != null && (object)(TCPClient)sender == (object)CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON)
+                        if (_gCodeReceiveClient != null && (object)(TCPClient)sender == (object)_gCodeReceiveClient)
                         {
-                            CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON.NotificationSent -= HandleNotifications;
-                            CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON = null;
+                            _gCodeReceiveClient.NotificationSent -= HandleNotifications;
+                            _gCodeReceiveClient = null;
                         }
                         break;
 
                     case MessageIds.TCPClientBrokerServer_ShutDown:
 
-                        if (IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE != null && (object)(TCPClient)sender == (object)IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE)
+                        if (_model3DReceiveClient != null && (object)(TCPClient)sender == (object)_model3DReceiveClient)
                         {
-                            IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE.NotificationSent -= HandleNotifications;
-                            IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE = null;
+                            _model3DReceiveClient.NotificationSent -= HandleNotifications;
+                            _model3DReceiveClient = null;
                         }
                         break;
 
@@ -139,21 +139,21 @@ namespace BrilaDex.GUI.Core
             do
             {
 
-                if (DEFELIOOCGNPMJIPLCPHLPDBNBOKPOFIJDLM != null)
+                if (_editorProcess != null)
                 {
-                    IntPtr handle = DEFELIOOCGNPMJIPLCPHLPDBNBOKPOFIJDLM.MainWindowHandle;
+                    IntPtr handle = _editorProcess.MainWindowHandle;
                     Thread.Sleep(100);
                     UtilityMethods.SetForegroundWindow(handle);
                     break;
                 }
                 else
                 {
-                    editorPath = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.File.EditorPath;
+                    editorPath = _pmControlsService.ClientSettings.File.EditorPath;
                 }
 
-                DEFELIOOCGNPMJIPLCPHLPDBNBOKPOFIJDLM = Process.Start(editorPath);
-                DEFELIOOCGNPMJIPLCPHLPDBNBOKPOFIJDLM.WaitForExit();
-                DEFELIOOCGNPMJIPLCPHLPDBNBOKPOFIJDLM = null;
+                _editorProcess = Process.Start(editorPath);
+                _editorProcess.WaitForExit();
+                _editorProcess = null;
 
             } while (false);
 
@@ -168,50 +168,50 @@ namespace BrilaDex.GUI.Core
             do
             {
 
-                if (NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA != null)
+                if (_gCodeEditorProcess != null)
                 {
-                    IntPtr handle = NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA.MainWindowHandle;
+                    IntPtr handle = _gCodeEditorProcess.MainWindowHandle;
                     Thread.Sleep(100);
                     UtilityMethods.SetForegroundWindow(handle);
                     return;
                 }
                 else
                 {
-                    gcodePath = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetStringValue(CompositeID.GCODE);
+                    gcodePath = _pmControlsService.GetStringValue(CompositeID.GCODE);
                 }
 
                 if (!File.Exists(gcodePath))
                 {
-                    AOGCGJAPOMLHDPCJBKECFBPBEDOPMCLPHKCE.ShowServerWarning(MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["PM_SERVER_FORCESAVE_CONFIRMATION"] as string);
+                    _mainViewModel.ShowServerWarning(_languageDictionary["PM_SERVER_FORCESAVE_CONFIRMATION"] as string);
                     return;
                 }
 
-                FFGMHCLBKIHMEFBOFGCGGCNIABLBICLJDHIO = new FileInfo(gcodePath).LastWriteTime;
-                editorPath = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.File.EditorPath;
+                _gCodeFileTimeBeforeEdit = new FileInfo(gcodePath).LastWriteTime;
+                editorPath = _pmControlsService.ClientSettings.File.EditorPath;
 
                 if (string.IsNullOrEmpty(editorPath))
                 {
                     break;
                 }
 
-                NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA = Process.Start(editorPath, "\"" + gcodePath + "\"");
-                NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA.WaitForExit();
+                _gCodeEditorProcess = Process.Start(editorPath, "\"" + gcodePath + "\"");
+                _gCodeEditorProcess.WaitForExit();
 
             } while (false);
 
-            if (FFGMHCLBKIHMEFBOFGCGGCNIABLBICLJDHIO != DateTime.MinValue)
+            if (_gCodeFileTimeBeforeEdit != DateTime.MinValue)
             {
-                ADKEHNLCAJPDOEKEPGGHEOHPENEHJDIAGBEH = new FileInfo(gcodePath).LastWriteTime;
+                _gCodeFileTimeAfterEdit = new FileInfo(gcodePath).LastWriteTime;
 
-                if (DateTime.Compare(FFGMHCLBKIHMEFBOFGCGGCNIABLBICLJDHIO, ADKEHNLCAJPDOEKEPGGHEOHPENEHJDIAGBEH) != 0)
+                if (DateTime.Compare(_gCodeFileTimeBeforeEdit, _gCodeFileTimeAfterEdit) != 0)
                 {
                     HandleSelectedFile();
                 }
             }
 
-            FFGMHCLBKIHMEFBOFGCGGCNIABLBICLJDHIO = DateTime.MinValue;
-            ADKEHNLCAJPDOEKEPGGHEOHPENEHJDIAGBEH = DateTime.MinValue;
-            NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA = null;
+            _gCodeFileTimeBeforeEdit = DateTime.MinValue;
+            _gCodeFileTimeAfterEdit = DateTime.MinValue;
+            _gCodeEditorProcess = null;
 
         }
 
@@ -219,9 +219,9 @@ namespace BrilaDex.GUI.Core
         private void HandleSelectedFile()
         {
 
-            if (JGFOBNDGIBJAIHDLCIKGCIGBNHEDPBDHAHMP != null)
+            if (_gCodeViewModel != null)
             {
-                UpdateGCodePath(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetStringValue(CompositeID.GCODE));
+                UpdateGCodePath(_pmControlsService.GetStringValue(CompositeID.GCODE));
             }
         }
 
@@ -242,9 +242,9 @@ namespace BrilaDex.GUI.Core
                 UpdateGCodePath(openDialog.FileName);
             }
 
-            FFGMHCLBKIHMEFBOFGCGGCNIABLBICLJDHIO = DateTime.MinValue;
-            ADKEHNLCAJPDOEKEPGGHEOHPENEHJDIAGBEH = DateTime.MinValue;
-            NMGDMCGLHNPCBAAOHNBFFKCBOKAMBPPNGNFA = null;
+            _gCodeFileTimeBeforeEdit = DateTime.MinValue;
+            _gCodeFileTimeAfterEdit = DateTime.MinValue;
+            _gCodeEditorProcess = null;
 
         }
 
@@ -252,13 +252,13 @@ namespace BrilaDex.GUI.Core
         private string GetWindowTitleText()
         {
             StringBuilder sb = new StringBuilder();
-            string gFile = Regex.Replace(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.File.GCodeExtensions.ToString(), ",", "", RegexOptions.Compiled);
+            string gFile = Regex.Replace(_pmControlsService.ClientSettings.File.GCodeExtensions.ToString(), ",", "", RegexOptions.Compiled);
             gFile = Regex.Replace(gFile, ",", "", RegexOptions.Compiled);
 
-            sb.Append(MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["PM_WINDOWTITLE_GCODE"] as string);
+            sb.Append(_languageDictionary["PM_WINDOWTITLE_GCODE"] as string);
             sb.Append(" " + gFile + " ");
             sb.Append(string.Concat(gFile, " "));
-            sb.Append(MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["PM_WINDOWTITLE_COLLECTIONSTATUS"] as string);
+            sb.Append(_languageDictionary["PM_WINDOWTITLE_COLLECTIONSTATUS"] as string);
 
             return sb.ToString();
         }
@@ -275,7 +275,7 @@ namespace BrilaDex.GUI.Core
                 viewModel = new RecentFilesViewModel();
                 var recentsView = new RecentFilesView();
                 recentsView.DataContext = viewModel;
-                recentsView.Owner = JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC;
+                recentsView.Owner = _mainWindowView;
                 recentsView.EscapePressed = false;
                 recentsView.ShowDialog();
                 result = recentsView.DialogResult;
@@ -348,10 +348,10 @@ namespace BrilaDex.GUI.Core
 
         public void LoadFileAtStartup()
         {
-            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.StartupArgs != null)
+            if (_pmControlsService.StartupArgs != null)
             {
 
-                if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.StartupArgs.ContainsKey(PMConstants.LoadFileArg))
+                if (_pmControlsService.StartupArgs.ContainsKey(PMConstants.LoadFileArg))
                 {
                     UtilityMethods.StartNewTask(LoadStartupFile, null);
                 }

@@ -22,7 +22,7 @@ namespace BrilaDex.GUI.Core {
     public partial class MainCore {
 
         internal void SetPassword(string oldPwd, string newPwd) {
-            this.BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendAction(this.CreateChangePwdAction(oldPwd, newPwd));
+            this._commandDispatcher.SendAction(this.CreateChangePwdAction(oldPwd, newPwd));
         }
 
         private static AccessControlSetReadonlyAction CreateSetReadOnlyAction(bool isCancelled, object arg) {
@@ -33,7 +33,7 @@ namespace BrilaDex.GUI.Core {
         private AccessControlChangePwdAction CreateChangePwdAction(string oldPwd, string newPwd)
         {
             //send first old password & then new password.
-            byte[] pwdOld = (!this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetFileInfo().Flags.HasFlag(PMFileGeneralFlags.PassRequired)) ? new byte[BrilaDex.GUI.Constants.PMConstants.HashSize] : UtilityMethods.GetHash(Encoding.UTF8.GetBytes(oldPwd));
+            byte[] pwdOld = (!this._pmControlsService.GetFileInfo().Flags.HasFlag(PMFileGeneralFlags.PassRequired)) ? new byte[BrilaDex.GUI.Constants.PMConstants.HashSize] : UtilityMethods.GetHash(Encoding.UTF8.GetBytes(oldPwd));
             byte[] pwdNew = string.IsNullOrEmpty(newPwd) ? new byte[BrilaDex.GUI.Constants.PMConstants.HashSize] : UtilityMethods.GetHash(Encoding.UTF8.GetBytes(newPwd));
             return new AccessControlChangePwdAction(pwdOld, pwdNew);
         }
@@ -66,17 +66,17 @@ namespace BrilaDex.GUI.Core {
         public void ExecuteFileReadyAction(object sender, EventArgs<bool> e) {
             if (e.Data == true) {
                 //Start rendering current cigar.
-                this.BBIGBOLEIMDAEGHOGFEKIJCBDHOLIDOJNHHC.SendRenderingPathToVisualizer(this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetStringValue(PMID.FilePathID), 
-                    this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.CurrentFile.FileBytes, (int)this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(PMID.TotalStringsCountID), this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.CurrentFile.Hash);
+                this._commandDispatcher.SendRenderingPathToVisualizer(this._pmControlsService.GetStringValue(PMID.FilePathID), 
+                    this._pmControlsService.CurrentFile.FileBytes, (int)this._pmControlsService.GetValue(PMID.TotalStringsCountID), this._pmControlsService.CurrentFile.Hash);
             }
         }
         
         public void ExecuteFileBodyAction(GCodeFile file) {
-            this.AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF = new TCPClient();
-            this.AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF.NotificationSent += this.HandleNotifications;
+            this._gCodeSendClient = new TCPClient();
+            this._gCodeSendClient.NotificationSent += this.HandleNotifications;
 
             Task fileLoadingTask = new Task(() => {
-                this.AFGNPLGIFMGIJKPHHGNDEEBNBKAOMOEMKAEF.SendBigGCodeToServer(this.SrvIP, FileGCodeOutPort, file);
+                this._gCodeSendClient.SendBigGCodeToServer(this.SrvIP, FileGCodeOutPort, file);
             });
             fileLoadingTask.ContinueWith(task => {
                 task.Exception.Handle(x => {
@@ -92,62 +92,62 @@ namespace BrilaDex.GUI.Core {
         }
         
         private void InitializeNotificationWindow() {
-            if (this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO != null || this.JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC == null ||
-                this.OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.SettingsAreOpen) {
+            if (this._loadingProgressViewModel != null || this._mainWindowView == null ||
+                this._visualState.SettingsAreOpen) {
                 return;
             }
 
-            this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO = new ProgressViewModel(
-                processInfo: this.MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB[BrilaDex.GUI.Local.Properties.Local.Processing] as string, 
+            this._loadingProgressViewModel = new ProgressViewModel(
+                processInfo: this._languageDictionary[BrilaDex.GUI.Local.Properties.Local.Processing] as string, 
                 pauseAvailable: true, 
-                owner: this.JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC);
+                owner: this._mainWindowView);
 
-            this.DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ = new ProgressView();
-            this.DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ.Owner = this.JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC;
-            this.DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ.ShowInTaskbar = false;
-            this.DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ.DataContext = this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO;
+            this._loadingProgressView = new ProgressView();
+            this._loadingProgressView.Owner = this._mainWindowView;
+            this._loadingProgressView.ShowInTaskbar = false;
+            this._loadingProgressView.DataContext = this._loadingProgressViewModel;
 
-            this.JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC.LocationChanged += 
-                new EventHandler(this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO.mainWindow_LocationChanged);
+            this._mainWindowView.LocationChanged += 
+                new EventHandler(this._loadingProgressViewModel.mainWindow_LocationChanged);
 
-            this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO.ProcessCancelled += this.OnProcessCancelled;
+            this._loadingProgressViewModel.ProcessCancelled += this.OnProcessCancelled;
             ControlsUpdated += this.HandleControlsUpdated;
 
-            this.DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ.Show();
+            this._loadingProgressView.Show();
             Application.Current.MainWindow.Activate();
         }
 
         private void OnProcessCancelled(object sender, EventArgs e) {
             this.DestroyNotificationWindow();
-            if (this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(StandardIDs.LEDFileLoadingID) > 0) {
+            if (this._pmControlsService.GetValue(StandardIDs.LEDFileLoadingID) > 0) {
                 this.CloseCurrentFile();
             }
             this.SendControlAction(new ControlAction(StandardIDs.CancelID, 1d, "", CMDModifiers.Default));
         }
         
         private void DestroyNotificationWindow() {
-            if (this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO != null) {
-                this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO.ProcessCancelled -= this.OnProcessCancelled;
+            if (this._loadingProgressViewModel != null) {
+                this._loadingProgressViewModel.ProcessCancelled -= this.OnProcessCancelled;
             }
             ControlsUpdated -= this.HandleControlsUpdated;
-            if (this.DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ != null) {
-                this.OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.FileLoadingStage = FileOpeningStage.Default;
-                this.JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC.Dispatcher.Invoke(new Action(this.CloseProgressView), new object[0]);
+            if (this._loadingProgressView != null) {
+                this._visualState.FileLoadingStage = FileOpeningStage.Default;
+                this._mainWindowView.Dispatcher.Invoke(new Action(this.CloseProgressView), new object[0]);
             }
-            this.DDFJEALNKOPCFGGPGHJFFFCDFHBLGLIHGLBJ = null;
-            this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO = null;
+            this._loadingProgressView = null;
+            this._loadingProgressViewModel = null;
         }
         
         private void HandleControlsUpdated(object sender, EventArgs<HashSet<CompositeID>> e) {
-            if ((this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(StandardIDs.LEDFileLoadingID) > 0) || 
-                (this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(StandardIDs.LEDFileProcessingID) > 0)) {
-                if (this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO != null) {
-                    double curReceivedLines = this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(StandardIDs.CurStringNumberID);
-                    double totalLines = this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(StandardIDs.TotalStringsCountID);
+            if ((this._pmControlsService.GetValue(StandardIDs.LEDFileLoadingID) > 0) || 
+                (this._pmControlsService.GetValue(StandardIDs.LEDFileProcessingID) > 0)) {
+                if (this._loadingProgressViewModel != null) {
+                    double curReceivedLines = this._pmControlsService.GetValue(StandardIDs.CurStringNumberID);
+                    double totalLines = this._pmControlsService.GetValue(StandardIDs.TotalStringsCountID);
                     if (totalLines > 0) {
-                        this.OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.FileLoadingStage = FileOpeningStage.Processing;
+                        this._visualState.FileLoadingStage = FileOpeningStage.Processing;
                         int newValue = Convert.ToInt32(curReceivedLines / totalLines * 100);
-                        this.BDEDCOINIJAPFCOHEJNNENLECKHLGLFHIGFO.CurrentProgress = newValue;
+                        this._loadingProgressViewModel.CurrentProgress = newValue;
                     }
                 }
             } else {
@@ -159,54 +159,54 @@ namespace BrilaDex.GUI.Core {
             while (FileGCodeInPort <= 0) {
                 Thread.Sleep(500);
             }
-            if (this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.CurrentFile.LinesCount != 0 &&
-                !(this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(StandardIDs.LinesProcessedID) > 0 &&
-                  this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.CurrentFile.LinesCount != this.LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(StandardIDs.LinesProcessedID))) {
+            if (this._pmControlsService.CurrentFile.LinesCount != 0 &&
+                !(this._pmControlsService.GetValue(StandardIDs.LinesProcessedID) > 0 &&
+                  this._pmControlsService.CurrentFile.LinesCount != this._pmControlsService.GetValue(StandardIDs.LinesProcessedID))) {
                 return;
             }
-            if (this.JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC != null) {
-                this.OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ReceivingGCode = true;
+            if (this._mainWindowView != null) {
+                this._visualState.ReceivingGCode = true;
             }
-            this.CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON = new TCPClient();
-            this.CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON.NotificationSent += this.HandleNotifications;
-            this.HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.NewFileLoaded -= this.ExecuteFileReadyAction;
-            this.CEPHGPHPKGCGHMPPNHPKLOLOPEKEICGLMNON.ReceiveCodeFromServer(SrvIP, FileGCodeInPort);
-            this.HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.NewFileLoaded += this.ExecuteFileReadyAction;
+            this._gCodeReceiveClient = new TCPClient();
+            this._gCodeReceiveClient.NotificationSent += this.HandleNotifications;
+            this._fileOperationsService.NewFileLoaded -= this.ExecuteFileReadyAction;
+            this._gCodeReceiveClient.ReceiveCodeFromServer(SrvIP, FileGCodeInPort);
+            this._fileOperationsService.NewFileLoaded += this.ExecuteFileReadyAction;
             if (SimpleIoc.Default.IsRegistered<GCodeControlViewModel>()) {
                 SimpleIoc.Default.GetInstance<GCodeControlViewModel>().GCodeArray = new List<GCodeString>();
             }
-            if (this.JFAOFCGEALJMJPIBPEGMPBPKHHEGKAMHIFMC != null) {
-                this.OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ReceivingGCode = false;
+            if (this._mainWindowView != null) {
+                this._visualState.ReceivingGCode = false;
             }
         }
 
         private void Listen3DModel() {
             new PMExHandler("3D model listener started.", PMExHandler.Level.ExcptInfo, "");
-            if (this.OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.VisualDisabled) {
+            if (this._visualState.VisualDisabled) {
                 new PMExHandler(Local::Local.HandleVisualDisabled, PMExHandler.Level.ExcptInfo, "");
                 return;
             }
-            if (this.MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN == null) {
+            if (this._visualControl == null) {
                 new PMExHandler(Local::Local.HandleVisualNotInitialized, PMExHandler.Level.ExcptInfo, "");
                 return;
             }
-            while (File3DPort <= 0 || !this.ALAOJPCEKKPDFFCFMIJAADEBFCFIJBOFIBKA.IsVisualizationInitialized) {
+            while (File3DPort <= 0 || !this._previewViewModel.IsVisualizationInitialized) {
                 Thread.Sleep(500);
             }
             new PMExHandler("3D model port is available.", PMExHandler.Level.ExcptInfo, "");
 
-            if (this.IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE != null) {
-                this.IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE.NotificationSent -= this.HandleNotifications;
-                this.IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE = null;
+            if (this._model3DReceiveClient != null) {
+                this._model3DReceiveClient.NotificationSent -= this.HandleNotifications;
+                this._model3DReceiveClient = null;
             }
-            this.IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE = new TCPClient();
-            this.IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE.NotificationSent += this.HandleNotifications;
+            this._model3DReceiveClient = new TCPClient();
+            this._model3DReceiveClient.NotificationSent += this.HandleNotifications;
 
-            this.OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.Receiving3DModel = true;
+            this._visualState.Receiving3DModel = true;
             new PMExHandler("Receiving 3D model.", PMExHandler.Level.ExcptInfo, "");
-            this.IMDBBOEOAMCDBOGPFLOLNOMLJAPDFHDBKLHE.Receive3DFromServer(SrvIP, File3DPort, this.MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN);
+            this._model3DReceiveClient.Receive3DFromServer(SrvIP, File3DPort, this._visualControl);
             new PMExHandler("3D model received.", PMExHandler.Level.ExcptInfo, "");
-            this.OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.Receiving3DModel = false;
+            this._visualState.Receiving3DModel = false;
         }
     }
 }

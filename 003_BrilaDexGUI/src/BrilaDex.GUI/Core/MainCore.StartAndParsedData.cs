@@ -32,7 +32,7 @@ namespace BrilaDex.GUI.Core
         #region Event names getter
         private void OnPinStateUpdated(PinStateUpdated e)
         {
-            var handler = MMAPBPJMDANIHBPBIDJLLMIMBPMJNHJNLLEN;
+            var handler = PinStateInfoUpdated;
             if (handler != null)
                 handler(this, new EventArgs<PinStateUpdated>(e));
         }
@@ -41,7 +41,7 @@ namespace BrilaDex.GUI.Core
         #region General getters/setters
         public static MainCore Instance
         {
-            get { return IHEEMPMNDBGBCGEICBKDAIFLJEEOBODCJGCP.Value; }
+            get { return _lazyInstance.Value; }
         }
         #endregion
 
@@ -49,21 +49,21 @@ namespace BrilaDex.GUI.Core
         private MainCore()
         {
             // Resolving XML config
-            MAKFLOJPFHJHNLIHNLGHLMHKDCANDJBGGING = SimpleIoc.Default.GetInstance<XmlConfig>();
-            LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK = SimpleIoc.Default.GetInstance<PmControls>();
-            OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK = SimpleIoc.Default.GetInstance<ClientVisualState>();
-            KHBDBMPECNFMELFBMPIAIHFGGKLBEMFGCMCH = SimpleIoc.Default.GetInstance<AccessControlViewModel>();
-            HKANIEOEDHKCPIBDNHGHHNCLKJAOMDNPFFPM = SimpleIoc.Default.GetInstance<LocalizationManager>();
-            HJCCMAJFBEBMLGEEMFHJCAHMNPJOLHLMAJJM = SimpleIoc.Default.GetInstance<PluginManager>();
-            HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH = FileOperations.Instance;
+            _xmlConfiguration = SimpleIoc.Default.GetInstance<XmlConfig>();
+            _pmControlsService = SimpleIoc.Default.GetInstance<PmControls>();
+            _visualState = SimpleIoc.Default.GetInstance<ClientVisualState>();
+            _accessControl = SimpleIoc.Default.GetInstance<AccessControlViewModel>();
+            _localizationService = SimpleIoc.Default.GetInstance<LocalizationManager>();
+            _pluginManagerService = SimpleIoc.Default.GetInstance<PluginManager>();
+            _fileOperationsService = FileOperations.Instance;
             
-            NAHNOIPCOAIFMPJCNCNEPEJKDPHJNPKPMHHH = PMConstants.DefaultServerIP;
-            BHBJEGBBDKHOAJLGJFNKPGIACEHPNHLPNFPN = PMConstants.DefaultCmdPort;
-            NOJPPPDPEGLLBLJLNNGNNFJNJIHEEELJAPIK = PMConstants.DefaultCmdReconnectInterval;
+            _serverAddress = PMConstants.DefaultServerIP;
+            _cmdPort = PMConstants.DefaultCmdPort;
+            _cmdReconnectInterval = PMConstants.DefaultCmdReconnectInterval;
 
-            FFGMHCLBKIHMEFBOFGCGGCNIABLBICLJDHIO = DateTime.MinValue;
-            ADKEHNLCAJPDOEKEPGGHEOHPENEHJDIAGBEH = DateTime.MinValue;
-            POFODLJDKOMJHJIMJBCJAHJBFENJADNFADEI = new object();
+            _gCodeFileTimeBeforeEdit = DateTime.MinValue;
+            _gCodeFileTimeAfterEdit = DateTime.MinValue;
+            _syncRoot = new object();
 
             if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
                 return;
@@ -82,22 +82,22 @@ namespace BrilaDex.GUI.Core
             UpdateConfirmedEventHandler = PerformUpdate;
             UpdateRequestedEventHandler = OnCheckUpdate;
             ServerAddressEnteredEventHandler = NewDestinationAddressEnteredDelegate;
-            HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.NewFileLoaded += ExecuteFileReadyAction;
+            _fileOperationsService.NewFileLoaded += ExecuteFileReadyAction;
         }
         public void Start()
         {
-            MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB = HKANIEOEDHKCPIBDNHGHHNCLKJAOMDNPFFPM.CurrentDictionary;
-            OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.VisualDisabled = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Visual.DisableVisual;
+            _languageDictionary = _localizationService.CurrentDictionary;
+            _visualState.VisualDisabled = _pmControlsService.ClientSettings.Visual.DisableVisual;
             Messenger.Default.Register<NotificationMessage>(this, MainCoreToken, MvvMNotificationHandler);
 
             if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
             {
                 IPAddress addr;
-                if (IPAddress.TryParse(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Network.SrvAddress, out addr))
+                if (IPAddress.TryParse(_pmControlsService.ClientSettings.Network.SrvAddress, out addr))
                 {
                     SrvIP = addr;
-                    CmdPort = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Network.SrvPort;
-                    CmdReconnectInterval = LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.Network.ReconnectInterval;
+                    CmdPort = _pmControlsService.ClientSettings.Network.SrvPort;
+                    CmdReconnectInterval = _pmControlsService.ClientSettings.Network.ReconnectInterval;
                 }
             }
             InitializeCore(SrvIP, CmdPort, CmdReconnectInterval);
@@ -147,42 +147,42 @@ namespace BrilaDex.GUI.Core
         {
             if (c == null) return;
 
-            LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ApplyAccess(c);
-            KHBDBMPECNFMELFBMPIAIHFGGKLBEMFGCMCH.Refresh();
-            OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.MenuItemEnabled = !c.Mode.HasFlag(PMAccess.AccessMode.ModeLocked);
+            _pmControlsService.ApplyAccess(c);
+            _accessControl.Refresh();
+            _visualState.MenuItemEnabled = !c.Mode.HasFlag(PMAccess.AccessMode.ModeLocked);
         }
         private void HandleHeatStateUpdated(PinStates c)
         {
-            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.PinState != null)
+            if (_pmControlsService.PinState != null)
             {
                 UtilityMethods.RunInDispatcherThread(() =>
                 {
-                    var updated = c.Update(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.PinState);
+                    var updated = c.Update(_pmControlsService.PinState);
                     if (updated != PinStateUpdated.None)
                         OnPinStateUpdated(updated);
                 }, null);
                 return;
             }
 
-            LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.PinState = c;
-            PBBJJHNBCNOMPMPJMLONKCFBDKENOAAMPGAN = PinStateUpdated.None;
+            _pmControlsService.PinState = c;
+            _lastPinStateUpdate = PinStateUpdated.None;
         }
         private void HandleNewFileBinaryChunk(byte[] c)
         {
             if (c == null || UtilityMethods.IsZeroMD5Hash(c) == true ||
-                LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.CurrentFile.Hash.SequenceEqual(c) == false)
+                _pmControlsService.CurrentFile.Hash.SequenceEqual(c) == false)
             {
                 return;
             }
-            ExecuteFileBodyAction(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.CurrentFile);
+            ExecuteFileBodyAction(_pmControlsService.CurrentFile);
         }
         private void HandleNewFileCoordinates(byte[] c)
         {
             if (UtilityMethods.IsZeroMD5Hash(c) == false)
             {
-                if (HJPGCHEEACPDJECPOMOGIBCGKDNBLPNFJPGH.FileLoaded == false)
+                if (_fileOperationsService.FileLoaded == false)
                     return;
-                if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.CurrentFile.Hash.SequenceEqual(c) == true)
+                if (_pmControlsService.CurrentFile.Hash.SequenceEqual(c) == true)
                     return;
             }
             CloseCurrentFile();
@@ -205,22 +205,22 @@ namespace BrilaDex.GUI.Core
         public VisualizationUserControl VisualControl {
             get
             {
-                return MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN;
+                return _visualControl;
             }
             set
             {
-                if (MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN != null)
+                if (_visualControl != null)
                 {
-                    MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN.RenderingOutofMemoryRaised -= VisualOutOfMemory;
+                    _visualControl.RenderingOutofMemoryRaised -= VisualOutOfMemory;
                 }
                 if (value != null)
                 {
-                    MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN = value;
-                    MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN.RenderingOutofMemoryRaised += VisualOutOfMemory;
+                    _visualControl = value;
+                    _visualControl.RenderingOutofMemoryRaised += VisualOutOfMemory;
                 }
                 else
                 {
-                    MDPLEFIAOCJHJGEOGHOFBILIDBHDAELCLEHN = null;
+                    _visualControl = null;
                 }
             }
         }
@@ -228,7 +228,7 @@ namespace BrilaDex.GUI.Core
         {
             get
             {
-                return (int)LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(CompositeID.FileGCodeOutPort);
+                return (int)_pmControlsService.GetValue(CompositeID.FileGCodeOutPort);
             }
             set
             {
@@ -239,7 +239,7 @@ namespace BrilaDex.GUI.Core
         {
             get
             {
-                return (int)LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(CompositeID.FileGCodeInPort);
+                return (int)_pmControlsService.GetValue(CompositeID.FileGCodeInPort);
             }
             set
             {
@@ -250,7 +250,7 @@ namespace BrilaDex.GUI.Core
         {
             get
             {
-                return (int)LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.GetValue(CompositeID.File3DPort);
+                return (int)_pmControlsService.GetValue(CompositeID.File3DPort);
             }
             set
             {
@@ -261,33 +261,33 @@ namespace BrilaDex.GUI.Core
         {
             get
             {
-                return NAHNOIPCOAIFMPJCNCNEPEJKDPHJNPKPMHHH;
+                return _serverAddress;
             }
             set
             {
-                NAHNOIPCOAIFMPJCNCNEPEJKDPHJNPKPMHHH = value;
+                _serverAddress = value;
             }
         }
         public int CmdPort
         {
             get
             {
-                return BHBJEGBBDKHOAJLGJFNKPGIACEHPNHLPNFPN;
+                return _cmdPort;
             }
             set
             {
-                BHBJEGBBDKHOAJLGJFNKPGIACEHPNHLPNFPN = value;
+                _cmdPort = value;
             }
         }
         public int CmdReconnectInterval
         {
             get
             {
-                return NOJPPPDPEGLLBLJLNNGNNFJNJIHEEELJAPIK;
+                return _cmdReconnectInterval;
             }
             set
             {
-                NOJPPPDPEGLLBLJLNNGNNFJNJIHEEELJAPIK = value;
+                _cmdReconnectInterval = value;
             }
         }
         #endregion

@@ -11,11 +11,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.BOODNBEJJEBBPGKKHNACKNBFBKBGLMCKNBJH;
+					return this.axisASteps;
 				}
 				set
 				{
-					this.BOODNBEJJEBBPGKKHNACKNBFBKBGLMCKNBJH = value;
+					this.axisASteps = value;
 				}
 			}
 
@@ -24,11 +24,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.LFGBHDLCGGMIGGAGFAGJMGJGBMKEBFHNLPOC;
+					return this.axisALimitHigh;
 				}
 				set
 				{
-					this.LFGBHDLCGGMIGGAGFAGJMGJGBMKEBFHNLPOC = value;
+					this.axisALimitHigh = value;
 				}
 			}
 
@@ -37,11 +37,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.NOLODAFFJDILGJHGNCLFOGJHKOCHCIFGLJGC;
+					return this.axisALimitLow;
 				}
 				set
 				{
-					this.NOLODAFFJDILGJHGNCLFOGJHKOCHCIFGLJGC = value;
+					this.axisALimitLow = value;
 				}
 			}
 
@@ -50,11 +50,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.FEDBPPFFKIMIOAMAPNMEDMCMNMOPLLHNJFNJ;
+					return this.axisAHomeSpeedPercent;
 				}
 				set
 				{
-					this.FEDBPPFFKIMIOAMAPNMEDMCMNMOPLLHNJFNJ = value;
+					this.axisAHomeSpeedPercent = value;
 				}
 			}
 
@@ -63,11 +63,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.BIFNCPJHJANOOJDICNHKHLMPHHCEBNEMLHCL;
+					return this.axisAHomeOffsetInSteps;
 				}
 				set
 				{
-					this.BIFNCPJHJANOOJDICNHKHLMPHHCEBNEMLHCL = value;
+					this.axisAHomeOffsetInSteps = value;
 				}
 			}
 
@@ -89,11 +89,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.DEICKOGHHJIMDPOFLBHCOLDFMGENCDBJEJGA;
+					return this.axisAHomeNeg;
 				}
 				set
 				{
-					this.DEICKOGHHJIMDPOFLBHCOLDFMGENCDBJEJGA = value;
+					this.axisAHomeNeg = value;
 				}
 			}
 
@@ -111,11 +111,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.GFAPIHJIFKBBPAAKPEOKALPJPJEFFALHOLKN;
+					return this.axisBVel;
 				}
 				set
 				{
-					this.GFAPIHJIFKBBPAAKPEOKALPJPJEFFALHOLKN = value;
+					this.axisBVel = value;
 				}
 			}
 
@@ -133,11 +133,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.HAGHJCLHENDPBPPIHAPHCOIMBAMFCLJICMJJ;
+					return this.axisBAccel;
 				}
 				set
 				{
-					this.HAGHJCLHENDPBPPIHAPHCOIMBAMFCLJICMJJ = value;
+					this.axisBAccel = value;
 				}
 			}
 
@@ -146,11 +146,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.OIJHJHAIOOHHBINMKIDJBHJPKMIBHFGMOFFP;
+					return this.axisBSteps;
 				}
 				set
 				{
-					this.OIJHJHAIOOHHBINMKIDJBHJPKMIBHFGMOFFP = value;
+					this.axisBSteps = value;
 				}
 			}
 
@@ -159,11 +159,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.OMLNJBOKAFGCOIBDOCGDFBKGDKPFJPEMHPGP;
+					return this.axisBLimitHigh;
 				}
 				set
 				{
-					this.OMLNJBOKAFGCOIBDOCGDFBKGDKPFJPEMHPGP = value;
+					this.axisBLimitHigh = value;
 				}
 			}
 
@@ -172,11 +172,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.FKGHKLLBLLAHMIKEBGKDMIAIJEEHBBJECDFE;
+					return this.axisBLimitLow;
 				}
 				set
 				{
-					this.FKGHKLLBLLAHMIKEBGKDMIAIJEEHBBJECDFE = value;
+					this.axisBLimitLow = value;
 				}
 			}
 
@@ -185,11 +185,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.CAOHLFAICICDJCKDDDPDAEDHDKBAMFFBDEAM;
+					return this.axisBHomeSpeedPercent;
 				}
 				set
 				{
-					this.CAOHLFAICICDJCKDDDPDAEDHDKBAMFFBDEAM = value;
+					this.axisBHomeSpeedPercent = value;
 				}
 			}
 
@@ -198,11 +198,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.FDKHLKBJMPAKLCEBIJMHPBCNGHHIKGADKOGE;
+					return this.axisBHomeOffsetInSteps;
 				}
 				set
 				{
-					this.FDKHLKBJMPAKLCEBIJMHPBCNGHHIKGADKOGE = value;
+					this.axisBHomeOffsetInSteps = value;
 				}
 			}
 
@@ -224,11 +224,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.JFJIIPJODNKFLLHNAFDFOHJOGAPNGAOBELEP;
+					return this.axisBHomeNeg;
 				}
 				set
 				{
-					this.JFJIIPJODNKFLLHNAFDFOHJOGAPNGAOBELEP = value;
+					this.axisBHomeNeg = value;
 				}
 			}
 
@@ -246,11 +246,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.JPADBLLPBGJFHPCEEAGCBOOGNCNBFGOAEPED;
+					return this.axisCVel;
 				}
 				set
 				{
-					this.JPADBLLPBGJFHPCEEAGCBOOGNCNBFGOAEPED = value;
+					this.axisCVel = value;
 				}
 			}
 
@@ -268,11 +268,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.AHNPOPBKMEDPIOKEPHMGHKCMLNHKDAAMMANO;
+					return this.axisCAccel;
 				}
 				set
 				{
-					this.AHNPOPBKMEDPIOKEPHMGHKCMLNHKDAAMMANO = value;
+					this.axisCAccel = value;
 				}
 			}
 
@@ -281,11 +281,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.EIKJDMGLAMNIKBIHPMLAACNCOABEKHPJAJBI;
+					return this.axisCSteps;
 				}
 				set
 				{
-					this.EIKJDMGLAMNIKBIHPMLAACNCOABEKHPJAJBI = value;
+					this.axisCSteps = value;
 				}
 			}
 
@@ -294,11 +294,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.FPIOLOGKGAHMPCLOPMCMADGDPKOEDBPFDPBE;
+					return this.axisCLimitHigh;
 				}
 				set
 				{
-					this.FPIOLOGKGAHMPCLOPMCMADGDPKOEDBPFDPBE = value;
+					this.axisCLimitHigh = value;
 				}
 			}
 
@@ -307,11 +307,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.PGNCKAEHMKCLJJMINCLPLJDMFGMELNPKFFEG;
+					return this.axisCLimitLow;
 				}
 				set
 				{
-					this.PGNCKAEHMKCLJJMINCLPLJDMFGMELNPKFFEG = value;
+					this.axisCLimitLow = value;
 				}
 			}
 
@@ -320,11 +320,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.JODBELDCJBINMLPMOJNFHHGEHCNLCPHHKLEA;
+					return this.axisCHomeSpeedPercent;
 				}
 				set
 				{
-					this.JODBELDCJBINMLPMOJNFHHGEHCNLCPHHKLEA = value;
+					this.axisCHomeSpeedPercent = value;
 				}
 			}
 
@@ -333,11 +333,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.HIOKGFHAGOCJNLCBDEHPOGKMFJNAAGCLFJFO;
+					return this.axisCHomeOffsetInSteps;
 				}
 				set
 				{
-					this.HIOKGFHAGOCJNLCBDEHPOGKMFJNAAGCLFJFO = value;
+					this.axisCHomeOffsetInSteps = value;
 				}
 			}
 
@@ -359,11 +359,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.CEELFNGFCEINBDMNBEJGFCPGLJAACEPAKKKF;
+					return this.axisCHomeNeg;
 				}
 				set
 				{
-					this.CEELFNGFCEINBDMNBEJGFCPGLJAACEPAKKKF = value;
+					this.axisCHomeNeg = value;
 				}
 			}
 
@@ -381,11 +381,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.KIIPCFAMAMNCLADFCKMGAKGHKLFFJHBHOMAB;
+					return this.spindleMotorActive;
 				}
 				set
 				{
-					this.KIIPCFAMAMNCLADFCKMGAKGHKLFFJHBHOMAB = value;
+					this.spindleMotorActive = value;
 				}
 			}
 
@@ -394,11 +394,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.NGENABGJHCLBGMKGFGPOGBJMFAFNMNLCKAOB;
+					return this.spindleDirNeg;
 				}
 				set
 				{
-					this.NGENABGJHCLBGMKGFGPOGBJMFAFNMNLCKAOB = value;
+					this.spindleDirNeg = value;
 				}
 			}
 
@@ -407,11 +407,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.EHEKGPEICNPFDNCKHADDLBHJKBDLGFFPDKDE;
+					return this.spindleDirPort;
 				}
 				set
 				{
-					this.EHEKGPEICNPFDNCKHADDLBHJKBDLGFFPDKDE = value;
+					this.spindleDirPort = value;
 				}
 			}
 
@@ -420,11 +420,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.IONEPHBLMHNLKMOLFMEJNOJPMOPICOIIFNKE;
+					return this.spindleDirPin;
 				}
 				set
 				{
-					this.IONEPHBLMHNLKMOLFMEJNOJPMOPICOIIFNKE = value;
+					this.spindleDirPin = value;
 				}
 			}
 
@@ -433,11 +433,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.KLJBOEEPLBEKBHIGBEEJMOOMHJDNKPOGEIPL;
+					return this.spindleStepNeg;
 				}
 				set
 				{
-					this.KLJBOEEPLBEKBHIGBEEJMOOMHJDNKPOGEIPL = value;
+					this.spindleStepNeg = value;
 				}
 			}
 
@@ -446,11 +446,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.IJMBCLCOIGKMCLEIONLKKKNEDLBPLGDGKEKE;
+					return this.spindleStepPort;
 				}
 				set
 				{
-					this.IJMBCLCOIGKMCLEIONLKKKNEDLBPLGDGKEKE = value;
+					this.spindleStepPort = value;
 				}
 			}
 
@@ -459,11 +459,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.MBCLOMCHEKLLPHOBBPHGKBHKPBMMLBGGLFLO;
+					return this.spindleStepPin;
 				}
 				set
 				{
-					this.MBCLOMCHEKLLPHOBBPHGKBHKPBMMLBGGLFLO = value;
+					this.spindleStepPin = value;
 				}
 			}
 
@@ -472,11 +472,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.BNMHLNJFKMAOMCFHCJKBDLMMNIKPNOIOJBBF;
+					return this.spindleStepDirVel;
 				}
 				set
 				{
-					this.BNMHLNJFKMAOMCFHCJKBDLMMNIKPNOIOJBBF = value;
+					this.spindleStepDirVel = value;
 				}
 			}
 
@@ -485,11 +485,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.IIOMLIBAMNFEOGMNLNAICHLLMHHONJOBPHPC;
+					return this.spindleStepDirAccel;
 				}
 				set
 				{
-					this.IIOMLIBAMNFEOGMNLNAICHLLMHHONJOBPHPC = value;
+					this.spindleStepDirAccel = value;
 				}
 			}
 
@@ -498,11 +498,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.CHAECMDLDBDNOJFPCLNKLBJBHKOFMBDKCGAB;
+					return this.spindleStepDirStepsCnt;
 				}
 				set
 				{
-					this.CHAECMDLDBDNOJFPCLNKLBJBHKOFMBDKCGAB = value;
+					this.spindleStepDirStepsCnt = value;
 				}
 			}
 
@@ -511,11 +511,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.MMINOODNLFJADFFGMJNELGOPNLLNDDOLOKCK;
+					return this.isSpindleRelayDisabled;
 				}
 				set
 				{
-					this.MMINOODNLFJADFFGMJNELGOPNLLNDDOLOKCK = value;
+					this.isSpindleRelayDisabled = value;
 				}
 			}
 
@@ -524,11 +524,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.FFOPAFGPADIEAHLEACJMCMNAKNOENKNAJNEN;
+					return this.isPWMControl;
 				}
 				set
 				{
-					this.FFOPAFGPADIEAHLEACJMCMNAKNOENKNAJNEN = value;
+					this.isPWMControl = value;
 				}
 			}
 
@@ -537,11 +537,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.FMOHPDMONMAONDKNKNNJMOCDDPLMDGLNFJGA;
+					return this.spindleUpDelay;
 				}
 				set
 				{
-					this.FMOHPDMONMAONDKNKNNJMOCDDPLMDGLNFJGA = value;
+					this.spindleUpDelay = value;
 				}
 			}
 
@@ -550,11 +550,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.ILECNGAMDGBEDNEGMMOCNLPAOLJDGPAEFBCG;
+					return this.spindleDownDelay;
 				}
 				set
 				{
-					this.ILECNGAMDGBEDNEGMMOCNLPAOLJDGPAEFBCG = value;
+					this.spindleDownDelay = value;
 				}
 			}
 
@@ -563,11 +563,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.PCKDLJBDABMJCOOGMNKMDMJDOJANOKLLIAHO;
+					return this.spindleCWOutput;
 				}
 				set
 				{
-					this.PCKDLJBDABMJCOOGMNKMDMJDOJANOKLLIAHO = value;
+					this.spindleCWOutput = value;
 				}
 			}
 
@@ -576,7 +576,7 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.OLKIHKHCHBAOENNCCNGHHOKJFLNMHIECFBIN(this.SpindleCWOutput - 6);
+					return this.GetOutputPort(this.SpindleCWOutput - 6);
 				}
 			}
 
@@ -585,7 +585,7 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.HEFGDAIFEJAGNNBGHKMAALBCNECLHGFPFKLC(this.SpindleCWOutput - 6);
+					return this.GetOutputPin(this.SpindleCWOutput - 6);
 				}
 			}
 
@@ -594,7 +594,7 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.PKJDFGHBCILEBBFALOAFJEJDLOFIKGKEPDBC(this.SpindleCWOutput - 6);
+					return this.GetOutputInverted(this.SpindleCWOutput - 6);
 				}
 			}
 
@@ -603,11 +603,11 @@ namespace BrilaDex.GUI.Models
 			{
 				get
 				{
-					return this.HBCJFGIAJALKCBCMCKCLPFKJNFANJJKOCMPI;
+					return this.spindleCCWOutput;
 				}
 				set
 				{
-					this.HBCJFGIAJALKCBCMCKCLPFKJNFANJJKOCMPI = value;
+					this.spindleCCWOutput = value;
 				}
 			}
 		}

@@ -7,25 +7,25 @@ namespace BrilaDex.GUI.Models {
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input5Pin")]
 			public int Motor1HomePin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return IOPEFIKEGOBOLLCJANINOLIFCABCDILLMNDD; }
+				get { return motor1HomePin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { IOPEFIKEGOBOLLCJANINOLIFCABCDILLMNDD = value; }
+				set { motor1HomePin = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input5Port")]
 			public int Motor1HomePort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return ONCGLMDMAJBNCHGEBFJCBKMIDHAOOOFAPPDG; }
+				get { return motor1HomePort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { ONCGLMDMAJBNCHGEBFJCBKMIDHAOOOFAPPDG = value; }
+				set { motor1HomePort = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input5Neg")]
 			public int Motor1HomeInverted {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return LOFHEPPLAAKBFKNJOOIKMCBHHEMPCOMACFDO; }
+				get { return motor1HomeInverted; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { LOFHEPPLAAKBFKNJOOIKMCBHHEMPCOMACFDO = value; }
+				set { motor1HomeInverted = value; }
 			}
 			
 			[System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -40,179 +40,179 @@ namespace BrilaDex.GUI.Models {
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Motor2Active")]
 			public int Motor2IsEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return EDENOKJHGDOLGPKEPMODLKMCJBLBEIHCEGBF; }
+				get { return motor2IsEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { EDENOKJHGDOLGPKEPMODLKMCJBLBEIHCEGBF = value; }
+				set { motor2IsEnabled = value; }
 			}
 
 			public int Motor2DirNeg {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return NBHGIJNHFIBKBHOEIFNOKCPAMKEANPCHBEON; }
+				get { return motor2DirNeg; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { NBHGIJNHFIBKBHOEIFNOKCPAMKEANPCHBEON = value; }
+				set { motor2DirNeg = value; }
 			}
 
 			public int Motor2DirPort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return IPAKJFMCGLAAADJGDPPLHLGHPOJBJPMPAIJG; }
+				get { return motor2DirPort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { IPAKJFMCGLAAADJGDPPLHLGHPOJBJPMPAIJG = value; }
+				set { motor2DirPort = value; }
 			}
 
 			public int Motor2DirPin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return IEJNENJKJEIFKBENDAODINKIAHCANFKDOJKI; }
+				get { return motor2DirPin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { IEJNENJKJEIFKBENDAODINKIAHCANFKDOJKI = value; }
+				set { motor2DirPin = value; }
 			}
 
 			public int Motor2StepNeg {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return KKIIOIJALAHDEKJGKDBOPOCDODMHLDHFHKFJ; }
+				get { return motor2StepNeg; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { KKIIOIJALAHDEKJGKDBOPOCDODMHLDHFHKFJ = value; }
+				set { motor2StepNeg = value; }
 			}
 
 			public int Motor2StepPort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return HHHMJOEJALHKHLBFJHLNBBFOJPOLIJEIKJMJ; }
+				get { return motor2StepPort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { HHHMJOEJALHKHLBFJHLNBBFOJPOLIJEIKJMJ = value; }
+				set { motor2StepPort = value; }
 			}
 
 			public int Motor2StepPin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return MIKDKKOABGBHMHLHBHGEJGKEDMBPCALGIHBM; }
+				get { return motor2StepPin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { MIKDKKOABGBHMHLHBHGEJGKEDMBPCALGIHBM = value; }
+				set { motor2StepPin = value; }
 			}
 			
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Output3Active")]
 			public int Motor2EnableEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return JBNINOJFEAEFOAKKGGGHEMKIBFEHPALKNNAD; }
+				get { return motor2EnableEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { JBNINOJFEAEFOAKKGGGHEMKIBFEHPALKNNAD = value; }
+				set { motor2EnableEnabled = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Output3Pin")]
 			public int Motor2EnablePin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return MFCMPLOKMBMBJDCGDHFIDKLIIGNKBBINFNGC; }
+				get { return motor2EnablePin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { MFCMPLOKMBMBJDCGDHFIDKLIIGNKBBINFNGC = value; }
+				set { motor2EnablePin = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Output3Port")]
 			public int Motor2EnablePort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return FDEKPJLNCOCNHDFFIFCLKALMEGGFNLNNMIII; }
+				get { return motor2EnablePort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { FDEKPJLNCOCNHDFFIFCLKALMEGGFNLNNMIII = value; }
+				set { motor2EnablePort = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Output3Neg")]
 			public int Motor2EnableInverted {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return JBKEJGJGGKLBIGPEEKDDBNAJBPJPEDNAKAFL; }
+				get { return motor2EnableInverted; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { JBKEJGJGGKLBIGPEEKDDBNAJBPJPEDNAKAFL = value; }
+				set { motor2EnableInverted = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input6Active")]
 			public int Motor2HighEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return AADFPLKBOGNPODFIMNKLFPANLPFPNLBHLFDL; }
+				get { return motor2HighEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { AADFPLKBOGNPODFIMNKLFPANLPFPNLBHLFDL = value; }
+				set { motor2HighEnabled = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input6Pin")]
 			public int Motor2HighPin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return BAIJKJDDHHAIDFIGNDHGPHNGGBKNMOLNMPDG; }
+				get { return motor2HighPin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { BAIJKJDDHHAIDFIGNDHGPHNGGBKNMOLNMPDG = value; }
+				set { motor2HighPin = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input6Port")]
 			public int Motor2HighPort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return LEOHBLOLLPJMFMPMCDDGGBKMJJOFMGJKEIOJ; }
+				get { return motor2HighPort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { LEOHBLOLLPJMFMPMCDDGGBKMJJOFMGJKEIOJ = value; }
+				set { motor2HighPort = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input6Neg")]
 			public int Motor2HighInverted {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return PAHDKPPPAEKDKHJOLPCIAENHAICOLCAJDCDK; }
+				get { return motor2HighInverted; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { PAHDKPPPAEKDKHJOLPCIAENHAICOLCAJDCDK = value; }
+				set { motor2HighInverted = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input7Active")]
 			public int Motor2LowEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return ADIGIJLJPDAAIEKPANLOHNFCJKLDLHJPBDFM; }
+				get { return motor2LowEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { ADIGIJLJPDAAIEKPANLOHNFCJKLDLHJPBDFM = value; }
+				set { motor2LowEnabled = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input7Pin")]
 			public int Motor2LowPin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return MCBFDNJPFNAPMKEGNICGGEKAACIAFMAEDEGF; }
+				get { return motor2LowPin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { MCBFDNJPFNAPMKEGNICGGEKAACIAFMAEDEGF = value; }
+				set { motor2LowPin = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input7Port")]
 			public int Motor2LowPort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return DBHPOGGMDCEHNLBHNBGMEBFGLADKJNFHNAOM; }
+				get { return motor2LowPort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { DBHPOGGMDCEHNLBHNBGMEBFGLADKJNFHNAOM = value; }
+				set { motor2LowPort = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input7Neg")]
 			public int Motor2LowInverted {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return CIJLLDMPJCCEEBMMKABPEGDJMLGOFMNJKDHN; }
+				get { return motor2LowInverted; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { CIJLLDMPJCCEEBMMKABPEGDJMLGOFMNJKDHN = value; }
+				set { motor2LowInverted = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input8Active")]
 			public int Motor2HomeEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return GNKJHABBIOEJEBCDHBIEDCNBKLHOEEJFKBNB; }
+				get { return motor2HomeEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { GNKJHABBIOEJEBCDHBIEDCNBKLHOEEJFKBNB = value; }
+				set { motor2HomeEnabled = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input8Pin")]
 			public int Motor2HomePin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return OIGECNPHPBBICMKOPACMILKFPBBBNDIIMPBM; }
+				get { return motor2HomePin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { OIGECNPHPBBICMKOPACMILKFPBBBNDIIMPBM = value; }
+				set { motor2HomePin = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input8Port")]
 			public int Motor2HomePort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return CKAMHLANELPBOIAJHNPKACJMNECLBIEJGFAA; }
+				get { return motor2HomePort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { CKAMHLANELPBOIAJHNPKACJMNECLBIEJGFAA = value; }
+				set { motor2HomePort = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input8Neg")]
 			public int Motor2HomeInverted {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return HKLKACJFGFBMLHKFEDMLANOBNDECAGPKPOJH; }
+				get { return motor2HomeInverted; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { HKLKACJFGFBMLHKFEDMLANOBNDECAGPKPOJH = value; }
+				set { motor2HomeInverted = value; }
 			}
 
 			[System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -227,131 +227,131 @@ namespace BrilaDex.GUI.Models {
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Motor3Active")]
 			public int Motor3IsEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return LBEFHAAGLOJJILLEHJBIBPOEAMHCCOFAAGGO; }
+				get { return motor3IsEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { LBEFHAAGLOJJILLEHJBIBPOEAMHCCOFAAGGO = value; }
+				set { motor3IsEnabled = value; }
 			}
 
 			public int Motor3DirNeg {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return BNMBMKDHMBJCOBIPHJKOBHAKAOKDHHIMONEF; }
+				get { return motor3DirNeg; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { BNMBMKDHMBJCOBIPHJKOBHAKAOKDHHIMONEF = value; }
+				set { motor3DirNeg = value; }
 			}
 
 			public int Motor3DirPort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return AMDHBMCHOAPBHBEELEOOCPLKLBFPJFPCOJHM; }
+				get { return motor3DirPort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { AMDHBMCHOAPBHBEELEOOCPLKLBFPJFPCOJHM = value; }
+				set { motor3DirPort = value; }
 			}
 
 			public int Motor3DirPin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return AODFDEAONFMDDAOHPBPKEMLNJEBIBDBNBAAA; }
+				get { return motor3DirPin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { AODFDEAONFMDDAOHPBPKEMLNJEBIBDBNBAAA = value; }
+				set { motor3DirPin = value; }
 			}
 
 			public int Motor3StepNeg {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return ICPMBOFMMHLCDJNOGBELJJGLBNCKEINAJLLD; }
+				get { return motor3StepNeg; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { ICPMBOFMMHLCDJNOGBELJJGLBNCKEINAJLLD = value; }
+				set { motor3StepNeg = value; }
 			}
 
 			public int Motor3StepPort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return KPNCGBDDHCGDPEINJCEDFCHBJKEJELJGNPNL; }
+				get { return motor3StepPort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { KPNCGBDDHCGDPEINJCEDFCHBJKEJELJGNPNL = value; }
+				set { motor3StepPort = value; }
 			}
 
 			public int Motor3StepPin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return NHABPLAEGADEONENOPHFLLNODLIMCPMPGGPG; }
+				get { return motor3StepPin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { NHABPLAEGADEONENOPHFLLNODLIMCPMPGGPG = value; }
+				set { motor3StepPin = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Output4Active")]
 			public int Motor3EnableEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return BIPFEKNJKFOCJNDDFDONOFPALFOFHNBAJCLI; }
+				get { return motor3EnableEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { BIPFEKNJKFOCJNDDFDONOFPALFOFHNBAJCLI = value; }
+				set { motor3EnableEnabled = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Output4Pin")]
 			public int Motor3EnablePin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return CDMHDPJBMKOJBGNBFGDKPBHIFFBPDHJPBNBJ; }
+				get { return motor3EnablePin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { CDMHDPJBMKOJBGNBFGDKPBHIFFBPDHJPBNBJ = value; }
+				set { motor3EnablePin = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Output4Port")]
 			public int Motor3EnablePort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return BNGJMGBDEABNNNMHJNBLCPCOPLMFOOBCKPBE; }
+				get { return motor3EnablePort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { BNGJMGBDEABNNNMHJNBLCPCOPLMFOOBCKPBE = value; }
+				set { motor3EnablePort = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Output4Neg")]
 			public int Motor3EnableInverted {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return KNMFEFEENJNHEDCOBPIGNCMECCDEMLKAHMCA; }
+				get { return motor3EnableInverted; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { KNMFEFEENJNHEDCOBPIGNCMECCDEMLKAHMCA = value; }
+				set { motor3EnableInverted = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input9Active")]
 			public int Motor3HighEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return EIGBJEKEACLJDDNACNKIEDFILILFANGNHCHK; }
+				get { return motor3HighEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { EIGBJEKEACLJDDNACNKIEDFILILFANGNHCHK = value; }
+				set { motor3HighEnabled = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input9Pin")]
 			public int Motor3HighPin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return KCFJPDANPBKOLMCPFKFMLMCONEMCDLGNCONM; }
+				get { return motor3HighPin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { KCFJPDANPBKOLMCPFKFMLMCONEMCDLGNCONM = value; }
+				set { motor3HighPin = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input9Port")]
 			public int Motor3HighPort {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return MCMPFKJIAADKCCLOEDNDEHHLDBEJHNIHDOPL; }
+				get { return motor3HighPort; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { MCMPFKJIAADKCCLOEDNDEHHLDBEJHNIHDOPL = value; }
+				set { motor3HighPort = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input9Neg")]
 			public int Motor3HighInverted {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return JBMHBJBGFCFADFAGJNNJAMHNLLEPLABNGEKN; }
+				get { return motor3HighInverted; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { JBMHBJBGFCFADFAGJNNJAMHNLLEPLABNGEKN = value; }
+				set { motor3HighInverted = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input10Active")]
 			public int Motor3LowEnabled {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return NMLCKOCPCMOIEDFANPLOEPABPBEGLCGGHEMA; }
+				get { return motor3LowEnabled; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { NMLCKOCPCMOIEDFANPLOEPABPBEGLCGGHEMA = value; }
+				set { motor3LowEnabled = value; }
 			}
 
 			[System.Xml.Serialization.XmlElementAttribute(ElementName = "Input10Pin")]
 			public int Motor3LowPin {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				get { return BEKMAMICPNBOHDKOMJMJGEEDNJJBABNIMNMN; }
+				get { return motor3LowPin; }
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-				set { BEKMAMICPNBOHDKOMJMJGEEDNJJBABNIMNMN = value; }
+				set { motor3LowPin = value; }
 			}
 		}
 	}

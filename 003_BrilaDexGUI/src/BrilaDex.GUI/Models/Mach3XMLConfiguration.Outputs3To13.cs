@@ -14,12 +14,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return MCPPIJOPAPAMHAECLIGDBMJFFJKDJBADBEFN;
+                    return output3Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    MCPPIJOPAPAMHAECLIGDBMJFFJKDJBADBEFN = value;
+                    output3Enabled = value;
                 }
             }
 
@@ -29,12 +29,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return OPKDECJDLPFELJDONBFBKPADAFLMKJCPECOK;
+                    return output3Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    OPKDECJDLPFELJDONBFBKPADAFLMKJCPECOK = value;
+                    output3Pin = value;
                 }
             }
 
@@ -44,12 +44,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return JJLLFDKJINEDGIGGNALGGPJGCGJNHNBOCHPJ;
+                    return output3Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    JJLLFDKJINEDGIGGNALGGPJGCGJNHNBOCHPJ = value;
+                    output3Port = value;
                 }
             }
 
@@ -59,12 +59,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return IMICOPCJGBHKPLLIIOFJOOAIDMIAIHIBHFDO;
+                    return output3Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    IMICOPCJGBHKPLLIIOFJOOAIDMIAIHIBHFDO = value;
+                    output3Inverted = value;
                 }
             }
 
@@ -74,12 +74,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return DIEAACPOCJLIMLAFGBMOOEOIJOAILLLIPBOJ;
+                    return output4Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    DIEAACPOCJLIMLAFGBMOOEOIJOAILLLIPBOJ = value;
+                    output4Enabled = value;
                 }
             }
 
@@ -89,12 +89,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return BEBDCHNPGGLFNBLKAIPDGHOCICEBHGCOHMED;
+                    return output4Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    BEBDCHNPGGLFNBLKAIPDGHOCICEBHGCOHMED = value;
+                    output4Pin = value;
                 }
             }
 
@@ -104,12 +104,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return JONFGJMKMEHICNGBNCEBFAOPFDGKAIBIFMIJ;
+                    return output4Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    JONFGJMKMEHICNGBNCEBFAOPFDGKAIBIFMIJ = value;
+                    output4Port = value;
                 }
             }
 
@@ -119,12 +119,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return LLGAKFNOIEMOODMBKONPLMLAMJHFILHEDHEB;
+                    return output4Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    LLGAKFNOIEMOODMBKONPLMLAMJHFILHEDHEB = value;
+                    output4Inverted = value;
                 }
             }
 
@@ -134,12 +134,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return DBIONECBLJDKFCBPBHECFOPNEBAGKDJABAAD;
+                    return output5Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    DBIONECBLJDKFCBPBHECFOPNEBAGKDJABAAD = value;
+                    output5Enabled = value;
                 }
             }
 
@@ -149,12 +149,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return ILDCNJMGFIAGAJFJPMJPHONJONJIEBEFNIKN;
+                    return output5Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    ILDCNJMGFIAGAJFJPMJPHONJONJIEBEFNIKN = value;
+                    output5Pin = value;
                 }
             }
 
@@ -164,12 +164,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return OFAINMFOEPLIHDNHBPIAPEMBCAFLDPCNIPEP;
+                    return output5Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    OFAINMFOEPLIHDNHBPIAPEMBCAFLDPCNIPEP = value;
+                    output5Port = value;
                 }
             }
 
@@ -179,12 +179,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return BFIMDNHKOCGCMFMEGFBGABECBKAGBOGCEBFD;
+                    return output5Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    BFIMDNHKOCGCMFMEGFBGABECBKAGBOGCEBFD = value;
+                    output5Inverted = value;
                 }
             }
 
@@ -194,12 +194,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return FHGBNPMHMKBACCMJILOKNMJILAKCJLPNBCCM;
+                    return output6Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    FHGBNPMHMKBACCMJILOKNMJILAKCJLPNBCCM = value;
+                    output6Enabled = value;
                 }
             }
 
@@ -209,12 +209,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return KPJEAMAHJFFLPGIIIDAAAANGLFFIGLIOBFIO;
+                    return output6Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    KPJEAMAHJFFLPGIIIDAAAANGLFFIGLIOBFIO = value;
+                    output6Pin = value;
                 }
             }
 
@@ -224,12 +224,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return NACHGLABGDFJMLAHINMJAEDEFBBNEAJENLBE;
+                    return output6Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    NACHGLABGDFJMLAHINMJAEDEFBBNEAJENLBE = value;
+                    output6Port = value;
                 }
             }
 
@@ -239,12 +239,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return HPLKHBAJDOGGPGFFPJNKKNDPHCPCINPGNLGF;
+                    return output6Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    HPLKHBAJDOGGPGFFPJNKKNDPHCPCINPGNLGF = value;
+                    output6Inverted = value;
                 }
             }
 
@@ -254,12 +254,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return LKNBAANJBLDPDKOCNFLBPLMFCOALMMNCPDMG;
+                    return output7Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    LKNBAANJBLDPDKOCNFLBPLMFCOALMMNCPDMG = value;
+                    output7Enabled = value;
                 }
             }
 
@@ -269,12 +269,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return JMBBEGKLMDCPBFPHNDEFJAOPHHPMADAJLBGA;
+                    return output7Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    JMBBEGKLMDCPBFPHNDEFJAOPHHPMADAJLBGA = value;
+                    output7Pin = value;
                 }
             }
 
@@ -284,12 +284,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return DEBCEBJFOBMNFMCKIALCBHAMOLGMIBDIAINC;
+                    return output7Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    DEBCEBJFOBMNFMCKIALCBHAMOLGMIBDIAINC = value;
+                    output7Port = value;
                 }
             }
 
@@ -299,12 +299,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return KOGPDLKBDLPNJCLGBAOKECFLHJKMBONMKNHH;
+                    return output7Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    KOGPDLKBDLPNJCLGBAOKECFLHJKMBONMKNHH = value;
+                    output7Inverted = value;
                 }
             }
 
@@ -314,12 +314,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return NPLABCKEOCGGJHBIIGHKIGMACKIGNBMEPJFF;
+                    return output8Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    NPLABCKEOCGGJHBIIGHKIGMACKIGNBMEPJFF = value;
+                    output8Enabled = value;
                 }
             }
 
@@ -329,12 +329,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return LOHOPFAANEFKDKPHJMPKLGMDAAHPBCCIEIMM;
+                    return output8Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    LOHOPFAANEFKDKPHJMPKLGMDAAHPBCCIEIMM = value;
+                    output8Pin = value;
                 }
             }
 
@@ -344,12 +344,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return LFIGNLPNOOOLPONLDEKNMHMGHLMCBGGACNPE;
+                    return output8Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    LFIGNLPNOOOLPONLDEKNMHMGHLMCBGGACNPE = value;
+                    output8Port = value;
                 }
             }
 
@@ -359,12 +359,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return AJMEHLELAHEMJIIEMNLPKNODIICEOHFBFPJL;
+                    return output8Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    AJMEHLELAHEMJIIEMNLPKNODIICEOHFBFPJL = value;
+                    output8Inverted = value;
                 }
             }
 
@@ -374,12 +374,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return NBHFPIGHIOKNJBKFBGMAKHAILDLKCMPJBILP;
+                    return output9Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    NBHFPIGHIOKNJBKFBGMAKHAILDLKCMPJBILP = value;
+                    output9Enabled = value;
                 }
             }
 
@@ -389,12 +389,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return FJHDGLOKINBCFKJNMJODOMIPFMKDGLJAOMCC;
+                    return output9Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    FJHDGLOKINBCFKJNMJODOMIPFMKDGLJAOMCC = value;
+                    output9Pin = value;
                 }
             }
 
@@ -404,12 +404,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return COHDFIDDHLIPAIFJDDCOFNICPGKIKNNBPODC;
+                    return output9Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    COHDFIDDHLIPAIFJDDCOFNICPGKIKNNBPODC = value;
+                    output9Port = value;
                 }
             }
 
@@ -419,12 +419,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return NPOLDLKOGJDMMIHAMCCPLCBHHJOOBGAPCJIJ;
+                    return output9Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    NPOLDLKOGJDMMIHAMCCPLCBHHJOOBGAPCJIJ = value;
+                    output9Inverted = value;
                 }
             }
 
@@ -434,12 +434,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return OBLKIJKKFPJFJBFPFCJCEEKHBKAEJGOBNJHG;
+                    return output10Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    OBLKIJKKFPJFJBFPFCJCEEKHBKAEJGOBNJHG = value;
+                    output10Enabled = value;
                 }
             }
 
@@ -449,12 +449,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return HHLAMIHABEDCKDGEDKJCJEPJDJEEGBJFJNDB;
+                    return output10Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    HHLAMIHABEDCKDGEDKJCJEPJDJEEGBJFJNDB = value;
+                    output10Pin = value;
                 }
             }
 
@@ -464,12 +464,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return BNNMLCENGLLMJBFAPGJMDDGDMHGHEBFMGIAK;
+                    return output10Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    BNNMLCENGLLMJBFAPGJMDDGDMHGHEBFMGIAK = value;
+                    output10Port = value;
                 }
             }
 
@@ -479,12 +479,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return EBJKGHOKKKBCDAJDJNFMDGCGIICBAPMEIIOM;
+                    return output10Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    EBJKGHOKKKBCDAJDJNFMDGCGIICBAPMEIIOM = value;
+                    output10Inverted = value;
                 }
             }
 
@@ -494,12 +494,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return KPDEFJNEBEGDGDBHHIKCNBPKFPANFKHADIJM;
+                    return output11Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    KPDEFJNEBEGDGDBHHIKCNBPKFPANFKHADIJM = value;
+                    output11Enabled = value;
                 }
             }
 
@@ -509,12 +509,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return DFJIDOGOLGOBCJPEJEGHDCAOLOLMEMPGDJNP;
+                    return output11Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    DFJIDOGOLGOBCJPEJEGHDCAOLOLMEMPGDJNP = value;
+                    output11Pin = value;
                 }
             }
 
@@ -524,12 +524,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return CCJBKKGNHEPCMPPHCLNELDGLPOKEPEKILLMM;
+                    return output11Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    CCJBKKGNHEPCMPPHCLNELDGLPOKEPEKILLMM = value;
+                    output11Port = value;
                 }
             }
 
@@ -539,12 +539,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return GAEKOHFNFPHMAJAOEJLGFLGGBDLNKLJBPOPO;
+                    return output11Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    GAEKOHFNFPHMAJAOEJLGFLGGBDLNKLJBPOPO = value;
+                    output11Inverted = value;
                 }
             }
 
@@ -554,12 +554,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return MBCFJMGOEMNBAMJBGBAGCLIKKHOBGKHEDKLD;
+                    return output12Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    MBCFJMGOEMNBAMJBGBAGCLIKKHOBGKHEDKLD = value;
+                    output12Enabled = value;
                 }
             }
 
@@ -569,12 +569,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return INJHLHBLECINKLKFOJHLNCGPFMEGCBGEPEPM;
+                    return output12Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    INJHLHBLECINKLKFOJHLNCGPFMEGCBGEPEPM = value;
+                    output12Pin = value;
                 }
             }
 
@@ -584,12 +584,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return JPJJKKOPAPBEPOMNGBPDILLAIENJCCMPOPJH;
+                    return output12Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    JPJJKKOPAPBEPOMNGBPDILLAIENJCCMPOPJH = value;
+                    output12Port = value;
                 }
             }
 
@@ -599,12 +599,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return PPNDDAOKNBMMIDKHKLBKLOJODNICMBGKGEMI;
+                    return output12Inverted;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    PPNDDAOKNBMMIDKHKLBKLOJODNICMBGKGEMI = value;
+                    output12Inverted = value;
                 }
             }
 
@@ -614,12 +614,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return BACAHOMPMBAEGEPFHNPELANILHMHLCPHNLFJ;
+                    return output13Enabled;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    BACAHOMPMBAEGEPFHNPELANILHMHLCPHNLFJ = value;
+                    output13Enabled = value;
                 }
             }
 
@@ -629,12 +629,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return JABCKNLMEJBGDJEAHFNPDBNDMPKFADPOFABC;
+                    return output13Pin;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    JABCKNLMEJBGDJEAHFNPDBNDMPKFADPOFABC = value;
+                    output13Pin = value;
                 }
             }
 
@@ -644,12 +644,12 @@ namespace BrilaDex.GUI.Models
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 get
                 {
-                    return BEIECAKPKEEKPBHMBGCHKOHDDPNIBDEIDMFB;
+                    return output13Port;
                 }
                 [MethodImpl( MethodImplOptions.NoInlining )]
                 set
                 {
-                    BEIECAKPKEEKPBHMBGCHKOHDDPNIBDEIDMFB = value;
+                    output13Port = value;
                 }
             }
         }

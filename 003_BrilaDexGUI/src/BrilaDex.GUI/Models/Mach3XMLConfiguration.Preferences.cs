@@ -17,11 +17,8 @@ namespace BrilaDex.GUI.Models
 
             private int GetOutputInverted(int output) => GetInvertedValueByID(output);
 
-            private int OLKIHKHCHBAOENNCCNGHHOKJFLNMHIECFBIN(int output) => GetOutputPort(output);
 
-            private int HEFGDAIFEJAGNNBGHKMAALBCNECLHGFPFKLC(int output) => GetOutputPin(output);
 
-            private int PKJDFGHBCILEBBFALOAFJEJDLOFIKGKEPDBC(int output) => GetOutputInverted(output);
         }
     }
 }

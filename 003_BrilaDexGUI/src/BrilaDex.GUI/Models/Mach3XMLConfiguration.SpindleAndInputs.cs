@@ -33,29 +33,29 @@ namespace BrilaDex.GUI.Models
             [XmlElement(ElementName = "LSPEED4")]
             public int SpindleRPMMin
             {
-                get { return this.IGMCKPMKEBPLJELAOPEGMELFJBJBJKOEIGGF; }
-                set { this.IGMCKPMKEBPLJELAOPEGMELFJBJBJKOEIGGF = value; }
+                get { return this.spindleRPMMin; }
+                set { this.spindleRPMMin = value; }
             }
 
             [XmlElement(ElementName = "SPEED4")]
             public int SpindleRPMMax
             {
-                get { return this.MHHADEJGINAIHHGMNFOCLALADBCGFGIKGLBE; }
-                set { this.MHHADEJGINAIHHGMNFOCLALADBCGFGIKGLBE = value; }
+                get { return this.spindleRPMMax; }
+                set { this.spindleRPMMax = value; }
             }
 
             [XmlElement(ElementName = "NoFlood")]
             public int CoolantNotUsed
             {
-                get { return this.PKAGNPGHFNBOEIFJEKFNDOPAKGKOLLPFFJCD; }
-                set { this.PKAGNPGHFNBOEIFJEKFNDOPAKGKOLLPFFJCD = value; }
+                get { return this.coolantNotUsed; }
+                set { this.coolantNotUsed = value; }
             }
 
             [XmlElement(ElementName = "Mist")]
             public int SpindleMistOutput
             {
-                get { return this.MJJECJHMJDFGNCIADKCBOCJDGHPACJHPJEGB; }
-                set { this.MJJECJHMJDFGNCIADKCBOCJDGHPACJHPJEGB = value; }
+                get { return this.spindleMistOutput; }
+                set { this.spindleMistOutput = value; }
             }
 
             [XmlIgnore]
@@ -85,8 +85,8 @@ namespace BrilaDex.GUI.Models
             [XmlElement(ElementName = "Flood")]
             public int SpindleFloodOutput
             {
-                get { return this.BLPAGEDGMFJAEPJNIEADPMNLOHEFNKOKOGMM; }
-                set { this.BLPAGEDGMFJAEPJNIEADPMNLOHEFNKOKOGMM = value; }
+                get { return this.spindleFloodOutput; }
+                set { this.spindleFloodOutput = value; }
             }
 
 
@@ -117,225 +117,225 @@ namespace BrilaDex.GUI.Models
             [XmlElement(ElementName = "Input18Active")]
             public int Input1Enabled
             {
-                get { return this.DBFGHEOBFCDOOIFFBKECELMHDIMDJBHOBGCM; }
-                set { this.DBFGHEOBFCDOOIFFBKECELMHDIMDJBHOBGCM = value; }
+                get { return this.input1Enabled; }
+                set { this.input1Enabled = value; }
             }
 
             [XmlElement(ElementName = "Input18Pin")]
             public int Input1Pin
             {
-                get { return this.DLLMOOJKPJMHLPCBMBLGGMFAECGBGPHPCONB; }
-                set { this.DLLMOOJKPJMHLPCBMBLGGMFAECGBGPHPCONB = value; }
+                get { return this.input1Pin; }
+                set { this.input1Pin = value; }
             }
 
             [XmlElement(ElementName = "Input18Port")]
             public int Input1Port
             {
-                get { return this.JPMKIBODFFNPOJOAKEGBHCDNDLIAKMFOGCIN; }
-                set { this.JPMKIBODFFNPOJOAKEGBHCDNDLIAKMFOGCIN = value; }
+                get { return this.input1Port; }
+                set { this.input1Port = value; }
             }
 
             [XmlElement(ElementName = "Input18Neg")]
             public int Input1Inverted
             {
-                get { return this.LFPKICLAFCEMBNCKNHFHEHJDLJLKMNCHFPCF; }
-                set { this.LFPKICLAFCEMBNCKNHFHEHJDLJLKMNCHFPCF = value; }
+                get { return this.input1Inverted; }
+                set { this.input1Inverted = value; }
             }
 
             [XmlElement(ElementName = "Input19Active")]
             public int Input2Enabled
             {
-                get { return this.NEGEFMOBOGJOJAFILEPCNPBLGJKIMCFIBEAD; }
-                set { this.NEGEFMOBOGJOJAFILEPCNPBLGJKIMCFIBEAD = value; }
+                get { return this.input2Enabled; }
+                set { this.input2Enabled = value; }
             }
 
             [XmlElement(ElementName = "Input19Pin")]
             public int Input2Pin
             {
-                get { return this.GNBPGOKJDDBNHNLKAFDKFEAPJOGNGIGPODPC; }
-                set { this.GNBPGOKJDDBNHNLKAFDKFEAPJOGNGIGPODPC = value; }
+                get { return this.input2Pin; }
+                set { this.input2Pin = value; }
             }
 
             [XmlElement(ElementName = "Input19Port")]
             public int Input2Port
             {
-                get { return this.FIJLFBHMCDGEJOAAIGPCDDDIPFLNGIACDGNG; }
-                set { this.FIJLFBHMCDGEJOAAIGPCDDDIPFLNGIACDGNG = value; }
+                get { return this.input2Port; }
+                set { this.input2Port = value; }
             }
 
             [XmlElement(ElementName = "Input19Neg")]
             public int Input2Inverted
             {
-                get { return this.COHNCOPKIKKHNLHAODCOIGAAOIDFNDHFMFBD; }
-                set { this.COHNCOPKIKKHNLHAODCOIGAAOIDFNDHFMFBD = value; }
+                get { return this.input2Inverted; }
+                set { this.input2Inverted = value; }
             }
 
             [XmlElement(ElementName = "Input20Active")]
             public int Input3Enabled
             {
-                get { return this.MEKEKCLMOBDCFFJJFHEHNCIEIOJNOGFNPFOJ; }
-                set { this.MEKEKCLMOBDCFFJJFHEHNCIEIOJNOGFNPFOJ = value; }
+                get { return this.input3Enabled; }
+                set { this.input3Enabled = value; }
             }
 
             [XmlElement(ElementName = "Input20Pin")]
             public int Input3Pin
             {
-                get { return this.POODLIOCNLFENNNPNAHGBGPMKCIKPCOPEHBM; }
-                set { this.POODLIOCNLFENNNPNAHGBGPMKCIKPCOPEHBM = value; }
+                get { return this.input3Pin; }
+                set { this.input3Pin = value; }
             }
 
             [XmlElement(ElementName = "Input20Port")]
             public int Input3Port
             {
-                get { return this.OPFFKHBHCBAMLLGPHNMFIIEPOJAAKIKHOFBA; }
-                set { this.OPFFKHBHCBAMLLGPHNMFIIEPOJAAKIKHOFBA = value; }
+                get { return this.input3Port; }
+                set { this.input3Port = value; }
             }
 
             [XmlElement(ElementName = "Input20Neg")]
             public int Input3Inverted
             {
-                get { return this.NBCDELKGDPIJMIIGFLCCFBAIBLHEBFDILDAB; }
-                set { this.NBCDELKGDPIJMIIGFLCCFBAIBLHEBFDILDAB = value; }
+                get { return this.input3Inverted; }
+                set { this.input3Inverted = value; }
             }
 
             [XmlElement(ElementName = "Input21Active")]
             public int Input4Enabled
             {
-                get { return this.LFGHKCCIBLGBMKKGFDBFCDHCCAANCMIBBAFN; }
-                set { this.LFGHKCCIBLGBMKKGFDBFCDHCCAANCMIBBAFN = value; }
+                get { return this.input4Enabled; }
+                set { this.input4Enabled = value; }
             }
 
             [XmlElement(ElementName = "Input21Pin")]
             public int Input4Pin
             {
-                get { return this.HGINIIJEPNJCPAMAIHPLBCFIMDCIPPOFHJLF; }
-                set { this.HGINIIJEPNJCPAMAIHPLBCFIMDCIPPOFHJLF = value; }
+                get { return this.input4Pin; }
+                set { this.input4Pin = value; }
             }
 
             [XmlElement(ElementName = "Input21Port")]
             public int Input4Port
             {
-                get { return this.ONAKDKGKLGKBKIPMONJGKJJKPCDEKPEDJOGA; }
-                set { this.ONAKDKGKLGKBKIPMONJGKJJKPCDEKPEDJOGA = value; }
+                get { return this.input4Port; }
+                set { this.input4Port = value; }
             }
 
             [XmlElement(ElementName = "Input21Neg")]
             public int Input4Inverted
             {
-                get { return this.NONKMOFMIIOIMDBAKEIJFGIELCEFMDGGPBHO; }
-                set { this.NONKMOFMIIOIMDBAKEIJFGIELCEFMDGGPBHO = value; }
+                get { return this.input4Inverted; }
+                set { this.input4Inverted = value; }
             }
 
             [XmlElement(ElementName = "Input22Active")]
             public int InputProbeEnabled
             {
-                get { return this.HHELCNLBPIKJKCJJINCGPKCDOCJDOMDMEMLP; }
-                set { this.HHELCNLBPIKJKCJJINCGPKCDOCJDOMDMEMLP = value; }
+                get { return this.inputProbeEnabled; }
+                set { this.inputProbeEnabled = value; }
             }
 
             [XmlElement(ElementName = "Input22Pin")]
             public int InputProbePin
             {
-                get { return this.JMFFNAEJJHEJHGPENFACBNFEJMCCFKDDAPLC; }
-                set { this.JMFFNAEJJHEJHGPENFACBNFEJMCCFKDDAPLC = value; }
+                get { return this.inputProbePin; }
+                set { this.inputProbePin = value; }
             }
 
             [XmlElement(ElementName = "Input22Port")]
             public int InputProbePort
             {
-                get { return this.LCBOKJIFGIICLGNGLFEPKJBKAMJOEACPFIOH; }
-                set { this.LCBOKJIFGIICLGNGLFEPKJBKAMJOEACPFIOH = value; }
+                get { return this.inputProbePort; }
+                set { this.inputProbePort = value; }
             }
 
             [XmlElement(ElementName = "Input22Neg")]
             public int InputProbeInverted
             {
-                get { return this.LGEMMDIEMAPPOBMLCAOHINKFCGLPAGAAFIJD; }
-                set { this.LGEMMDIEMAPPOBMLCAOHINKFCGLPAGAAFIJD = value; }
+                get { return this.inputProbeInverted; }
+                set { this.inputProbeInverted = value; }
             }
 
             [XmlElement(ElementName = "Input25Active")]
             public int InputEstopEnabled
             {
-                get { return this.BLOJOLINDGMJGCDFHEHPDFAEIFPNBEKGKHHM; }
-                set { this.BLOJOLINDGMJGCDFHEHPDFAEIFPNBEKGKHHM = value; }
+                get { return this.inputEstopEnabled; }
+                set { this.inputEstopEnabled = value; }
             }
 
             [XmlElement(ElementName = "Input25Pin")]
             public int InputEstopPin
             {
-                get { return this.AFELBKMAODJACBHLFGIFHHHAHAKHEJIDAHBJ; }
-                set { this.AFELBKMAODJACBHLFGIFHHHAHAKHEJIDAHBJ = value; }
+                get { return this.inputEstopPin; }
+                set { this.inputEstopPin = value; }
             }
 
             [XmlElement(ElementName = "Input25Port")]
             public int InputEstopPort
             {
-                get { return this.CANPANFPEPAKCHMFBLGHKODEJLOLDJGPNEKH; }
-                set { this.CANPANFPEPAKCHMFBLGHKODEJLOLDJGPNEKH = value; }
+                get { return this.inputEstopPort; }
+                set { this.inputEstopPort = value; }
             }
 
             [XmlElement(ElementName = "Input25Neg")]
             public int InputEstopInverted
             {
-                get { return this.AHEAKIBCBFHABKPMEIEONNPHKMPOCFGGBKJM; }
-                set { this.AHEAKIBCBFHABKPMEIEONNPHKMPOCFGGBKJM = value; }
+                get { return this.inputEstopInverted; }
+                set { this.inputEstopInverted = value; }
             }
 
             [XmlElement(ElementName = "Output7Active")]
             public int Output1Enabled
             {
-                get { return this.PJAGEBCKBAILBELNGOKPNCJBBNOHOJBIPHJI; }
-                set { this.PJAGEBCKBAILBELNGOKPNCJBBNOHOJBIPHJI = value; }
+                get { return this.output1Enabled; }
+                set { this.output1Enabled = value; }
             }
 
             [XmlElement(ElementName = "Output7Pin")]
             public int Output1Pin
             {
-                get { return this.HPMALMGIONPEHJBCDAAPPIBGDOHGLINJCLCH; }
-                set { this.HPMALMGIONPEHJBCDAAPPIBGDOHGLINJCLCH = value; }
+                get { return this.output1Pin; }
+                set { this.output1Pin = value; }
             }
 
             [XmlElement(ElementName = "Output7Port")]
             public int Output1Port
             {
-                get { return this.CNOGOKPLICPLDLIHPJDCKNIHLDOMBAKLKAGE; }
-                set { this.CNOGOKPLICPLDLIHPJDCKNIHLDOMBAKLKAGE = value; }
+                get { return this.output1Port; }
+                set { this.output1Port = value; }
             }
 
             [XmlElement(ElementName = "Output7Neg")]
             public int Output1Inverted
             {
-                get { return this.KPDDPNFADIDHIMCNEBGFEPFDHNGPBJPBJJBK; }
-                set { this.KPDDPNFADIDHIMCNEBGFEPFDHNGPBJPBJJBK = value; }
+                get { return this.output1Inverted; }
+                set { this.output1Inverted = value; }
             }
 
             [XmlElement(ElementName = "Output8Active")]
             public int Output2Enabled
             {
-                get { return this.LGHDCBBOOLMLPJEJMGFNNNCMDMALFCKDPFLH; }
-                set { this.LGHDCBBOOLMLPJEJMGFNNNCMDMALFCKDPFLH = value; }
+                get { return this.output2Enabled; }
+                set { this.output2Enabled = value; }
             }
 
             [XmlElement(ElementName = "Output8Pin")]
             public int Output2Pin
             {
-                get { return this.LIHKFODGDKFICJCHKNFKGGPJCFBBLFNGOGAE; }
-                set { this.LIHKFODGDKFICJCHKNFKGGPJCFBBLFNGOGAE = value; }
+                get { return this.output2Pin; }
+                set { this.output2Pin = value; }
             }
 
             [XmlElement(ElementName = "Output8Port")]
             public int Output2Port
             {
-                get { return this.CKPLMGCPAHOKLJDKLOGDEDIGPBLDEKILPEDP; }
-                set { this.CKPLMGCPAHOKLJDKLOGDEDIGPBLDEKILPEDP = value; }
+                get { return this.output2Port; }
+                set { this.output2Port = value; }
             }
 
             [XmlElement(ElementName = "Output8Neg")]
             public int Output2Inverted
             {
-                get { return this.ECNJDNACDFJGMJOAJFJEDJAGAPNMEIJOADCM; }
-                set { this.ECNJDNACDFJGMJOAJFJEDJAGAPNMEIJOADCM = value; }
+                get { return this.output2Inverted; }
+                set { this.output2Inverted = value; }
             }
             #endregion
         }

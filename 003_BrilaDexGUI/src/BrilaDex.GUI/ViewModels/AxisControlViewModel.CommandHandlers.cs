@@ -25,13 +25,13 @@ namespace BrilaDex.GUI.ViewModels
             { 46482, "BtnSoftLimitsState" }
         };
 
-        PmControls BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        SheetAlignmentWindow CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH;
-        readonly Dictionary<CompositeID, string[]> OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL = new Dictionary<CompositeID, string[]>();
+        PmControls _pmControlsService;
+        SheetAlignmentWindow alignmentWindow;
+        readonly Dictionary<CompositeID, string[]> propertiesByControl = new Dictionary<CompositeID, string[]>();
         /// <summary>
         /// Coordinate controls whose shown value depends on the machine/work coordinate switch, with the properties showing them.
         /// </summary>
-        readonly Dictionary<CompositeID, string[]> JKMCHPEADFJFBGHCFBHMMOAPFJPANHJCFCAG = new Dictionary<CompositeID, string[]>
+        readonly Dictionary<CompositeID, string[]> coordinatePropertiesByControl = new Dictionary<CompositeID, string[]>
         {
             { PMID.AxisXCoordID, new[] { "AxisXWorkCoord", "AxisXMachineCoord" } },
             { PMID.AxisYCoordID, new[] { "AxisYWorkCoord", "AxisYMachineCoord" } },
@@ -43,75 +43,74 @@ namespace BrilaDex.GUI.ViewModels
             { PMID.AxisVCoordID, new[] { "AxisVWorkCoord", "AxisVMachineCoord" } },
             { PMID.AxisWCoordID, new[] { "AxisWWorkCoord", "AxisWMachineCoord" } },
         };
-        bool EMEJPBOAOKKLBCPGOOEBGEFPJNNBNECGAHIA;
+        bool mCoordSelected;
 
         public AxisControlViewModel()
         {
             InitializeViewModel();
             // the properties each control's new value changes
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisAMachineDimID()] = new[] { "AxisAMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisAWorkDimID()] = new[] { "AxisAWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisAWorkOffsetID()] = new[] { "AxisAWorkOffset" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisBMachineDimID()] = new[] { "AxisBMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisBWorkDimID()] = new[] { "AxisBWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisCMachineDimID()] = new[] { "AxisCMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisCWorkDimID()] = new[] { "AxisCWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisUMachineDimID()] = new[] { "AxisUMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisUWorkDimID()] = new[] { "AxisUWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisVMachineDimID()] = new[] { "AxisVMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisVWorkDimID()] = new[] { "AxisVWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisWMachineDimID()] = new[] { "AxisWMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisWWorkDimID()] = new[] { "AxisWWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisXMachineDimID()] = new[] { "AxisXMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisXWorkDimID()] = new[] { "AxisXWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisXWorkOffsetID()] = new[] { "AxisXWorkOffset" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisYMachineDimID()] = new[] { "AxisYMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisYWorkDimID()] = new[] { "AxisYWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisYWorkOffsetID()] = new[] { "AxisYWorkOffset" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisZMachineDimID()] = new[] { "AxisZMachineCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisZWorkDimID()] = new[] { "AxisZWorkCoord" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new AxisZWorkOffsetID()] = new[] { "AxisZWorkOffset" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeAID()] = new[] { "BtnHomeAState", "BtnHomeAEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeBID()] = new[] { "BtnHomeBState", "BtnHomeBEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeCID()] = new[] { "BtnHomeCState", "BtnHomeCEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeUID()] = new[] { "BtnHomeUState", "BtnHomeUEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeVID()] = new[] { "BtnHomeVState", "BtnHomeVEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeWID()] = new[] { "BtnHomeWState", "BtnHomeWEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeXID()] = new[] { "BtnHomeXState", "BtnHomeXEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeYID()] = new[] { "BtnHomeYState", "BtnHomeYEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomeZID()] = new[] { "BtnHomeZState", "BtnHomeZEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomingAndZeroID()] = new[] { "BtnHomingAndZeroState", "BtnHomingAndZeroEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnHomingID()] = new[] { "BtnHomingState", "BtnHomingEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnMCoordID()] = new[] { "BtnMCoordEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnSoftLimitsID()] = new[] { "BtnSoftLimitsState", "BtnSoftLimitsEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnZeroVID()] = new[] { "BtnZeroVState", "BtnZeroVEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new BtnZeroWID()] = new[] { "BtnZeroWState", "BtnZeroWEnabled" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingAID()] = new[] { "LedHomingAState" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingBID()] = new[] { "LedHomingBState" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingCID()] = new[] { "LedHomingCState" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingUID()] = new[] { "LedHomingUState" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingVID()] = new[] { "LedHomingVState" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingWID()] = new[] { "LedHomingWState" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingXID()] = new[] { "LedHomingXState" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingYID()] = new[] { "LedHomingYState" };
-            OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[new LedHomingZID()] = new[] { "LedHomingZState" };
+            propertiesByControl[new AxisAMachineDimID()] = new[] { "AxisAMachineCoord" };
+            propertiesByControl[new AxisAWorkDimID()] = new[] { "AxisAWorkCoord" };
+            propertiesByControl[new AxisAWorkOffsetID()] = new[] { "AxisAWorkOffset" };
+            propertiesByControl[new AxisBMachineDimID()] = new[] { "AxisBMachineCoord" };
+            propertiesByControl[new AxisBWorkDimID()] = new[] { "AxisBWorkCoord" };
+            propertiesByControl[new AxisCMachineDimID()] = new[] { "AxisCMachineCoord" };
+            propertiesByControl[new AxisCWorkDimID()] = new[] { "AxisCWorkCoord" };
+            propertiesByControl[new AxisUMachineDimID()] = new[] { "AxisUMachineCoord" };
+            propertiesByControl[new AxisUWorkDimID()] = new[] { "AxisUWorkCoord" };
+            propertiesByControl[new AxisVMachineDimID()] = new[] { "AxisVMachineCoord" };
+            propertiesByControl[new AxisVWorkDimID()] = new[] { "AxisVWorkCoord" };
+            propertiesByControl[new AxisWMachineDimID()] = new[] { "AxisWMachineCoord" };
+            propertiesByControl[new AxisWWorkDimID()] = new[] { "AxisWWorkCoord" };
+            propertiesByControl[new AxisXMachineDimID()] = new[] { "AxisXMachineCoord" };
+            propertiesByControl[new AxisXWorkDimID()] = new[] { "AxisXWorkCoord" };
+            propertiesByControl[new AxisXWorkOffsetID()] = new[] { "AxisXWorkOffset" };
+            propertiesByControl[new AxisYMachineDimID()] = new[] { "AxisYMachineCoord" };
+            propertiesByControl[new AxisYWorkDimID()] = new[] { "AxisYWorkCoord" };
+            propertiesByControl[new AxisYWorkOffsetID()] = new[] { "AxisYWorkOffset" };
+            propertiesByControl[new AxisZMachineDimID()] = new[] { "AxisZMachineCoord" };
+            propertiesByControl[new AxisZWorkDimID()] = new[] { "AxisZWorkCoord" };
+            propertiesByControl[new AxisZWorkOffsetID()] = new[] { "AxisZWorkOffset" };
+            propertiesByControl[new BtnHomeAID()] = new[] { "BtnHomeAState", "BtnHomeAEnabled" };
+            propertiesByControl[new BtnHomeBID()] = new[] { "BtnHomeBState", "BtnHomeBEnabled" };
+            propertiesByControl[new BtnHomeCID()] = new[] { "BtnHomeCState", "BtnHomeCEnabled" };
+            propertiesByControl[new BtnHomeUID()] = new[] { "BtnHomeUState", "BtnHomeUEnabled" };
+            propertiesByControl[new BtnHomeVID()] = new[] { "BtnHomeVState", "BtnHomeVEnabled" };
+            propertiesByControl[new BtnHomeWID()] = new[] { "BtnHomeWState", "BtnHomeWEnabled" };
+            propertiesByControl[new BtnHomeXID()] = new[] { "BtnHomeXState", "BtnHomeXEnabled" };
+            propertiesByControl[new BtnHomeYID()] = new[] { "BtnHomeYState", "BtnHomeYEnabled" };
+            propertiesByControl[new BtnHomeZID()] = new[] { "BtnHomeZState", "BtnHomeZEnabled" };
+            propertiesByControl[new BtnHomingAndZeroID()] = new[] { "BtnHomingAndZeroState", "BtnHomingAndZeroEnabled" };
+            propertiesByControl[new BtnHomingID()] = new[] { "BtnHomingState", "BtnHomingEnabled" };
+            propertiesByControl[new BtnMCoordID()] = new[] { "BtnMCoordEnabled" };
+            propertiesByControl[new BtnSoftLimitsID()] = new[] { "BtnSoftLimitsState", "BtnSoftLimitsEnabled" };
+            propertiesByControl[new BtnZeroVID()] = new[] { "BtnZeroVState", "BtnZeroVEnabled" };
+            propertiesByControl[new BtnZeroWID()] = new[] { "BtnZeroWState", "BtnZeroWEnabled" };
+            propertiesByControl[new LedHomingAID()] = new[] { "LedHomingAState" };
+            propertiesByControl[new LedHomingBID()] = new[] { "LedHomingBState" };
+            propertiesByControl[new LedHomingCID()] = new[] { "LedHomingCState" };
+            propertiesByControl[new LedHomingUID()] = new[] { "LedHomingUState" };
+            propertiesByControl[new LedHomingVID()] = new[] { "LedHomingVState" };
+            propertiesByControl[new LedHomingWID()] = new[] { "LedHomingWState" };
+            propertiesByControl[new LedHomingXID()] = new[] { "LedHomingXState" };
+            propertiesByControl[new LedHomingYID()] = new[] { "LedHomingYState" };
+            propertiesByControl[new LedHomingZID()] = new[] { "LedHomingZState" };
         }
 
-        EventHandler<EventArgs<ControlAction>> LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI => ControlActionDone;
 
         private static string AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(int id) => PropertyNameTable[id];
 
-        public bool BtnZeroXEnabled => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled(PMID.BtnZeroXID);
-        public bool BtnZeroYEnabled => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled(PMID.BtnZeroYID);
-        public bool BtnZeroZEnabled => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled(PMID.BtnZeroZID);
-        public bool BtnZeroAEnabled => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled(PMID.BtnZeroAID);
-        public bool BtnZeroBEnabled => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled(PMID.BtnZeroBID);
-        public bool BtnZeroCEnabled => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled(PMID.BtnZeroCID);
-        public bool BtnZeroUEnabled => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled(PMID.BtnZeroUID);
+        public bool BtnZeroXEnabled => _pmControlsService.IsEnabled(PMID.BtnZeroXID);
+        public bool BtnZeroYEnabled => _pmControlsService.IsEnabled(PMID.BtnZeroYID);
+        public bool BtnZeroZEnabled => _pmControlsService.IsEnabled(PMID.BtnZeroZID);
+        public bool BtnZeroAEnabled => _pmControlsService.IsEnabled(PMID.BtnZeroAID);
+        public bool BtnZeroBEnabled => _pmControlsService.IsEnabled(PMID.BtnZeroBID);
+        public bool BtnZeroCEnabled => _pmControlsService.IsEnabled(PMID.BtnZeroCID);
+        public bool BtnZeroUEnabled => _pmControlsService.IsEnabled(PMID.BtnZeroUID);
 
         private void OnSetMCoordState(CompositeID id)
         {
-            foreach (string property in JKMCHPEADFJFBGHCFBHMMOAPFJPANHJCFCAG[id])
+            foreach (string property in coordinatePropertiesByControl[id])
                 RaisePropertyChanged(property);
         }
 
@@ -172,13 +171,13 @@ namespace BrilaDex.GUI.ViewModels
         private void ShowSheetAlignmentWindow(System.Windows.FrameworkElement target)
         {
             ShowSheetAlignmentModal(target);
-            var window = CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH;
+            var window = alignmentWindow;
             if (window == null || window.IsVisible)
                 return;
             window.DataContext = SimpleIoc.Default.GetInstance<SheetAlignmentViewModel>();
             window.Closed += (sender, e) =>
             {
-                CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH = null;
+                alignmentWindow = null;
                 SheetAlignmentWindowOpen = false;
             };
             SheetAlignmentWindowOpen = true;
@@ -196,24 +195,16 @@ namespace BrilaDex.GUI.ViewModels
         private void HalfW() => SendAxisAction(PMID.BtnHalfWId);
         private void GoToSafeZ() => SendAxisAction(PMID.BtnSafeZId);
         private void ZeroAllAxis() => UpdateControls();
-        private void GBHDIGFFPFNHBBLNCCLHLKLPGIAHBCCPKHHD() => ZeroAction_X();
-        private void BNEEBHDEOGGMFODBGLKMFNBLHAPGHLOLJGEA() => ZeroAction_Y();
-        private void MCENKEPGPPEAECOIAGAOJLPHNIIMNNCKMFBF() => ZeroAction_Z();
-        private void CNPIPLKNOPGEHLLIBDIEKKDMEJGMKPHHEMMK() => ZeroAction_A();
-        private void KPDHLMPHLDNOBPDABLCJBFKDPLDBAJLNBPJP() => ZeroAction_B();
-        private void KCCKLNHNFBCKDIBHKGEKOPPKEACGHLLLCOKM() => ZeroAction_C();
-        private void PBPJBNGNGIEFIHNCNPHMBFBOKCDPCJNNPLAF() => ZeroAction_U();
-        private void FDIBMNMLMIHJLENIINCOKKNJECPBFIPMKIFA() => ZeroAction_V();
 
         /// <summary>
         /// Presses an axis button that has no handler of its own, as the other axis buttons do.
         /// </summary>
         private void SendAxisAction(CompositeID id)
         {
-            if (!BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled(id))
+            if (!_pmControlsService.IsEnabled(id))
                 return;
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(id, 1);
-            LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(id, 1, "", CMDModifiers.None)));
+            _pmControlsService.SetValue(id, 1);
+            ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(id, 1, "", CMDModifiers.None)));
         }
     }
 }

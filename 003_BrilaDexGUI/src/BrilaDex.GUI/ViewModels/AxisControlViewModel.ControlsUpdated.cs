@@ -28,10 +28,10 @@ namespace BrilaDex.GUI.ViewModels {
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void ShowSheetAlignmentModal(FrameworkElement targetControl)
         {
-            if (CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH != null)
+            if (alignmentWindow != null)
                 return;
 
-            CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH = new SheetAlignmentWindow
+            alignmentWindow = new SheetAlignmentWindow
             {
                 Owner = Application.Current.MainWindow
             };
@@ -40,9 +40,9 @@ private void ShowSheetAlignmentModal(FrameworkElement targetControl)
                 return;
 
             var autoRepositionBehavior =
-                Interaction.GetBehaviors(CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH).OfType<AutoRepositionWindowBehavior>().FirstOrDefault();
+                Interaction.GetBehaviors(alignmentWindow).OfType<AutoRepositionWindowBehavior>().FirstOrDefault();
             var closeWindowBehavior =
-                Interaction.GetBehaviors(CFOPDAHGLJBNBLINFMNHMAHEDPBBJPODGPJH).OfType<CloseWindowWhenClickOutsideRenderingBehavior>()
+                Interaction.GetBehaviors(alignmentWindow).OfType<CloseWindowWhenClickOutsideRenderingBehavior>()
                     .FirstOrDefault();
 
             if (autoRepositionBehavior != null)
@@ -73,12 +73,12 @@ private void On_ControlsUpdated(object sender, EventArgs<HashSet<CompositeID>> e
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 private void RaisePropertyChangedForControls(CompositeID controlID) {
-            if (!OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL.ContainsKey(controlID))
+            if (!propertiesByControl.ContainsKey(controlID))
                 return;
 
-            for (var i = 0; i < OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[controlID].Length; i++)
+            for (var i = 0; i < propertiesByControl[controlID].Length; i++)
             {
-                RaisePropertyChanged(OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL[controlID][i]);
+                RaisePropertyChanged(propertiesByControl[controlID][i]);
             }
         }
 

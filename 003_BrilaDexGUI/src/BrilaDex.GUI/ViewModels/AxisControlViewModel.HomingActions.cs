@@ -15,22 +15,22 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnZeroWEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amg(), 1.0);
+				_pmControlsService.SetValue(amg(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(43264));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amg(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amg(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
 		private void UpdateControls()
 		{
-			GBHDIGFFPFNHBBLNCCLHLKLPGIAHBCCPKHHD();
-			BNEEBHDEOGGMFODBGLKMFNBLHAPGHLOLJGEA();
-			MCENKEPGPPEAECOIAGAOJLPHNIIMNNCKMFBF();
-			CNPIPLKNOPGEHLLIBDIEKKDMEJGMKPHHEMMK();
-			KPDHLMPHLDNOBPDABLCJBFKDPLDBAJLNBPJP();
-			KCCKLNHNFBCKDIBHKGEKOPPKEACGHLLLCOKM();
-			PBPJBNGNGIEFIHNCNPHMBFBOKCDPCJNNPLAF();
-			FDIBMNMLMIHJLENIINCOKKNJECPBFIPMKIFA();
+			ZeroAction_X();
+			ZeroAction_Y();
+			ZeroAction_Z();
+			ZeroAction_A();
+			ZeroAction_B();
+			ZeroAction_C();
+			ZeroAction_U();
+			ZeroAction_V();
 			OnZeroAxisW();
 		}
 
@@ -38,9 +38,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomingAndZeroEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amz(), 1.0);
+				_pmControlsService.SetValue(amz(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45706));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amz(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amz(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -48,9 +48,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeXEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amh(), 1.0);
+				_pmControlsService.SetValue(amh(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45802));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amh(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amh(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -58,9 +58,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeYEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(ami(), 1.0);
+				_pmControlsService.SetValue(ami(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45866));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(ami(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ami(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -68,9 +68,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeZEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amj(), 1.0);
+				_pmControlsService.SetValue(amj(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45930));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amj(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amj(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -78,9 +78,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeAEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amk(), 1.0);
+				_pmControlsService.SetValue(amk(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45994));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amk(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amk(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -88,9 +88,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeBEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(aml(), 1.0);
+				_pmControlsService.SetValue(aml(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46058));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(aml(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(aml(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -98,9 +98,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeCEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amm(), 1.0);
+				_pmControlsService.SetValue(amm(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46122));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amm(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amm(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -108,9 +108,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeUEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amn(), 1.0);
+				_pmControlsService.SetValue(amn(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46186));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amn(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amn(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -118,9 +118,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeVEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amo(), 1.0);
+				_pmControlsService.SetValue(amo(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46250));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amo(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amo(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -128,9 +128,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeWEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(amp(), 1.0);
+				_pmControlsService.SetValue(amp(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46314));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(amp(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amp(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -138,9 +138,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomingEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(ana(), 1.0);
+				_pmControlsService.SetValue(ana(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46378));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(ana(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ana(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -157,9 +157,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnSoftLimitsEnabled)
 			{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(anc(), 1.0);
+				_pmControlsService.SetValue(anc(), 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46482));
-				LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(anc(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(anc(), 1.0, "", CMDModifiers.None)));
 			}
 		}
 	}

@@ -11,8 +11,8 @@ namespace BrilaDex.GUI.ViewModels
     /// </summary>
     public partial class AxisControlViewModel
     {
-        ClientVisualState KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG;
-        KeyboardManager DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB;
+        ClientVisualState _visualState;
+        KeyboardManager _keyboardService;
 
         private void PositionsUpdated(object sender, EventArgs<HashSet<CompositeID>> e) => On_ControlsUpdated(sender, e);
 

@@ -27,9 +27,9 @@ namespace BrilaDex.GUI.ViewModels
         private void InitializeViewModel()
         {
             // Get all singletons
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN = SimpleIoc.Default.GetInstance<PmControls>();
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG = SimpleIoc.Default.GetInstance<ClientVisualState>();
-            DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB = SimpleIoc.Default.GetInstance<KeyboardManager>();
+            _pmControlsService = SimpleIoc.Default.GetInstance<PmControls>();
+            _visualState = SimpleIoc.Default.GetInstance<ClientVisualState>();
+            _keyboardService = SimpleIoc.Default.GetInstance<KeyboardManager>();
 
             ControlsUpdatedEventHandler = PositionsUpdated;
 
@@ -78,7 +78,7 @@ namespace BrilaDex.GUI.ViewModels
                {KnownParameters.Axis_W_HALF, HalfWCommand}
            };
 
-            DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB.RegisterAllCommands(dictionary);
+            _keyboardService.RegisterAllCommands(dictionary);
         }
 
         #region Axes Distance Properties
@@ -88,35 +88,35 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisBWorkOffset
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_B_WorkDistance);}
+            get { return _pmControlsService.GetValue(KnownParameters.Axis_B_WorkDistance);}
         }
 
         /// <summary>
         /// WorkOffset Property for Axis C, which is used to display C-Coordinate
         /// </summary>
-        public double AxisCWorkOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_C_WorkDistance); } }
+        public double AxisCWorkOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_C_WorkDistance); } }
 
         /// <summary>
         /// WorkOffset Property for Axis U, which is used to display U-Coordinate
         /// </summary>
-        public double AxisUWorkOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_U_WorkDistance); } }
+        public double AxisUWorkOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_U_WorkDistance); } }
 
         /// <summary>
         /// WorkOffset Property for Axis V, which is used to display V-Coordinate
         /// </summary>
-        public double AxisVWorkOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_V_WorkDistance); } }
+        public double AxisVWorkOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_V_WorkDistance); } }
 
         /// <summary>
         /// WorkOffset Property for Axis W, which is used to display W-Coordinate
         /// </summary>
-        public double AxisWWorkOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_W_WorkDistance); } }
+        public double AxisWWorkOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_W_WorkDistance); } }
 
         /// <summary>
         /// Property g92MachineOffset for Axis X, which is used to display X-Coordinate
         /// </summary>
         public double AxisXg92Offset
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_X_g92);}
+            get { return _pmControlsService.GetValue(KnownParameters.Axis_X_g92);}
         }
 
         /// <summary>
@@ -124,96 +124,96 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisYg92Offset
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_Y_g92);}
+            get { return _pmControlsService.GetValue(KnownParameters.Axis_Y_g92);}
         }
 
         /// <summary>
         /// Property g92MachineOffset for Axis Z, which is used to display Z-Coordinate
         /// </summary>
-        public double AxisZg92Offset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_Z_g92); } }
+        public double AxisZg92Offset { get { return _pmControlsService.GetValue(KnownParameters.Axis_Z_g92); } }
 
         /// <summary>
         /// Property g92MachineOffset for Axis A, which is used to display A-Coordinate
         /// </summary>
-        public double AxisAg92Offset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_A_g92); } }
+        public double AxisAg92Offset { get { return _pmControlsService.GetValue(KnownParameters.Axis_A_g92); } }
 
         /// <summary>
         /// Property g92MachineOffset for Axis B, which is used to display B-Coordinate
         /// </summary>
-        public double AxisBg92Offset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_B_g92); } }
+        public double AxisBg92Offset { get { return _pmControlsService.GetValue(KnownParameters.Axis_B_g92); } }
 
         /// <summary>
         /// Property g92MachineOffset for Axis C, which is used to display C-Coordinate
         /// </summary>
-        public double AxisCg92Offset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_C_g92); } }
+        public double AxisCg92Offset { get { return _pmControlsService.GetValue(KnownParameters.Axis_C_g92); } }
 
         /// <summary>
         /// Property g92MachineOffset for Axis U, which is used to display U-Coordinate
         /// </summary>
-        public double AxisUg92Offset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_U_g92); } }
+        public double AxisUg92Offset { get { return _pmControlsService.GetValue(KnownParameters.Axis_U_g92); } }
 
         /// <summary>
         /// Property g92MachineOffset for Axis V, which is used to display V-Coordinate
         /// </summary>
-        public double AxisVg92Offset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_V_g92); } }
+        public double AxisVg92Offset { get { return _pmControlsService.GetValue(KnownParameters.Axis_V_g92); } }
 
         /// <summary>
         /// Property g92MachineOffset for Axis W, which is used to display W-Coordinate
         /// </summary>
-        public double AxisWg92Offset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_W_g92); } }
+        public double AxisWg92Offset { get { return _pmControlsService.GetValue(KnownParameters.Axis_W_g92); } }
 
 
         /// <summary>
         /// Property for Axis X to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisXToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_X_ToolOffset); } }
+        public double AxisXToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_X_ToolOffset); } }
 
         /// <summary>
         /// Property for Axis Y to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisYToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_Y_ToolOffset); } }
+        public double AxisYToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_Y_ToolOffset); } }
 
         /// <summary>
         /// Property for Axis Z to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisZToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_Z_ToolOffset); } }
+        public double AxisZToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_Z_ToolOffset); } }
 
         /// <summary>
         /// Property for Axis A to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisAToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_A_ToolOffset); } }
+        public double AxisAToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_A_ToolOffset); } }
 
         /// <summary>
         /// Property for Axis B to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisBToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_B_ToolOffset); } }
+        public double AxisBToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_B_ToolOffset); } }
 
         /// <summary>
         /// Property for Axis C to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisCToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_C_ToolOffset); } }
+        public double AxisCToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_C_ToolOffset); } }
 
         /// <summary>
         /// Property for Axis U to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisUToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_U_ToolOffset); } }
+        public double AxisUToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_U_ToolOffset); } }
 
         /// <summary>
         /// Property for Axis V to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisVToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_V_ToolOffset); } }
+        public double AxisVToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_V_ToolOffset); } }
         
         /// <summary>
         /// Property for Axis W to display tool offset from Tool Meassurement Cycle
         /// </summary>
-        public double AxisWToolOffset { get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_W_ToolOffset); } }
+        public double AxisWToolOffset { get { return _pmControlsService.GetValue(KnownParameters.Axis_W_ToolOffset); } }
 
         /// <summary>
         /// Property indicating whether a Z start position correction is used
         /// </summary>
         public bool ZAxisCorrectionUsed
         {
-            get { return KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule.HasFlag(ModuleType.Plane) || KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule.HasFlag(ModuleType.BowlFeeder); }
+            get { return _visualState.LoadedModule.HasFlag(ModuleType.Plane) || _visualState.LoadedModule.HasFlag(ModuleType.BowlFeeder); }
         }
 
         /// <summary>
@@ -223,12 +223,12 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                switch (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule)
+                switch (_visualState.LoadedModule)
                 {
                     case ModuleType.Plane:
-                        return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_Z_startPointPlane);
+                        return _pmControlsService.GetValue(KnownParameters.Axis_Z_startPointPlane);
                     case ModuleType.BowlFeeder:
-                        return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(KnownParameters.Axis_Z_startPointFeeder);
+                        return _pmControlsService.GetValue(KnownParameters.Axis_Z_startPointFeeder);
                     default:
                         return PMConstants.DoubleDefaultValue;
                 }
@@ -245,7 +245,7 @@ namespace BrilaDex.GUI.ViewModels
             get
             {
                 var coordSourceID = KnownParameters.Axis_CoordinateSource;
-                return (int) BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(coordSourceID) > 0;
+                return (int) _pmControlsService.GetValue(coordSourceID) > 0;
             }
             set
             {

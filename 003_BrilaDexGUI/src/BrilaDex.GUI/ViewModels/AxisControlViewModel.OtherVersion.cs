@@ -18,7 +18,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisXCoord
         {
-            get { return MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_X_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_X_COORD); }
+            get { return MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_X_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_X_COORD); }
             set 
             {
                 if (MCoordSelected)
@@ -26,9 +26,9 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_X_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_X_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_X_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_X_COORD, value, "")));
             }
         }
 
@@ -37,7 +37,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisYCoord
         {
-            get { return this.MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_Y_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_Y_COORD); }
+            get { return this.MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_Y_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_Y_COORD); }
             set
             {
                 if (this.MCoordSelected)
@@ -45,9 +45,9 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_Y_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_Y_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_Y_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_Y_COORD, value, "")));
             }
         }
 
@@ -56,7 +56,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisZCoord
         {
-            get { return this.MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_Z_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_Z_COORD); }
+            get { return this.MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_Z_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_Z_COORD); }
             set
             {
                 if (this.MCoordSelected)
@@ -64,9 +64,9 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_Z_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_Z_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_Z_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_Z_COORD, value, "")));
             }
         }
 
@@ -75,7 +75,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisACoord
         {
-            get { return this.MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_A_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_A_COORD); }
+            get { return this.MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_A_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_A_COORD); }
             set
             {
                 if (this.MCoordSelected)
@@ -83,9 +83,9 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_A_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_A_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_A_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_A_COORD, value, "")));
             }
         }
 
@@ -94,7 +94,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisBCoord
         {
-            get { return this.MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_B_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_B_COORD); }
+            get { return this.MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_B_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_B_COORD); }
             set
             {
                 if (this.MCoordSelected)
@@ -102,9 +102,9 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_B_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_B_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_B_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_B_COORD, value, "")));
             }
         }
 
@@ -113,7 +113,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisCCoord
         {
-            get { return this.MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_C_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_C_COORD); }
+            get { return this.MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_C_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_C_COORD); }
             set
             {
                 if (this.MCoordSelected)
@@ -121,9 +121,9 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_C_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_C_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_C_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_C_COORD, value, "")));
             }
         }
 
@@ -132,7 +132,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisUCoord
         {
-            get { return this.MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_U_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_U_COORD); }
+            get { return this.MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_U_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_U_COORD); }
             set
             {
                 if (this.MCoordSelected)
@@ -140,9 +140,9 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_U_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_U_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_U_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_U_COORD, value, "")));
             }
         }
 
@@ -151,7 +151,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisVCoord
         {
-            get { return this.MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_V_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_V_COORD); }
+            get { return this.MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_V_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_V_COORD); }
             set
             {
                 if (this.MCoordSelected)
@@ -159,9 +159,9 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_V_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_V_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_V_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_V_COORD, value, "")));
             }
         }
 
@@ -170,7 +170,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         public double AxisWCoord
         {
-            get { return this.MCoordSelected ? BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_M_W_COORD) : BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_W_COORD); }
+            get { return this.MCoordSelected ? _pmControlsService.GetValue((int)Controls.AXIS_M_W_COORD) : _pmControlsService.GetValue((int)Controls.AXIS_W_COORD); }
             set
             {
                 if (this.MCoordSelected)
@@ -178,15 +178,15 @@ namespace BrilaDex.GUI.ViewModels
                     throw new InvalidOperationException(StringResources.EMPTYORNEGATIVECOORDINATE);
                 }
 
-                if (Math.Abs(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((int)Controls.AXIS_W_COORD) - value) < Constants.DOUBLEDIFFERENCE)
+                if (Math.Abs(_pmControlsService.GetValue((int)Controls.AXIS_W_COORD) - value) < Constants.DOUBLEDIFFERENCE)
                     return;
-                LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_W_COORD, value, "")));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction((int)Controls.AXIS_W_COORD, value, "")));
             }
         }
 
         public bool BtnZeroXState
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((int)Controls.AXIS_X_ZEROX); }
+            get { return _pmControlsService.IsActive((int)Controls.AXIS_X_ZEROX); }
             set { RaisePropertyChanged("BtnZeroXState"); }
         }
 
@@ -194,13 +194,13 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((int)Controls.AXIS_X_ZEROX);
+                return _pmControlsService.IsEnabled((int)Controls.AXIS_X_ZEROX);
             }
         }
 
         public bool BtnZeroYState
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((int)Controls.AXIS_Y_ZEROY); }
+            get { return _pmControlsService.IsActive((int)Controls.AXIS_Y_ZEROY); }
             set { RaisePropertyChanged("BtnZeroYState"); }
         }
 
@@ -208,13 +208,13 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((int)Controls.AXIS_Y_ZEROY);
+                return _pmControlsService.IsEnabled((int)Controls.AXIS_Y_ZEROY);
             }
         }
 
         public bool BtnZeroZState
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((int)Controls.AXIS_Z_ZEROZ); }
+            get { return _pmControlsService.IsActive((int)Controls.AXIS_Z_ZEROZ); }
             set { RaisePropertyChanged("BtnZeroZState"); }
         }
 
@@ -222,13 +222,13 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((int)Controls.AXIS_Z_ZEROZ);
+                return _pmControlsService.IsEnabled((int)Controls.AXIS_Z_ZEROZ);
             }
         }
 
         public bool BtnZeroAState
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((int)Controls.AXIS_A_ZEROA); }
+            get { return _pmControlsService.IsActive((int)Controls.AXIS_A_ZEROA); }
             set { RaisePropertyChanged("BtnZeroAState"); }
         }
 
@@ -236,13 +236,13 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((int)Controls.AXIS_A_ZEROA);
+                return _pmControlsService.IsEnabled((int)Controls.AXIS_A_ZEROA);
             }
         }
 
         public bool BtnZeroBState
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((int)Controls.AXIS_B_ZEROB); }
+            get { return _pmControlsService.IsActive((int)Controls.AXIS_B_ZEROB); }
             set { RaisePropertyChanged("BtnZeroBState"); }
         }
 
@@ -250,13 +250,13 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((int)Controls.AXIS_B_ZEROB);
+                return _pmControlsService.IsEnabled((int)Controls.AXIS_B_ZEROB);
             }
         }
 
         public bool BtnZeroCState
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((int)Controls.AXIS_C_ZEROC); }
+            get { return _pmControlsService.IsActive((int)Controls.AXIS_C_ZEROC); }
             set { RaisePropertyChanged("BtnZeroCState"); }
         }
 
@@ -264,13 +264,13 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((int)Controls.AXIS_C_ZEROC);
+                return _pmControlsService.IsEnabled((int)Controls.AXIS_C_ZEROC);
             }
         }
 
         public bool BtnZeroUState
         {
-            get { return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((int)Controls.AXIS_U_ZEROU); }
+            get { return _pmControlsService.IsActive((int)Controls.AXIS_U_ZEROU); }
             set { RaisePropertyChanged("BtnZeroUState"); }
         }
 
@@ -278,7 +278,7 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((int)Controls.AXIS_U_ZEROU);
+                return _pmControlsService.IsEnabled((int)Controls.AXIS_U_ZEROU);
             }
         }
         #endregion

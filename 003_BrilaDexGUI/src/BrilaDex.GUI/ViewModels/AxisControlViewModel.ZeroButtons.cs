@@ -8,12 +8,12 @@ namespace BrilaDex.GUI.ViewModels
     /// </summary>
     public partial class AxisControlViewModel
     {
-        public bool BtnZeroXState { get => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive(PMID.BtnZeroXID); set => RaisePropertyChanged(nameof(BtnZeroXState)); }
-        public bool BtnZeroYState { get => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive(PMID.BtnZeroYID); set => RaisePropertyChanged(nameof(BtnZeroYState)); }
-        public bool BtnZeroZState { get => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive(PMID.BtnZeroZID); set => RaisePropertyChanged(nameof(BtnZeroZState)); }
-        public bool BtnZeroAState { get => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive(PMID.BtnZeroAID); set => RaisePropertyChanged(nameof(BtnZeroAState)); }
-        public bool BtnZeroBState { get => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive(PMID.BtnZeroBID); set => RaisePropertyChanged(nameof(BtnZeroBState)); }
-        public bool BtnZeroCState { get => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive(PMID.BtnZeroCID); set => RaisePropertyChanged(nameof(BtnZeroCState)); }
-        public bool BtnZeroUState { get => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive(PMID.BtnZeroUID); set => RaisePropertyChanged(nameof(BtnZeroUState)); }
+        public bool BtnZeroXState { get => _pmControlsService.IsActive(PMID.BtnZeroXID); set => RaisePropertyChanged(nameof(BtnZeroXState)); }
+        public bool BtnZeroYState { get => _pmControlsService.IsActive(PMID.BtnZeroYID); set => RaisePropertyChanged(nameof(BtnZeroYState)); }
+        public bool BtnZeroZState { get => _pmControlsService.IsActive(PMID.BtnZeroZID); set => RaisePropertyChanged(nameof(BtnZeroZState)); }
+        public bool BtnZeroAState { get => _pmControlsService.IsActive(PMID.BtnZeroAID); set => RaisePropertyChanged(nameof(BtnZeroAState)); }
+        public bool BtnZeroBState { get => _pmControlsService.IsActive(PMID.BtnZeroBID); set => RaisePropertyChanged(nameof(BtnZeroBState)); }
+        public bool BtnZeroCState { get => _pmControlsService.IsActive(PMID.BtnZeroCID); set => RaisePropertyChanged(nameof(BtnZeroCState)); }
+        public bool BtnZeroUState { get => _pmControlsService.IsActive(PMID.BtnZeroUID); set => RaisePropertyChanged(nameof(BtnZeroUState)); }
     }
 }

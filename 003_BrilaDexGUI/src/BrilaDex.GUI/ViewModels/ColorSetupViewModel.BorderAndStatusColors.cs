@@ -8,12 +8,12 @@ namespace BrilaDex.GUI.ViewModels
         #region Alternate border color
         public string AlternateBorderColorHex
         {
-            get { return JMPKOOEGANAIMBLJIEDJLDLABCIAIBAEIBGB; }
+            get { return _alternateBorderColorHex; }
             set
             {
-                if (JMPKOOEGANAIMBLJIEDJLDLABCIAIBAEIBGB == value) return;
+                if (_alternateBorderColorHex == value) return;
 
-                JMPKOOEGANAIMBLJIEDJLDLABCIAIBAEIBGB = value;
+                _alternateBorderColorHex = value;
 
                 Color validatedColor = new Color();
                 if (!StringToColorValidator(value, out validatedColor))
@@ -29,13 +29,13 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color AlternateBorderColor
         {
-            get { return PGLNOGMACDIKKPKAFCJKLPCEOJHPIOLIIGAG; }
+            get { return _alternateBorderColor; }
             set
             {
-                if (PGLNOGMACDIKKPKAFCJKLPCEOJHPIOLIIGAG == value) return;
+                if (_alternateBorderColor == value) return;
 
-                PGLNOGMACDIKKPKAFCJKLPCEOJHPIOLIIGAG = value;
-                AlternateBorderColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                _alternateBorderColor = value;
+                AlternateBorderColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 ClearHashCache("AlternateBorderColorHex");
                 this.RaisePropertyChanged("AlternateBorderColorHex");
             }
@@ -45,12 +45,12 @@ namespace BrilaDex.GUI.ViewModels
         #region Alternate light border color
         public string AlternateLightBorderColorHex
         {
-            get { return EBHBLBGOAAKJBBJNAIHPMGHIICJIBDFJFAJD; }
+            get { return _alternateLightBorderColorHex; }
             set
             {
                 Color validatedColor = new Color();
-                if (EBHBLBGOAAKJBBJNAIHPMGHIICJIBDFJFAJD == value) return;
-                EBHBLBGOAAKJBBJNAIHPMGHIICJIBDFJFAJD = value;
+                if (_alternateLightBorderColorHex == value) return;
+                _alternateLightBorderColorHex = value;
 
                 if (!StringToColorValidator(value, out validatedColor))
                 {
@@ -65,13 +65,13 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color AlternateLightBorderColor
         {
-            get { return BPADEFGOGEJOAPPNCDOKFNDLADEGDDIKLMMC; }
+            get { return _alternateLightBorderColor; }
             set
             {
-                if (BPADEFGOGEJOAPPNCDOKFNDLADEGDDIKLMMC == value) return;
+                if (_alternateLightBorderColor == value) return;
 
-                BPADEFGOGEJOAPPNCDOKFNDLADEGDDIKLMMC = value;
-                AlternateLightBorderColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                _alternateLightBorderColor = value;
+                AlternateLightBorderColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 ClearHashCache("AlternateLightBorderColorHex");
                 this.RaisePropertyChanged("AlternateLightBorderColorHex");
             }
@@ -81,11 +81,11 @@ namespace BrilaDex.GUI.ViewModels
         #region Group body background color
         public string GroupBodyBackgroundColorHex
         {
-            get { return LFIFPEFNEDCLLINJBMJDABMMECKADMFNPDGA; }
+            get { return _groupBodyBackgroundColorHex; }
             set
             {
-                if (LFIFPEFNEDCLLINJBMJDABMMECKADMFNPDGA == value) return;
-                LFIFPEFNEDCLLINJBMJDABMMECKADMFNPDGA = value;
+                if (_groupBodyBackgroundColorHex == value) return;
+                _groupBodyBackgroundColorHex = value;
 
                 Color validatedColor = new Color();
                 if (!StringToColorValidator(value, out validatedColor))
@@ -101,13 +101,13 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color GroupBodyBackgroundColor
         {
-            get { return OHIAOPOPNKEDHMFFLFJFECJCFFJKOMNOPNCJ; }
+            get { return _groupBodyBackgroundColor; }
             set
             {
-                if (OHIAOPOPNKEDHMFFLFJFECJCFFJKOMNOPNCJ == value) return;
+                if (_groupBodyBackgroundColor == value) return;
 
-                OHIAOPOPNKEDHMFFLFJFECJCFFJKOMNOPNCJ = value;
-                GroupBodyBackgroundColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                _groupBodyBackgroundColor = value;
+                GroupBodyBackgroundColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 ClearHashCache("GroupBodyBackgroundColorHex");
                 this.RaisePropertyChanged("GroupBodyBackgroundColorHex");
             }
@@ -117,11 +117,11 @@ namespace BrilaDex.GUI.ViewModels
         #region Error color
         public string ErrorColorHex
         {
-            get { return LAAKKHKLNKOJCCMDNIOKIGLFGDIJHDBGFGDN; }
+            get { return _errorColorHex; }
             set
             {
-                if (LAAKKHKLNKOJCCMDNIOKIGLFGDIJHDBGFGDN == value) return;
-                LAAKKHKLNKOJCCMDNIOKIGLFGDIJHDBGFGDN = value;
+                if (_errorColorHex == value) return;
+                _errorColorHex = value;
 
                 Color validatedColor = new Color();
                 if (!StringToColorValidator(value, out validatedColor))
@@ -137,13 +137,13 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color ErrorColor
         {
-            get { return BGEONHGLJDECBBAKBMHEJEHLDBEHJIMHCBBK; }
+            get { return _errorColor; }
             set
             {
-                if (BGEONHGLJDECBBAKBMHEJEHLDBEHJIMHCBBK == value) return;
+                if (_errorColor == value) return;
 
-                BGEONHGLJDECBBAKBMHEJEHLDBEHJIMHCBBK = value;
-                ErrorColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                _errorColor = value;
+                ErrorColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 ClearHashCache("ErrorColorHex");
                 this.RaisePropertyChanged("ErrorColorHex");
             }
@@ -153,11 +153,11 @@ namespace BrilaDex.GUI.ViewModels
         #region Warning icon color
         public string WarningIconColorHex
         {
-            get { return CFNDCDMCPIJANEMEBKJIKPLLNBFNJNPKIAAM; }
+            get { return _warningIconColorHex; }
             set
             {
-                if (CFNDCDMCPIJANEMEBKJIKPLLNBFNJNPKIAAM == value) return;
-                CFNDCDMCPIJANEMEBKJIKPLLNBFNJNPKIAAM = value;
+                if (_warningIconColorHex == value) return;
+                _warningIconColorHex = value;
 
                 Color validatedColor = new Color();
                 if (!StringToColorValidator(value, out validatedColor))
@@ -173,13 +173,13 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color WarningIconColor
         {
-            get { return PIKEABFMDBICBCEADJILCAJCJBKBJBKBPKLG; }
+            get { return _warningIconColor; }
             set
             {
-                if (PIKEABFMDBICBCEADJILCAJCJBKBJBKBPKLG == value) return;
+                if (_warningIconColor == value) return;
 
-                PIKEABFMDBICBCEADJILCAJCJBKBJBKBPKLG = value;
-                WarningIconColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                _warningIconColor = value;
+                WarningIconColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 ClearHashCache("WarningIconColorHex");
                 this.RaisePropertyChanged("WarningIconColorHex");
             }
@@ -189,12 +189,12 @@ namespace BrilaDex.GUI.ViewModels
         #region LED green (enabled) fill color
         public string LedGreenColorHex
         {
-            get { return OCHMBPMPFDMHOKHLCIOELAIPACKFHCPMKFMC; }
+            get { return _ledGreenColorHex; }
             set
             {
                 Color validatedColor;
-                if (OCHMBPMPFDMHOKHLCIOELAIPACKFHCPMKFMC == value) return;
-                OCHMBPMPFDMHOKHLCIOELAIPACKFHCPMKFMC = value;
+                if (_ledGreenColorHex == value) return;
+                _ledGreenColorHex = value;
 
                 if (!StringToColorValidator(value, out validatedColor))
                 {
@@ -208,13 +208,13 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color LedGreenColor
         {
-            get { return HJNAHIFFEKIGPNGEFFAHLJGBKOMENMCFOOFB; }
+            get { return _ledGreenColor; }
             set
             {
-                if (HJNAHIFFEKIGPNGEFFAHLJGBKOMENMCFOOFB == value) return;
+                if (_ledGreenColor == value) return;
 
-                HJNAHIFFEKIGPNGEFFAHLJGBKOMENMCFOOFB = value;
-                LedGreenColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                _ledGreenColor = value;
+                LedGreenColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 ClearHashCache("LedGreenColorHex");
                 this.RaisePropertyChanged("LedGreenColorHex");
             }
@@ -225,12 +225,12 @@ namespace BrilaDex.GUI.ViewModels
 
         public string LedGreenBorderColorHex
         {
-            get { return PHEKKCENDCDLGCBOEJNLPEMHHEJLOCBBFHBM; }
+            get { return _ledGreenBorderColorHex; }
             set
             {
                 Color validatedColor = new Color();
-                if (PHEKKCENDCDLGCBOEJNLPEMHHEJLOCBBFHBM == value) return;
-                PHEKKCENDCDLGCBOEJNLPEMHHEJLOCBBFHBM = value;
+                if (_ledGreenBorderColorHex == value) return;
+                _ledGreenBorderColorHex = value;
 
                 if (!StringToColorValidator(value, out validatedColor))
                 {
@@ -245,13 +245,13 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color LedGreenBorderColor
         {
-            get { return DKOPKMGIEHIKIFOBDJEHHCAHAIEHLGCFIGFO; }
+            get { return _ledGreenBorderColor; }
             set
             {
-                if (DKOPKMGIEHIKIFOBDJEHHCAHAIEHLGCFIGFO == value) return;
+                if (_ledGreenBorderColor == value) return;
 
-                DKOPKMGIEHIKIFOBDJEHHCAHAIEHLGCFIGFO = value;
-                LedGreenBorderColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                _ledGreenBorderColor = value;
+                LedGreenBorderColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 ClearHashCache("LedGreenBorderColorHex");
                 this.RaisePropertyChanged("LedGreenBorderColorHex");
             }

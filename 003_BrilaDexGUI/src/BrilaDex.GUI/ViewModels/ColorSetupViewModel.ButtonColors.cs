@@ -18,19 +18,19 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.DEJIJFLGMHJDPPINGBFKDKDMCDEDKOIIEDJB;
+                return this.m_disabledButtonBackgroundColor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.DEJIJFLGMHJDPPINGBFKDKDMCDEDKOIIEDJB.Equals(value))
+                if (this.m_disabledButtonBackgroundColor.Equals(value))
                 {
                     return;
                 }
 
-                this.DEJIJFLGMHJDPPINGBFKDKDMCDEDKOIIEDJB = value;
-                this.DisabledButtonBackgroundColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(this.DEJIJFLGMHJDPPINGBFKDKDMCDEDKOIIEDJB);
+                this.m_disabledButtonBackgroundColor = value;
+                this.DisabledButtonBackgroundColorHex = (string)this._hexColorConverter.ConvertToString(this.m_disabledButtonBackgroundColor);
                 this.ChangeOtherColorsAccordingToDisabledButtonBackgroundColor(ResolveString(7446));
                 this.RaisePropertyChanged(ResolveString(7446));
             }
@@ -47,18 +47,18 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.ELBDBPHLIOICPIDKJCNFFCHNPNGFFHFBNGMG;
+                return this._buttonDownBackgroundColorHex;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.ELBDBPHLIOICPIDKJCNFFCHNPNGFFHFBNGMG.Equals(value))
+                if (this._buttonDownBackgroundColorHex.Equals(value))
                 {
                     return;
                 }
 
-                this.ELBDBPHLIOICPIDKJCNFFCHNPNGFFHFBNGMG = value;
+                this._buttonDownBackgroundColorHex = value;
                 System.Windows.Media.Color newColor = default(System.Windows.Media.Color);
                 if (TryParseHexColor(value, ref newColor))
                 {
@@ -80,19 +80,19 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.AGGCKONCJPDADLJIHBCIALMLMFGFOACHIHJN;
+                return this._buttonDownBackgroundColor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.AGGCKONCJPDADLJIHBCIALMLMFGFOACHIHJN.Equals(value))
+                if (this._buttonDownBackgroundColor.Equals(value))
                 {
                     return;
                 }
 
-                this.AGGCKONCJPDADLJIHBCIALMLMFGFOACHIHJN = value;
-                this.ButtonDownBackgroundColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(this.AGGCKONCJPDADLJIHBCIALMLMFGFOACHIHJN);
+                this._buttonDownBackgroundColor = value;
+                this.ButtonDownBackgroundColorHex = (string)this._hexColorConverter.ConvertToString(this._buttonDownBackgroundColor);
                 this.ChangeOtherColorsAccordingToDisabledButtonBackgroundColor(ResolveString(7568));
                 this.RaisePropertyChanged(ResolveString(7568));
             }
@@ -109,18 +109,18 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.ABIHIDIDJDLKJNOFOLPKOECMDBPIPDPGPLGC;
+                return this._buttonDownBorderColorHex;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.ABIHIDIDJDLKJNOFOLPKOECMDBPIPDPGPLGC.Equals(value))
+                if (this._buttonDownBorderColorHex.Equals(value))
                 {
                     return;
                 }
 
-                this.ABIHIDIDJDLKJNOFOLPKOECMDBPIPDPGPLGC = value;
+                this._buttonDownBorderColorHex = value;
                 System.Windows.Media.Color newColor = default(System.Windows.Media.Color);
                 if (TryParseHexColor(value, ref newColor))
                 {
@@ -142,19 +142,19 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.MPGHHIADOCAEADEAJOBOBNHJFEMMPOEIGGFP;
+                return this._buttonDownBorderColor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.MPGHHIADOCAEADEAJOBOBNHJFEMMPOEIGGFP.Equals(value))
+                if (this._buttonDownBorderColor.Equals(value))
                 {
                     return;
                 }
 
-                this.MPGHHIADOCAEADEAJOBOBNHJFEMMPOEIGGFP = value;
-                this.ButtonDownBorderColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(this.MPGHHIADOCAEADEAJOBOBNHJFEMMPOEIGGFP);
+                this._buttonDownBorderColor = value;
+                this.ButtonDownBorderColorHex = (string)this._hexColorConverter.ConvertToString(this._buttonDownBorderColor);
                 this.ChangeOtherColorsAccordingToDisabledButtonBackgroundColor(ResolveString(7674));
                 this.RaisePropertyChanged(ResolveString(7674));
             }
@@ -171,18 +171,18 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.AHLKELOFAFOFLCDENMNJLNCLANLDCFPLNAHP;
+                return this._buttonDownMouseOverBorderColorHex;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.AHLKELOFAFOFLCDENMNJLNCLANLDCFPLNAHP.Equals(value))
+                if (this._buttonDownMouseOverBorderColorHex.Equals(value))
                 {
                     return;
                 }
 
-                this.AHLKELOFAFOFLCDENMNJLNCLANLDCFPLNAHP = value;
+                this._buttonDownMouseOverBorderColorHex = value;
                 System.Windows.Media.Color newColor = default(System.Windows.Media.Color);
                 if (TryParseHexColor(value, ref newColor))
                 {
@@ -204,19 +204,19 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.MKDAAPKHMNBEIPCJAJHMBEGOHKCBIGGPKEBP;
+                return this._buttonDownMouseOverBorderColor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.MKDAAPKHMNBEIPCJAJHMBEGOHKCBIGGPKEBP.Equals(value))
+                if (this._buttonDownMouseOverBorderColor.Equals(value))
                 {
                     return;
                 }
 
-                this.MKDAAPKHMNBEIPCJAJHMBEGOHKCBIGGPKEBP = value;
-                this.ButtonDownMouseOverBorderColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(this.MKDAAPKHMNBEIPCJAJHMBEGOHKCBIGGPKEBP);
+                this._buttonDownMouseOverBorderColor = value;
+                this.ButtonDownMouseOverBorderColorHex = (string)this._hexColorConverter.ConvertToString(this._buttonDownMouseOverBorderColor);
                 this.ChangeOtherColorsAccordingToDisabledButtonBackgroundColor(ResolveString(7790));
                 this.RaisePropertyChanged(ResolveString(7790));
             }
@@ -233,18 +233,18 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.ACHDKNHEAHEDNIKFAPJNKAKOEPBBKECCEKEG;
+                return this._buttonDownDisabledBorderColorHex;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.ACHDKNHEAHEDNIKFAPJNKAKOEPBBKECCEKEG.Equals(value))
+                if (this._buttonDownDisabledBorderColorHex.Equals(value))
                 {
                     return;
                 }
 
-                this.ACHDKNHEAHEDNIKFAPJNKAKOEPBBKECCEKEG = value;
+                this._buttonDownDisabledBorderColorHex = value;
                 System.Windows.Media.Color newColor = default(System.Windows.Media.Color);
                 if (TryParseHexColor(value, ref newColor))
                 {
@@ -266,19 +266,19 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.GMMMCAFDLBKCFCMAOCLEBOCMPMFMOAEICNEE;
+                return this._buttonDownDisabledBorderColor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.GMMMCAFDLBKCFCMAOCLEBOCMPMFMOAEICNEE.Equals(value))
+                if (this._buttonDownDisabledBorderColor.Equals(value))
                 {
                     return;
                 }
 
-                this.GMMMCAFDLBKCFCMAOCLEBOCMPMFMOAEICNEE = value;
-                this.ButtonDownDisabledBorderColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(this.GMMMCAFDLBKCFCMAOCLEBOCMPMFMOAEICNEE);
+                this._buttonDownDisabledBorderColor = value;
+                this.ButtonDownDisabledBorderColorHex = (string)this._hexColorConverter.ConvertToString(this._buttonDownDisabledBorderColor);
                 this.ChangeOtherColorsAccordingToDisabledButtonBackgroundColor(ResolveString(7922));
                 this.RaisePropertyChanged(ResolveString(7922));
             }
@@ -295,18 +295,18 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.JJOAGLHEKBJFDGADHKHEBAHCALBBGLILAGLK;
+                return this._buttonDisabledLedTriggerColorHex;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.JJOAGLHEKBJFDGADHKHEBAHCALBBGLILAGLK.Equals(value))
+                if (this._buttonDisabledLedTriggerColorHex.Equals(value))
                 {
                     return;
                 }
 
-                this.JJOAGLHEKBJFDGADHKHEBAHCALBBGLILAGLK = value;
+                this._buttonDisabledLedTriggerColorHex = value;
                 System.Windows.Media.Color newColor = default(System.Windows.Media.Color);
                 if (TryParseHexColor(value, ref newColor))
                 {
@@ -328,19 +328,19 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.MHLAKAENODEAPHKMDANDOCOALNECHEGOBGLC;
+                return this._buttonDisabledLedTriggerColor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.MHLAKAENODEAPHKMDANDOCOALNECHEGOBGLC.Equals(value))
+                if (this._buttonDisabledLedTriggerColor.Equals(value))
                 {
                     return;
                 }
 
-                this.MHLAKAENODEAPHKMDANDOCOALNECHEGOBGLC = value;
-                this.ButtonDisabledLedTriggerColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(this.MHLAKAENODEAPHKMDANDOCOALNECHEGOBGLC);
+                this._buttonDisabledLedTriggerColor = value;
+                this.ButtonDisabledLedTriggerColorHex = (string)this._hexColorConverter.ConvertToString(this._buttonDisabledLedTriggerColor);
                 this.ChangeOtherColorsAccordingToDisabledButtonBackgroundColor(ResolveString(8052));
                 this.RaisePropertyChanged(ResolveString(8052));
             }
@@ -357,18 +357,18 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.MADOOPNBBPNBOBFNGCNCFEJFLHILKFMAJMOP;
+                return this._groupBoxBorderColorHex;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.MADOOPNBBPNBOBFNGCNCFEJFLHILKFMAJMOP.Equals(value))
+                if (this._groupBoxBorderColorHex.Equals(value))
                 {
                     return;
                 }
 
-                this.MADOOPNBBPNBOBFNGCNCFEJFLHILKFMAJMOP = value;
+                this._groupBoxBorderColorHex = value;
                 System.Windows.Media.Color newColor = default(System.Windows.Media.Color);
                 if (TryParseHexColor(value, ref newColor))
                 {
@@ -390,19 +390,19 @@ namespace BrilaDex.GUI.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return this.OEOGKIIKJNPKLGNBHLBDGNMKIBJCHFBPGBBB;
+                return this._groupBoxBorderColor;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.OEOGKIIKJNPKLGNBHLBDGNMKIBJCHFBPGBBB.Equals(value))
+                if (this._groupBoxBorderColor.Equals(value))
                 {
                     return;
                 }
 
-                this.OEOGKIIKJNPKLGNBHLBDGNMKIBJCHFBPGBBB = value;
-                this.GroupBoxBorderColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(this.OEOGKIIKJNPKLGNBHLBDGNMKIBJCHFBPGBBB);
+                this._groupBoxBorderColor = value;
+                this.GroupBoxBorderColorHex = (string)this._hexColorConverter.ConvertToString(this._groupBoxBorderColor);
                 this.ChangeOtherColorsAccordingToDisabledButtonBackgroundColor(ResolveString(8162));
                 this.RaisePropertyChanged(ResolveString(8162));
             }

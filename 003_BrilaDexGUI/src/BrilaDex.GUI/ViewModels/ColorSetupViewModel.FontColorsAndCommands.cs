@@ -25,16 +25,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return HDIDFBMEGOOPDOLPHPHPKFJGHOMHGJCFEIIO;
+                return _disabledFontColorHex;
             }
             set
             {
-                if (this.HDIDFBMEGOOPDOLPHPHPKFJGHOMHGJCFEIIO == value)
+                if (this._disabledFontColorHex == value)
                 {
                     return;
                 }
 
-                this.HDIDFBMEGOOPDOLPHPHPKFJGHOMHGJCFEIIO = value;
+                this._disabledFontColorHex = value;
                 Color temp_color;
                 if (ColorFromHexString(value, out temp_color))
                 {
@@ -48,17 +48,17 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return FLNPKPHCIOGBCHJMBIMDKLKMKBOBANBLDOOP;
+                return _disabledFontColor;
             }
             set
             {
-                if (this.FLNPKPHCIOGBCHJMBIMDKLKMKBOBANBLDOOP.Equals(value))
+                if (this._disabledFontColor.Equals(value))
                 {
                     return;
                 }
 
-                this.FLNPKPHCIOGBCHJMBIMDKLKMKBOBANBLDOOP = value;
-                DisabledFontColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
+                this._disabledFontColor = value;
+                DisabledFontColorHex = _hexColorConverter.ConvertToString(value);
                 NotifyColorHasChanged("DisabledFontColor");
                 RaisePropertyChanged("DisabledFontColor");
             }
@@ -68,15 +68,15 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return CNNGANMMEGGLGJKDBDPNGJFDBOHAHADPPLMD;
+                return _axisFontColorHex;
             }
             set
             {
-                if (this.CNNGANMMEGGLGJKDBDPNGJFDBOHAHADPPLMD == value)
+                if (this._axisFontColorHex == value)
                 {
                     return;
                 }
-                this.CNNGANMMEGGLGJKDBDPNGJFDBOHAHADPPLMD = value;
+                this._axisFontColorHex = value;
                 Color temp_color;
                 if (ColorFromHexString(value, out temp_color))
                 {
@@ -90,17 +90,17 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return AHJFLMPEPMAFIKOPPHMPNHJDGGOFJDEDDDEJ;
+                return _axisFontColor;
             }
             set
             {
-                if (this.AHJFLMPEPMAFIKOPPHMPNHJDGGOFJDEDDDEJ.Equals(value))
+                if (this._axisFontColor.Equals(value))
                 {
                     return;
                 }
 
-                this.AHJFLMPEPMAFIKOPPHMPNHJDGGOFJDEDDDEJ = value;
-                AxisFontColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
+                this._axisFontColor = value;
+                AxisFontColorHex = _hexColorConverter.ConvertToString(value);
                 NotifyColorHasChanged("AxisFontColor");
                 RaisePropertyChanged("AxisFontColor");
             }
@@ -110,16 +110,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return FPFPIALOKPKKMPAKBCAPCDPOPKNDELOIMGBK;
+                return _axisDisabledFontColorHex;
             }
             set
             {
-                if (this.FPFPIALOKPKKMPAKBCAPCDPOPKNDELOIMGBK == value)
+                if (this._axisDisabledFontColorHex == value)
                 {
                     return;
                 }
 
-                this.FPFPIALOKPKKMPAKBCAPCDPOPKNDELOIMGBK = value;
+                this._axisDisabledFontColorHex = value;
                 Color temp_color;
                 if (ColorFromHexString(value, out temp_color))
                 {
@@ -133,17 +133,17 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return HHHMGAOKFEFLLJGPLABCELHKHNPILIOKGMJB;
+                return _axisDisabledFontColor;
             }
             set
             {
-                if (this.HHHMGAOKFEFLLJGPLABCELHKHNPILIOKGMJB.Equals(value))
+                if (this._axisDisabledFontColor.Equals(value))
                 {
                     return;
                 }
 
-                this.HHHMGAOKFEFLLJGPLABCELHKHNPILIOKGMJB = value;
-                AxisDisabledFontColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
+                this._axisDisabledFontColor = value;
+                AxisDisabledFontColorHex = _hexColorConverter.ConvertToString(value);
                 NotifyColorHasChanged("AxisDisabledFontColor");
                 RaisePropertyChanged("AxisDisabledFontColor");
             }
@@ -153,16 +153,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return ODOPBGDJLHMHDLGCGCOMCNJJFNPGDHOKLHCH;
+                return _axisReadonlyFontColorHex;
             }
             set
             {
-                if (this.ODOPBGDJLHMHDLGCGCOMCNJJFNPGDHOKLHCH == value)
+                if (this._axisReadonlyFontColorHex == value)
                 {
                     return;
                 }
 
-                this.ODOPBGDJLHMHDLGCGCOMCNJJFNPGDHOKLHCH = value;
+                this._axisReadonlyFontColorHex = value;
                 Color temp_color;
                 if (ColorFromHexString(value, out temp_color))
                 {
@@ -176,17 +176,17 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return INGFIFJEHEIIAEBHMMJDLIAHKLGJHFGBALHG;
+                return _axisReadonlyFontColor;
             }
             set
             {
-                if (this.INGFIFJEHEIIAEBHMMJDLIAHKLGJHFGBALHG.Equals(value))
+                if (this._axisReadonlyFontColor.Equals(value))
                 {
                     return;
                 }
 
-                this.INGFIFJEHEIIAEBHMMJDLIAHKLGJHFGBALHG = value;
-                AxisReadonlyFontColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
+                this._axisReadonlyFontColor = value;
+                AxisReadonlyFontColorHex = _hexColorConverter.ConvertToString(value);
                 NotifyColorHasChanged("AxisReadonlyFontColor");
                 RaisePropertyChanged("AxisReadonlyFontColor");
             }
@@ -200,15 +200,15 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return ILOAPLFHCNKPHACODGBMLEAEODFKGKJGIONJ;
+                return _tabControlHeaderMouseOverColorHex;
             }
             set
             {
-                if (this.ILOAPLFHCNKPHACODGBMLEAEODFKGKJGIONJ == value)
+                if (this._tabControlHeaderMouseOverColorHex == value)
                 {
                     return;
                 }
-                this.ILOAPLFHCNKPHACODGBMLEAEODFKGKJGIONJ = value;
+                this._tabControlHeaderMouseOverColorHex = value;
                 Color temp_color;
                 if (ColorFromHexString(value, out temp_color))
                 {
@@ -222,17 +222,17 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return AJHJPPFIBPINBGFPAKLDFLJGJOIEOILHHEOP;
+                return _tabControlHeaderMouseOverColor;
             }
             set
             {
-                if (this.AJHJPPFIBPINBGFPAKLDFLJGJOIEOILHHEOP.Equals(value))
+                if (this._tabControlHeaderMouseOverColor.Equals(value))
                 {
                     return;
                 }
 
-                this.AJHJPPFIBPINBGFPAKLDFLJGJOIEOILHHEOP = value;
-                TabControlHeaderMouseOverColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
+                this._tabControlHeaderMouseOverColor = value;
+                TabControlHeaderMouseOverColorHex = _hexColorConverter.ConvertToString(value);
                 NotifyColorHasChanged("TabControlHeaderMouseOverColor");
                 RaisePropertyChanged("TabControlHeaderMouseOverColor");
             }
@@ -243,16 +243,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return INOKLIIIICPAEGEMGLOHLEJIINGOIPIOAHCE;
+                return _tabControlHeaderColorHex;
             }
             set
             {
-                if (this.INOKLIIIICPAEGEMGLOHLEJIINGOIPIOAHCE == value)
+                if (this._tabControlHeaderColorHex == value)
                 {
                     return;
                 }
 
-                this.INOKLIIIICPAEGEMGLOHLEJIINGOIPIOAHCE = value;
+                this._tabControlHeaderColorHex = value;
                 Color temp_color;
                 if (ColorFromHexString(value, out temp_color))
                 {
@@ -266,17 +266,17 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return MPHKANHDILICMDCPHONHFAKLNKAMLIPELPNH;
+                return _tabControlHeaderColor;
             }
             set
             {
-                if (this.MPHKANHDILICMDCPHONHFAKLNKAMLIPELPNH.Equals(value))
+                if (this._tabControlHeaderColor.Equals(value))
                 {
                     return;
                 }
 
-                this.MPHKANHDILICMDCPHONHFAKLNKAMLIPELPNH = value;
-                TabControlHeaderColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
+                this._tabControlHeaderColor = value;
+                TabControlHeaderColorHex = _hexColorConverter.ConvertToString(value);
                 NotifyColorHasChanged("TabControlHeaderColor");
                 RaisePropertyChanged("TabControlHeaderColor");
             }
@@ -286,39 +286,39 @@ namespace BrilaDex.GUI.ViewModels
 
         public ICommand WindowLoadedCommand
         {
-            get { return MMFOCHBFDMIKJIAGFEKFGPCLHMLHKJHAABJJ; }
-            private set { MMFOCHBFDMIKJIAGFEKFGPCLHMLHKJHAABJJ = value; }
+            get { return _windowLoadedCommand; }
+            private set { _windowLoadedCommand = value; }
         }
 
         public ICommand WindowClosingCommand
         {
-            get { return PAEBMGLALDCGBMKHCEOEIPFCBBJENBENBLCK; }
-            private set { PAEBMGLALDCGBMKHCEOEIPFCBBJENBENBLCK = value; }
+            get { return _windowClosingCommand; }
+            private set { _windowClosingCommand = value; }
         }
 
         public ICommand SaveColorsToFileCommand
         {
-            get { return HAEHHBPEFOIEDCFFPMFIOJGGEMBCOANLFKDG; }
-            private set { HAEHHBPEFOIEDCFFPMFIOJGGEMBCOANLFKDG = value; }
+            get { return _saveColorsToFileCommand; }
+            private set { _saveColorsToFileCommand = value; }
         }
 
         public ICommand LoadColorsFromFileCommand
         {
-            get { return PINMABNJJMNPCIPGDKABMHDMPFHJOOJIOBIL; }
-            private set { PINMABNJJMNPCIPGDKABMHDMPFHJOOJIOBIL = value; }
+            get { return _loadColorsFromFileCommand; }
+            private set { _loadColorsFromFileCommand = value; }
         }
 
 
         private void OnWindowLoaded(System.Windows.RoutedEventArgs routedEventArgs)
         {
-            this.KNONBIJKGOIDOGNDJOCODECCHODBIIJIEENF.ChildWindowOpened = true;
-            this.KNONBIJKGOIDOGNDJOCODECCHODBIIJIEENF.ControlInput = true;
+            this._clientVisualState.ChildWindowOpened = true;
+            this._clientVisualState.ControlInput = true;
         }
 
         private void OnWindowClosing()
         {
-            this.KNONBIJKGOIDOGNDJOCODECCHODBIIJIEENF.ChildWindowOpened = false;
-            this.KNONBIJKGOIDOGNDJOCODECCHODBIIJIEENF.ControlInput = false;
+            this._clientVisualState.ChildWindowOpened = false;
+            this._clientVisualState.ControlInput = false;
         }
     }
 }

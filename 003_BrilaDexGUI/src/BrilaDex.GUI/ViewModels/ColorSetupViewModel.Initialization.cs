@@ -13,12 +13,12 @@ namespace BrilaDex.GUI.ViewModels
     {
         private void PreFillColorsList()
         {
-            if (AOBAEPNFIJHAKPCFHKMHGKFBDAGIGDGKBKOG != null)
+            if (_mandatoryColorNames != null)
             {
                 return;
             }
 
-            AOBAEPNFIJHAKPCFHKMHGKFBDAGIGDGKBKOG = new Dictionary<string, string[]>
+            _mandatoryColorNames = new Dictionary<string, string[]>
             {
                 {
                     "PrimaryColor",
@@ -196,12 +196,12 @@ namespace BrilaDex.GUI.ViewModels
 
                 resDict[colorName] = resDict[colorName] is Brush ? (object)new SolidColorBrush(GetColorByName(colorName)) : GetColorByName(colorName);
 
-                if (!AOBAEPNFIJHAKPCFHKMHGKFBDAGIGDGKBKOG.ContainsKey(colorName))
+                if (!_mandatoryColorNames.ContainsKey(colorName))
                 {
                     continue;
                 }
 
-                foreach (var mandatoryColorName in AOBAEPNFIJHAKPCFHKMHGKFBDAGIGDGKBKOG[colorName])
+                foreach (var mandatoryColorName in _mandatoryColorNames[colorName])
                 {
                     foreach (var mandatoryResDict in Application.Current.Resources.MergedDictionaries)
                     {

@@ -24,14 +24,14 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return IIAFKBPHKKFPMHAGPKNBCADHCENKBFNLGAFF;
+                return _ledGreenOffColorHex;
             }
             set
             {
-                if (IIAFKBPHKKFPMHAGPKNBCADHCENKBFNLGAFF == value)
+                if (_ledGreenOffColorHex == value)
                     return;
 
-                IIAFKBPHKKFPMHAGPKNBCADHCENKBFNLGAFF = value;
+                _ledGreenOffColorHex = value;
 
                 Color newColor;
                 if (ColorParser.InputColorIsValid(value, out newColor))
@@ -57,16 +57,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return JBAFENGINEGAACEFPNIKHFPNGGHNEBNLNANP;
+                return _ledGreenOffColor;
             }
             set
             {
-                if (JBAFENGINEGAACEFPNIKHFPNGGHNEBNLNANP == value)
+                if (_ledGreenOffColor == value)
                     return;
 
-                JBAFENGINEGAACEFPNIKHFPNGGHNEBNLNANP = value;
+                _ledGreenOffColor = value;
 
-                string colorToHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value) as string;
+                string colorToHex = _hexColorConverter.ConvertToString(value) as string;
                 this.LedGreenOffColorHex = colorToHex;
 
                 OnColorChanged(PropertyNames.LedGreenOffColor);
@@ -90,14 +90,14 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return JFJNKFLDBKJDFGGMEMEPBOEPGHCPKELGBCDK;
+                return _greenGlowEffectColorHex;
             }
             set
             {
-                if (JFJNKFLDBKJDFGGMEMEPBOEPGHCPKELGBCDK == value)
+                if (_greenGlowEffectColorHex == value)
                     return;
 
-                JFJNKFLDBKJDFGGMEMEPBOEPGHCPKELGBCDK = value;
+                _greenGlowEffectColorHex = value;
 
                 Color newColor;
                 if (ColorParser.InputColorIsValid(value, out newColor))
@@ -123,15 +123,15 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return IMHIJPNNAJDLJEFJGKAKCEDNNGJPOELCJNFN;
+                return _greenGlowEffectColor;
             }
             set
             {
-                if (IMHIJPNNAJDLJEFJGKAKCEDNNGJPOELCJNFN == value)
+                if (_greenGlowEffectColor == value)
                     return;
 
-                IMHIJPNNAJDLJEFJGKAKCEDNNGJPOELCJNFN = value;
-                string colorToHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value) as string;
+                _greenGlowEffectColor = value;
+                string colorToHex = _hexColorConverter.ConvertToString(value) as string;
                 this.GreenGlowEffectColorHex = colorToHex;
 
                 OnColorChanged(PropertyNames.GreenGlowEffectColor);
@@ -153,14 +153,14 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return HPHODIHJIJOIOCAIPENOFEGDDDNJMIOMABCD;
+                return _ledYellowColorHex;
             }
             set
             {
-                if (HPHODIHJIJOIOCAIPENOFEGDDDNJMIOMABCD == value)
+                if (_ledYellowColorHex == value)
                     return;
 
-                HPHODIHJIJOIOCAIPENOFEGDDDNJMIOMABCD = value;
+                _ledYellowColorHex = value;
 
                 Color newColor;
                 if (ColorParser.InputColorIsValid(value, out newColor))
@@ -179,15 +179,15 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return HJILPALOIFJMKNAMDIDHJCCKGGMCOBHBHGFO;
+                return _ledYellowColor;
             }
             set
             {
-                if (HJILPALOIFJMKNAMDIDHJCCKGGMCOBHBHGFO == value)
+                if (_ledYellowColor == value)
                     return;
 
-                HJILPALOIFJMKNAMDIDHJCCKGGMCOBHBHGFO = value;
-                LedYellowColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value) as string;
+                _ledYellowColor = value;
+                LedYellowColorHex = _hexColorConverter.ConvertToString(value) as string;
 
                 OnColorChanged(PropertyNames.LedYellowColor);
 
@@ -204,14 +204,14 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return BKNLOOBEKADJOFBDOFBOJHOPEAMDDBDEJKDI;
+                return _ledYellowOffColorHex;
             }
             set
             {
-                if (BKNLOOBEKADJOFBDOFBOJHOPEAMDDBDEJKDI == value)
+                if (_ledYellowOffColorHex == value)
                     return;
 
-                BKNLOOBEKADJOFBDOFBOJHOPEAMDDBDEJKDI = value;
+                _ledYellowOffColorHex = value;
 
                 Color newColor;
                 if (ColorParser.InputColorIsValid(value, out newColor))
@@ -230,15 +230,15 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return OOFFNBADKLCMCJAIFAEDMEGAHIDJMNIEHEDO;
+                return _ledYellowOffColor;
             }
             set
             {
-                if (OOFFNBADKLCMCJAIFAEDMEGAHIDJMNIEHEDO == value)
+                if (_ledYellowOffColor == value)
                     return;
 
-                OOFFNBADKLCMCJAIFAEDMEGAHIDJMNIEHEDO = value;
-                LedYellowOffColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value) as string;
+                _ledYellowOffColor = value;
+                LedYellowOffColorHex = _hexColorConverter.ConvertToString(value) as string;
 
                 OnColorChanged(PropertyNames.LedYellowOffColor);
 
@@ -254,14 +254,14 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return CEKCDFANNNHEDDHDPNHKBCAHBHDANHFGPEHE;
+                return _ledYellowBorderColorHex;
             }
             set
             {
-                if (CEKCDFANNNHEDDHDPNHKBCAHBHDANHFGPEHE == value)
+                if (_ledYellowBorderColorHex == value)
                     return;
 
-                CEKCDFANNNHEDDHDPNHKBCAHBHDANHFGPEHE = value;
+                _ledYellowBorderColorHex = value;
 
                 Color newColor;
                 if (ColorParser.InputColorIsValid(value, out newColor))
@@ -280,15 +280,15 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return CJBPCICHOCJBAKGGKIFPKBEODGDOBMGKHMDD;
+                return _ledYellowBorderColor;
             }
             set
             {
-                if (CJBPCICHOCJBAKGGKIFPKBEODGDOBMGKHMDD == value)
+                if (_ledYellowBorderColor == value)
                     return;
 
-                CJBPCICHOCJBAKGGKIFPKBEODGDOBMGKHMDD = value;
-                LedYellowBorderColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value) as string;
+                _ledYellowBorderColor = value;
+                LedYellowBorderColorHex = _hexColorConverter.ConvertToString(value) as string;
 
                 OnColorChanged(PropertyNames.LedYellowBorderColor);
 
@@ -310,15 +310,15 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return JMBDANEGBILLEHMEKGPHLLCPLAPIHDBPIINF;
+                return _yellowGlowEffectColorHex;
             }
             set
             {
                 Color newColor;
-                if (JMBDANEGBILLEHMEKGPHLLCPLAPIHDBPIINF == value)
+                if (_yellowGlowEffectColorHex == value)
                     return;
 
-                JMBDANEGBILLEHMEKGPHLLCPLAPIHDBPIINF = value;
+                _yellowGlowEffectColorHex = value;
 
                 if (ColorParser.InputColorIsValid(value, out newColor))
                 {
@@ -343,16 +343,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return KCLMKJNLLIHDPCDCOBBBCCENPBNEIHLAJAFO;
+                return _yellowGlowEffectColor;
             }
             set
             {
-                if (KCLMKJNLLIHDPCDCOBBBCCENPBNEIHLAJAFO == value)
+                if (_yellowGlowEffectColor == value)
                     return;
 
-                KCLMKJNLLIHDPCDCOBBBCCENPBNEIHLAJAFO = value;
+                _yellowGlowEffectColor = value;
 
-                YellowGlowEffectColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value) as string;
+                YellowGlowEffectColorHex = _hexColorConverter.ConvertToString(value) as string;
 
                 OnColorChanged(PropertyNames.YellowGlowEffectColor);
 
@@ -373,14 +373,14 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return HEOPGNFHANGCJOOPKEONMKBLOFFLBLJENBFA;
+                return _ledRedColorHex;
             }
             set
             {
-                if (HEOPGNFHANGCJOOPKEONMKBLOFFLBLJENBFA == value)
+                if (_ledRedColorHex == value)
                     return;
 
-                HEOPGNFHANGCJOOPKEONMKBLOFFLBLJENBFA = value;
+                _ledRedColorHex = value;
 
                 Color newColor;
                 if (ColorParser.InputColorIsValid(value, out newColor))
@@ -399,16 +399,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return ADKHCIBGOOCLCEBLLKKFNFOMDOKBANLPFKOC;
+                return _ledRedColor;
             }
             set
             {
-                if (ADKHCIBGOOCLCEBLLKKFNFOMDOKBANLPFKOC == value)
+                if (_ledRedColor == value)
                     return;
 
-                ADKHCIBGOOCLCEBLLKKFNFOMDOKBANLPFKOC = value;
+                _ledRedColor = value;
 
-                LedRedColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value) as string;
+                LedRedColorHex = _hexColorConverter.ConvertToString(value) as string;
 
                 OnColorChanged(PropertyNames.LedRedColor);
 

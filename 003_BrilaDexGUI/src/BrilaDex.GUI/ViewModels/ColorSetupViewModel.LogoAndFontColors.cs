@@ -14,18 +14,18 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.FINOFGGFLJJBFAKEELECHPKPEADMOILKFNKC;
+                return this._btnStartPressedDisabledBorderColor;
             }
             set
             {
-                if (this.FINOFGGFLJJBFAKEELECHPKPEADMOILKFNKC == value)
+                if (this._btnStartPressedDisabledBorderColor == value)
                 {
                     return;
                 }
 
-                this.FINOFGGFLJJBFAKEELECHPKPEADMOILKFNKC = value;
+                this._btnStartPressedDisabledBorderColor = value;
 
-                this.BtnStartPressedDisabledBorderColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                this.BtnStartPressedDisabledBorderColorHex = (string)this._hexColorConverter.ConvertTo(value, typeof(string));
 
                 this.OnColorChanged("BtnStartPressedDisabledBorderColor");
 
@@ -37,16 +37,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.FGFPMCCAHHAJDKKCPIIJFBLDNJLIKDAFFBOK;
+                return this._btnStartReleasedDisabledBackgroundColorHex;
             }
             set
             {
-                if (this.FGFPMCCAHHAJDKKCPIIJFBLDNJLIKDAFFBOK == value)
+                if (this._btnStartReleasedDisabledBackgroundColorHex == value)
             {
                         return;
                     }
 
-                this.FGFPMCCAHHAJDKKCPIIJFBLDNJLIKDAFFBOK = value;
+                this._btnStartReleasedDisabledBackgroundColorHex = value;
 
                 Color colVal;
                 if (ColorRegistry.IColorFromHex(value, out colVal) )
@@ -64,18 +64,18 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.LJBABADHIELPPIMLCFNDOFKKFJJELNAMFCFH;
+                return this._btnStartReleasedDisabledBackgroundColor;
             }
             set
             {
-                if (this.LJBABADHIELPPIMLCFNDOFKKFJJELNAMFCFH == value)
+                if (this._btnStartReleasedDisabledBackgroundColor == value)
             {
                     return;
                 }
 
-                this.LJBABADHIELPPIMLCFNDOFKKFJJELNAMFCFH = value;
+                this._btnStartReleasedDisabledBackgroundColor = value;
 
-                this.BtnStartReleasedDisabledBackgroundColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                this.BtnStartReleasedDisabledBackgroundColorHex = (string)this._hexColorConverter.ConvertTo(value, typeof(string));
 
                 this.OnColorChanged("BtnStartReleasedDisabledBackgroundColor");
 
@@ -87,16 +87,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.ELBFFFGAONBEKIFBIJCPCEDEICLDFHNNMLHH;
+                return this._btnStartReleasedDisabledBorderColorHex;
             }
             set
             {
-                if (this.ELBFFFGAONBEKIFBIJCPCEDEICLDFHNNMLHH == value)
+                if (this._btnStartReleasedDisabledBorderColorHex == value)
             {
                         return;
                     }
 
-                this.ELBFFFGAONBEKIFBIJCPCEDEICLDFHNNMLHH = value;
+                this._btnStartReleasedDisabledBorderColorHex = value;
 
                 Color colVal;
                 if (ColorRegistry.IColorFromHex(value, out colVal) )
@@ -114,19 +114,19 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.LOFFPGNDEMPCHCNODKHEHEMIFKICMKKKPKJL;
+                return this._btnStartReleasedDisabledBorderColor;
             }
             set
             {
 
-                if (this.LOFFPGNDEMPCHCNODKHEHEMIFKICMKKKPKJL == value)
+                if (this._btnStartReleasedDisabledBorderColor == value)
             {
                     return;
                 }
 
-                this.LOFFPGNDEMPCHCNODKHEHEMIFKICMKKKPKJL = value;
+                this._btnStartReleasedDisabledBorderColor = value;
 
-                this.BtnStartReleasedDisabledBorderColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                this.BtnStartReleasedDisabledBorderColorHex = (string)this._hexColorConverter.ConvertTo(value, typeof(string));
 
                 this.OnColorChanged("BtnStartReleasedDisabledBorderColor");
 
@@ -138,16 +138,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.FBMLJOBIAKKPHDILKJELCNBIOJDNHPKHGKFJ;
+                return this._logoBackgroundColorHex;
             }
             set
             {
-                if (this.FBMLJOBIAKKPHDILKJELCNBIOJDNHPKHGKFJ == value)
+                if (this._logoBackgroundColorHex == value)
             {
                         return;
                     }
 
-                this.FBMLJOBIAKKPHDILKJELCNBIOJDNHPKHGKFJ = value;
+                this._logoBackgroundColorHex = value;
 
                 Color colVal;
                 if (ColorRegistry.IColorFromHex(value, out colVal) )
@@ -165,18 +165,18 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.GAFIBPEDJGKOOIBMBDHLLLGFFDANLHJHNONE;
+                return this._logoBackgroundColor;
             }
             set
             {
-                if (this.GAFIBPEDJGKOOIBMBDHLLLGFFDANLHJHNONE == value)
+                if (this._logoBackgroundColor == value)
             {
                     return;
                 }
 
-                this.GAFIBPEDJGKOOIBMBDHLLLGFFDANLHJHNONE = value;
+                this._logoBackgroundColor = value;
 
-                this.LogoBackgroundColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                this.LogoBackgroundColorHex = (string)this._hexColorConverter.ConvertTo(value, typeof(string));
 
                 this.OnColorChanged("LogoBackgroundColor");
 
@@ -188,16 +188,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.EINLIGIFJHEBAAKFOPMNNCBBELCMICBKJDIB;
+                return this._logoFontColorHex;
             }
             set
             {
-                if (this.EINLIGIFJHEBAAKFOPMNNCBBELCMICBKJDIB == value)
+                if (this._logoFontColorHex == value)
             {
                         return;
                     }
 
-                this.EINLIGIFJHEBAAKFOPMNNCBBELCMICBKJDIB = value;
+                this._logoFontColorHex = value;
 
                 Color colVal;
                 if (ColorRegistry.IColorFromHex(value, out colVal) )
@@ -215,19 +215,19 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.CMKOMHIJDMKLBBIMKJJLPJAGMADBPBBIBHKA;
+                return this._logoFontColor;
             }
             set
 
             {
-                if (this.CMKOMHIJDMKLBBIMKJJLPJAGMADBPBBIBHKA == value)
+                if (this._logoFontColor == value)
             {
                     return;
                 }
 
-                this.CMKOMHIJDMKLBBIMKJJLPJAGMADBPBBIBHKA = value;
+                this._logoFontColor = value;
 
-                this.LogoFontColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                this.LogoFontColorHex = (string)this._hexColorConverter.ConvertTo(value, typeof(string));
 
                 this.OnColorChanged("LogoFontColor");
 
@@ -238,16 +238,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.BMLFBGJEJMNLNFFEPALFPGKOKOMLIGNOPAIN;
+                return this._logoPolylineColorHex;
             }
             set
             {
-                if (this.BMLFBGJEJMNLNFFEPALFPGKOKOMLIGNOPAIN == value)
+                if (this._logoPolylineColorHex == value)
             {
                         return;
                     }
 
-                this.BMLFBGJEJMNLNFFEPALFPGKOKOMLIGNOPAIN = value;
+                this._logoPolylineColorHex = value;
 
                 Color colVal;
                 if (ColorRegistry.IColorFromHex(value, out colVal) )
@@ -264,18 +264,18 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.EKEPPPALMODPJOPCCLFPOLBDJDNFLNBANJGN;
+                return this._logoPolylineColor;
             }
             set
             {
-                if (this.EKEPPPALMODPJOPCCLFPOLBDJDNFLNBANJGN == value)
+                if (this._logoPolylineColor == value)
             {
                     return;
                 }
 
-                this.EKEPPPALMODPJOPCCLFPOLBDJDNFLNBANJGN = value;
+                this._logoPolylineColor = value;
 
-                this.LogoPolylineColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                this.LogoPolylineColorHex = (string)this._hexColorConverter.ConvertTo(value, typeof(string));
 
                 this.OnColorChanged("LogoPolylineColor");
 
@@ -287,16 +287,16 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.KOFCGKIBEADHGANCLOJDAANHCJMBALMEBFOF;
+                return this._fontColorHex;
             }
             set
             {
-                if (this.KOFCGKIBEADHGANCLOJDAANHCJMBALMEBFOF == value)
+                if (this._fontColorHex == value)
             {
                         return;
                     }
 
-                this.KOFCGKIBEADHGANCLOJDAANHCJMBALMEBFOF = value;
+                this._fontColorHex = value;
 
                 Color colVal;
                 if (ColorRegistry.IColorFromHex(value, out colVal) )
@@ -313,18 +313,18 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return this.BOKFDCPFALMEJPPBJJKNPMLJCKDOGBEBOPFH;
+                return this._fontColor;
             }
             set
             {
-                if (this.BOKFDCPFALMEJPPBJJKNPMLJCKDOGBEBOPFH == value)
+                if (this._fontColor == value)
             {
                     return;
                 }
 
-                this.BOKFDCPFALMEJPPBJJKNPMLJCKDOGBEBOPFH = value;
+                this._fontColor = value;
 
-                this.FontColorHex = (string)this.LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                this.FontColorHex = (string)this._hexColorConverter.ConvertTo(value, typeof(string));
 
                 this.OnColorChanged("FontColor");
 

@@ -18,7 +18,7 @@ namespace BrilaDex.GUI.ViewModels
     {
         public void LoadMostRecentColor()
         {
-            var _currentTheme = JLAFLBBMDLAPDODMCDPLIOLMJIOJNEDDEOBE.CurrentTheme;
+            var _currentTheme = _themeManager.CurrentTheme;
 
             var path = Path.Combine(PMConstants.ClientThemeDirectoryPath, _currentTheme.ThemeId);
 

@@ -14,46 +14,46 @@ namespace BrilaDex.GUI.ViewModels
         public string BtnOnOffReleasedMouseOverBackgroundColorHex
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return KGAHMICOPNFAIBGMJAAJMCJLJOFCFLKAPAGF; }
+            get { return _btnOnOffReleasedMouseOverBackgroundColorHex; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (KGAHMICOPNFAIBGMJAAJMCJLJOFCFLKAPAGF == value) return; KGAHMICOPNFAIBGMJAAJMCJLJOFCFLKAPAGF = value; if (HexStringToColor(value, out Color color)) { BtnOnOffReleasedMouseOverBackgroundColor = color; } RaisePropertyChanged(nameof(BtnOnOffReleasedMouseOverBackgroundColorHex)); }
+            set { if (_btnOnOffReleasedMouseOverBackgroundColorHex == value) return; _btnOnOffReleasedMouseOverBackgroundColorHex = value; if (HexStringToColor(value, out Color color)) { BtnOnOffReleasedMouseOverBackgroundColor = color; } RaisePropertyChanged(nameof(BtnOnOffReleasedMouseOverBackgroundColorHex)); }
         }
         public string BtnOnOffReleasedBorderColorHex
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return NNEJCHKPKBIDBEFKLIKICCGGNJFPCDBNGGMO; }
+            get { return _btnOnOffReleasedBorderColorHex; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (NNEJCHKPKBIDBEFKLIKICCGGNJFPCDBNGGMO == value) return; NNEJCHKPKBIDBEFKLIKICCGGNJFPCDBNGGMO = value; if (HexStringToColor(value, out Color color)) { BtnOnOffReleasedBorderColor = color; } RaisePropertyChanged(nameof(BtnOnOffReleasedBorderColorHex)); }
+            set { if (_btnOnOffReleasedBorderColorHex == value) return; _btnOnOffReleasedBorderColorHex = value; if (HexStringToColor(value, out Color color)) { BtnOnOffReleasedBorderColor = color; } RaisePropertyChanged(nameof(BtnOnOffReleasedBorderColorHex)); }
         }
 
         public string BtnOnOffPressedDisabledBackgroundColorHex
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return EHFKIGDPEEGMDPHGDENINOOFMEHNHFNJMOHN; }
+            get { return _btnOnOffPressedDisabledBackgroundColorHex; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (EHFKIGDPEEGMDPHGDENINOOFMEHNHFNJMOHN == value) return; EHFKIGDPEEGMDPHGDENINOOFMEHNHFNJMOHN = value; if (HexStringToColor(value, out Color color)) { BtnOnOffPressedDisabledBackgroundColor = color; } RaisePropertyChanged(nameof(BtnOnOffPressedDisabledBackgroundColorHex)); }
+            set { if (_btnOnOffPressedDisabledBackgroundColorHex == value) return; _btnOnOffPressedDisabledBackgroundColorHex = value; if (HexStringToColor(value, out Color color)) { BtnOnOffPressedDisabledBackgroundColor = color; } RaisePropertyChanged(nameof(BtnOnOffPressedDisabledBackgroundColorHex)); }
         }
         public string BtnOnOffPressedDisabledBorderColorHex
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return HEPEEOMPEEIOIDDOELDHMNJAFDIDMECHADPF; }
+            get { return _btnOnOffPressedDisabledBorderColorHex; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (HEPEEOMPEEIOIDDOELDHMNJAFDIDMECHADPF == value) return; HEPEEOMPEEIOIDDOELDHMNJAFDIDMECHADPF = value; if (HexStringToColor(value, out Color color)) { BtnOnOffPressedDisabledBorderColor = color; } RaisePropertyChanged(nameof(BtnOnOffPressedDisabledBorderColorHex)); }
+            set { if (_btnOnOffPressedDisabledBorderColorHex == value) return; _btnOnOffPressedDisabledBorderColorHex = value; if (HexStringToColor(value, out Color color)) { BtnOnOffPressedDisabledBorderColor = color; } RaisePropertyChanged(nameof(BtnOnOffPressedDisabledBorderColorHex)); }
         }
 
         public string BtnOnOffReleasedDisabledBackgroundColorHex
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return CDDNLOHGOOCHFFICMBNKAMOMMGMEJLBJFFHE; }
+            get { return _btnOnOffReleasedDisabledBackgroundColorHex; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (CDDNLOHGOOCHFFICMBNKAMOMMGMEJLBJFFHE == value) return; CDDNLOHGOOCHFFICMBNKAMOMMGMEJLBJFFHE = value; if (HexStringToColor(value, out Color color)) { BtnOnOffReleasedDisabledBackgroundColor = color; } RaisePropertyChanged(nameof(BtnOnOffReleasedDisabledBackgroundColorHex)); }
+            set { if (_btnOnOffReleasedDisabledBackgroundColorHex == value) return; _btnOnOffReleasedDisabledBackgroundColorHex = value; if (HexStringToColor(value, out Color color)) { BtnOnOffReleasedDisabledBackgroundColor = color; } RaisePropertyChanged(nameof(BtnOnOffReleasedDisabledBackgroundColorHex)); }
         }
         public string BtnOnOffReleasedDisabledBorderColorHex
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return EOOICLICNNLFHKJDGCLPKOGLILMNJEGMOLJB; }
+            get { return _btnOnOffReleasedDisabledBorderColorHex; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (EOOICLICNNLFHKJDGCLPKOGLILMNJEGMOLJB == value) return; EOOICLICNNLFHKJDGCLPKOGLILMNJEGMOLJB = value; if (HexStringToColor(value, out Color color)) { BtnOnOffReleasedDisabledBorderColor = color; } RaisePropertyChanged(nameof(BtnOnOffReleasedDisabledBorderColorHex)); }
+            set { if (_btnOnOffReleasedDisabledBorderColorHex == value) return; _btnOnOffReleasedDisabledBorderColorHex = value; if (HexStringToColor(value, out Color color)) { BtnOnOffReleasedDisabledBorderColor = color; } RaisePropertyChanged(nameof(BtnOnOffReleasedDisabledBorderColorHex)); }
         }
 
         #endregion // Hex Strings
@@ -63,60 +63,60 @@ namespace BrilaDex.GUI.ViewModels
         public Color BtnOnOffReleasedBackgroundColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return NLDNKEFEEHIPICEABDGLDKPCOIJOHCNOIAJH; }
+            get { return _btnOnOffReleasedBackgroundColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (NLDNKEFEEHIPICEABDGLDKPCOIJOHCNOIAJH == value) return; NLDNKEFEEHIPICEABDGLDKPCOIJOHCNOIAJH = value; BtnOnOffReleasedBackgroundColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedBackgroundColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedBackgroundColor)); }
+            set { if (_btnOnOffReleasedBackgroundColor == value) return; _btnOnOffReleasedBackgroundColor = value; BtnOnOffReleasedBackgroundColorHex = _hexColorConverter.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedBackgroundColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedBackgroundColor)); }
         }
 
         public Color BtnOnOffReleasedMouseOverBackgroundColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return NJECFHOIALECKJMPPPJHOFICMHEKDJCGCDAO; }
+            get { return _btnOnOffReleasedMouseOverBackgroundColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (NJECFHOIALECKJMPPPJHOFICMHEKDJCGCDAO == value) return; NJECFHOIALECKJMPPPJHOFICMHEKDJCGCDAO = value; BtnOnOffReleasedMouseOverBackgroundColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedMouseOverBackgroundColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedMouseOverBackgroundColor)); }
+            set { if (_btnOnOffReleasedMouseOverBackgroundColor == value) return; _btnOnOffReleasedMouseOverBackgroundColor = value; BtnOnOffReleasedMouseOverBackgroundColorHex = _hexColorConverter.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedMouseOverBackgroundColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedMouseOverBackgroundColor)); }
         }
 
         public Color BtnOnOffReleasedBorderColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return MOCODDMALJDHBDDFCJBDAMFHIMLDACMOBOAE; }
+            get { return _btnOnOffReleasedBorderColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (MOCODDMALJDHBDDFCJBDAMFHIMLDACMOBOAE == value) return; MOCODDMALJDHBDDFCJBDAMFHIMLDACMOBOAE = value; BtnOnOffReleasedBorderColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedBorderColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedBorderColor)); }
+            set { if (_btnOnOffReleasedBorderColor == value) return; _btnOnOffReleasedBorderColor = value; BtnOnOffReleasedBorderColorHex = _hexColorConverter.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedBorderColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedBorderColor)); }
         }
 
 
         public Color BtnOnOffPressedDisabledBackgroundColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return EIFHACCKJIOAOLHDBCIDJJCOCCCMGPHDOMHC; }
+            get { return _btnOnOffPressedDisabledBackgroundColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (EIFHACCKJIOAOLHDBCIDJJCOCCCMGPHDOMHC == value) return; EIFHACCKJIOAOLHDBCIDJJCOCCCMGPHDOMHC = value; BtnOnOffPressedDisabledBackgroundColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffPressedDisabledBackgroundColor)); RaisePropertyChanged(nameof(BtnOnOffPressedDisabledBackgroundColor)); }
+            set { if (_btnOnOffPressedDisabledBackgroundColor == value) return; _btnOnOffPressedDisabledBackgroundColor = value; BtnOnOffPressedDisabledBackgroundColorHex = _hexColorConverter.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffPressedDisabledBackgroundColor)); RaisePropertyChanged(nameof(BtnOnOffPressedDisabledBackgroundColor)); }
         }
 
 
         public Color BtnOnOffPressedDisabledBorderColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return GCNBFJDNJJBEALNLMDJMOBNHAIENEGLADOMC; }
+            get { return _btnOnOffPressedDisabledBorderColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (GCNBFJDNJJBEALNLMDJMOBNHAIENEGLADOMC == value) return; GCNBFJDNJJBEALNLMDJMOBNHAIENEGLADOMC = value; BtnOnOffPressedDisabledBorderColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffPressedDisabledBorderColor)); RaisePropertyChanged(nameof(BtnOnOffPressedDisabledBorderColor)); }
+            set { if (_btnOnOffPressedDisabledBorderColor == value) return; _btnOnOffPressedDisabledBorderColor = value; BtnOnOffPressedDisabledBorderColorHex = _hexColorConverter.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffPressedDisabledBorderColor)); RaisePropertyChanged(nameof(BtnOnOffPressedDisabledBorderColor)); }
         }
 
 
         public Color BtnOnOffReleasedDisabledBackgroundColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AGGIIMHDEKFHECNCCCHMGMBMGBKBGAGOCEMJ; }
+            get { return _btnOnOffReleasedDisabledBackgroundColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (AGGIIMHDEKFHECNCCCHMGMBMGBKBGAGOCEMJ == value) return; AGGIIMHDEKFHECNCCCHMGMBMGBKBGAGOCEMJ = value; BtnOnOffReleasedDisabledBackgroundColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedDisabledBackgroundColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedDisabledBackgroundColor)); }
+            set { if (_btnOnOffReleasedDisabledBackgroundColor == value) return; _btnOnOffReleasedDisabledBackgroundColor = value; BtnOnOffReleasedDisabledBackgroundColorHex = _hexColorConverter.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedDisabledBackgroundColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedDisabledBackgroundColor)); }
         }
 
         public Color BtnOnOffReleasedDisabledBorderColor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AFPGMFIIKABNCAJNKCEFLBOCLKMPJJIABFMM; }
+            get { return _btnOnOffReleasedDisabledBorderColor; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { if (AFPGMFIIKABNCAJNKCEFLBOCLKMPJJIABFMM == value) return; AFPGMFIIKABNCAJNKCEFLBOCLKMPJJIABFMM = value; BtnOnOffReleasedDisabledBorderColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedDisabledBorderColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedDisabledBorderColor)); }
+            set { if (_btnOnOffReleasedDisabledBorderColor == value) return; _btnOnOffReleasedDisabledBorderColor = value; BtnOnOffReleasedDisabledBorderColorHex = _hexColorConverter.ConvertToString(value); TestForEnableSafeButton(nameof(BtnOnOffReleasedDisabledBorderColor)); RaisePropertyChanged(nameof(BtnOnOffReleasedDisabledBorderColor)); }
         }
 
         #endregion // Colors

@@ -6,14 +6,14 @@ namespace BrilaDex.GUI.ViewModels
 	{
 		public string LedRedBorderColorHex
 		{
-			get => ABOAIHFNCGJJCGOJJIGDMGHCAHFHEBCHJJGN;
+			get => _ledRedBorderColorHex;
 			set
 			{
 				Color c = default(Color);
-				if (ABOAIHFNCGJJCGOJJIGDMGHCAHFHEBCHJJGN != value)
+				if (_ledRedBorderColorHex != value)
 				{
-					ABOAIHFNCGJJCGOJJIGDMGHCAHFHEBCHJJGN = value;
-					if (NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref c))
+					_ledRedBorderColorHex = value;
+					if (ParseStringToColor(value, ref c))
 					{
 						LedRedBorderColor = c;
 					}
@@ -24,14 +24,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public Color LedRedBorderColor
 		{
-			get => GHLOLAGOJPDADFLEDDHONHICGJDBIGFKOCIP;
+			get => _ledRedBorderColor;
 			set
 			{
-				if (GHLOLAGOJPDADFLEDDHONHICGJDBIGFKOCIP != value)
+				if (_ledRedBorderColor != value)
 				{
-					GHLOLAGOJPDADFLEDDHONHICGJDBIGFKOCIP = value;
-					LedRedBorderColorHex = (string)uy(LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP, value);
-					GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9428));
+					_ledRedBorderColor = value;
+					LedRedBorderColorHex = (string)uy(_hexColorConverter, value);
+					OnColorChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9428));
 					((ObservableObject)this).RaisePropertyChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9428));
 				}
 			}
@@ -39,14 +39,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public string LedRedOffColorHex
 		{
-			get => PCFOACFAFMHMFOPJOOFBKCMGPPAEMMBFAEIE;
+			get => _ledRedOffColorHex;
 			set
 			{
 				Color c = default(Color);
-				if (PCFOACFAFMHMFOPJOOFBKCMGPPAEMMBFAEIE != value)
+				if (_ledRedOffColorHex != value)
 				{
-					PCFOACFAFMHMFOPJOOFBKCMGPPAEMMBFAEIE = value;
-					if (NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref c))
+					_ledRedOffColorHex = value;
+					if (ParseStringToColor(value, ref c))
 					{
 						LedRedOffColor = c;
 					}
@@ -57,14 +57,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public Color LedRedOffColor
 		{
-			get => JGLFJFAKOHHBAHFILKKLCPFLMEKFPPBKKEEN;
+			get => _ledRedOffColor;
 			set
 			{
-				if (JGLFJFAKOHHBAHFILKKLCPFLMEKFPPBKKEEN != value)
+				if (_ledRedOffColor != value)
 				{
-					JGLFJFAKOHHBAHFILKKLCPFLMEKFPPBKKEEN = value;
-					LedRedOffColorHex = (string)uy(LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP, value);
-					GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9504));
+					_ledRedOffColor = value;
+					LedRedOffColorHex = (string)uy(_hexColorConverter, value);
+					OnColorChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9504));
 					((ObservableObject)this).RaisePropertyChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9504));
 				}
 			}
@@ -72,14 +72,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public string RedGlowEffectColorHex
 		{
-			get => ONLPPJDMBFIKAHKFEBNMIKCGCAEHJONDBCHK;
+			get => _redGlowEffectColorHex;
 			set
 			{
 				Color c = default(Color);
-				if (!(ONLPPJDMBFIKAHKFEBNMIKCGCAEHJONDBCHK == value))
+				if (!(_redGlowEffectColorHex == value))
 				{
-					ONLPPJDMBFIKAHKFEBNMIKCGCAEHJONDBCHK = value;
-					if (NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref c))
+					_redGlowEffectColorHex = value;
+					if (ParseStringToColor(value, ref c))
 					{
 						RedGlowEffectColor = c;
 					}
@@ -90,14 +90,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public Color RedGlowEffectColor
 		{
-			get => OKJFNOFNKPJGOLNBMAABMMNMHIOCJAMENHEF;
+			get => _redGlowEffectColor;
 			set
 			{
-				if (OKJFNOFNKPJGOLNBMAABMMNMHIOCJAMENHEF != value)
+				if (_redGlowEffectColor != value)
 				{
-					OKJFNOFNKPJGOLNBMAABMMNMHIOCJAMENHEF = value;
-					RedGlowEffectColorHex = (string)uy(LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP, value);
-					GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9582));
+					_redGlowEffectColor = value;
+					RedGlowEffectColorHex = (string)uy(_hexColorConverter, value);
+					OnColorChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9582));
 					((ObservableObject)this).RaisePropertyChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9582));
 				}
 			}
@@ -105,14 +105,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public string BtnOnOffPressedBackgroundColorHex
 		{
-			get => JHMPLKBKNFJPKPBAMILPBLMJNPJLJIMJDFHF;
+			get => _btnOnOffPressedBackgroundColorHex;
 			set
 			{
 				Color c = default(Color);
-				if (JHMPLKBKNFJPKPBAMILPBLMJNPJLJIMJDFHF != value)
+				if (_btnOnOffPressedBackgroundColorHex != value)
 				{
-					JHMPLKBKNFJPKPBAMILPBLMJNPJLJIMJDFHF = value;
-					if (NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref c))
+					_btnOnOffPressedBackgroundColorHex = value;
+					if (ParseStringToColor(value, ref c))
 					{
 						BtnOnOffPressedBackgroundColor = c;
 					}
@@ -123,14 +123,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public Color BtnOnOffPressedBackgroundColor
 		{
-			get => FMFCGMGGOHPDCACJIKJAEOFENIJFCIHNDFGE;
+			get => _btnOnOffPressedBackgroundColor;
 			set
 			{
-				if (FMFCGMGGOHPDCACJIKJAEOFENIJFCIHNDFGE != value)
+				if (_btnOnOffPressedBackgroundColor != value)
 				{
-					FMFCGMGGOHPDCACJIKJAEOFENIJFCIHNDFGE = value;
-					BtnOnOffPressedBackgroundColorHex = (string)uy(LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP, value);
-					GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9692));
+					_btnOnOffPressedBackgroundColor = value;
+					BtnOnOffPressedBackgroundColorHex = (string)uy(_hexColorConverter, value);
+					OnColorChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9692));
 					((ObservableObject)this).RaisePropertyChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9692));
 				}
 			}
@@ -138,14 +138,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public string BtnOnOffPressedMouseOverBackgroundColorHex
 		{
-			get => OOADBHGIGGMGMDBKBJPDGEBONGCGODGFLKON;
+			get => _btnOnOffPressedMouseOverBackgroundColorHex;
 			set
 			{
 				Color c = default(Color);
-				if (!(value == OOADBHGIGGMGMDBKBJPDGEBONGCGODGFLKON))
+				if (!(value == _btnOnOffPressedMouseOverBackgroundColorHex))
 				{
-					OOADBHGIGGMGMDBKBJPDGEBONGCGODGFLKON = value;
-					if (NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref c))
+					_btnOnOffPressedMouseOverBackgroundColorHex = value;
+					if (ParseStringToColor(value, ref c))
 					{
 						BtnOnOffPressedMouseOverBackgroundColor = c;
 					}
@@ -156,14 +156,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public Color BtnOnOffPressedMouseOverBackgroundColor
 		{
-			get => HMHCIJGCJOKLGHJJGMGDKBPLKKLMDNBMJAJE;
+			get => _btnOnOffPressedMouseOverBackgroundColor;
 			set
 			{
-				if (HMHCIJGCJOKLGHJJGMGDKBPLKKLMDNBMJAJE != value)
+				if (_btnOnOffPressedMouseOverBackgroundColor != value)
 				{
-					HMHCIJGCJOKLGHJJGMGDKBPLKKLMDNBMJAJE = value;
-					BtnOnOffPressedMouseOverBackgroundColorHex = (string)uy(LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP, value);
-					GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9844));
+					_btnOnOffPressedMouseOverBackgroundColor = value;
+					BtnOnOffPressedMouseOverBackgroundColorHex = (string)uy(_hexColorConverter, value);
+					OnColorChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9844));
 					((ObservableObject)this).RaisePropertyChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9844));
 				}
 			}
@@ -171,14 +171,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public string BtnOnOffPressedBorderColorHex
 		{
-			get => OIMHLDDDGBLONBBGJFMKAECCAPBODLDCHCEH;
+			get => _btnOnOffPressedBorderColorHex;
 			set
 			{
 				Color c = default(Color);
-				if (OIMHLDDDGBLONBBGJFMKAECCAPBODLDCHCEH != value)
+				if (_btnOnOffPressedBorderColorHex != value)
 				{
-					OIMHLDDDGBLONBBGJFMKAECCAPBODLDCHCEH = value;
-					if (NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref c))
+					_btnOnOffPressedBorderColorHex = value;
+					if (ParseStringToColor(value, ref c))
 					{
 						BtnOnOffPressedBorderColor = c;
 					}
@@ -189,14 +189,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public Color BtnOnOffPressedBorderColor
 		{
-			get => NFBMFJBMNDNGGGKDNIABMLBJIOJGPMDPHAIG;
+			get => _btnOnOffPressedBorderColor;
 			set
 			{
-				if (NFBMFJBMNDNGGGKDNIABMLBJIOJGPMDPHAIG != value)
+				if (_btnOnOffPressedBorderColor != value)
 				{
-					NFBMFJBMNDNGGGKDNIABMLBJIOJGPMDPHAIG = value;
-					BtnOnOffPressedBorderColorHex = (string)uy(LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP, value);
-					GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9988));
+					_btnOnOffPressedBorderColor = value;
+					BtnOnOffPressedBorderColorHex = (string)uy(_hexColorConverter, value);
+					OnColorChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9988));
 					((ObservableObject)this).RaisePropertyChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(9988));
 				}
 			}
@@ -204,14 +204,14 @@ namespace BrilaDex.GUI.ViewModels
 
 		public string BtnOnOffReleasedBackgroundColorHex
 		{
-			get => EDAJFBADHPELMFMCICNOIONLNNCJGKMCAACH;
+			get => _btnOnOffReleasedBackgroundColorHex;
 			set
 			{
 				Color c = default(Color);
-				if (EDAJFBADHPELMFMCICNOIONLNNCJGKMCAACH != value)
+				if (_btnOnOffReleasedBackgroundColorHex != value)
 				{
-					EDAJFBADHPELMFMCICNOIONLNNCJGKMCAACH = value;
-					if (NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref c))
+					_btnOnOffReleasedBackgroundColorHex = value;
+					if (ParseStringToColor(value, ref c))
 					{
 						BtnOnOffReleasedBackgroundColor = c;
 					}

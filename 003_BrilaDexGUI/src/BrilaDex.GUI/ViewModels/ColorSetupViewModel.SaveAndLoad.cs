@@ -17,7 +17,7 @@ namespace BrilaDex.GUI.ViewModels
         {
             try
             {
-                string themeFileDir = Path.Combine(PMConstants.ClientThemeDirectoryPath, JLAFLBBMDLAPDODMCDPLIOLMJIOJNEDDEOBE.CurrentTheme.ToString());
+                string themeFileDir = Path.Combine(PMConstants.ClientThemeDirectoryPath, _themeManager.CurrentTheme.ToString());
 
                 if (!Directory.Exists(themeFileDir))
                 {
@@ -191,7 +191,7 @@ namespace BrilaDex.GUI.ViewModels
 
         private void LoadFile()
         {
-            string initialFolder = Path.Combine(PMConstants.ClientThemeDirectoryPath, JLAFLBBMDLAPDODMCDPLIOLMJIOJNEDDEOBE.CurrentTheme.ToString());
+            string initialFolder = Path.Combine(PMConstants.ClientThemeDirectoryPath, _themeManager.CurrentTheme.ToString());
 
             if (!Directory.Exists(initialFolder))
             {

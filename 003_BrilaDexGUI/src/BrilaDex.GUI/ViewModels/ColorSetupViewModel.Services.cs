@@ -20,15 +20,15 @@ namespace BrilaDex.GUI.ViewModels
 
         private static readonly Dictionary<int, string> ResolvedNameTable = new Dictionary<int, string> { { 7446, "DisabledButtonBackgroundColor" }, { 7508, "ButtonDownBackgroundColorHex" }, { 7568, "ButtonDownBackgroundColor" }, { 7622, "ButtonDownBorderColorHex" }, { 7674, "ButtonDownBorderColor" }, { 7720, "ButtonDownMouseOverBorderColorHex" }, { 7790, "ButtonDownMouseOverBorderColor" }, { 7854, "ButtonDownDisabledBorderColorHex" }, { 7922, "ButtonDownDisabledBorderColor" }, { 7984, "ButtonDisabledLedTriggerColorHex" }, { 8052, "ButtonDisabledLedTriggerColor" }, { 8114, "GroupBoxBorderColorHex" }, { 8162, "GroupBoxBorderColor" } };
 
-        ClientVisualState KNONBIJKGOIDOGNDJOCODECCHODBIIJIEENF;
-        ThemeManager JLAFLBBMDLAPDODMCDPLIOLMJIOJNEDDEOBE;
-        Dictionary<string, string[]> AOBAEPNFIJHAKPCFHKMHGKFBDAGIGDGKBKOG;
-        readonly ColorConverter LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP = new ColorConverter();
+        ClientVisualState _clientVisualState;
+        ThemeManager _themeManager;
+        Dictionary<string, string[]> _mandatoryColorNames;
+        readonly ColorConverter _hexColorConverter = new ColorConverter();
 
         public ColorSetupViewModel()
         {
-            KNONBIJKGOIDOGNDJOCODECCHODBIIJIEENF = SimpleIoc.Default.GetInstance<ClientVisualState>();
-            JLAFLBBMDLAPDODMCDPLIOLMJIOJNEDDEOBE = SimpleIoc.Default.GetInstance<ThemeManager>();
+            _clientVisualState = SimpleIoc.Default.GetInstance<ClientVisualState>();
+            _themeManager = SimpleIoc.Default.GetInstance<ThemeManager>();
             InitCommandObjects();
             PreFillColorsList();
         }
@@ -65,7 +65,6 @@ namespace BrilaDex.GUI.ViewModels
 
         private bool TryParseColor(string value, out Color color) => TryParse(value, out color);
         private static bool TryParseHexColor(string value, ref Color color) => ParseStringToColor(value, ref color);
-        private static bool NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(string value, ref Color color) => ParseStringToColor(value, ref color);
         private static bool TryConvertFromHexString(string value, out Color color) => TryParse(value, out color);
         private static bool HexStringToColor(string value, out Color color) => TryParse(value, out color);
         private static bool ColorFromHexString(string value, out Color color) => TryParse(value, out color);
@@ -85,7 +84,6 @@ namespace BrilaDex.GUI.ViewModels
         }
 
         private void NotifyColorHasChanged(string colorName) => OnColorChanged(colorName);
-        private void GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN(string colorName) => OnColorChanged(colorName);
         private void ChangeOtherColorsAccordingToDisabledButtonBackgroundColor(string colorName) => SynchronizeResourceDictionaries(colorName);
         private void ClearHashCache(string hexPropertyName) => RaisePropertyChanged(hexPropertyName);
         private static void TestForEnableSafeButton(object changedValue) => CommandManager.InvalidateRequerySuggested();

@@ -9,18 +9,18 @@ namespace BrilaDex.GUI.ViewModels
 
         public string BtnOnOffIconOffColorHex
         {
-            get { return EIPPCFHCJHAKMEEGHFDPJPDPAHLDDOKBBJMP; }
+            get { return _btnOnOffIconOffColorHex; }
 
             set
             {
-                if (EIPPCFHCJHAKMEEGHFDPJPDPAHLDDOKBBJMP == value)
+                if (_btnOnOffIconOffColorHex == value)
                 {
                     return;
                 }
-                EIPPCFHCJHAKMEEGHFDPJPDPAHLDDOKBBJMP = value;
+                _btnOnOffIconOffColorHex = value;
 
                 Color color = default(Color);
-                if (!NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref color))
+                if (!ParseStringToColor(value, ref color))
                 {
                     RaisePropertyChanged(() => BtnOnOffIconOffColor);
                     return;
@@ -32,35 +32,35 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnOnOffIconOffColor
         {
-            get { return BKGBHGPLLNIOBBCNLAGEEOBBNHBBOGGHOJPD; }
+            get { return _btnOnOffIconOffColor; }
 
             set
             {
-                if (BKGBHGPLLNIOBBCNLAGEEOBBNHBBOGGHOJPD == value)
+                if (_btnOnOffIconOffColor == value)
                 {
                     return;
                 }
-                BKGBHGPLLNIOBBCNLAGEEOBBNHBBOGGHOJPD = value;
-                BtnOnOffIconOffColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
-                GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN("BtnOnOffIconOffColor");
+                _btnOnOffIconOffColor = value;
+                BtnOnOffIconOffColorHex = _hexColorConverter.ConvertToString(value);
+                OnColorChanged("BtnOnOffIconOffColor");
                 RaisePropertyChanged(() => BtnOnOffIconOffColor);
             }
         }
 
         public string BtnOnOffIconOnColorHex
         {
-            get { return BNJNAPHDPJKNBFBOKJCIEOIPKMFCJLHPNEDM; }
+            get { return _btnOnOffIconOnColorHex; }
 
             set
             {
-                if (BNJNAPHDPJKNBFBOKJCIEOIPKMFCJLHPNEDM == value)
+                if (_btnOnOffIconOnColorHex == value)
                 {
                     return;
                 }
-                BNJNAPHDPJKNBFBOKJCIEOIPKMFCJLHPNEDM = value;
+                _btnOnOffIconOnColorHex = value;
 
                 Color color = default(Color);
-                if (!NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref color))
+                if (!ParseStringToColor(value, ref color))
                 {
                     RaisePropertyChanged(() => BtnOnOffIconOnColor);
                     return;
@@ -72,35 +72,35 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnOnOffIconOnColor
         {
-            get { return CHIOAGDIMHKIKOIPNHMGIHHIEBHBMDLHHLOB; }
+            get { return _btnOnOffIconOnColor; }
 
             set
             {
-                if (CHIOAGDIMHKIKOIPNHMGIHHIEBHBMDLHHLOB == value)
+                if (_btnOnOffIconOnColor == value)
                 {
                     return;
                 }
-                CHIOAGDIMHKIKOIPNHMGIHHIEBHBMDLHHLOB = value;
-                BtnOnOffIconOnColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
-                GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN("BtnOnOffIconOnColor");
+                _btnOnOffIconOnColor = value;
+                BtnOnOffIconOnColorHex = _hexColorConverter.ConvertToString(value);
+                OnColorChanged("BtnOnOffIconOnColor");
                 RaisePropertyChanged(() => BtnOnOffIconOnColor);
             }
         }
 
         public string BtnStopPressedBackgroundColorHex
         {
-            get { return KAPIFLIEODIDLCKANPGOPNCNCNGCKGBALOOM; }
+            get { return _btnStopPressedBackgroundColorHex; }
 
             set
             {
-                if (KAPIFLIEODIDLCKANPGOPNCNCNGCKGBALOOM == value)
+                if (_btnStopPressedBackgroundColorHex == value)
                 {
                     return;
                 }
-                KAPIFLIEODIDLCKANPGOPNCNCNGCKGBALOOM = value;
+                _btnStopPressedBackgroundColorHex = value;
 
                 Color color = default(Color);
-                if (!NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref color))
+                if (!ParseStringToColor(value, ref color))
                 {
                     RaisePropertyChanged(() => BtnStopPressedBackgroundColor);
                     return;
@@ -112,35 +112,35 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopPressedBackgroundColor
         {
-            get { return FEMDHKNAKPEEPKIIHOMPHIKGGOKBJIEIMNCH; }
+            get { return _btnStopPressedBackgroundColor; }
 
             set
             {
-                if (FEMDHKNAKPEEPKIIHOMPHIKGGOKBJIEIMNCH == value)
+                if (_btnStopPressedBackgroundColor == value)
                 {
                     return;
                 }
-                FEMDHKNAKPEEPKIIHOMPHIKGGOKBJIEIMNCH = value;
-                BtnStopPressedBackgroundColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
-                GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN("BtnStopPressedBackgroundColor");
+                _btnStopPressedBackgroundColor = value;
+                BtnStopPressedBackgroundColorHex = _hexColorConverter.ConvertToString(value);
+                OnColorChanged("BtnStopPressedBackgroundColor");
                 RaisePropertyChanged(() => BtnStopPressedBackgroundColor);
             }
         }
 
         public string BtnStopPressedMouseOverBackgroundColorHex
         {
-            get { return BOHILJHOPBKCMPDNJMPHPCNEIMMAPEAADKLP; }
+            get { return _btnStopPressedMouseOverBackgroundColorHex; }
 
             set
             {
-                if (BOHILJHOPBKCMPDNJMPHPCNEIMMAPEAADKLP == value)
+                if (_btnStopPressedMouseOverBackgroundColorHex == value)
                 {
                     return;
                 }
-                BOHILJHOPBKCMPDNJMPHPCNEIMMAPEAADKLP = value;
+                _btnStopPressedMouseOverBackgroundColorHex = value;
 
                 Color color = default(Color);
-                if (!NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref color))
+                if (!ParseStringToColor(value, ref color))
                 {
                     RaisePropertyChanged(() => BtnStopPressedMouseOverBackgroundColor);
                     return;
@@ -152,35 +152,35 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopPressedMouseOverBackgroundColor
         {
-            get { return NKOGAPHCBMIGJOEEHNKHBNANJOEFKGJEGCEC; }
+            get { return _btnStopPressedMouseOverBackgroundColor; }
 
             set
             {
-                if (NKOGAPHCBMIGJOEEHNKHBNANJOEFKGJEGCEC == value)
+                if (_btnStopPressedMouseOverBackgroundColor == value)
                 {
                     return;
                 }
-                NKOGAPHCBMIGJOEEHNKHBNANJOEFKGJEGCEC = value;
-                BtnStopPressedMouseOverBackgroundColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
-                GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN("BtnStopPressedMouseOverBackgroundColor");
+                _btnStopPressedMouseOverBackgroundColor = value;
+                BtnStopPressedMouseOverBackgroundColorHex = _hexColorConverter.ConvertToString(value);
+                OnColorChanged("BtnStopPressedMouseOverBackgroundColor");
                 RaisePropertyChanged(() => BtnStopPressedMouseOverBackgroundColor);
             }
         }
 
         public string BtnStopPressedBorderColorHex
         {
-            get { return BMLILLGABFMGFDFFMDLHAGAGFPLPCMGPEOBO; }
+            get { return _btnStopPressedBorderColorHex; }
 
             set
             {
-                if (BMLILLGABFMGFDFFMDLHAGAGFPLPCMGPEOBO == value)
+                if (_btnStopPressedBorderColorHex == value)
                 {
                     return;
                 }
-                BMLILLGABFMGFDFFMDLHAGAGFPLPCMGPEOBO = value;
+                _btnStopPressedBorderColorHex = value;
 
                 Color color = default(Color);
-                if (!NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref color))
+                if (!ParseStringToColor(value, ref color))
                 {
                     RaisePropertyChanged(() => BtnStopPressedBorderColor);
                     return;
@@ -192,35 +192,35 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopPressedBorderColor
         {
-            get { return JHIMPCMDPGINHAHHIMDKDIALJBBNONIHNNAM; }
+            get { return _btnStopPressedBorderColor; }
 
             set
             {
-                if (JHIMPCMDPGINHAHHIMDKDIALJBBNONIHNNAM == value)
+                if (_btnStopPressedBorderColor == value)
                 {
                     return;
                 }
-                JHIMPCMDPGINHAHHIMDKDIALJBBNONIHNNAM = value;
-                BtnStopPressedBorderColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
-                GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN("BtnStopPressedBorderColor");
+                _btnStopPressedBorderColor = value;
+                BtnStopPressedBorderColorHex = _hexColorConverter.ConvertToString(value);
+                OnColorChanged("BtnStopPressedBorderColor");
                 RaisePropertyChanged(() => BtnStopPressedBorderColor);
             }
         }
 
         public string BtnStopReleasedBackgroundColorHex
         {
-            get { return GKJLMIPCNICMOPGPCEMCEFOPEGLLLBJEJAKF; }
+            get { return _btnStopReleasedBackgroundColorHex; }
 
             set
             {
-                if (GKJLMIPCNICMOPGPCEMCEFOPEGLLLBJEJAKF == value)
+                if (_btnStopReleasedBackgroundColorHex == value)
                 {
                     return;
                 }
-                GKJLMIPCNICMOPGPCEMCEFOPEGLLLBJEJAKF = value;
+                _btnStopReleasedBackgroundColorHex = value;
 
                 Color color = default(Color);
-                if (!NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref color))
+                if (!ParseStringToColor(value, ref color))
                 {
                     RaisePropertyChanged(() => BtnStopReleasedBackgroundColor);
                     return;
@@ -232,35 +232,35 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopReleasedBackgroundColor
         {
-            get { return KAMPBMMDCIMOKCGNKOPHGODEEBLNBGJBAIKB; }
+            get { return _btnStopReleasedBackgroundColor; }
 
             set
             {
-                if (KAMPBMMDCIMOKCGNKOPHGODEEBLNBGJBAIKB == value)
+                if (_btnStopReleasedBackgroundColor == value)
                 {
                     return;
                 }
-                KAMPBMMDCIMOKCGNKOPHGODEEBLNBGJBAIKB = value;
-                BtnStopReleasedBackgroundColorHex = LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertToString(value);
-                GDGECFPJKNMBKODHGPNFOJFHIPCEKODFALHN("BtnStopReleasedBackgroundColor");
+                _btnStopReleasedBackgroundColor = value;
+                BtnStopReleasedBackgroundColorHex = _hexColorConverter.ConvertToString(value);
+                OnColorChanged("BtnStopReleasedBackgroundColor");
                 RaisePropertyChanged(() => BtnStopReleasedBackgroundColor);
             }
         }
 
         public string BtnStopReleasedMouseOverBackgroundColorHex
         {
-            get { return MABPJDCDIOPGPMLHAPBAEOCAJMFNGGABKFJM; }
+            get { return _btnStopReleasedMouseOverBackgroundColorHex; }
 
             set
             {
-                if (MABPJDCDIOPGPMLHAPBAEOCAJMFNGGABKFJM == value)
+                if (_btnStopReleasedMouseOverBackgroundColorHex == value)
                 {
                     return;
                 }
-                MABPJDCDIOPGPMLHAPBAEOCAJMFNGGABKFJM = value;
+                _btnStopReleasedMouseOverBackgroundColorHex = value;
 
                 Color color = default(Color);
-                if (!NHAKDFOBILMACBECAOHHPAEDANGKCKEJKHMO(value, ref color))
+                if (!ParseStringToColor(value, ref color))
                 {
                     RaisePropertyChanged(() => BtnStopReleasedMouseOverBackgroundColor);
                     return;

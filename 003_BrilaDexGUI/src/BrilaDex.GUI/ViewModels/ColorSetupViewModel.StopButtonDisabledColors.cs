@@ -7,12 +7,12 @@ namespace BrilaDex.GUI.ViewModels
     {
         public Color BtnStopReleasedMouseOverBackgroundColor
         {
-            get { return IGMEOLBGEFCFKDBGKFFOAFANCKKOGDFBPPHO; }
+            get { return _btnStopReleasedMouseOverBackgroundColor; }
             set
             {
-                if (IGMEOLBGEFCFKDBGKFFOAFANCKKOGDFBPPHO == value) return;
-                IGMEOLBGEFCFKDBGKFFOAFANCKKOGDFBPPHO = value;
-                BtnStopReleasedMouseOverBackgroundColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                if (_btnStopReleasedMouseOverBackgroundColor == value) return;
+                _btnStopReleasedMouseOverBackgroundColor = value;
+                BtnStopReleasedMouseOverBackgroundColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 OnColorChanged("BtnStopReleasedMouseOverBackgroundColor");
                 RaisePropertyChanged("BtnStopReleasedMouseOverBackgroundColor");
             }
@@ -20,11 +20,11 @@ namespace BrilaDex.GUI.ViewModels
 
         public string BtnStopReleasedBorderColorHex
         {
-            get { return OEAJABNHGHFELCJNAKNHOMMJNDECBHIGJOIN; }
+            get { return _btnStopReleasedBorderColorHex; }
             set
             {
-                if (OEAJABNHGHFELCJNAKNHOMMJNDECBHIGJOIN == value) return;
-                OEAJABNHGHFELCJNAKNHOMMJNDECBHIGJOIN = value;
+                if (_btnStopReleasedBorderColorHex == value) return;
+                _btnStopReleasedBorderColorHex = value;
 
                 Color tempColor = new Color();
                 bool isValid = true;
@@ -48,12 +48,12 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopReleasedBorderColor
         {
-            get { return LPOKLLHJLLDPCBFIMCGKCOPNBNCKCMNMAKJE; }
+            get { return _btnStopReleasedBorderColor; }
             set
             {
-                if (LPOKLLHJLLDPCBFIMCGKCOPNBNCKCMNMAKJE == value) return;
-                LPOKLLHJLLDPCBFIMCGKCOPNBNCKCMNMAKJE = value;
-                BtnStopReleasedBorderColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                if (_btnStopReleasedBorderColor == value) return;
+                _btnStopReleasedBorderColor = value;
+                BtnStopReleasedBorderColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 OnColorChanged("BtnStopReleasedBorderColor");
                 RaisePropertyChanged("BtnStopReleasedBorderColor");
             }
@@ -61,11 +61,11 @@ namespace BrilaDex.GUI.ViewModels
 
         public string BtnStopPressedDisabledBackgroundColorHex
         {
-            get { return PELNHMAHJGLELAJACDFPPEDCBNKFLPJEGGHP; }
+            get { return _btnStopPressedDisabledBackgroundColorHex; }
             set
             {
-                if (PELNHMAHJGLELAJACDFPPEDCBNKFLPJEGGHP == value) return;
-                PELNHMAHJGLELAJACDFPPEDCBNKFLPJEGGHP = value;
+                if (_btnStopPressedDisabledBackgroundColorHex == value) return;
+                _btnStopPressedDisabledBackgroundColorHex = value;
 
                 Color tempColor = new Color();
                 bool isValid = true;
@@ -89,12 +89,12 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopPressedDisabledBackgroundColor
         {
-            get { return DDDILOKJLDEKLNBNCMBPEAOEEFLFOKKJEJJM; }
+            get { return _btnStopPressedDisabledBackgroundColor; }
             set
             {
-                if (DDDILOKJLDEKLNBNCMBPEAOEEFLFOKKJEJJM == value) return;
-                DDDILOKJLDEKLNBNCMBPEAOEEFLFOKKJEJJM = value;
-                BtnStopPressedDisabledBackgroundColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                if (_btnStopPressedDisabledBackgroundColor == value) return;
+                _btnStopPressedDisabledBackgroundColor = value;
+                BtnStopPressedDisabledBackgroundColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 OnColorChanged("BtnStopPressedDisabledBackgroundColor");
                 RaisePropertyChanged("BtnStopPressedDisabledBackgroundColor");
             }
@@ -102,11 +102,11 @@ namespace BrilaDex.GUI.ViewModels
 
         public string BtnStopPressedDisabledBorderColorHex
         {
-            get { return MFDADCCIMAOIBBNOOKFPLBEDNDDFDALPOJIM; }
+            get { return _btnStopPressedDisabledBorderColorHex; }
             set
             {
-                if (MFDADCCIMAOIBBNOOKFPLBEDNDDFDALPOJIM == value) return;
-                MFDADCCIMAOIBBNOOKFPLBEDNDDFDALPOJIM = value;
+                if (_btnStopPressedDisabledBorderColorHex == value) return;
+                _btnStopPressedDisabledBorderColorHex = value;
 
                 Color tempColor = new Color();
                 bool isValid = true;
@@ -130,12 +130,12 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopPressedDisabledBorderColor
         {
-            get { return KNFPCCKLBGMNJMKLHOOJEIABILDKAEPMKOEA; }
+            get { return _btnStopPressedDisabledBorderColor; }
             set
             {
-                if (KNFPCCKLBGMNJMKLHOOJEIABILDKAEPMKOEA == value) return;
-                KNFPCCKLBGMNJMKLHOOJEIABILDKAEPMKOEA = value;
-                BtnStopPressedDisabledBorderColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                if (_btnStopPressedDisabledBorderColor == value) return;
+                _btnStopPressedDisabledBorderColor = value;
+                BtnStopPressedDisabledBorderColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 OnColorChanged("BtnStopPressedDisabledBorderColor");
                 RaisePropertyChanged("BtnStopPressedDisabledBorderColor");
             }
@@ -143,11 +143,11 @@ namespace BrilaDex.GUI.ViewModels
 
         public string BtnStopReleasedDisabledBackgroundColorHex
         {
-            get { return DEOOBLPHPGFMNBBPMFCHCDIGFEEIHOMONFCG; }
+            get { return _btnStopReleasedDisabledBackgroundColorHex; }
             set
             {
-                if (DEOOBLPHPGFMNBBPMFCHCDIGFEEIHOMONFCG == value) return;
-                DEOOBLPHPGFMNBBPMFCHCDIGFEEIHOMONFCG = value;
+                if (_btnStopReleasedDisabledBackgroundColorHex == value) return;
+                _btnStopReleasedDisabledBackgroundColorHex = value;
 
                 Color tempColor = new Color();
                 bool isValid = true;
@@ -171,12 +171,12 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopReleasedDisabledBackgroundColor
         {
-            get { return KIENMLDLMJNLLJOAMCCAMPKAODHEAGPGNGBP; }
+            get { return _btnStopReleasedDisabledBackgroundColor; }
             set
             {
-                if (KIENMLDLMJNLLJOAMCCAMPKAODHEAGPGNGBP == value) return;
-                KIENMLDLMJNLLJOAMCCAMPKAODHEAGPGNGBP = value;
-                BtnStopReleasedDisabledBackgroundColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                if (_btnStopReleasedDisabledBackgroundColor == value) return;
+                _btnStopReleasedDisabledBackgroundColor = value;
+                BtnStopReleasedDisabledBackgroundColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 OnColorChanged("BtnStopReleasedDisabledBackgroundColor");
                 RaisePropertyChanged("BtnStopReleasedDisabledBackgroundColor");
             }
@@ -184,11 +184,11 @@ namespace BrilaDex.GUI.ViewModels
 
         public string BtnStopReleasedDisabledBorderColorHex
         {
-            get { return NCFKOJONJLDBGGNLMIONJGLHLNAOJFMFEOHP; }
+            get { return _btnStopReleasedDisabledBorderColorHex; }
             set
             {
-                if (NCFKOJONJLDBGGNLMIONJGLHLNAOJFMFEOHP == value) return;
-                NCFKOJONJLDBGGNLMIONJGLHLNAOJFMFEOHP = value;
+                if (_btnStopReleasedDisabledBorderColorHex == value) return;
+                _btnStopReleasedDisabledBorderColorHex = value;
 
                 Color tempColor = new Color();
                 bool isValid = true;
@@ -212,12 +212,12 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStopReleasedDisabledBorderColor
         {
-            get { return NGMGMPILGLIKMOGLFDGDAKBJKNOLBLCEFGDC; }
+            get { return _btnStopReleasedDisabledBorderColor; }
             set
             {
-                if (NGMGMPILGLIKMOGLFDGDAKBJKNOLBLCEFGDC == value) return;
-                NGMGMPILGLIKMOGLFDGDAKBJKNOLBLCEFGDC = value;
-                BtnStopReleasedDisabledBorderColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                if (_btnStopReleasedDisabledBorderColor == value) return;
+                _btnStopReleasedDisabledBorderColor = value;
+                BtnStopReleasedDisabledBorderColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 OnColorChanged("BtnStopReleasedDisabledBorderColor");
                 RaisePropertyChanged("BtnStopReleasedDisabledBorderColor");
             }
@@ -225,11 +225,11 @@ namespace BrilaDex.GUI.ViewModels
 
         public string BtnStartPressedBackgroundColorHex
         {
-            get { return NBEJKCEPHJJKKHPCPMLBOABMLHMEAKJFDMCA; }
+            get { return _btnStartPressedBackgroundColorHex; }
             set
             {
-                if (NBEJKCEPHJJKKHPCPMLBOABMLHMEAKJFDMCA == value) return;
-                NBEJKCEPHJJKKHPCPMLBOABMLHMEAKJFDMCA = value;
+                if (_btnStartPressedBackgroundColorHex == value) return;
+                _btnStartPressedBackgroundColorHex = value;
 
                 Color tempColor = new Color();
                 bool isValid = true;
@@ -253,12 +253,12 @@ namespace BrilaDex.GUI.ViewModels
 
         public Color BtnStartPressedBackgroundColor
         {
-            get { return HKKEIDOAAIBBOJBAMDHDCAPJLIEJBFICDMDC; }
+            get { return _btnStartPressedBackgroundColor; }
             set
             {
-                if (HKKEIDOAAIBBOJBAMDHDCAPJLIEJBFICDMDC == value) return;
-                HKKEIDOAAIBBOJBAMDHDCAPJLIEJBFICDMDC = value;
-                BtnStartPressedBackgroundColorHex = (string)LCLJNDMHFEHAEJGADKDGKIGIAMEHGOKEJMAP.ConvertTo(value, typeof(string));
+                if (_btnStartPressedBackgroundColor == value) return;
+                _btnStartPressedBackgroundColor = value;
+                BtnStartPressedBackgroundColorHex = (string)_hexColorConverter.ConvertTo(value, typeof(string));
                 OnColorChanged("BtnStartPressedBackgroundColor");
                 RaisePropertyChanged("BtnStartPressedBackgroundColor");
             }

@@ -69,14 +69,14 @@ namespace BrilaDex.GUI.ViewModels
                 }
             }
 
-            BJDKCFECMKNHPBBMEHENPCNGKICNABCLPBKH(AxesInfo);
+            UpdateMapping(AxesInfo);
 
-            if (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+            if (_visualState.SettingsAreOpen)
             {
                 RaisePropertyChanged((string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(27696));
             }
 
-            if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreBusy)
+            if (!_visualState.SettingsAreBusy)
             {
                 IsChanged = true;
             }
@@ -84,41 +84,41 @@ namespace BrilaDex.GUI.ViewModels
 
         internal void OnSettingsTabChanged(TabItem tabItem)
         {
-            if (tabItem.Header.Equals(NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[(string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(27746)] as string)
+            if (tabItem.Header.Equals(_localizationDictionary[(string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(27746)] as string)
                 && MotorSettingsUpdated)
             {
-                EBPDPICOFKPPPPDAKDMGINPKNJHBJPBACHPL();
-                MIOGDPFNIOCLEMABNFOMLDMPOMALNKFPPGCB = false;
+                InitConfigVisualState();
+                _hardwareSettingsChanged = false;
                 return;
             }
 
-            if (tabItem.Header.Equals(NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[(string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(27768)] as string)
+            if (tabItem.Header.Equals(_localizationDictionary[(string)AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(27768)] as string)
                 && MotorSettingsUpdated)
             {
-                BJDKCFECMKNHPBBMEHENPCNGKICNABCLPBKH(AxesInfo);
+                UpdateMapping(AxesInfo);
             }
 
-            MIOGDPFNIOCLEMABNFOMLDMPOMALNKFPPGCB = false;
+            _hardwareSettingsChanged = false;
         }
 
         internal void StartSettingsTask()
         {
-            UtilityMethods.StartNewTask(new Action(CBFPFDGHOKONPEMMKJEKCFPILBLMFBCEAAFM), null);
+            UtilityMethods.StartNewTask(new Action(DetectHostUsingServerList), null);
         }
 
         internal void InitializeServerSearch()
         {
-            IIBONDMFAENDAAGGGLIOCCFKMBEDIENFFGNK();
+            ResetDeviceList();
 
-            var network = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.Network;
+            var network = _pmControlsService.ClientSettings.Network;
 
             SrvIpToFind = network.SrvAddress != string.Empty ? network.SrvAddress : PMConstants.DefaultIPAddress;
             SrvPortToFind = network.SrvPort > 0 ? network.SrvPort : PMConstants.DefaultCmdPort;
 
-            if (HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI != null)
+            if (_allDevicesView != null)
             {
-                HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI.CurrentChanged -= HHFEIBABJJKJCMPIJGCDDKJHDKGFFGDDDEOG;
-                HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI.CurrentChanged += HHFEIBABJJKJCMPIJGCDDKJHDKGFFGDDDEOG;
+                _allDevicesView.CurrentChanged -= OnDevicesCurrentChanged;
+                _allDevicesView.CurrentChanged += OnDevicesCurrentChanged;
             }
         }
 
@@ -129,48 +129,48 @@ namespace BrilaDex.GUI.ViewModels
                 return;
             }
 
-            ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-            AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL = ClientSettingsLocalCopy.System.DistanceUnits;
+            _startDistanceUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+            _distanceUnits = ClientSettingsLocalCopy.System.DistanceUnits;
 
             if (ClientSettingsLocalCopy.System.AreChanged)
             {
-                OJKLIGNADBACMDEAEDNOPBKGMMFHBJDGGLIP.SetApplicationCulture(ClientSettingsLocalCopy.System.DefaultLanguage);
+                _languageManager.SetApplicationCulture(ClientSettingsLocalCopy.System.DefaultLanguage);
 
-                DMMNAMFNFNHKPBAIPJBHHJJJGNNGINDNJNHB();
+                FillLanguageModularizationInformation();
             }
 
             if (ClientSettingsLocalCopy.Visual.AreChanged)
             {
-                SimpleIoc.Default.GetInstance<PreviewControlViewModel>().NFKPBCGIIPDBFKAJAKBEPPICFGPCCLKDDEDM(ClientSettingsLocalCopy.Visual);
+                SimpleIoc.Default.GetInstance<PreviewControlViewModel>().ApplyVisualSettingsToViewModel(ClientSettingsLocalCopy.Visual);
                 ClientSettingsLocalCopy.Visual.AreChanged = false;
             }
 
-            OOCPKMPFDKCFEPNDKCOEBBNHCPIKGBEJEJBG(UserMacroList, false);
-            OEIENFMJCCADNMIGGDOBEAOINKHABLBDPCDP(IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC, false);
+            SaveMacrosLocalData(UserMacroList, false);
+            SaveJogStepsLocalData(_jogSteps, false);
 
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings = ClientSettingsLocalCopy.DeepClone();
+            _pmControlsService.ClientSettings = ClientSettingsLocalCopy.DeepClone();
 
-            HACHKGELMPJMCOHHDOKCACNNEMJNGLJGJBCD = !ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO.Equals(AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL);
+            _distanceUnitsChanged = !_startDistanceUnits.Equals(_distanceUnits);
 
-            if (HACHKGELMPJMCOHHDOKCACNNEMJNGLJGJBCD)
+            if (_distanceUnitsChanged)
             {
                 MainCore.Instance.UpdateDistanceUnitsDependentControlEventHandler.Invoke(this,
-                    new DistanceUnitsUpdatedEventArgs(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL, BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ControlsInMillimeters));
+                    new DistanceUnitsUpdatedEventArgs(_startDistanceUnits, _distanceUnits, _pmControlsService.ControlsInMillimeters));
 
                 MainCore.Instance.UpdateControlInsideClientEventHandler.Invoke(this, new EventArgs<HashSet<CompositeID>>(new HashSet<CompositeID>()
                 {
                     CompositeID.Language
                 }));
 
-                CELIBPEAMPDIEGACBHDEBNIAFPDIAAEDIBBF.Raise(this, new SettingsUpdatedEventArgs(false, false, true));
+                SettingsUpdated.Raise(this, new SettingsUpdatedEventArgs(false, false, true));
             }
 
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ShowProEditionFeatures = ClientSettingsLocalCopy.Visual.ShowProFeatures;
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.TabStripPositionSet = ClientSettingsLocalCopy.Visual.TabPosition;
+            _visualState.ShowProEditionFeatures = ClientSettingsLocalCopy.Visual.ShowProFeatures;
+            _visualState.TabStripPositionSet = ClientSettingsLocalCopy.Visual.TabPosition;
 
-            GEEEMPNNGICPAJHLGGKLIHLJCFHGCEAGNOIN.SaveClientSettings(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings);
+            _xmlConfig.SaveClientSettings(_pmControlsService.ClientSettings);
 
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.AreChanged = false;
+            _pmControlsService.ClientSettings.AreChanged = false;
         }
 
         private void ApplyServerSettings()
@@ -180,50 +180,50 @@ namespace BrilaDex.GUI.ViewModels
                 return;
             }
 
-            var controlToCheck = (string)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DefaultLanguage.GetExtension();
+            var controlToCheck = (string)_pmControlsService.ClientSettings.System.DefaultLanguage.GetExtension();
 
-            LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(CompositeID.Language, 0d,
+            ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(CompositeID.Language, 0d,
                 controlToCheck, CMDModifiers.None)));
 
-            if (HACHKGELMPJMCOHHDOKCACNNEMJNGLJGJBCD)
+            if (_distanceUnitsChanged)
             {
                 foreach (var configAxis in ServerSettingsLocalCopy.Device.Axes)
                 {
-                    configAxis.StepsPerUnit = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.StepsPerUnit = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.StepsPerUnit, true);
-                    configAxis.Acceleration = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.Acceleration = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.Acceleration, false);
-                    configAxis.Velocity = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.Velocity = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.Velocity, false);
-                    configAxis.HomePosition = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.HomePosition = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.HomePosition, false);
-                    configAxis.HomeVelocityBackward = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.HomeVelocityBackward = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.HomeVelocityBackward, false);
-                    configAxis.HomeVelocityForward = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.HomeVelocityForward = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.HomeVelocityForward, false);
-                    configAxis.SoftLimitHigh = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.SoftLimitHigh = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.SoftLimitHigh, false);
-                    configAxis.SoftLimitLow = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.SoftLimitLow = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.SoftLimitLow, false);
-                    configAxis.HomingMoveAwayDist = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                    configAxis.HomingMoveAwayDist = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                         configAxis.HomingMoveAwayDist, false);
                 }
 
-                ServerSettingsLocalCopy.Server.PrepMoveFeedrate = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                ServerSettingsLocalCopy.Server.PrepMoveFeedrate = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                     ServerSettingsLocalCopy.Server.PrepMoveFeedrate, false);
-                ServerSettingsLocalCopy.Server.ProbingSpeed = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                ServerSettingsLocalCopy.Server.ProbingSpeed = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                     ServerSettingsLocalCopy.Server.ProbingSpeed, false);
-                ServerSettingsLocalCopy.Server.ProbingPlateHeight = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                ServerSettingsLocalCopy.Server.ProbingPlateHeight = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                     ServerSettingsLocalCopy.Server.ProbingPlateHeight, false);
-                ServerSettingsLocalCopy.Server.SafeZHeight = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO, AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL,
+                ServerSettingsLocalCopy.Server.SafeZHeight = _pmControlsService.ConvertControlValue(_startDistanceUnits, _distanceUnits,
                     ServerSettingsLocalCopy.Server.SafeZHeight, false);
             }
 
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ServerSettings = ServerSettingsLocalCopy;
+            _pmControlsService.ServerSettings = ServerSettingsLocalCopy;
 
-            string clientSettingsInJson = GEEEMPNNGICPAJHLGGKLIHLJCFHGCEAGNOIN.CreateServerConfigString(BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ServerSettings);
+            string clientSettingsInJson = _xmlConfig.CreateServerConfigString(_pmControlsService.ServerSettings);
 
-            LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this, new EventArgs<ControlAction>(new ControlAction(CompositeID.LastUsedMachine, 0d,
+            ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(CompositeID.LastUsedMachine, 0d,
                 clientSettingsInJson, CMDModifiers.None)));
         }
     }

@@ -20,20 +20,20 @@ namespace BrilaDex.GUI.ViewModels
     {
         [UsedImplicitly] public AxisInfo SelectedAxis
         {
-            get => GADOGIPLLAFEKGOEIGLFOGFFIBJFBMMBGNJF;
+            get => _curAxis;
             internal set
             {
                 if (value == null)
                     return;
 
-                if (GADOGIPLLAFEKGOEIGLFOGFFIBJFBMMBGNJF == value)
+                if (_curAxis == value)
                     return;
 
-                GADOGIPLLAFEKGOEIGLFOGFFIBJFBMMBGNJF = value;
-                TempVelocity = GADOGIPLLAFEKGOEIGLFOGFFIBJFBMMBGNJF.Axis.Velocity;
-                TempStepsPer = GADOGIPLLAFEKGOEIGLFOGFFIBJFBMMBGNJF.Axis.StepsPerUnit;
+                _curAxis = value;
+                TempVelocity = _curAxis.Axis.Velocity;
+                TempStepsPer = _curAxis.Axis.StepsPerUnit;
 
-                if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                if (!_visualState.SettingsAreOpen)
                     return;
 
                 RaisePropertyChanged(nameof(SelectedAxis));
@@ -43,11 +43,11 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly]
         public ObservableCollection<AxisInfo> AxesInfo
         {
-            get => BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC;
+            get => _devAxes;
             set
             {
-                BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC = value;
-                if (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                _devAxes = value;
+                if (_visualState.SettingsAreOpen)
                     RaisePropertyChanged(nameof(AxesInfo));
             }
         }
@@ -55,16 +55,16 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly] public ConfigMotor SelectedMotor {
             get
             {
-                return DCGJENCBABHFKKABFMGHGNMHBFKCLBFCKOCJ;
+                return _confMotCopy;
             }
             set
             {
-                if (DCGJENCBABHFKKABFMGHGNMHBFKCLBFCKOCJ != value)
+                if (_confMotCopy != value)
                 {
-                    DCGJENCBABHFKKABFMGHGNMHBFKCLBFCKOCJ = value;
+                    _confMotCopy = value;
                 }
 
-                if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                if (!_visualState.SettingsAreOpen)
                     return;
 
                 RaisePropertyChanged(nameof(SelectedMotor));
@@ -73,11 +73,11 @@ namespace BrilaDex.GUI.ViewModels
 
         public ObservableCollection<AxisName> AxisNames
         {
-            get => NKNDAMDOHHCFOCACLCBNIGCDKLDIJJOOPCJM;
+            get => _userAxisNames;
             set
             {
-                NKNDAMDOHHCFOCACLCBNIGCDKLDIJJOOPCJM = value;
-                if (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                _userAxisNames = value;
+                if (_visualState.SettingsAreOpen)
                     RaisePropertyChanged(nameof(AxisNames));
             }
         }
@@ -85,12 +85,12 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly]
         public string ServerDetectionResult
         {
-            get => KBOJJBNMLFJOEKMEGLMDAJGJFPMKOAEFOGNF;
+            get => _serverDetectionResult;
             set
             {
-                KBOJJBNMLFJOEKMEGLMDAJGJFPMKOAEFOGNF = value;
+                _serverDetectionResult = value;
                     
-                if(!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                if(!_visualState.SettingsAreOpen)
                     return;
 
                 RaisePropertyChanged(nameof(ServerDetectionResult));
@@ -100,12 +100,12 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly]
         public string ServerCheckResult
         {
-            get => DKOKKOOJDHCHDMKLBIPLBAMGKLLNPGBIGFII;
+            get => _serverCheckResult;
             set
             {
-                DKOKKOOJDHCHDMKLBIPLBAMGKLLNPGBIGFII = value;
+                _serverCheckResult = value;
                     
-                if(!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                if(!_visualState.SettingsAreOpen)
                     return;
 
                 RaisePropertyChanged(nameof(ServerCheckResult));
@@ -115,21 +115,21 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly]
         public ObservableCollection<ServerInfo> AllServers
         {
-            get => ICEJBEFDLPKODEHIPGPNIDCMKPAJJBJGNBLA;
+            get => _allServers;
             set
             {
-                ICEJBEFDLPKODEHIPGPNIDCMKPAJJBJGNBLA = value;
-                if (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                _allServers = value;
+                if (_visualState.SettingsAreOpen)
                     RaisePropertyChanged(nameof(AllServers));
             }
         }
         [UsedImplicitly]
         public ServerInfo SelectedServer
         {
-            get => DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN;
+            get => _selectedServer;
             set
             {
-                DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN = value;
+                _selectedServer = value;
                 RaisePropertyChanged(nameof(SelectedServer));
 
                 RaisePropertyChanged(nameof(IsSimulatorSelected));
@@ -139,13 +139,13 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly]
         public System.ComponentModel.ICollectionView AllDevicesView
         {
-            get => HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI;
+            get => _allDevicesView;
             set
             {
-                if (HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI == null)
+                if (_allDevicesView == null)
                     return;
 
-                HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI = value;
+                _allDevicesView = value;
 
                 RaisePropertyChanged(nameof(AllDevicesView));
             }
@@ -154,7 +154,7 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly]
         public DeviceInfo SelectedDevice
         {
-            get => HABIGGEKHAPKLCDGKJEMCCGAOCADJKNFMNPP;
+            get => _curDevice;
             set
             {
                 RaisePropertyChanged(nameof(IsSimulatorSelected));
@@ -162,12 +162,12 @@ namespace BrilaDex.GUI.ViewModels
                 if (value == null)
                     return;
 
-                if (Equals(HABIGGEKHAPKLCDGKJEMCCGAOCADJKNFMNPP, value))
+                if (Equals(_curDevice, value))
                     return;
 
-                HABIGGEKHAPKLCDGKJEMCCGAOCADJKNFMNPP = value;
+                _curDevice = value;
 
-                if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                if (!_visualState.SettingsAreOpen)
                     return;
 
                 RaisePropertyChanged(nameof(SelectedDevice));
@@ -181,22 +181,22 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return HABIGGEKHAPKLCDGKJEMCCGAOCADJKNFMNPP == null || string.Equals(HABIGGEKHAPKLCDGKJEMCCGAOCADJKNFMNPP.DisplayNameShort, NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[Resources.SIMULATOR] as string, StringComparison.OrdinalIgnoreCase);
+                return _curDevice == null || string.Equals(_curDevice.DisplayNameShort, _localizationDictionary[Resources.SIMULATOR] as string, StringComparison.OrdinalIgnoreCase);
             }
         }
 
         public string GCodeExtensions
         {
-            get => LJNBKMMBJDKJHDKDIBMKONPNNEPCHCHCMLMC;
+            get => _gCodeExtensions;
             set
             {
-                if (LJNBKMMBJDKJHDKDIBMKONPNNEPCHCHCMLMC == value)
+                if (_gCodeExtensions == value)
                     return;
 
-                LJNBKMMBJDKJHDKDIBMKONPNNEPCHCHCMLMC = value;
+                _gCodeExtensions = value;
                 IsChanged = true;
 
-                if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                if (!_visualState.SettingsAreOpen)
                     return;
 
                 if (ClientSettingsLocalCopy != null)
@@ -209,44 +209,44 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly]
         public int SelectedIndex
         {
-            get => OKNDCNIFNMHHAIIIHODINDAIHHBCJGODKMFO;
+            get => _selectedIndex;
             set
             {
                 if (value < 0)
                     return;
 
-                OKNDCNIFNMHHAIIIHODINDAIHHBCJGODKMFO = value;
+                _selectedIndex = value;
 
-                if (BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC == null)
+                if (_devAxes == null)
                     return;
 
-                SelectedAxis = AxesInfo[OKNDCNIFNMHHAIIIHODINDAIHHBCJGODKMFO];
+                SelectedAxis = AxesInfo[_selectedIndex];
                 StepsFrequency = Math.Round(((SelectedAxis.Axis.Velocity / 60000d) * SelectedAxis.Axis.StepsPerUnit), 3);
 
-                if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                if (!_visualState.SettingsAreOpen)
                     return;
 
                 RaisePropertyChanged(nameof(SelectedAxis));
                 RaisePropertyChanged(nameof(SelectedIndex));
 
-                CELIBPEAMPDIEGACBHDEBNIAFPDIAAEDIBBF.Raise(this, new SettingsUpdatedEventArgs(true, false, false));
+                SettingsUpdated.Raise(this, new SettingsUpdatedEventArgs(true, false, false));
             }
         }
 
         [UsedImplicitly] public ObservableCollection<SpindleModeName> SpindleModeNames
         {
-            get => NLEOPJAHLAONBFGLOIKNDAABIAFFIPIIOMIJ;
+            get => _spindleModeNames;
             set
             {
-                NLEOPJAHLAONBFGLOIKNDAABIAFFIPIIOMIJ = value;
-                if (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+                _spindleModeNames = value;
+                if (_visualState.SettingsAreOpen)
                     RaisePropertyChanged(nameof(SpindleModeNames));
             }
         }
 
         public ServerConfig ServerSettingsLocalCopy
         {
-            get => NLCFOCHFDIPIGEEKFJICBEHHIOEECHBMHKHK;
+            get => _serverSettingsLocalCopy;
             set
             {
                 if (value == null)
@@ -254,10 +254,10 @@ namespace BrilaDex.GUI.ViewModels
 
                 BrilaDex.GUI.Helpers.UtilityMethods.RunInDispatcherThread(() =>
                 {
-                    if (NLCFOCHFDIPIGEEKFJICBEHHIOEECHBMHKHK == value)
+                    if (_serverSettingsLocalCopy == value)
                         return;
 
-                    NLCFOCHFDIPIGEEKFJICBEHHIOEECHBMHKHK = value;
+                    _serverSettingsLocalCopy = value;
                     RaisePropertyChanged(nameof(ServerSettingsLocalCopy));
                 }, null);
             }
@@ -278,20 +278,20 @@ namespace BrilaDex.GUI.ViewModels
         [UsedImplicitly]
         public ClientConfig ClientSettingsLocalCopy
         {
-            get => OCGJNBCOMANJNHIOPKGMBLJDOBLCCGPKKOBL;
+            get => _clientSettingsLocalCopy;
             set
             {
-                OCGJNBCOMANJNHIOPKGMBLJDOBLCCGPKKOBL = value;
+                _clientSettingsLocalCopy = value;
                 RaisePropertyChanged(nameof(ClientSettingsLocalCopy));
             }
         }
 
         public double CVTolerance
         {
-            get => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue(Resources.CUTTER_COMP_TOLERANCE);
+            get => _pmControlsService.GetValue(Resources.CUTTER_COMP_TOLERANCE);
             set
             {
-                BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(Resources.CUTTER_COMP_TOLERANCE, value);
+                _pmControlsService.SetValue(Resources.CUTTER_COMP_TOLERANCE, value);
                 PropertyChanging?.Invoke(this, null);
             }
         }

@@ -25,26 +25,26 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (this.IsInDesignMode)
 			{
-				this.ABKFFFECNCBCNILGHJKFHCJHHLKNHMEABBPB.Add(new CultureInfo("en-US"), this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["English_UsaLocalizationResource"] as string);
-				this.ABKFFFECNCBCNILGHJKFHCJHHLKNHMEABBPB.Add(new CultureInfo("pl-PL"), this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Polish_PolandLocalizationResource"] as string);
+				this._culturesDictionary.Add(new CultureInfo("en-US"), this._localizationDictionary["English_UsaLocalizationResource"] as string);
+				this._culturesDictionary.Add(new CultureInfo("pl-PL"), this._localizationDictionary["Polish_PolandLocalizationResource"] as string);
 			}
 			else
 			{
-				if (this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN?.ClientSettings == null)
+				if (this._pmControlsService?.ClientSettings == null)
 				{
 					foreach (var lang in this.AllLanguages.Keys)
 					{
-						this.ABKFFFECNCBCNILGHJKFHCJHHLKNHMEABBPB.Add(lang, this.AllLanguages[lang]);
+						this._culturesDictionary.Add(lang, this.AllLanguages[lang]);
 					}
 
-					this.Language = this.ABKFFFECNCBCNILGHJKFHCJHHLKNHMEABBPB.Keys.First();
+					this.Language = this._culturesDictionary.Keys.First();
 					return;
 				}
 
 
-				foreach (var variant in this.ABKFFFECNCBCNILGHJKFHCJHHLKNHMEABBPB.Keys)
+				foreach (var variant in this._culturesDictionary.Keys)
 				{
-					if (variant.ToString() != this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DefaultLanguage.ToString())
+					if (variant.ToString() != this._pmControlsService.ClientSettings.System.DefaultLanguage.ToString())
 						continue;
 
 					this.Language = variant;
@@ -61,54 +61,54 @@ namespace BrilaDex.GUI.ViewModels
 
 			foreach (var unit in HelperMethods.GetAllValuesOfEnum<DistanceUnits>())
 			{
-				DistanceUnitsModels.Add(new DistanceUnitsModel(unit, this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[$"{unit}_DistanceUnitLocalizationResource"] as string ?? this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["String_UnknownLocalizationResource"] as string));
+				DistanceUnitsModels.Add(new DistanceUnitsModel(unit, this._localizationDictionary[$"{unit}_DistanceUnitLocalizationResource"] as string ?? this._localizationDictionary["String_UnknownLocalizationResource"] as string));
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeTabStripPlacementValuesForList()
 		{
-			if (this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN == null)
+			if (this._tabStripPlacements == null)
 			{
-				this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN = new List<TabStripPlacementVariant>();
+				this._tabStripPlacements = new List<TabStripPlacementVariant>();
 			}
 
-			if (this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN.Count > 0)
+			if (this._tabStripPlacements.Count > 0)
 				return;
 
-			this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN.Add(new TabStripPlacementVariant(TabStripPlacement.Auto, this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Automatic_TabStripPlacementLocalizationResource"] as string));
-			this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN.Add(new TabStripPlacementVariant(TabStripPlacement.Left, this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Left_TabStripPlacementLocalizationResource"] as string));
-			this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN.Add(new TabStripPlacementVariant(TabStripPlacement.Top, this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Top_TabStripPlacementLocalizationResource"] as string));
-			this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN.Add(new TabStripPlacementVariant(TabStripPlacement.Right, this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Right_TabStripPlacementLocalizationResource"] as string));
-			this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN.Add(new TabStripPlacementVariant(TabStripPlacement.Bottom, this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Bottom_TabStripPlacementLocalizationResource"] as string));
+			this._tabStripPlacements.Add(new TabStripPlacementVariant(TabStripPlacement.Auto, this._localizationDictionary["Automatic_TabStripPlacementLocalizationResource"] as string));
+			this._tabStripPlacements.Add(new TabStripPlacementVariant(TabStripPlacement.Left, this._localizationDictionary["Left_TabStripPlacementLocalizationResource"] as string));
+			this._tabStripPlacements.Add(new TabStripPlacementVariant(TabStripPlacement.Top, this._localizationDictionary["Top_TabStripPlacementLocalizationResource"] as string));
+			this._tabStripPlacements.Add(new TabStripPlacementVariant(TabStripPlacement.Right, this._localizationDictionary["Right_TabStripPlacementLocalizationResource"] as string));
+			this._tabStripPlacements.Add(new TabStripPlacementVariant(TabStripPlacement.Bottom, this._localizationDictionary["Bottom_TabStripPlacementLocalizationResource"] as string));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeVisualizationQualityValuesForList()
 		{
-			if (this.HAKCPMDLLCBGHIGINDDOFFDDNPAPFIGIELIM == null)
+			if (this._visualizationQualities == null)
 			{
-				this.HAKCPMDLLCBGHIGINDDOFFDDNPAPFIGIELIM = new List<VisualizationQualityVariant>();
+				this._visualizationQualities = new List<VisualizationQualityVariant>();
 			}
 
-			this.HAKCPMDLLCBGHIGINDDOFFDDNPAPFIGIELIM.Add(
+			this._visualizationQualities.Add(
 				new VisualizationQualityVariant
 				{
-					FriendlyName = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Low_QualityValueLocalizationResource"] as string,
+					FriendlyName = this._localizationDictionary["Low_QualityValueLocalizationResource"] as string,
 					VisualizationQuality = VisualizationControl.VisualizationUserControl.VisualizationQuality.Low
 				});
 
-			this.HAKCPMDLLCBGHIGINDDOFFDDNPAPFIGIELIM.Add(
+			this._visualizationQualities.Add(
 				new VisualizationQualityVariant
 				{
-					FriendlyName = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Medium_QualityValueLocalizationResource"] as string,
+					FriendlyName = this._localizationDictionary["Medium_QualityValueLocalizationResource"] as string,
 					VisualizationQuality = VisualizationControl.VisualizationUserControl.VisualizationQuality.Medium
 				});
 
-			this.HAKCPMDLLCBGHIGINDDOFFDDNPAPFIGIELIM.Add(
+			this._visualizationQualities.Add(
 				new VisualizationQualityVariant
 				{
-					FriendlyName = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["High_QualityValueLocalizationResource"] as string,
+					FriendlyName = this._localizationDictionary["High_QualityValueLocalizationResource"] as string,
 					VisualizationQuality = VisualizationControl.VisualizationUserControl.VisualizationQuality.High
 				});
 		}
@@ -117,24 +117,24 @@ namespace BrilaDex.GUI.ViewModels
 		private void RefreshEnumNamesInLists()
 		{
 			// Refresh Tab Strip Placements
-			foreach (var variant in this.GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN)
+			foreach (var variant in this._tabStripPlacements)
 			{
 				switch (variant.Key)
 				{
 					case TabStripPlacement.Auto:
-						variant.Value = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Automatic_TabStripPlacementLocalizationResource"] as string;
+						variant.Value = this._localizationDictionary["Automatic_TabStripPlacementLocalizationResource"] as string;
 						break;
 					case TabStripPlacement.Left:
-						variant.Value = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Left_TabStripPlacementLocalizationResource"] as string;
+						variant.Value = this._localizationDictionary["Left_TabStripPlacementLocalizationResource"] as string;
 						break;
 					case TabStripPlacement.Bottom:
-						variant.Value = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Bottom_TabStripPlacementLocalizationResource"] as string;
+						variant.Value = this._localizationDictionary["Bottom_TabStripPlacementLocalizationResource"] as string;
 						break;
 					case TabStripPlacement.Top:
-						variant.Value = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Top_TabStripPlacementLocalizationResource"] as string;
+						variant.Value = this._localizationDictionary["Top_TabStripPlacementLocalizationResource"] as string;
 						break;
 					case TabStripPlacement.Right:
-						variant.Value = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Right_TabStripPlacementLocalizationResource"] as string;
+						variant.Value = this._localizationDictionary["Right_TabStripPlacementLocalizationResource"] as string;
 						break;
 				}
 			}
@@ -145,25 +145,25 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			foreach (var entry in this.DistanceUnitsModels)
 			{
-				entry.DisplayName = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[$"{HelperMethods.GetAllValuesOfEnum<DistanceUnits>().First(entry.IsTypeDistanceUnit)}_DistanceUnitLocalizationResource"] as string ?? this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["String_UnknownLocalizationResource"] as string;
+				entry.DisplayName = this._localizationDictionary[$"{HelperMethods.GetAllValuesOfEnum<DistanceUnits>().First(entry.IsTypeDistanceUnit)}_DistanceUnitLocalizationResource"] as string ?? this._localizationDictionary["String_UnknownLocalizationResource"] as string;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RefreshAllVisualizationQualityValues()
 		{
-			foreach (var model in this.HAKCPMDLLCBGHIGINDDOFFDDNPAPFIGIELIM)
+			foreach (var model in this._visualizationQualities)
 			{
 				switch (model.VisualizationQuality)
 				{
 					case VisualizationControl.VisualizationUserControl.VisualizationQuality.High:
-						model.FriendlyName = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["High_QualityValueLocalizationResource"] as string;
+						model.FriendlyName = this._localizationDictionary["High_QualityValueLocalizationResource"] as string;
 						break;
 					case VisualizationControl.VisualizationUserControl.VisualizationQuality.Low:
-						model.FriendlyName = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Low_QualityValueLocalizationResource"] as string;
+						model.FriendlyName = this._localizationDictionary["Low_QualityValueLocalizationResource"] as string;
 						break;
 					case VisualizationControl.VisualizationUserControl.VisualizationQuality.Medium:
-						model.FriendlyName = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["Medium_QualityValueLocalizationResource"] as string;
+						model.FriendlyName = this._localizationDictionary["Medium_QualityValueLocalizationResource"] as string;
 						break;
 					default:
 						throw new ArgumentOutOfRangeException();
@@ -174,16 +174,16 @@ namespace BrilaDex.GUI.ViewModels
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RefreshShortcutGroupNames()
 		{
-			this.AKJAHFPBBJBMACPMCKMJHBDDFJIGJJMOALNM.Clear();
+			this._shortcutGroups.Clear();
 
 			foreach (var shortcutGroup in HelperMethods.GetAllValuesOfEnum<ShortcutGroup>())
 			{
-				var value = this.NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[$"{shortcutGroup}_ShortcutGroupLocalizationResource"] as string;
+				var value = this._localizationDictionary[$"{shortcutGroup}_ShortcutGroupLocalizationResource"] as string;
 
 				if (value == null)
 					continue;
 
-				this.AKJAHFPBBJBMACPMCKMJHBDDFJIGJJMOALNM.Add(shortcutGroup,value);
+				this._shortcutGroups.Add(shortcutGroup,value);
 			}
 		}
 

@@ -81,30 +81,21 @@ namespace BrilaDex.GUI.ViewModels
 
         public event PropertyChangingEventHandler PropertyChanging;
 
-        XmlConfig GEEEMPNNGICPAJHLGGKLIHLJCFHGCEAGNOIN;
-        PmControls BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        LocalizationManager OJKLIGNADBACMDEAEDNOPBKGMMFHBJDGGLIP;
-        KeyboardManager DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB;
-        ClientVisualState KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG;
-        SharedVisualState NGFFPJBLMMCGJMFGAEACFIEJPFPNLAKJEAKG;
-        ResourceDictionary NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE;
-        ShortcutGroup NIIEENADECPFHONMHJFENDFFHBBMMDIICKNK;
-        Dictionary<CompositeID, string[]> OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL;
+        XmlConfig _xmlConfig;
+        PmControls _pmControlsService;
+        LocalizationManager _languageManager;
+        KeyboardManager _keyboardService;
+        ClientVisualState _visualState;
+        SharedVisualState _sharedState;
+        ResourceDictionary _localizationDictionary;
+        ShortcutGroup _expandedShortcutGroups;
+        Dictionary<CompositeID, string[]> propertiesByControl;
 
         // the jog increments list and the selected increment under the pieces' other names
-        RangeEnabledObservableCollection<JogStep> IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC => _jogSteps;
         RangeEnabledObservableCollection<JogStep> _jogIncrementsList => _jogSteps;
-        JogStep ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC => _curJogStep;
 
         // values the pieces keep under other names than the fields piece (Runtime) declares
         JogStep _selectedJogIncrementValues { get => _curJogStep; set => _curJogStep = value; }
-        DeviceConnectionState INAHKOPIBBGKFFFMIHEGEGHCMKODCMGMPBID { get => _deviceConnectionState; set => _deviceConnectionState = value; }
-        AxisInfo GADOGIPLLAFEKGOEIGLFOGFFIBJFBMMBGNJF { get => _curAxis; set => _curAxis = value; }
-        ObservableCollection<AxisInfo> BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC { get => _devAxes; set => _devAxes = value; }
-        ConfigMotor DCGJENCBABHFKKABFMGHGNMHBFKCLBFCKOCJ { get => _confMotCopy; set => _confMotCopy = value; }
-        ObservableCollection<AxisName> NKNDAMDOHHCFOCACLCBNIGCDKLDIJJOOPCJM { get => _userAxisNames; set => _userAxisNames = value; }
-        DeviceInfo HABIGGEKHAPKLCDGKJEMCCGAOCADJKNFMNPP { get => _curDevice; set => _curDevice = value; }
-        ObservableCollection<SpindleModeName> NLEOPJAHLAONBFGLOIKNDAABIAFFIPIIOMIJ { get => _spindleModeNames; set => _spindleModeNames = value; }
         CultureInfo _language { get => _selectedCultureInfo; set => _selectedCultureInfo = value; }
         Dictionary<CultureInfo, string> _allLanguages { get => _culturesDictionary; set => _culturesDictionary = value; }
         List<DistanceUnitsModel> distanceUnitsModels => _distanceUnitsCollection;
@@ -118,19 +109,18 @@ namespace BrilaDex.GUI.ViewModels
         ObservableCollection<AxisOrderItem> _axisMoveOrder { get => _axisOrders; set => _axisOrders = value; }
         AxisOrderItem _axisToMove { get => _selectedAxisOrder; set => _selectedAxisOrder = value; }
         Dictionary<ShortcutGroup, string> _assignableShortcutGroupNames { get => _shortcutGroups; set => _shortcutGroups = value; }
-        ResourceDictionary _resources => NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE;
-        EventHandler<SettingsUpdatedEventArgs> CELIBPEAMPDIEGACBHDEBNIAFPDIAAEDIBBF => SettingsUpdated;
+        ResourceDictionary _resources => _localizationDictionary;
 
         // values no other piece holds
-        string KBOJJBNMLFJOEKMEGLMDAJGJFPMKOAEFOGNF;
-        string DKOKKOOJDHCHDMKLBIPLBAMGKLLNPGBIGFII;
-        ObservableCollection<ServerInfo> ICEJBEFDLPKODEHIPGPNIDCMKPAJJBJGNBLA;
-        ServerInfo DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN;
-        ICollectionView HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI;
-        string LJNBKMMBJDKJHDKDIBMKONPNNEPCHCHCMLMC;
-        int OKNDCNIFNMHHAIIIHODINDAIHHBCJGODKMFO;
-        ServerConfig NLCFOCHFDIPIGEEKFJICBEHHIOEECHBMHKHK;
-        ClientConfig OCGJNBCOMANJNHIOPKGMBLJDOBLCCGPKKOBL;
+        string _serverDetectionResult;
+        string _serverCheckResult;
+        ObservableCollection<ServerInfo> _allServers;
+        ServerInfo _selectedServer;
+        ICollectionView _allDevicesView;
+        string _gCodeExtensions;
+        int _selectedIndex;
+        ServerConfig _serverSettingsLocalCopy;
+        ClientConfig _clientSettingsLocalCopy;
         double _spmTmp;
         double _velTmp;
         double _stepsFreq;
@@ -144,7 +134,6 @@ namespace BrilaDex.GUI.ViewModels
         List<List<CollectionViewEntity>> _pinoutViews = new List<List<CollectionViewEntity>>();
         CollectionViewSource _userMacro4HeaderList;
         int _categoryOffset;
-        EventHandler<EventArgs<DeviceConnectionState>> KGANCPALGHDNLNJAKBFBELFMIDMOIIMGGAEO => DeviceConnectionStateChanged;
         EventHandler<EventArgs<ControlAction>> ControlActionPublished => ControlActionDone;
 
         public ConfigurationDataViewModel()
@@ -166,7 +155,7 @@ namespace BrilaDex.GUI.ViewModels
         {
             if (!BtnDeviceFactoryResetEnabled)
                 return;
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(CompositeIDs.FactoryReset, 1);
+            _pmControlsService.SetValue(CompositeIDs.FactoryReset, 1);
             ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(CompositeIDs.FactoryReset, 1, "", CMDModifiers.None)));
         }
 
@@ -180,7 +169,7 @@ namespace BrilaDex.GUI.ViewModels
             foreach (CompositeID id in e.Data)
             {
                 string[] properties;
-                if (OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL.TryGetValue(id, out properties))
+                if (propertiesByControl.TryGetValue(id, out properties))
                     foreach (string property in properties)
                         RaisePropertyChanged(property);
             }
@@ -199,7 +188,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         private void InitializeJogIncrements()
         {
-            List<JogStep> steps = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.JogSteps;
+            List<JogStep> steps = _pmControlsService.ClientSettings.System.JogSteps;
             UtilityMethods.RunInDispatcherThread(() =>
             {
                 _jogSteps.Clear();

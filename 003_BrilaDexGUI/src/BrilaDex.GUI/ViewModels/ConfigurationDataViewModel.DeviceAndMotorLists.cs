@@ -30,12 +30,12 @@ namespace BrilaDex.GUI.ViewModels
             //Fetch available servers
             var servers = DiscoveryServers.Search();
 
-            var tempList = GEEEMPNNGICPAJHLGGKLIHLJCFHGCEAGNOIN.ParseAllServers(servers);
+            var tempList = _xmlConfig.ParseAllServers(servers);
 
             //Update the ServerList from a dispatcher thread.
             UtilityMethods.RunInDispatcherThread(() => AllServers = new ObservableCollection<ServerInfo>(tempList));
 
-            if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen) return;
+            if (!_visualState.SettingsAreOpen) return;
 
             RaisePropertyChanged(PropNames.AllServers);
             RaisePropertyChanged(PropNames.SelectedServer);
@@ -50,17 +50,17 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         private void ResetDeviceList()
         {
-            lock (BNINCFPBFNGNAPKLFMICLGHANDLMIAEOEDDC)
+            lock (SyncLockerObject)
             {
-                EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII = new List<DeviceInfo>
+                _deDevices = new List<DeviceInfo>
                                  {
                                      new DeviceInfo
                                          {
-                                             ModelName = NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[StringsDictKeys.IoDeviceNone] as string,
+                                             ModelName = _localizationDictionary[StringsDictKeys.IoDeviceNone] as string,
                                          }
                                  };
 
-                HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI = CollectionViewSource.GetDefaultView(EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII);
+                _allDevicesView = CollectionViewSource.GetDefaultView(_deDevices);
             }
         }
 
@@ -71,13 +71,13 @@ namespace BrilaDex.GUI.ViewModels
         {
             var isUpdating = false;
 
-            var temp2 = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetStringValue((CompositeID)xk()).Split(new[] {';'}, StringSplitOptions.RemoveEmptyEntries);
+            var temp2 = _pmControlsService.GetStringValue((CompositeID)xk()).Split(new[] {';'}, StringSplitOptions.RemoveEmptyEntries);
 
             IEnumerable<DeviceInfo> parsedDevicesTemp;
 
             if (temp2.Any())
             {
-                var parsers = GEEEMPNNGICPAJHLGGKLIHLJCFHGCEAGNOIN.DeviceFactory.CreateParser(temp2.First());
+                var parsers = _xmlConfig.DeviceFactory.CreateParser(temp2.First());
                 parsedDevicesTemp = parsers.ParseAllDevices(temp2);
             }
             else parsedDevicesTemp = new List<DeviceInfo>();
@@ -86,45 +86,45 @@ namespace BrilaDex.GUI.ViewModels
                 (!parsedDevicesTemp.Contains(SelectedDevice) && !string.IsNullOrEmpty(SelectedDevice.OriginalDescriptor)))
             {
                 isUpdating = true;
-                KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = true;
+                _visualState.IsUpdatingConfig = true;
             }
 
-            if (EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII != null && EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII.Count > 0)
+            if (_deDevices != null && _deDevices.Count > 0)
             {
                 var removedDevices = new List<DeviceInfo>();
 
-                for (var i = 1; i < EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII.Count; i++)
+                for (var i = 1; i < _deDevices.Count; i++)
                 {
-                    if (parsedDevicesTemp.Contains(EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII[i]))
+                    if (parsedDevicesTemp.Contains(_deDevices[i]))
                         continue;
-                    removedDevices.Add(EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII[i]);
+                    removedDevices.Add(_deDevices[i]);
                 }
 
                 foreach (var item in removedDevices)
                 {
-                    EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII.Remove(item);
+                    _deDevices.Remove(item);
                 }
 
                 foreach (var device in parsedDevicesTemp)
                 {
-                    if (EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII.Contains(device))
+                    if (_deDevices.Contains(device))
                         continue;
-                    EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII.Add(device);
+                    _deDevices.Add(device);
                 }
 
-                KJBMFMFCKFBJOHKDFDCJJLNJHHLLKFCMODBC();
+                RaiseAllDevicesViewChanged();
             }
 
-            if (HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI != null)
+            if (_allDevicesView != null)
             {
-                HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI.CurrentChanged -= HHFEIBABJJKJCMPIJGCDDKJHDKGFFGDDDEOG;
+                _allDevicesView.CurrentChanged -= OnDevicesCurrentChanged;
 
-                UtilityMethods.RunInDispatcherThread(DJNOOHOAAFMKCBAAIICKAECICBHEDODDDGNO, null);
+                UtilityMethods.RunInDispatcherThread(RefreshAllDevicesView, null);
 
-                HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI.CurrentChanged += HHFEIBABJJKJCMPIJGCDDKJHDKGFFGDDDEOG;
+                _allDevicesView.CurrentChanged += OnDevicesCurrentChanged;
             }
 
-            if (isUpdating) KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = false;
+            if (isUpdating) _visualState.IsUpdatingConfig = false;
         }
 
         #endregion Devices
@@ -136,17 +136,17 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         private void FillSpindleModeContainer()
         {
-            lock (DBKKJIHCHJDIDMBEPJHLEECHCNJMPBMIHFLC)
+            lock (ApplyingModificationsLockerObject)
             {
-                if (NLEOPJAHLAONBFGLOIKNDAABIAFFIPIIOMIJ.Count > 0)
-                    NLEOPJAHLAONBFGLOIKNDAABIAFFIPIIOMIJ.Clear();
+                if (_spindleModeNames.Count > 0)
+                    _spindleModeNames.Clear();
 
-                NLEOPJAHLAONBFGLOIKNDAABIAFFIPIIOMIJ.Add(new SpindleModeName(SpindleMode.Discrete, NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[StringsDictKeys.SpindleDiscreteName] as string));
+                _spindleModeNames.Add(new SpindleModeName(SpindleMode.Discrete, _localizationDictionary[StringsDictKeys.SpindleDiscreteName] as string));
 
-                NLEOPJAHLAONBFGLOIKNDAABIAFFIPIIOMIJ.Add(new SpindleModeName(SpindleMode.Analog, NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[StringsDictKeys.SpindleAnalogName] as string));
+                _spindleModeNames.Add(new SpindleModeName(SpindleMode.Analog, _localizationDictionary[StringsDictKeys.SpindleAnalogName] as string));
             }
 
-            if (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen) RaisePropertyChanged(PropNames.SpindleModes);
+            if (_visualState.SettingsAreOpen) RaisePropertyChanged(PropNames.SpindleModes);
         }
 
         #endregion Spindle
@@ -161,11 +161,11 @@ namespace BrilaDex.GUI.ViewModels
             if (ServerSettingsLocalCopy == null) return;
 
             //Remember the highest motor count reported by the server.
-            if (ServerSettingsLocalCopy.Device.MotorsMax > CNHIFNDPLFBECEKDEHHPJDKANFIELOHFEBGJ)
-                CNHIFNDPLFBECEKDEHHPJDKANFIELOHFEBGJ = ServerSettingsLocalCopy.Device.MotorsMax;
+            if (ServerSettingsLocalCopy.Device.MotorsMax > _highestMotorCount)
+                _highestMotorCount = ServerSettingsLocalCopy.Device.MotorsMax;
 
             //We are going to operate on the UI thread.
-            UtilityMethods.RunInDispatcherThread(JJKNLLGNHGIOECBCACJBCNMGPKCIEDBCLAOF, null);
+            UtilityMethods.RunInDispatcherThread(CreateMotorPinViews, null);
         }
 
         /// <summary>
@@ -207,14 +207,14 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         private void UpdateServerSettingsData()
         {
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = true;
+            _visualState.IsUpdatingConfig = true;
 
-            if (BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ServerSettings != null)
-                ServerSettingsLocalCopy = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ServerSettings.DeepClone();
+            if (_pmControlsService.ServerSettings != null)
+                ServerSettingsLocalCopy = _pmControlsService.ServerSettings.DeepClone();
 
             if (SelectedServer == null && AllServers == null)
             {
-                DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN = new ServerInfo
+                _selectedServer = new ServerInfo
                     {
                         IpAddress = ClientSettingsLocalCopy.Network.SrvAddress,
                         Port = ClientSettingsLocalCopy.Network.SrvPort,
@@ -222,15 +222,15 @@ namespace BrilaDex.GUI.ViewModels
                     };
 
                 if (ServerSettingsLocalCopy != null)
-                    DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN.Name = ServerSettingsLocalCopy.Server.SrvName;
+                    _selectedServer.Name = ServerSettingsLocalCopy.Server.SrvName;
 
-                DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN.Version = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetStringValue((CompositeID)xp());
-                DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN.ClientsConnected = (int)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((CompositeID)xq());
+                _selectedServer.Version = _pmControlsService.GetStringValue((CompositeID)xp());
+                _selectedServer.ClientsConnected = (int)_pmControlsService.GetValue((CompositeID)xq());
 
-                JGDOGHLIDKAPCOPOFLMNABAECOBJCAOOKNFF(DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN);
+                UpdateServerList(_selectedServer);
             }
 
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = false;
+            _visualState.IsUpdatingConfig = false;
         }
 
         /// <summary>
@@ -238,11 +238,11 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         private void UpdateClientSettingsData()
         {
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = true;
+            _visualState.IsUpdatingConfig = true;
 
-            ClientSettingsLocalCopy = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.DeepClone();
+            ClientSettingsLocalCopy = _pmControlsService.ClientSettings.DeepClone();
 
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = false;
+            _visualState.IsUpdatingConfig = false;
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         private void UpdateSelectedServer()
         {
-            if (ICEJBEFDLPKODEHIPGPNIDCMKPAJJBJGNBLA.Count <= 0) return;
+            if (_allServers.Count <= 0) return;
 
             var temp = new ServerInfo();
 
@@ -263,18 +263,18 @@ namespace BrilaDex.GUI.ViewModels
 
             var hasChanges = false;
 
-            if (DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN != null)
+            if (_selectedServer != null)
             {
-                if (ICEJBEFDLPKODEHIPGPNIDCMKPAJJBJGNBLA.IndexOf(DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN) <= -1)
+                if (_allServers.IndexOf(_selectedServer) <= -1)
                     hasChanges = true;
             }
             else
             {
-                var index = ICEJBEFDLPKODEHIPGPNIDCMKPAJJBJGNBLA.IndexOf(temp);
+                var index = _allServers.IndexOf(temp);
 
                 if (index > -1)
                 {
-                    DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN = ICEJBEFDLPKODEHIPGPNIDCMKPAJJBJGNBLA[index];
+                    _selectedServer = _allServers[index];
                 }
                 else
                 {
@@ -282,9 +282,9 @@ namespace BrilaDex.GUI.ViewModels
                 }
             }
 
-            if (hasChanges) DIMJEJOCNBAOPKNFMCAJEGNGLDKPAJEMEBKN = ICEJBEFDLPKODEHIPGPNIDCMKPAJJBJGNBLA.First();
+            if (hasChanges) _selectedServer = _allServers.First();
 
-            if (!KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen) return;
+            if (!_visualState.SettingsAreOpen) return;
 
             RaisePropertyChanged(() => AllServers);
             RaisePropertyChanged(() => SelectedServer);

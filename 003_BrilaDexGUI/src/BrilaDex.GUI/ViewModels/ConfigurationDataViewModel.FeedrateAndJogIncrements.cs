@@ -34,7 +34,7 @@ namespace BrilaDex.GUI.ViewModels {
 	    /// </summary>
         public String FeedrateInitString{
             get{
-	    		Double val = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((CompositeID)CompositeIDs.GCodeFromEditor);
+	    		Double val = _pmControlsService.GetValue((CompositeID)CompositeIDs.GCodeFromEditor);
 				if (Math.Round(val) < 0)
 				{
 					return String.Empty;
@@ -50,7 +50,7 @@ namespace BrilaDex.GUI.ViewModels {
 					}
 				}
 				Double feedrate;
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue((CompositeID)CompositeIDs.GCodeFromEditor, Double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out feedrate) ? feedrate : 0d);
+				_pmControlsService.SetValue((CompositeID)CompositeIDs.GCodeFromEditor, Double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out feedrate) ? feedrate : 0d);
 				RaisePropertyChanged(null);
 			}
         }
@@ -60,10 +60,10 @@ namespace BrilaDex.GUI.ViewModels {
 		/// <value>The feedrate initial.</value>
 		public Double FeedrateInit{
 			get{
-				return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.GetValue((CompositeID)CompositeIDs.GCodeFromEditor);
+				return _pmControlsService.GetValue((CompositeID)CompositeIDs.GCodeFromEditor);
 			}
 			set{
-				BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue((CompositeID)CompositeIDs.GCodeFromEditor, value);
+				_pmControlsService.SetValue((CompositeID)CompositeIDs.GCodeFromEditor, value);
 				RaisePropertyChanged(null);
 			}
 		}
@@ -73,16 +73,16 @@ namespace BrilaDex.GUI.ViewModels {
 		/// <value>The state of the com connection.</value>
 		public DeviceConnectionState DeviceConnState{
 			get{
-				return INAHKOPIBBGKFFFMIHEGEGHCMKODCMGMPBID;
+				return _deviceConnectionState;
 			}
 			private set{
-				if (INAHKOPIBBGKFFFMIHEGEGHCMKODCMGMPBID != value)
+				if (_deviceConnectionState != value)
 				{
-					String.Format(ResolveString(26076), INAHKOPIBBGKFFFMIHEGEGHCMKODCMGMPBID.ToString(), value.ToString()).Log(PMExceptionHandler.Level.Info, "");
-					INAHKOPIBBGKFFFMIHEGEGHCMKODCMGMPBID = value;
-					KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsDetectingDevice = (value != DeviceConnectionState.Connected && value != DeviceConnectionState.CloseSettings);
+					String.Format(ResolveString(26076), _deviceConnectionState.ToString(), value.ToString()).Log(PMExceptionHandler.Level.Info, "");
+					_deviceConnectionState = value;
+					_visualState.IsDetectingDevice = (value != DeviceConnectionState.Connected && value != DeviceConnectionState.CloseSettings);
 					RaisePropertyChanged(ResolveString(26154));
-					KGANCPALGHDNLNJAKBFBELFMIDMOIIMGGAEO.Raise(this, new EventArgs<DeviceConnectionState>(INAHKOPIBBGKFFFMIHEGEGHCMKODCMGMPBID));
+					DeviceConnectionStateChanged.Raise(this, new EventArgs<DeviceConnectionState>(_deviceConnectionState));
 				}
 			}
 		}
@@ -92,7 +92,7 @@ namespace BrilaDex.GUI.ViewModels {
 		/// <value>The state of the expanded shortcuts group</value>
 		public ShortcutGroup ExpandedShortcutGroups{
 			get{
-				return NIIEENADECPFHONMHJFENDFFHBBMMDIICKNK;
+				return _expandedShortcutGroups;
 			}
 			set{}
 		}
@@ -102,7 +102,7 @@ namespace BrilaDex.GUI.ViewModels {
 		/// <value>The state of the BTN clear G code cache enabled.</value>
 		public Boolean BtnClearGCodeCacheEnabled{
 			get{
-				return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((CompositeID)CompositeIDs.ClearGCodeCache);
+				return _pmControlsService.IsEnabled((CompositeID)CompositeIDs.ClearGCodeCache);
 			}
 		}
 		/// <summary>
@@ -111,7 +111,7 @@ namespace BrilaDex.GUI.ViewModels {
 		/// <value>The state of the BTN clear G code cache state.</value>
 		public Boolean BtnClearGCodeCacheState{
 			get{
-				return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((CompositeID)CompositeIDs.ClearGCodeCache);
+				return _pmControlsService.IsActive((CompositeID)CompositeIDs.ClearGCodeCache);
 			}
 			set{
 				RaisePropertyChanged(ResolveString(26188));
@@ -123,7 +123,7 @@ namespace BrilaDex.GUI.ViewModels {
 		/// <value>The state of the BTN factory reset enabled.</value>
 		public Boolean BtnDeviceFactoryResetEnabled{
 			get{
-				return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsEnabled((CompositeID)CompositeIDs.FactoryReset);
+				return _pmControlsService.IsEnabled((CompositeID)CompositeIDs.FactoryReset);
 			}
 		}
 		/// <summary>
@@ -132,7 +132,7 @@ namespace BrilaDex.GUI.ViewModels {
 		/// <value>The state of the BTN factory reset state.</value>
 		public Boolean BtnDeviceFactoryResetState{
 			get{
-				return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.IsActive((CompositeID)CompositeIDs.FactoryReset);
+				return _pmControlsService.IsActive((CompositeID)CompositeIDs.FactoryReset);
 			}
 			set{}
 		}
@@ -142,13 +142,13 @@ namespace BrilaDex.GUI.ViewModels {
 		/// Resolves the services and wires up the event handlers.
 		/// </summary>
 		private void InitializeServices() {
-			GEEEMPNNGICPAJHLGGKLIHLJCFHGCEAGNOIN = SimpleIoc.Default.GetInstance<XmlConfig>();
-			BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN = SimpleIoc.Default.GetInstance<PmControls>();
-			OJKLIGNADBACMDEAEDNOPBKGMMFHBJDGGLIP = SimpleIoc.Default.GetInstance<LocalizationManager>();
-			DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB = SimpleIoc.Default.GetInstance<KeyboardManager>();
-			KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG = SimpleIoc.Default.GetInstance<ClientVisualState>();
-			NGFFPJBLMMCGJMFGAEACFIEJPFPNLAKJEAKG = SimpleIoc.Default.GetInstance<SharedVisualState>();
-			NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE = SimpleIoc.Default.GetInstance<LocalizationManager>().CurrentDictionary;
+			_xmlConfig = SimpleIoc.Default.GetInstance<XmlConfig>();
+			_pmControlsService = SimpleIoc.Default.GetInstance<PmControls>();
+			_languageManager = SimpleIoc.Default.GetInstance<LocalizationManager>();
+			_keyboardService = SimpleIoc.Default.GetInstance<KeyboardManager>();
+			_visualState = SimpleIoc.Default.GetInstance<ClientVisualState>();
+			_sharedState = SimpleIoc.Default.GetInstance<SharedVisualState>();
+			_localizationDictionary = SimpleIoc.Default.GetInstance<LocalizationManager>().CurrentDictionary;
 			InitializePropertyDictionary();
 			ServerConnectedEventHandler = new EventHandler<EventArgs<Boolean>>(OnServerConnected);
 			MainCore.Instance.ServerConnected += ServerConnectedEventHandler;
@@ -161,38 +161,38 @@ namespace BrilaDex.GUI.ViewModels {
 		/// Initializes the property names raised for each control.
 		/// </summary>
 		private void InitializePropertyDictionary() {
-			OFHJBEAGADAMCMHOFCGLHOOINKLJPCKDKLNL = new Dictionary<CompositeID, String[]>{ {(CompositeID)CompositeIDs.UserConnectionState,new String[]{ResolveString(26154)}}, {(CompositeID)CompositeIDs.JogIncrementsSaved,new String[]{ResolveString(26238)}}, {(CompositeID)CompositeIDs.GlobalSoftLimit,new String[]{ResolveString(25778)}}, {(CompositeID)CompositeIDs.ClearGCodeCache,new String[]{ResolveString(26262), ResolveString(26188)}}, {(CompositeID)CompositeIDs.FactoryReset,new String[]{ResolveString(26316), ResolveString(26376)}}};
+			propertiesByControl = new Dictionary<CompositeID, String[]>{ {(CompositeID)CompositeIDs.UserConnectionState,new String[]{ResolveString(26154)}}, {(CompositeID)CompositeIDs.JogIncrementsSaved,new String[]{ResolveString(26238)}}, {(CompositeID)CompositeIDs.GlobalSoftLimit,new String[]{ResolveString(25778)}}, {(CompositeID)CompositeIDs.ClearGCodeCache,new String[]{ResolveString(26262), ResolveString(26188)}}, {(CompositeID)CompositeIDs.FactoryReset,new String[]{ResolveString(26316), ResolveString(26376)}}};
 		}
 		/// <summary>
 		/// Moves the jog increment up.
 		/// </summary>
 		private void MoveJogIncrementUp() {
-			if (ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC == null)
+			if (_curJogStep == null)
 			{
 				return;
 			}
-			int insertPos = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.IndexOf(ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC);
+			int insertPos = _jogSteps.IndexOf(_curJogStep);
 			int myInsertPos = insertPos > 0 ? insertPos - 1 : insertPos;
-			if (HelperMethods.Swap(IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC, insertPos, myInsertPos))
+			if (HelperMethods.Swap(_jogSteps, insertPos, myInsertPos))
 			{
-				SelectedJogIncrementValue = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC[myInsertPos];
-				IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.SwapEvent = true;
+				SelectedJogIncrementValue = _jogSteps[myInsertPos];
+				_jogSteps.SwapEvent = true;
 			}
 		}
 		/// <summary>
 		/// Moves the jog increment down.
 		/// </summary>
 		private void MoveJogIncrementDown() {
-			if (ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC == null)
+			if (_curJogStep == null)
 			{
 				return;
 			}
-			int insertPos = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.IndexOf(ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC);
-			int myInsertPos = insertPos < IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.Count - 1 ? insertPos + 1 : insertPos;
-			if (HelperMethods.Swap(IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC, insertPos, myInsertPos))
+			int insertPos = _jogSteps.IndexOf(_curJogStep);
+			int myInsertPos = insertPos < _jogSteps.Count - 1 ? insertPos + 1 : insertPos;
+			if (HelperMethods.Swap(_jogSteps, insertPos, myInsertPos))
 			{
-				SelectedJogIncrementValue = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC[myInsertPos];
-				IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.SwapEvent = true;
+				SelectedJogIncrementValue = _jogSteps[myInsertPos];
+				_jogSteps.SwapEvent = true;
 			}
 		}
 		/// <summary>
@@ -201,54 +201,54 @@ namespace BrilaDex.GUI.ViewModels {
 		private void AddJogIncrement() {
 			int insertPos = -1;
 			int max = 0;
-			if (IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.Count > 0)
+			if (_jogSteps.Count > 0)
 			{
-				max = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.Max(jincr=> jincr.Id) + 1;
-				if (ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC != null)
+				max = _jogSteps.Max(jincr=> jincr.Id) + 1;
+				if (_curJogStep != null)
 				{
-					insertPos = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.IndexOf(ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC) + 1;
+					insertPos = _jogSteps.IndexOf(_curJogStep) + 1;
 				}
 			}
 			if (insertPos < 0)
 			{
-				insertPos = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.Count;
+				insertPos = _jogSteps.Count;
 			}
 			Double value;
-			if (insertPos == 0 && IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.IsEmpty())
+			if (insertPos == 0 && _jogSteps.IsEmpty())
 			{
 				value = PMConstants.DoubleDefaultValue;
 			}
 			else
 			{
-				value = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC[insertPos - 1].Value * 10;
+				value = _jogSteps[insertPos - 1].Value * 10;
 			}
-			IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.Insert(insertPos, (insertPos > 0)? new JogStep(max, ((value > 0)? value : PMConstants.DefaultJogIncrementsForCycleMode.First().Value)): new JogStep(max, PMConstants.DefaultJogIncrementsForCycleMode.First().Value));
-			SelectedJogIncrementValue = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC[insertPos];
-			IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.SwapEvent = true;
+			_jogSteps.Insert(insertPos, (insertPos > 0)? new JogStep(max, ((value > 0)? value : PMConstants.DefaultJogIncrementsForCycleMode.First().Value)): new JogStep(max, PMConstants.DefaultJogIncrementsForCycleMode.First().Value));
+			SelectedJogIncrementValue = _jogSteps[insertPos];
+			_jogSteps.SwapEvent = true;
 		}
 		/// <summary>
 		/// Removes the jog increment.
 		/// </summary>
 		private void RemoveJogIncrement() {
-			if (ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC == null)
+			if (_curJogStep == null)
 			{
 				return;
 			}
-			int pos = IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.IndexOf(ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC);
+			int pos = _jogSteps.IndexOf(_curJogStep);
 			if (pos <= -1)
 			{
 				return;
 			}
-			IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.Remove(ENAEKGEFOJEBLMFEHOMFDLGONJAENGCCJJEC);
-			if (IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.Count > 0)
+			_jogSteps.Remove(_curJogStep);
+			if (_jogSteps.Count > 0)
 			{
-				SelectedJogIncrementValue = pos > 0? IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC[pos - 1]: IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC[pos];
+				SelectedJogIncrementValue = pos > 0? _jogSteps[pos - 1]: _jogSteps[pos];
 			}
 			else
 			{
 				SelectedJogIncrementValue = null;
 			}
-			IACDKEOKABADEALCBEKMMDBHANBIOFMHIOEC.SwapEvent = true;
+			_jogSteps.SwapEvent = true;
 		}
 		#endregion
 	}

@@ -25,7 +25,7 @@ namespace BrilaDex.GUI.ViewModels
 
         private void FillGestureBindings()
         {
-            lock (BNINCFPBFNGNAPKLFMICLGHANDLMIAEOEDDC)
+            lock (SyncLockerObject)
             {
                 if (ClientSettingsLocalCopy != null)
                 {
@@ -33,7 +33,7 @@ namespace BrilaDex.GUI.ViewModels
                     {
                         foreach (var shortcut in ClientSettingsLocalCopy.Input.Shortcuts)
                         {
-                            if (DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB.DefaultGestures.TryGetValue(shortcut.Key, out GestureInfo gesture))
+                            if (_keyboardService.DefaultGestures.TryGetValue(shortcut.Key, out GestureInfo gesture))
                             {
                                 var gestureInfo = new GestureInfo(
                                     shortcut.Key,
@@ -46,9 +46,9 @@ namespace BrilaDex.GUI.ViewModels
                                 // Fill the gesture info with a string from the input gesture
                                 gestureInfo.GestureToEdit = gestureInfo.Gesture.Modifiers.ToString() + gestureInfo.Gesture.Key;
 
-                                DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB.DefaultGestures[shortcut.Key] = gestureInfo;
+                                _keyboardService.DefaultGestures[shortcut.Key] = gestureInfo;
 
-                                foreach (var gestureEntry in NEICNEGPEFOCBMJLHEGLNBMDFNCLACAAAOKC)
+                                foreach (var gestureEntry in _gestures)
                                 {
                                     if (gestureEntry.ID.Equals(shortcut.Key))
                                     {
@@ -77,15 +77,15 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         private void FillLanguageModularizationInformation()
         {
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = true;
+            _visualState.IsUpdatingConfig = true;
 
-            NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE = OJKLIGNADBACMDEAEDNOPBKGMMFHBJDGGLIP.CurrentDictionary;
+            _localizationDictionary = _languageManager.CurrentDictionary;
 
             // Fill the controls available in the current culture
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.FillControlsAvailable(NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE);
+            _pmControlsService.FillControlsAvailable(_localizationDictionary);
 
             // Fill the default gestures
-            DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB.FillDefaultGestures();
+            _keyboardService.FillDefaultGestures();
 
             // Then add any user changes
             UtilityMethods.RunInDispatcherThread(() =>
@@ -103,11 +103,11 @@ namespace BrilaDex.GUI.ViewModels
 
             FillConfigurationSummary();
 
-            CELIBPEAMPDIEGACBHDEBNIAFPDIAAEDIBBF.Raise(this, new SettingsUpdatedEventArgs(false, true, false));
+            SettingsUpdated.Raise(this, new SettingsUpdatedEventArgs(false, true, false));
 
             RaisePropertyChanged(nameof(ClientSettingsLocalCopy));
 
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = false;
+            _visualState.IsUpdatingConfig = false;
         }
 
         /// <summary>
@@ -118,9 +118,9 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         private void FillConfigurationSummary()
         {
-            lock (DBKKJIHCHJDIDMBEPJHLEECHCNJMPBMIHFLC)
+            lock (ApplyingModificationsLockerObject)
             {
-                foreach (var spindleMode in NLEOPJAHLAONBFGLOIKNDAABIAFFIPIIOMIJ)
+                foreach (var spindleMode in _spindleModeNames)
                 {
                     switch (spindleMode.Mode)
                     {
@@ -128,15 +128,15 @@ namespace BrilaDex.GUI.ViewModels
                             continue;
 
                         case SpindleMode.Discrete:
-                            spindleMode.Name = NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[PMSettingsKeys.STR_DiscreteMode] as string;
+                            spindleMode.Name = _localizationDictionary[PMSettingsKeys.STR_DiscreteMode] as string;
                             break;
 
                         case SpindleMode.Analog:
-                            spindleMode.Name = NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[PMSettingsKeys.STR_AnalogMode] as string;
+                            spindleMode.Name = _localizationDictionary[PMSettingsKeys.STR_AnalogMode] as string;
                             break;
 
                         case SpindleMode.StepDir:
-                            spindleMode.Name = NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[PMSettingsKeys.STR_StepDirMode] as string;
+                            spindleMode.Name = _localizationDictionary[PMSettingsKeys.STR_StepDirMode] as string;
                             break;
 
                         default:
@@ -147,22 +147,22 @@ namespace BrilaDex.GUI.ViewModels
 
             RaisePropertyChanged(nameof(ClientSettingsLocalCopy));
 
-            if (FPCLFJPCBEOLAEIEEANKCNOBFPFAAENCOJNP != null && FPCLFJPCBEOLAEIEEANKCNOBFPFAAENCOJNP.Count > 0)
+            if (_hardwarePins != null && _hardwarePins.Count > 0)
             {
-                HardwarePins[0].Description = NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[PMSettingsKeys.STR_PinNotAvailable] as string;
+                HardwarePins[0].Description = _localizationDictionary[PMSettingsKeys.STR_PinNotAvailable] as string;
             }
 
-            if (EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII != null && EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII.Count > 0)
+            if (_deDevices != null && _deDevices.Count > 0)
             {
-                EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII[0].ModelName = NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[PMSettingsKeys.STR_ControllerModelUnknown] as string;
+                _deDevices[0].ModelName = _localizationDictionary[PMSettingsKeys.STR_ControllerModelUnknown] as string;
             }
 
-            if (string.Equals(KBOJJBNMLFJOEKMEGLMDAJGJFPMKOAEFOGNF, string.Empty))
+            if (string.Equals(_serverDetectionResult, string.Empty))
             {
-                ServerDetectionResult = (string)NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[PMSettingsKeys.STR_NetApiDetectedserversCaption] + AllServers.Count;
+                ServerDetectionResult = (string)_localizationDictionary[PMSettingsKeys.STR_NetApiDetectedserversCaption] + AllServers.Count;
             }
 
-            if (string.Equals(DKOKKOOJDHCHDMKLBIPLBAMGKLLNPGBIGFII, string.Empty))
+            if (string.Equals(_serverCheckResult, string.Empty))
             {
                 ServerCheckResult = string.Empty;
             }
@@ -224,14 +224,14 @@ namespace BrilaDex.GUI.ViewModels
 
             if (key.Equals(Key.System) && !PMConstants.AltShortcutKeysAvailable.ContainsKey(keyPressed))
             {
-                CIPHLAHEAAFOLONDEBKBKCFMBNKHIDJCLPII = (e.OriginalSource as TextBox).Text;
+                _textBeforeUnavailableKey = (e.OriginalSource as TextBox).Text;
                 e.Handled = true;
                 return;
             }
 
             if (!PMConstants.ShortcutKeysAvailable.ContainsKey(keyPressed))
             {
-                CIPHLAHEAAFOLONDEBKBKCFMBNKHIDJCLPII = (e.OriginalSource as TextBox).Text;
+                _textBeforeUnavailableKey = (e.OriginalSource as TextBox).Text;
                 e.Handled = true;
                 return;
             }
@@ -242,47 +242,47 @@ namespace BrilaDex.GUI.ViewModels
                 return;
             }
 
-            CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG.Clear();
+            GestureTextBuilder.Clear();
 
             bool isModifier = IsKeyModifier(keyPressed);
 
-            if (MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN && keyPressed != BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE && Keyboard.Modifiers == ModifierKeys.None)
+            if (_isCapturing && keyPressed != _capturedKey && Keyboard.Modifiers == ModifierKeys.None)
             {
-                AFBAPMAKOPDBIGCJOMBHFCLPDDPFHJGGEDNG = keyPressed.ToString();
+                _capturedText = keyPressed.ToString();
             }
 
             if (!isModifier)
             {
-                BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE = keyPressed;
+                _capturedKey = keyPressed;
             }
 
-            if (MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN && isModifier)
+            if (_isCapturing && isModifier)
             {
-                MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN = false;
+                _isCapturing = false;
 
-                if (!Keyboard.IsKeyDown(BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE))
+                if (!Keyboard.IsKeyDown(_capturedKey))
                 {
-                    BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE = Key.None;
+                    _capturedKey = Key.None;
                 }
             }
 
             if (Keyboard.Modifiers != ModifierKeys.None)
             {
-                SetNewInputGestureKeys(CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG, Keyboard.Modifiers);
+                SetNewInputGestureKeys(GestureTextBuilder, Keyboard.Modifiers);
             }
 
-            if (BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE != Key.None)
+            if (_capturedKey != Key.None)
             {
-                CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG.Append(BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE.ToString());
+                GestureTextBuilder.Append(_capturedKey.ToString());
             }
 
-            if (MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN)
+            if (_isCapturing)
             {
-                SelectedGesture.GestureToEdit = AFBAPMAKOPDBIGCJOMBHFCLPDDPFHJGGEDNG;
+                SelectedGesture.GestureToEdit = _capturedText;
             }
             else
             {
-                SelectedGesture.GestureToEdit = CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG.ToString();
+                SelectedGesture.GestureToEdit = GestureTextBuilder.ToString();
             }
 
             e.Handled = true;

@@ -24,7 +24,7 @@ namespace BrilaDex.GUI.ViewModels
         {
             var indexOfExisting = -1;
 
-            lock (BNINCFPBFNGNAPKLFMICLGHANDLMIAEOEDDC)
+            lock (SyncLockerObject)
             {
                 if (AllServers == null)
                 {
@@ -64,7 +64,7 @@ namespace BrilaDex.GUI.ViewModels
         {
             if (ServerSettingsLocalCopy != null)
             {
-                KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = true;
+                _visualState.IsUpdatingConfig = true;
 
                 UtilityMethods.RunInDispatcherThread(() =>
                 {
@@ -72,12 +72,12 @@ namespace BrilaDex.GUI.ViewModels
                 });
             }
 
-            if (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+            if (_visualState.SettingsAreOpen)
             {
                 RaisePropertyChanged(string.Empty);
             }
 
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsUpdatingConfig = false;
+            _visualState.IsUpdatingConfig = false;
         }
 
         //Not undoable
@@ -85,23 +85,23 @@ namespace BrilaDex.GUI.ViewModels
         private void UpdatePrepAxisOrderTable()
         {
             //Clear all existent options
-            if (GPFBDFECOCCGMGNNCDKLIEDKOGKOPHAJNAEI != null)
+            if (_axisOrders != null)
             {
-                GPFBDFECOCCGMGNNCDKLIEDKOGKOPHAJNAEI.Clear();
+                _axisOrders.Clear();
             }
 
             else
             {
-                GPFBDFECOCCGMGNNCDKLIEDKOGKOPHAJNAEI = new ObservableCollection<AxisOrderItem>();
+                _axisOrders = new ObservableCollection<AxisOrderItem>();
             }
 
             if (!SetMoveOrderString(ServerSettingsLocalCopy.Server.PrepMoveOrder))
             {
-                GPFBDFECOCCGMGNNCDKLIEDKOGKOPHAJNAEI.Clear();
+                _axisOrders.Clear();
                 SetMoveOrderString(PMConstants.DefaultPrepMoveOrder);
             }
 
-            GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI = 0;
+            _selectedAxisIndex = 0;
 
             if (AxisMoveOrder.Count > 0)
             {
@@ -175,13 +175,13 @@ namespace BrilaDex.GUI.ViewModels
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal void InitConfigVisualState()
         {
-            if (BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC == null)
+            if (_devAxes == null)
             {
-                BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC = new ObservableCollection<AxisInfo>();
+                _devAxes = new ObservableCollection<AxisInfo>();
 
                 var maxAxisCount = PMConstants.MaxAxisCount;
 
-                if (NGFFPJBLMMCGJMFGAEACFIEJPFPNLAKJEAKG.IsHybridSix)
+                if (_sharedState.IsHybridSix)
                 {
                     maxAxisCount = PMConstants.FourAxisModuleCount;
                 }
@@ -190,17 +190,17 @@ namespace BrilaDex.GUI.ViewModels
                 for (var i = 0; i < maxAxisCount; i++)
                 {
                     //BasicAxisInfo collection population - default info
-                    BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC.Add(new AxisInfo(new ConfigAxis(), new ObservableCollection<MotorInfo>()));
-                    BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC[i].Axis.ID = i;
+                    _devAxes.Add(new AxisInfo(new ConfigAxis(), new ObservableCollection<MotorInfo>()));
+                    _devAxes[i].Axis.ID = i;
 
                     for (var objects = 0; objects < ServerSettingsLocalCopy.Device.Motors.Count; objects++)
                     {
-                        BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC[i].MotorsArray.Add(new MotorInfo());
+                        _devAxes[i].MotorsArray.Add(new MotorInfo());
                     }
                 }
             }
 
-            for (var i = 0; i < BNEGCDDFCJAFCLIHIKLHJGOKKPONFBHOLHHC.Count; i++)
+            for (var i = 0; i < _devAxes.Count; i++)
             {
                 //Fills form with actual config axes, overwriting default values
                 foreach (var axis in ServerSettingsLocalCopy.Device.Axes)
@@ -259,7 +259,7 @@ namespace BrilaDex.GUI.ViewModels
                 }
 
                 newMotor.MotorID = newID;
-                newMotor.MotorName = (NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["MotorLabel"] as string) + (newMotor.MotorID + 1);
+                newMotor.MotorName = (_localizationDictionary["MotorLabel"] as string) + (newMotor.MotorID + 1);
                 ServerSettingsLocalCopy.Device.Motors.Add(newMotor);
 
                 SelectedMotor = ServerSettingsLocalCopy.Device.Motors[ServerSettingsLocalCopy.Device.Motors.Count - 1];
@@ -312,16 +312,16 @@ namespace BrilaDex.GUI.ViewModels
                     var keyTxt = ServerSettingsLocalCopy.Server.CurDevLicenseRequestKey;
                     UtilityMethods.SetClipBoard(keyTxt);
 
-                    SelectedDevice.LicenseState = NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["LicenseRequestCopied"] as string;
+                    SelectedDevice.LicenseState = _localizationDictionary["LicenseRequestCopied"] as string;
                 }
 
                 else
                 {
-                    this.SelectedDevice.LicenseState = NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["LicenseKeyNotAvailable"] as string;
+                    this.SelectedDevice.LicenseState = _localizationDictionary["LicenseKeyNotAvailable"] as string;
                 }
             }
 
-            if (KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen)
+            if (_visualState.SettingsAreOpen)
             {
                 RaisePropertyChanged("SelectedDevice");
             }

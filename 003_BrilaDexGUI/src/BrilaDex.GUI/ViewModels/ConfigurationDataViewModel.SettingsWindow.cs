@@ -100,11 +100,11 @@ namespace BrilaDex.GUI.ViewModels
         }
 
         /// <summary>Gesture text ("LeftCtrl+LeftShift+F5") turned into the gesture it names.</summary>
-        private static class HKCHBEDNGEBEMIDNPPPFJDPGGCJLKLMKNBLF
+        private static class GestureTextParser
         {
-            internal static class GHGOJOLIIBABNPCFLHJHKINOMEAHNGDADHCH
+            internal static class TextParser
             {
-                internal static void FLMLNNEDJOEOHHIBBFHOKKONMAGAPLIFDKMA(GestureInfo gesture, bool changed)
+                internal static void ApplyGestureText(GestureInfo gesture, bool changed)
                 {
                     var key = Key.None;
                     var modifiers = ModifierKeys.None;
@@ -129,30 +129,23 @@ namespace BrilaDex.GUI.ViewModels
         private static string AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(int id) => SettingsStrings[id];
 
         // services and visual states under the pieces' names
-        ClientVisualState AppState => KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG;
-        ClientVisualState PageViewModel => KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG;
-        PmControls ServerSettings => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        ResourceDictionary settings => NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE;
-        KeyboardManager DefaultGestureRepository => DFACKDLLHGHFHBONLOHILNMHPKCJFJGEPAGB;
+        ClientVisualState AppState => _visualState;
+        ClientVisualState PageViewModel => _visualState;
+        PmControls ServerSettings => _pmControlsService;
+        ResourceDictionary settings => _localizationDictionary;
+        KeyboardManager DefaultGestureRepository => _keyboardService;
         EventHandler<EventArgs<ControlAction>> ControlActionEvent => ControlActionDone;
-        EventHandler<EventArgs<ControlAction>> LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI => ControlActionDone;
         EventHandler<ServerAddressEventArgs> ServiceDiscoveryEvent => ServerAddressEntered;
         EventHandler<ServerAddressEventArgs> ServerAddressFound => ServerAddressEntered;
 
         // locks
-        object BNINCFPBFNGNAPKLFMICLGHANDLMIAEOEDDC => SyncLockerObject;
-        object DBKKJIHCHJDIDMBEPJHLEECHCNJMPBMIHFLC => ApplyingModificationsLockerObject;
         object DropDownLock => ApplyingModificationsLockerObject;
         object TaskCancellationToken { get; } = new object();
 
         // gesture capture (the fields piece's _isCapturing/_lastCapturedText/_capturedText/_capturedKey)
-        bool MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN { get => _isCapturing; set => _isCapturing = value; }
-        StringBuilder CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG => _lastCapturedText ?? (_lastCapturedText = new StringBuilder());
-        string AFBAPMAKOPDBIGCJOMBHFCLPDDPFHJGGEDNG { get => _capturedText; set => _capturedText = value; }
-        Key BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE { get => _capturedKey; set => _capturedKey = value; }
-        string CIPHLAHEAAFOLONDEBKBKCFMBNKHIDJCLPII;
-        string IOHEOBCEELIKEAJOEOJIDNOMEENCAKHFBCPO;
-        RangeEnabledObservableCollection<GestureInfo> NEICNEGPEFOCBMJLHEGLNBMDFNCLACAAAOKC => _gestures;
+        StringBuilder GestureTextBuilder => _lastCapturedText ?? (_lastCapturedText = new StringBuilder());
+        string _textBeforeUnavailableKey;
+        string _originalGestureText;
         ICollectionView gestureCollectionView { get => _gesturesView; set => _gesturesView = value; }
         string _searchText;
 
@@ -171,22 +164,12 @@ namespace BrilaDex.GUI.ViewModels
         }
 
         // lists the pieces fill under other names than the fields piece declares
-        Dictionary<CultureInfo, string> ABKFFFECNCBCNILGHJKFHCJHHLKNHMEABBPB => _culturesDictionary;
-        List<TabStripPlacementVariant> GMJNCANEJHPBKHKKJAEBBJOGKADDKGJAMAKN { get => _tabStripPlacements; set => _tabStripPlacements = value; }
-        List<VisualizationQualityVariant> HAKCPMDLLCBGHIGINDDOFFDDNPAPFIGIELIM { get => _visualizationQualities; set => _visualizationQualities = value; }
-        Dictionary<ShortcutGroup, string> AKJAHFPBBJBMACPMCKMJHBDDFJIGJJMOALNM => _shortcutGroups;
-        ObservableCollection<AxisOrderItem> GPFBDFECOCCGMGNNCDKLIEDKOGKOPHAJNAEI { get => _axisOrders; set => _axisOrders = value; }
-        int GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI;
-        List<DeviceInfo> EMCLNLANNCFHMOHMBABEOKMGOJDGGCJKAIII { get => _deDevices; set => _deDevices = value; }
+        int _selectedAxisIndex;
         List<DeviceInfo> AvailableLicenses => _deDevices;
         DeviceInfo SelectedLicense { get => SelectedDevice; set => SelectedDevice = value; }
-        RangeEnabledObservableCollection<HardwarePin> FPCLFJPCBEOLAEIEEANKCNOBFPFAAENCOJNP => _hardwarePins;
         ObservableCollection<ServerInfo> ServerInfoList => AllServers;
-        int CNHIFNDPLFBECEKDEHHPJDKANFIELOHFEBGJ;
-        bool MIOGDPFNIOCLEMABNFOMLDMPOMALNKFPPGCB { get => _hardwareSettingsChanged; set => _hardwareSettingsChanged = value; }
-        DistanceUnits ILMOHABLDOIGBBOADDOFCLPLKBGIDJNPFKDO { get => _startDistanceUnits; set => _startDistanceUnits = value; }
-        DistanceUnits AKDPALOHLAHALNLGNFJAPOPIKICKHOOAHJAL { get => _distanceUnits; set => _distanceUnits = value; }
-        bool HACHKGELMPJMCOHHDOKCACNNEMJNGLJGJBCD;
+        int _highestMotorCount;
+        bool _distanceUnitsChanged;
         DeviceConnectionState CurrentDeviceState => DeviceConnState;
 
         // server search
@@ -195,10 +178,10 @@ namespace BrilaDex.GUI.ViewModels
         Timer addServerTimer { get => _addServerStateTimer; set => _addServerStateTimer = value; }
         AddServerTimerState ServerTimerState { get => _addServerTimerState; set => _addServerTimerState = value; }
         AddServerTimerState addServerTimerState { get => _addServerTimerState; set => _addServerTimerState = value; }
-        string connectedServerIp => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.Network.SrvAddress;
-        int connectedServerPort => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.Network.SrvPort;
-        string ServerDetectionResultString => NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE[PMSettingsKeys.STR_NetApiDetectedserversCaption] as string + "{0}";
-        string ServerCheckResultString => NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE["ServerCheckResult"] as string;
+        string connectedServerIp => _pmControlsService.ClientSettings.Network.SrvAddress;
+        int connectedServerPort => _pmControlsService.ClientSettings.Network.SrvPort;
+        string ServerDetectionResultString => _localizationDictionary[PMSettingsKeys.STR_NetApiDetectedserversCaption] as string + "{0}";
+        string ServerCheckResultString => _localizationDictionary["ServerCheckResult"] as string;
 
         private static CompositeID xk() => PMID.AllDevicesID;
         private static CompositeID xp() => PMID.SrvVersionID;
@@ -206,27 +189,18 @@ namespace BrilaDex.GUI.ViewModels
 
         private static bool IsBaseInitParam(InitStringParam param) => param.Code == "G17";
 
-        private static void NIEPJDPMIAPDGPKJABDLDLPJDMCAGPBBIJGO(StringBuilder keyCode, ModifierKeys modifiers) => SetNewInputGestureKeys(keyCode, modifiers);
 
         // methods the pieces call under other names
-        private void JGDOGHLIDKAPCOPOFLMNABAECOBJCAOOKNFF(ServerInfo server) => UpdateServerList(server);
         private void AddServerToList(ServerInfo server) => UpdateServerList(server);
-        private void BJDKCFECMKNHPBBMEHENPCNGKICNABCLPBKH(ObservableCollection<AxisInfo> axes) => UpdateMapping(axes);
-        private void EBPDPICOFKPPPPDAKDMGINPKNJHBJPBACHPL() => InitConfigVisualState();
-        private void DMMNAMFNFNHKPBAIPJBHHJJJGNNGINDNJNHB() => FillLanguageModularizationInformation();
-        private void CBFPFDGHOKONPEMMKJEKCFPILBLMFBCEAAFM() => DetectHost(true);
-        private void IIBONDMFAENDAAGGGLIOCCFKMBEDIENFFGNK() => ResetDeviceList();
-        private void KJBMFMFCKFBJOHKDFDCJJLNJHHLLKFCMODBC() => RaisePropertyChanged(nameof(AllDevicesView));
-        private void DJNOOHOAAFMKCBAAIICKAECICBHEDODDDGNO() => HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI.Refresh();
-        private void HHFEIBABJJKJCMPIJGCDDKJHDKGFFGDDDEOG(object sender, EventArgs e) => OnDevicesCurrentChanged(sender, e);
-        private void JJKNLLGNHGIOECBCACJBCNMGPKCIEDBCLAOF()
+        private void DetectHostUsingServerList() => DetectHost(true);
+        private void RaiseAllDevicesViewChanged() => RaisePropertyChanged(nameof(AllDevicesView));
+        private void RefreshAllDevicesView() => _allDevicesView.Refresh();
+        private void CreateMotorPinViews()
         {
             // a view of the pins for each motor: step, direction and enable are outputs, the others inputs
             for (var i = 0; i < HardwarePinsMotorViews.Count; i++)
-                CreateMissingMotorVMs(HardwarePinsMotorViews[i], CNHIFNDPLFBECEKDEHHPJDKANFIELOHFEBGJ, i < 3 ? (Predicate<object>)_OutputFilter : _InputFilter);
+                CreateMissingMotorVMs(HardwarePinsMotorViews[i], _highestMotorCount, i < 3 ? (Predicate<object>)_OutputFilter : _InputFilter);
         }
-        private void OOCPKMPFDKCFEPNDKCOEBBNHCPIKGBEJEJBG(IEnumerable<UserMacro> source, bool raiseChanged) => SaveMacrosLocalData(source, raiseChanged);
-        private void OEIENFMJCCADNMIGGDOBEAOINKHABLBDPCDP(IEnumerable<JogStep> source, bool raiseChanged) => SaveJogStepsLocalData(source, raiseChanged);
         private void DoServerProcessChange(ServerInfo server) => ChangeServerPointability(server);
         private void RefreshServersList() => UpdateSelectedServer();
         private void FillHardwarePins() => InitializePinCollections();
@@ -236,8 +210,8 @@ namespace BrilaDex.GUI.ViewModels
         private void RaiseUserMacroListChanged() => RaisePropertyChanged(nameof(UserMacroList));
         private void AddServerTimerCallback(object state) => ServerStateChange(state);
 
-        private void OnServerSearchStarted() => KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsDetectingServer = true;
-        private void OnServerSearchCompleted() => KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.IsDetectingServer = false;
+        private void OnServerSearchStarted() => _visualState.IsDetectingServer = true;
+        private void OnServerSearchCompleted() => _visualState.IsDetectingServer = false;
         private void OnServerCheckStarted() => ClearServerResults();
         private void OnHostNotFound() => OnServerNotFound();
         private void OnServerSettingsUnavailable() => OnServerCheckFailed();
@@ -247,8 +221,8 @@ namespace BrilaDex.GUI.ViewModels
         // the Tabs piece's names
         UserMacro selectedUserMacro { get => _curMacro; set => _curMacro = value; }
         bool isInitialized;
-        PmControls SettingsLocalCopy => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        ClientVisualState ServerStatus => KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG;
+        PmControls SettingsLocalCopy => _pmControlsService;
+        ClientVisualState ServerStatus => _visualState;
         ConfigurationDataViewModel AvailableUnits => this;
         List<DistanceUnitsModel> MotorUnitsList => DistanceUnitsModels;
         RangeEnabledObservableCollection<DistanceUnitsModel> MotorUnitsCollection { get; } = new RangeEnabledObservableCollection<DistanceUnitsModel>();
@@ -286,7 +260,7 @@ namespace BrilaDex.GUI.ViewModels
         private void InitializeServerControl() => InitializeServerSearch();
         private void InitializeServerScan() => StartSettingsTask();
         private void LoadServerSettings() => UpdateServerSettingsData();
-        private void ResetUnitsValidity() => HACHKGELMPJMCOHHDOKCACNNEMJNGLJGJBCD = false;
+        private void ResetUnitsValidity() => _distanceUnitsChanged = false;
 
         // the commands of the settings, the log and the trace are created on first use: nothing to set up ahead
         private void InitializeLogAndTrace() { }
@@ -297,13 +271,13 @@ namespace BrilaDex.GUI.ViewModels
 
 
         // the CYMENEX piece's names
-        ResourceDictionary stringResources => NLOHOMNFGANGGFDKBBPKKIGAGKHODJPCCPOE;
+        ResourceDictionary stringResources => _localizationDictionary;
         ObservableCollection<AxisName> Macros { get => _userAxisNames; set => _userAxisNames = value; }
-        bool isFourAxisModule => NGFFPJBLMMCGJMFGAEACFIEJPFPNLAKJEAKG.IsHybridSix;
+        bool isFourAxisModule => _sharedState.IsHybridSix;
         AxisInfo lastSelectedAxis;
-        XmlConfig gCodeFileParser => GEEEMPNNGICPAJHLGGKLIHLJCFHGCEAGNOIN;
-        PmControls gCodeParserSettings => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        string gCodeExtensions { get => LJNBKMMBJDKJHDKDIBMKONPNNEPCHCHCMLMC; set => LJNBKMMBJDKJHDKDIBMKONPNNEPCHCHCMLMC = value; }
+        XmlConfig gCodeFileParser => _xmlConfig;
+        PmControls gCodeParserSettings => _pmControlsService;
+        string gCodeExtensions { get => _gCodeExtensions; set => _gCodeExtensions = value; }
         string editorPath { get => _editorPath; set => _editorPath = value; }
         bool ShowProFeatures { get => _showProEditionFeatures; set => _showProEditionFeatures = value; }
         CollectionViewSource UserMacroListViewSource { get => UserMacro4HeaderList; set => UserMacro4HeaderList = value; }
@@ -345,8 +319,8 @@ namespace BrilaDex.GUI.ViewModels
 
         internal void HandleGestureKeyDown(KeyEventArgs args)
         {
-            if (string.IsNullOrEmpty(IOHEOBCEELIKEAJOEOJIDNOMEENCAKHFBCPO) && SelectedGesture != null)
-                IOHEOBCEELIKEAJOEOJIDNOMEENCAKHFBCPO = SelectedGesture.GestureToEdit;
+            if (string.IsNullOrEmpty(_originalGestureText) && SelectedGesture != null)
+                _originalGestureText = SelectedGesture.GestureToEdit;
             OnPreviewKeyDown(args);
         }
 
@@ -356,10 +330,10 @@ namespace BrilaDex.GUI.ViewModels
         internal void HandleGestureKeyUp(KeyEventArgs args)
         {
             Key key = args.Key == Key.System ? args.SystemKey : args.Key;
-            if (key == BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE && SelectedGesture != null)
+            if (key == _capturedKey && SelectedGesture != null)
             {
-                MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN = true;
-                AFBAPMAKOPDBIGCJOMBHFCLPDDPFHJGGEDNG = SelectedGesture.GestureToEdit;
+                _isCapturing = true;
+                _capturedText = SelectedGesture.GestureToEdit;
             }
             args.Handled = true;
         }
@@ -367,8 +341,8 @@ namespace BrilaDex.GUI.ViewModels
         internal void OnGestureManagement(bool cancel)
         {
             EndHotkeyEdit(cancel);
-            IOHEOBCEELIKEAJOEOJIDNOMEENCAKHFBCPO = string.Empty;
-            MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN = false;
+            _originalGestureText = string.Empty;
+            _isCapturing = false;
         }
 
         /// <summary>
@@ -376,7 +350,7 @@ namespace BrilaDex.GUI.ViewModels
         /// </summary>
         internal void SettingsWindowLoaded()
         {
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen = true;
+            _visualState.SettingsAreOpen = true;
             UpdateClientSettingsData();
             UpdateServerSettingsData();
             if (ServerSettingsLocalCopy != null)
@@ -391,7 +365,7 @@ namespace BrilaDex.GUI.ViewModels
         internal void SettingsWindowUnloaded()
         {
             OnViewClosing();
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.SettingsAreOpen = false;
+            _visualState.SettingsAreOpen = false;
         }
 
         internal void SaveSettings()
@@ -442,6 +416,6 @@ namespace BrilaDex.GUI.ViewModels
 
         public static string GetStringValue(this ServerConfig config, CompositeID id) => PmGlobal.PmControls.GetStringValue(id);
 
-        public static void NFKPBCGIIPDBFKAJAKBEPPICFGPCCLKDDEDM(this PreviewControlViewModel preview, VisualSettings settings) => preview.ApplyVisualSettingsToViewModel(settings);
+        public static void ApplyVisualSettingsToViewModel(this PreviewControlViewModel preview, VisualSettings settings) => preview.ApplyVisualSettingsToViewModel(settings);
     }
 }

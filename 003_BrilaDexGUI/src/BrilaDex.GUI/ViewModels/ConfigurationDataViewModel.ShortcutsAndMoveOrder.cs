@@ -26,30 +26,30 @@ namespace BrilaDex.GUI.ViewModels
 
             if (!PMConstants.ShortcutKeysAvailable.ContainsKey(key))
             {
-                SelectedGesture.GestureToEdit = CIPHLAHEAAFOLONDEBKBKCFMBNKHIDJCLPII;
-                CIPHLAHEAAFOLONDEBKBKCFMBNKHIDJCLPII = string.Empty;
+                SelectedGesture.GestureToEdit = _textBeforeUnavailableKey;
+                _textBeforeUnavailableKey = string.Empty;
                 e.Handled = true;
                 return;
             }
 
-            if (key == BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE)
+            if (key == _capturedKey)
             {
-                MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN = true;
-                AFBAPMAKOPDBIGCJOMBHFCLPDDPFHJGGEDNG = CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG.ToString();
+                _isCapturing = true;
+                _capturedText = GestureTextBuilder.ToString();
             }
 
-            if (!MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN)
+            if (!_isCapturing)
             {
-                CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG.Clear();
+                GestureTextBuilder.Clear();
                 if (Keyboard.Modifiers != ModifierKeys.None)
-                    NIEPJDPMIAPDGPKJABDLDLPJDMCAGPBBIJGO(CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG, Keyboard.Modifiers);
-                if (BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE != Key.None)
-                    CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG.Append(BDGGPEAGIGKFOLKHLBLONGACGLNPKDPOCMFE.ToString());
+                    SetNewInputGestureKeys(GestureTextBuilder, Keyboard.Modifiers);
+                if (_capturedKey != Key.None)
+                    GestureTextBuilder.Append(_capturedKey.ToString());
             }
 
-            SelectedGesture.GestureToEdit = MFOOEEDLKCMCIPLEKDADJHKMCHGGDDHPPFIN
-                ? AFBAPMAKOPDBIGCJOMBHFCLPDDPFHJGGEDNG
-                : CLOFEBHMHFOGLJEPOFFNPGJIKEAAFAFKJCFG.ToString();
+            SelectedGesture.GestureToEdit = _isCapturing
+                ? _capturedText
+                : GestureTextBuilder.ToString();
             e.Handled = true;
         }
 
@@ -60,12 +60,12 @@ namespace BrilaDex.GUI.ViewModels
 
             if (cancel)
             {
-                SelectedGesture.GestureToEdit = IOHEOBCEELIKEAJOEOJIDNOMEENCAKHFBCPO;
-                IOHEOBCEELIKEAJOEOJIDNOMEENCAKHFBCPO = string.Empty;
+                SelectedGesture.GestureToEdit = _originalGestureText;
+                _originalGestureText = string.Empty;
                 return;
             }
 
-            HKCHBEDNGEBEMIDNPPPFJDPGGCJLKLMKNBLF.GHGOJOLIIBABNPCFLHJHKINOMEAHNGDADHCH.FLMLNNEDJOEOHHIBBFHOKKONMAGAPLIFDKMA(SelectedGesture, true);
+            GestureTextParser.TextParser.ApplyGestureText(SelectedGesture, true);
             var gesturesToChange = new List<GestureInfo> { SelectedGesture };
             ChangeShortcuts(gesturesToChange);
         }
@@ -86,8 +86,8 @@ namespace BrilaDex.GUI.ViewModels
             int index = (int)selectedIndex;
             if (index > -1)
             {
-                GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI = index;
-                AxisToMove = AxisMoveOrder[GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI];
+                _selectedAxisIndex = index;
+                AxisToMove = AxisMoveOrder[_selectedAxisIndex];
             }
             RaisePropertyChanged("");
             RaisePropertyChanged("");
@@ -96,10 +96,10 @@ namespace BrilaDex.GUI.ViewModels
         internal void MoveAxisDown(object listBox)
         {
             ListBox axisList = (ListBox)listBox;
-            HelperMethods.Swap<AxisOrderItem>(AxisMoveOrder, GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI, GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI + 1);
-            GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI++;
-            axisList.SelectedIndex = GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI;
-            AxisToMove = AxisMoveOrder[GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI];
+            HelperMethods.Swap<AxisOrderItem>(AxisMoveOrder, _selectedAxisIndex, _selectedAxisIndex + 1);
+            _selectedAxisIndex++;
+            axisList.SelectedIndex = _selectedAxisIndex;
+            AxisToMove = AxisMoveOrder[_selectedAxisIndex];
             ServerSettingsLocalCopy.Server.PrepMoveOrder = BuildMoveOrderString();
             RaisePropertyChanged("");
             RaisePropertyChanged("");
@@ -108,10 +108,10 @@ namespace BrilaDex.GUI.ViewModels
         internal void MoveAxisUp(object listBox)
         {
             ListBox axisList = (ListBox)listBox;
-            HelperMethods.Swap<AxisOrderItem>(AxisMoveOrder, GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI, GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI - 1);
-            GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI--;
-            axisList.SelectedIndex = GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI;
-            AxisToMove = AxisMoveOrder[GOHPEIOKHOEHEBJMPNJDJFGECBFJJIKOLLNI];
+            HelperMethods.Swap<AxisOrderItem>(AxisMoveOrder, _selectedAxisIndex, _selectedAxisIndex - 1);
+            _selectedAxisIndex--;
+            axisList.SelectedIndex = _selectedAxisIndex;
+            AxisToMove = AxisMoveOrder[_selectedAxisIndex];
             ServerSettingsLocalCopy.Server.PrepMoveOrder = BuildMoveOrderString();
             RaisePropertyChanged("");
             RaisePropertyChanged("");
@@ -131,15 +131,15 @@ namespace BrilaDex.GUI.ViewModels
         {
             if (IsChanged)
                 CancelSettings();
-            HBJPPKJGIJDEDAODGNIACPMIKKGALHJCPKFI.CurrentChanged -= new EventHandler(HHFEIBABJJKJCMPIJGCDDKJHDKGFFGDDDEOG);
+            _allDevicesView.CurrentChanged -= new EventHandler(OnDevicesCurrentChanged);
         }
 
         internal void ToggleAllShortcutGroups()
         {
-            if (NIIEENADECPFHONMHJFENDFFHBBMMDIICKNK != ShortcutGroup.None)
-                NIIEENADECPFHONMHJFENDFFHBBMMDIICKNK = ShortcutGroup.None;
+            if (_expandedShortcutGroups != ShortcutGroup.None)
+                _expandedShortcutGroups = ShortcutGroup.None;
             else
-                NIIEENADECPFHONMHJFENDFFHBBMMDIICKNK = ~NIIEENADECPFHONMHJFENDFFHBBMMDIICKNK;
+                _expandedShortcutGroups = ~_expandedShortcutGroups;
             RaisePropertyChanged("");
             RaisePropertyChanged("");
         }
@@ -147,7 +147,7 @@ namespace BrilaDex.GUI.ViewModels
         internal void ToggleShortcutGroup(object group)
         {
             ShortcutGroup groupToToggle = (ShortcutGroup)group;
-            NIIEENADECPFHONMHJFENDFFHBBMMDIICKNK ^= groupToToggle;
+            _expandedShortcutGroups ^= groupToToggle;
             RaisePropertyChanged("");
             RaisePropertyChanged("");
         }
@@ -157,9 +157,9 @@ namespace BrilaDex.GUI.ViewModels
             if (!BtnClearGCodeCacheEnabled)
                 return;
 
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.SetValue(PMConstants.ContextGCodeParamsID, 1d);
+            _pmControlsService.SetValue(PMConstants.ContextGCodeParamsID, 1d);
             RaisePropertyChanged("");
-            LMCGGPBJFDEKJKMIDJJMBDOMCBKFOADICBNI.Raise(this,
+            ControlActionDone.Raise(this,
                 new EventArgs<ControlAction>(new ControlAction(PMConstants.ContextGCodeParamsID, 1d, "", CMDModifiers.None)));
         }
 
@@ -177,7 +177,7 @@ namespace BrilaDex.GUI.ViewModels
             SelectedUserMacro = UserMacroList[newIndex];
             RaisePropertyChanged("");
             RaisePropertyChanged("");
-            OOCPKMPFDKCFEPNDKCOEBBNHCPIKGBEJEJBG(UserMacroList, true);
+            SaveMacrosLocalData(UserMacroList, true);
         }
 
         internal void MoveUserMacroDown()
@@ -194,7 +194,7 @@ namespace BrilaDex.GUI.ViewModels
             SelectedUserMacro = UserMacroList[newIndex];
             RaisePropertyChanged("");
             RaisePropertyChanged("");
-            OOCPKMPFDKCFEPNDKCOEBBNHCPIKGBEJEJBG(UserMacroList, true);
+            SaveMacrosLocalData(UserMacroList, true);
         }
     }
 }

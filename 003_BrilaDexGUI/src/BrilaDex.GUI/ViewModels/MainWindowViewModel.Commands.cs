@@ -72,12 +72,12 @@ namespace BrilaDex.GUI.ViewModels
         /// <summary>
         /// The element focused when the main window was deactivated, focused again when it is activated.
         /// </summary>
-        private IInputElement NPMDGDNGALMMBILCMJGJEIJFIGNNICIABPON;
+        private IInputElement _lastFocusedElement;
 
         /// <summary>
         /// The main window's default focused element.
         /// </summary>
-        private FrameworkElement OGAEGBGHKKCFFMFGCKDFIJAFPIJALFFLJNEK;
+        private FrameworkElement _defaultFocusedElement;
 
         private LinkedList<ServerLogItem> serverLogs { get { return _serverLog; } set { _serverLog = value; } }
 
@@ -85,37 +85,17 @@ namespace BrilaDex.GUI.ViewModels
 
         private ResourceDictionary LanguageDict => _currentLanguage;
 
-        private ResourceDictionary MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB => _currentLanguage;
-
         private PmControls Shell => _controls;
 
         private PmControls pmControls => _controls;
 
-        private PmControls LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK => _controls;
-
         private ClientVisualState pmVisualState => _state;
 
-        private ClientVisualState OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK => _state;
-
-        private KeyboardManager JAGAHFHPEOJLHJGCFKKHCKNAIOMOBKCAILEG => _keyboardManager;
-
-        private BrilaDex.GUI.XmlConfiguration.XmlConfig MAKFLOJPFHJHNLIHNLGHLMHKDCANDJBGGING => _settings;
-
-        private PluginManager HJCCMAJFBEBMLGEEMFHJCAHMNPJOLHLMAJJM => _pluginManager;
 
         private Dictionary<CompositeID, string[]> boundControls => _topicSignalMappings;
 
         private DispatcherTimer resizeTimer => _resizeTimer;
 
-        private DispatcherTimer OMPINPFODKHLFEMNKKLDIOEKBENFCEGLPBJI => _resizeTimer;
-
-        private ServerLogsWindow NGBBFPPBEBDJNHCAMBHOMGEIIEDJALECDKFJ { get { return _serverLogsWindow; } set { _serverLogsWindow = value; } }
-
-        private ICollectionView OICNDFPCBCDPHNDNJMCKMHDLGDCECOADEOEO { get { return _groupedInputSignals; } set { _groupedInputSignals = value; } }
-
-        private ICollectionView PPENIOAMLNDCOJPDAPOPBDPJEJEBACPGMMAD { get { return _groupedOutputSignals; } set { _groupedOutputSignals = value; } }
-
-        private ICollectionView NEPPFPEJOBNGBMCLADDBKGKPLPOLEDHCOCDG { get { return _groupedAndSortedMotors; } set { _groupedAndSortedMotors = value; } }
 
         /// <summary>
         /// The module's settings changed: the main window follows them as it follows the client settings.
@@ -299,7 +279,7 @@ namespace BrilaDex.GUI.ViewModels
             bool focused;
             OnChildSet(source as DependencyObject, out focused);
             if (!focused)
-                UpdateFocus(OGAEGBGHKKCFFMFGCKDFIJAFPIJALFFLJNEK);
+                UpdateFocus(_defaultFocusedElement);
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace BrilaDex.GUI.ViewModels
         {
             get
             {
-                return OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ConnectedToLocalServer && OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ServerIsBusy;
+                return _state.ConnectedToLocalServer && _state.ServerIsBusy;
             }
         }
 
@@ -102,12 +102,12 @@ namespace BrilaDex.GUI.ViewModels
             if (!(e.OriginalSource is TextBox) && !(e.OriginalSource is PasswordBox))
                 return;
 
-            if (OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ChildWindowOpened)
+            if (_state.ChildWindowOpened)
                 return;
 
-            OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ControlInput = true;
+            _state.ControlInput = true;
 
-            JAGAHFHPEOJLHJGCFKKHCKNAIOMOBKCAILEG.ClearKeyCollections();
+            _keyboardManager.ClearKeyCollections();
         }
 
         private void OnLostFocus(RoutedEventArgs e)
@@ -151,14 +151,14 @@ namespace BrilaDex.GUI.ViewModels
                 }
             }
 
-            if (OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ChildWindowOpened)
+            if (_state.ChildWindowOpened)
             {
                 return;
             }
 
-            OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ControlInput = false;
+            _state.ControlInput = false;
 
-            JAGAHFHPEOJLHJGCFKKHCKNAIOMOBKCAILEG.FillKeyCollections();
+            _keyboardManager.FillKeyCollections();
         }
 
         private static void HandleSelectAll(object o)
@@ -201,22 +201,22 @@ namespace BrilaDex.GUI.ViewModels
                 {
                     if (e.Data.Name.Equals(string.Empty))
                     {
-                        HelperMethods.ShowMessageWindow(MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["StatusMessageBox_LocalServerCouldntBeConnectedTitle"] as string,
-                                                        MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["StatusMessageBox_LocalServerCouldntBeConnectedMessage"] as string,
+                        HelperMethods.ShowMessageWindow(_currentLanguage["StatusMessageBox_LocalServerCouldntBeConnectedTitle"] as string,
+                                                        _currentLanguage["StatusMessageBox_LocalServerCouldntBeConnectedMessage"] as string,
                                                         MessageButtons.Ok, MessageBoxImage.Error);
                     }
                     else
                     {
-                        HelperMethods.ShowMessageWindow(MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["StatusMessageBox_LocalServerCouldntBeConnectedTitle"] as string,
-                                                        MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["StatusMessageBox_LocalServerCouldntBeConnectedMessage"] as string,
+                        HelperMethods.ShowMessageWindow(_currentLanguage["StatusMessageBox_LocalServerCouldntBeConnectedTitle"] as string,
+                                                        _currentLanguage["StatusMessageBox_LocalServerCouldntBeConnectedMessage"] as string,
                                                         MessageButtons.Ok, MessageBoxImage.Error);
                     }
                 }
             }
             else if (IsUpdateRequested)
             {
-                HelperMethods.ShowMessageWindow(MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["StatusMessageBox_LocalServerMalfunctionedTitle"] as string,
-                                                MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["StatusMessageBox_LocalServerMalfunctionedMessage"] as string,
+                HelperMethods.ShowMessageWindow(_currentLanguage["StatusMessageBox_LocalServerMalfunctionedTitle"] as string,
+                                                _currentLanguage["StatusMessageBox_LocalServerMalfunctionedMessage"] as string,
                                                 MessageButtons.Ok, MessageBoxImage.Error);
             }
 
@@ -232,27 +232,27 @@ namespace BrilaDex.GUI.ViewModels
         {
             if (updatedPinTypeMask.HasFlag(PinStateUpdated.InputPins))
             {
-                OICNDFPCBCDPHNDNJMCKMHDLGDCECOADEOEO = CollectionViewSource.GetDefaultView(InputSignals);
-                OICNDFPCBCDPHNDNJMCKMHDLGDCECOADEOEO.GroupDescriptions.Clear();
-                OICNDFPCBCDPHNDNJMCKMHDLGDCECOADEOEO.GroupDescriptions.Add(new PropertyGroupDescription("PinType"));
+                _groupedInputSignals = CollectionViewSource.GetDefaultView(InputSignals);
+                _groupedInputSignals.GroupDescriptions.Clear();
+                _groupedInputSignals.GroupDescriptions.Add(new PropertyGroupDescription("PinType"));
                 RaisePropertyChanged("InputSignals");
                 RaisePropertyChanged("GroupedInputSignals");
             }
 
             if (updatedPinTypeMask.HasFlag(PinStateUpdated.OutputPins))
             {
-                PPENIOAMLNDCOJPDAPOPBDPJEJEBACPGMMAD = CollectionViewSource.GetDefaultView(OutputSignals);
-                PPENIOAMLNDCOJPDAPOPBDPJEJEBACPGMMAD.GroupDescriptions.Clear();
-                PPENIOAMLNDCOJPDAPOPBDPJEJEBACPGMMAD.GroupDescriptions.Add(new PropertyGroupDescription("PinType"));
+                _groupedOutputSignals = CollectionViewSource.GetDefaultView(OutputSignals);
+                _groupedOutputSignals.GroupDescriptions.Clear();
+                _groupedOutputSignals.GroupDescriptions.Add(new PropertyGroupDescription("PinType"));
                 RaisePropertyChanged("OutputSignals");
                 RaisePropertyChanged("GroupedOutputSignals");
             }
 
             if (updatedPinTypeMask.HasFlag(PinStateUpdated.MotorPins))
             {
-                NEPPFPEJOBNGBMCLADDBKGKPLPOLEDHCOCDG = CollectionViewSource.GetDefaultView(MotorSignals);
-                NEPPFPEJOBNGBMCLADDBKGKPLPOLEDHCOCDG.GroupDescriptions.Clear();
-                NEPPFPEJOBNGBMCLADDBKGKPLPOLEDHCOCDG.GroupDescriptions.Add(new PropertyGroupDescription("Addr"));
+                _groupedAndSortedMotors = CollectionViewSource.GetDefaultView(MotorSignals);
+                _groupedAndSortedMotors.GroupDescriptions.Clear();
+                _groupedAndSortedMotors.GroupDescriptions.Add(new PropertyGroupDescription("Addr"));
                 RaisePropertyChanged("MotorSignals");
                 RaisePropertyChanged("GroupedAndSortedMotors");
             }
@@ -278,9 +278,9 @@ namespace BrilaDex.GUI.ViewModels
             dvs.ShowDialog();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Unregister<UpdateAvailableViewModel>();
 
-            if (LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.AreChanged)
+            if (_controls.ClientSettings.AreChanged)
             {
-                MAKFLOJPFHJHNLIHNLGHLMHKDCANDJBGGING.SaveClientSettings(LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings);
+                _settings.SaveClientSettings(_controls.ClientSettings);
             }
 
             bool? dialogResult = dvs.DialogResult;
@@ -291,8 +291,8 @@ namespace BrilaDex.GUI.ViewModels
 
                 if (LocalServerIsBusy)
                 {
-                    shouldRequestUpdate = HelperMethods.ShowMessageWindow(MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["StatusMessageBox_ServerIsBusyTitle"] as string,
-                                                      MHOLAKMDIDHNPJJNLJDECFCLGBHKJDGDHHPB["StatusMessageBox_ServerIsBusyMessage"] as string,
+                    shouldRequestUpdate = HelperMethods.ShowMessageWindow(_currentLanguage["StatusMessageBox_ServerIsBusyTitle"] as string,
+                                                      _currentLanguage["StatusMessageBox_ServerIsBusyMessage"] as string,
                                                       MessageButtons.YesNo, MessageBoxImage.Error);
                 }
                 else
@@ -300,7 +300,7 @@ namespace BrilaDex.GUI.ViewModels
 
                 if (shouldRequestUpdate)
                 {
-                    if (OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ConnectedToLocalServer)
+                    if (_state.ConnectedToLocalServer)
                     {
                         OnControlActionDone(new ControlAction(new CompositeID(ActionType.UpdateBoth), 1, ""));
                         OnUpdateConfirmed(PMConstants.StartArgValueBoth);

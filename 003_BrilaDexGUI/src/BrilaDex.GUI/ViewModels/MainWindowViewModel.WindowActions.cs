@@ -89,22 +89,22 @@ namespace BrilaDex.GUI.ViewModels
 			PMExceptionHandler.ExceptionHandler(GUIResx.GetString("Resources.Exception.MainWindowVM.MainWindowLoaded"), PMExceptionHandler.Level.Debug);
 
 			Application.Current.MainWindow.SizeChanged += StartResizeTimer;
-			OMPINPFODKHLFEMNKKLDIOEKBENFCEGLPBJI.Tick += OnResizeTimerTick;
+			_resizeTimer.Tick += OnResizeTimerTick;
 
 			var window = args.Source as Window;
 			var fe = window.GetValue(AttachedProperties.DefaultFocusedElementProperty) as FrameworkElement;
-			OGAEGBGHKKCFFMFGCKDFIJAFPIJALFFLJNEK = fe;
+			_defaultFocusedElement = fe;
 
-			OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.UpdateWindowVisualState(Application.Current.MainWindow);
+			_state.UpdateWindowVisualState(Application.Current.MainWindow);
 
-			JAGAHFHPEOJLHJGCFKKHCKNAIOMOBKCAILEG.FillKeyCollections();
+			_keyboardManager.FillKeyCollections();
 
 			window.Activate();
 			window.Topmost = true;
 			window.Topmost = false;
 			window.Focus();
 
-			if (!LMBCKCGOKPJBJFJOBDHJMGGHNOMBLIBCPPFK.ClientSettings.System.AutoUpdateOff)
+			if (!_controls.ClientSettings.System.AutoUpdateOff)
 				OnUpdateRequested(false);
 
 			UpdatePinState(PinStateUpdated.None);
@@ -117,10 +117,10 @@ namespace BrilaDex.GUI.ViewModels
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ChangeFocusAtOpeningChildWindow(FrameworkElement element)
 		{
-			if (NGBBFPPBEBDJNHCAMBHOMGEIIEDJALECDKFJ != null)
+			if (_serverLogsWindow != null)
 				return;
 
-			NGBBFPPBEBDJNHCAMBHOMGEIIEDJALECDKFJ = new ServerLogsWindow()
+			_serverLogsWindow = new ServerLogsWindow()
 			{
 				Owner = Application.Current.MainWindow
 			};
@@ -128,12 +128,12 @@ namespace BrilaDex.GUI.ViewModels
 			if (element == null)
 				return;
 
-			var behavior = Interaction.GetBehaviors(NGBBFPPBEBDJNHCAMBHOMGEIIEDJALECDKFJ).OfType<AutoRepositionWindowBehavior>().FirstOrDefault();
+			var behavior = Interaction.GetBehaviors(_serverLogsWindow).OfType<AutoRepositionWindowBehavior>().FirstOrDefault();
 
 			if (behavior != null)
 				behavior.Target = element;
 
-			var closeBehavior = Interaction.GetBehaviors(NGBBFPPBEBDJNHCAMBHOMGEIIEDJALECDKFJ).OfType<CloseWindowWhenClickOutsideRenderingBehavior>().FirstOrDefault();
+			var closeBehavior = Interaction.GetBehaviors(_serverLogsWindow).OfType<CloseWindowWhenClickOutsideRenderingBehavior>().FirstOrDefault();
 
 			if (closeBehavior != null)
 				closeBehavior.Target = element;
@@ -155,30 +155,30 @@ namespace BrilaDex.GUI.ViewModels
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ClearResizeElement()
 		{
-			OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ControlInput = false;
+			_state.ControlInput = false;
 
-			JAGAHFHPEOJLHJGCFKKHCKNAIOMOBKCAILEG.FillKeyCollections();
+			_keyboardManager.FillKeyCollections();
 
-			if (NPMDGDNGALMMBILCMJGJEIJFIGNNICIABPON == null)
+			if (_lastFocusedElement == null)
 			{
-				OGAEGBGHKKCFFMFGCKDFIJAFPIJALFFLJNEK.Focus();
+				_defaultFocusedElement.Focus();
 				return;
 			}
 
-			NPMDGDNGALMMBILCMJGJEIJFIGNNICIABPON.RaiseEvent(new RoutedEventArgs(UIElement.GotFocusEvent));
-			NPMDGDNGALMMBILCMJGJEIJFIGNNICIABPON = null;
+			_lastFocusedElement.RaiseEvent(new RoutedEventArgs(UIElement.GotFocusEvent));
+			_lastFocusedElement = null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ResizingEnded()
 		{
-			NPMDGDNGALMMBILCMJGJEIJFIGNNICIABPON = FocusManager.GetFocusedElement(Application.Current.MainWindow);
-			if (NPMDGDNGALMMBILCMJGJEIJFIGNNICIABPON != null)
-				NPMDGDNGALMMBILCMJGJEIJFIGNNICIABPON.RaiseEvent(new RoutedEventArgs(UIElement.LostFocusEvent));
+			_lastFocusedElement = FocusManager.GetFocusedElement(Application.Current.MainWindow);
+			if (_lastFocusedElement != null)
+				_lastFocusedElement.RaiseEvent(new RoutedEventArgs(UIElement.LostFocusEvent));
 
-			OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ControlInput = true;
+			_state.ControlInput = true;
 
-			JAGAHFHPEOJLHJGCFKKHCKNAIOMOBKCAILEG.ClearKeyCollections();
+			_keyboardManager.ClearKeyCollections();
 		}
 
 		#endregion
@@ -231,9 +231,9 @@ namespace BrilaDex.GUI.ViewModels
 				DataContext = new BugReportViewModel()
 			};
 
-			OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ChildWindowOpened = true;
+			_state.ChildWindowOpened = true;
 			dialog.ShowDialog();
-			OKFMNEGFEOGNHOKGGMGCCCIOGOAGLOBJJICK.ChildWindowOpened = false;
+			_state.ChildWindowOpened = false;
 		}
 
 		// Отображение окна-выбирателя плагинов
@@ -255,7 +255,7 @@ namespace BrilaDex.GUI.ViewModels
 			if (result != null && result == true)
 				ApplyPluginsState();
 			else
-				HJCCMAJFBEBMLGEEMFHJCAHMNPJOLHLMAJJM.UpdatePluginsActivityState();
+				_pluginManager.UpdatePluginsActivityState();
 
 			SimpleIoc.Default.Unregister<PluginControlViewModel>();
 		}

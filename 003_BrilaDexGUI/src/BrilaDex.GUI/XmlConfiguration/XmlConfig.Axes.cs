@@ -42,12 +42,12 @@ namespace BrilaDex.GUI.XmlConfiguration {
             axis.IsEnabled = ParseBool((string)element.Element("IsEnabledString"),
                                         true);
 
-            distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+            distanceUnits = _pmControls.ClientSettings.System.DistanceUnits;
 
             valueDouble = ParseDouble((string)element.Element("Acceleration"), PMConstants.DoubleDefaultValue);
 
             if(Math.Abs(valueDouble - PMConstants.DoubleDefaultValue) > delta) {
-                valueInUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, false);
+                valueInUnits = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, false);
                 axis.Acceleration = valueInUnits;
             }
             else {
@@ -57,7 +57,7 @@ namespace BrilaDex.GUI.XmlConfiguration {
             valueDouble = ParseDouble((string)element.Element("Velocity"), PMConstants.DoubleDefaultValue);
 
             if(Math.Abs(valueDouble - PMConstants.DoubleDefaultValue) > delta) {
-                velocity = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, false);
+                velocity = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, false);
                 axis.Velocity = velocity * 60d;
                 }
             else {
@@ -67,7 +67,7 @@ namespace BrilaDex.GUI.XmlConfiguration {
             valueDouble = ParseDouble((string)element.Element("StepsPerUnit"), PMConstants.DoubleDefaultValue);
 
             if(Math.Abs(valueDouble - PMConstants.DoubleDefaultValue) > delta) {
-                valueInUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, true);
+                valueInUnits = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, true);
                 axis.StepsPerUnit = valueInUnits;
                 }
             else {
@@ -75,24 +75,24 @@ namespace BrilaDex.GUI.XmlConfiguration {
                 }
 
             valueDouble = ParseDouble((string)element.Element("SoftLimitHigh"), 0d);
-            valueInUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, false);
+            valueInUnits = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, false);
             axis.SoftLimitHigh = valueInUnits;
 
             valueDouble = ParseDouble((string)element.Element("SoftLimitLow"), 0d);
-            valueInUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, false);
+            valueInUnits = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, false);
             axis.SoftLimitLow = valueInUnits;
 
             axis.SoftLimitsEnabled = ParseBool((string)element.Element("SoftLimitsEnabled"),
                                                Math.Abs(axis.SoftLimitHigh) > delta || Math.Abs(axis.SoftLimitLow) > delta);
 
             valueDouble = ParseDouble((string)element.Element("HomePosition"), 0d);
-            valueInUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, false);
+            valueInUnits = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, false);
             axis.HomePosition = valueInUnits;
 
             valueDouble = ParseDouble((string)element.Element("HomeVelocityForward"), PMConstants.DoubleDefaultValue);
 
             if(Math.Abs(valueDouble - PMConstants.DoubleDefaultValue) > delta) {
-                homeVelocityForward = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, false);
+                homeVelocityForward = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, false);
                 axis.HomeVelocityForward = homeVelocityForward * 60d;
 
                 if(axis.HomeVelocityForward < 0) {
@@ -107,7 +107,7 @@ namespace BrilaDex.GUI.XmlConfiguration {
             valueDouble = ParseDouble((string)element.Element("HomeVelocityBackward"), PMConstants.DoubleDefaultValue);
 
             if(Math.Abs(valueDouble - PMConstants.DoubleDefaultValue) > delta) {
-                homeVelocityBackward = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, false);
+                homeVelocityBackward = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, false);
                 axis.HomeVelocityBackward = homeVelocityBackward * 60d;
                 }
             else {
@@ -117,7 +117,7 @@ namespace BrilaDex.GUI.XmlConfiguration {
             valueDouble = ParseDouble((string)element.Element("HomingMoveAwayDist"), PMConstants.DoubleDefaultValue);
 
             if(Math.Abs(valueDouble - PMConstants.DoubleDefaultValue) > delta) {
-                moveAwayDist = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, distanceUnits, valueDouble, false);
+                moveAwayDist = _pmControls.ConvertControlValue(_outDistanceUnits, distanceUnits, valueDouble, false);
                 axis.HomingMoveAwayDist = moveAwayDist;
                 }
             else {

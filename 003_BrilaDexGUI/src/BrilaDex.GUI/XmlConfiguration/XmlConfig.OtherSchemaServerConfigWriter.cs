@@ -13,7 +13,7 @@ namespace BrilaDex.GUI.XmlConfiguration
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private XDocument serverConfigToXml(ServerConfig c)
         {
-          var displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
+          var displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
             return new XDocument(new XDeclaration("1.0", "utf-8", null),
                 new XElement(csh("Config"),
                     new XElement(csh("Device"),
@@ -54,7 +54,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                         new XElement(csh("GCodeInitString"), c.Server.GCodeInitString),
                         new XElement(csh("SrvName"), c.Server.SrvName),
                         new XElement(csh("PrepMoveOrder"), c.Server.PrepMoveOrder),
-                        new XElement(csh("PrepMoveFeedrate"), BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, c.Server.PrepMoveFeedrate, false)),
+                        new XElement(csh("PrepMoveFeedrate"), _pmControlsService.ConvertControlValue(displayUnits, _outDistanceUnits, c.Server.PrepMoveFeedrate, false)),
                         new XElement(csh("CurDevLicenseRequestKey"), c.Server.CurDevLicenseRequestKey),
                         new XElement(csh("IgnoreUnknownCodes"), c.Server.IgnoreUnknownCodes),
                         new XElement(csh("StopOnToolChange"), c.Server.StopOnToolChange),
@@ -63,14 +63,14 @@ namespace BrilaDex.GUI.XmlConfiguration
                         new XElement(csh("OxyAutoprobing"), c.Server.OxyAutoprobing),
                         new XElement(csh("PrepMoveStrategy"), (int) c.Server.PrepMoveStrategy),
                         new XElement(csh("UseSafeZ"), c.Server.UseSafeZ),
-                        new XElement(csh("SafeZHeight"), BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, c.Server.SafeZHeight, false)),
+                        new XElement(csh("SafeZHeight"), _pmControlsService.ConvertControlValue(displayUnits, _outDistanceUnits, c.Server.SafeZHeight, false)),
                         new XElement(csh("IgnoreToolchange"), c.Server.IgnoreToolchange),
                         new XElement(csh("FiringSparkPrepDelay"), c.Server.FiringSparkPrepDelay),
                         new XElement(csh("FiringSparkDelay"), c.Server.FiringSparkDelay),
                         new XElement(csh("UseGCodeCaching"), c.Server.UseGCodeCaching),
-                        new XElement(csh("ProbingSpeed"), BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, c.Server.ProbingSpeed, false)),
+                        new XElement(csh("ProbingSpeed"), _pmControlsService.ConvertControlValue(displayUnits, _outDistanceUnits, c.Server.ProbingSpeed, false)),
                         new XElement(csh("SendStat"), c.Server.SendStat),
-                        new XElement(csh("ProbingPlateHeight"), BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM, c.Server.ProbingPlateHeight, false)),
+                        new XElement(csh("ProbingPlateHeight"), _pmControlsService.ConvertControlValue(displayUnits, _outDistanceUnits, c.Server.ProbingPlateHeight, false)),
                         new XElement(csh("G92Persistence"), c.Server.G92Persistence)),
                     new XElement(csh("Spindle"),
                         new XAttribute(csh("ControlMode"), (int) c.Spindle.ControlMode),

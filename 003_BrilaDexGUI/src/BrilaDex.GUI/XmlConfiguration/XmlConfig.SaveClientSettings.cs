@@ -23,7 +23,7 @@ namespace BrilaDex.GUI.XmlConfiguration
 
         public void SaveClientSettings(ClientConfig config)
         {
-            lock (KNKFEKAMCPGCAJPIFMGPKBAJPICBODBLNGHP)
+            lock (_syncRoot)
             {
                 XDeclaration xmlDeclaration = new XDeclaration(
                     PMConstants.XmlVersion, PMConstants.DefaultEncoding, null);
@@ -100,7 +100,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                     new XElement(XDocumentKeywords.ItemSelectionEnabled, config.Visual.ItemSelectionEnabled)
                 });
                 objectArray4[4] = new XElement(XDocumentKeywords.Input, from x in config.Input.Shortcuts
-                                                                         select NPAHAGFBBNLNEPPBBAHDLDBODLCOINALMMJK(x));
+                                                                         select CreateShortcutElement(x));
                 objectArray4[5] = new XElement(XDocumentKeywords.Macros, new object[]
                 {
                     new XAttribute(XDocumentKeywords.ShowBuiltinMacros, config.Macros.ShowUserMacros),
@@ -137,7 +137,7 @@ namespace BrilaDex.GUI.XmlConfiguration
                     if (new FileInfo(path).Length == 0)
                     {
                         PMExceptionHandler.LogMessage(
-                            OJKLIGNADBACMDEAEDNOPBKGMMFHBJDGGLIP
+                            _localizationManager
                                 .CurrentDictionary[Misc.OdbhnfhshdFileHasNoContentOrAccessIsDeniedWhichWillBeFixedOnNextStartupSaveIsOk] as
                                 string, PMExceptionHandler.Level.ConfigFileIsCorrupted);
                     }
@@ -175,7 +175,7 @@ namespace BrilaDex.GUI.XmlConfiguration
             {
                 list.Add(
                     new UserMacro(i,
-                        (OJKLIGNADBACMDEAEDNOPBKGMMFHBJDGGLIP.CurrentDictionary[Guinew.Macro] as string) +
+                        (_localizationManager.CurrentDictionary[Guinew.Macro] as string) +
                         (i + 1), string.Empty));
             }
 

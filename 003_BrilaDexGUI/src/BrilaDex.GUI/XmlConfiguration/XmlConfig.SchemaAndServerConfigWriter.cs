@@ -170,11 +170,7 @@ namespace BrilaDex.GUI.XmlConfiguration
         private static readonly Regex gcodeInitCommandsReg = new Regex(@"([GM]\d+)(?:\s*([A-FH-LN-Z])\s*([-+]?\d*\.?\d+))*", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
         private static object _lock => _syncRoot;
-        private static object KNKFEKAMCPGCAJPIFMGPKBAJPICBODBLNGHP => _syncRoot;
-        private LocalizationManager OJKLIGNADBACMDEAEDNOPBKGMMFHBJDGGLIP => _localizationManager;
         private PmControls curControls => _pmControls;
-        private PmControls BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN => _pmControls;
-        private DistanceUnits PIGGMLPGAIIAIMGHFMALACFFOFOKGNJDGLMM => _outDistanceUnits;
 
         /// <summary>
         /// Keys of the language dictionary the settings code shows.
@@ -192,7 +188,7 @@ namespace BrilaDex.GUI.XmlConfiguration
         /// <summary>
         /// One keyboard shortcut as the reader reads it: the control id, the key and the modifiers.
         /// </summary>
-        private XElement NPAHAGFBBNLNEPPBBAHDLDBODLCOINALMMJK(KeyValuePair<CompositeID, KeyboardShortcutInfo> shortcut)
+        private XElement CreateShortcutElement(KeyValuePair<CompositeID, KeyboardShortcutInfo> shortcut)
         {
             return new XElement(XDocumentKeywords.Gesture,
                 new XAttribute(XDocumentKeywords.Function, shortcut.Key.ID),

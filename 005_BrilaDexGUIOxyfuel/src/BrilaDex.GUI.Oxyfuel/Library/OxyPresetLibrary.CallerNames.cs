@@ -23,7 +23,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 			InitializeLibrary();
 		}
 
-		internal bool BFONFPMLDLINMOHHEALNPDJKICPBKHEAEEOB(OxyPreset preset, bool? updatePresetName, string oldName, string newName)
+		internal bool WritePreset(OxyPreset preset, bool? updatePresetName, string oldName, string newName)
 		{
 			return SavePreset(preset, updatePresetName, oldName, newName);
 		}
@@ -33,7 +33,7 @@ namespace BrilaDex.GUI.Oxyfuel.Library
 			return SavePreset(preset, updatePresetName, oldName, newName);
 		}
 
-		internal System.Collections.Generic.List<OxyPreset> GJEDJFHFFHBKMFKCENGGODJACPMPHOOFOLPC(string fileName)
+		internal System.Collections.Generic.List<OxyPreset> ImportPresetsFromFile(string fileName)
 		{
 			return ImportLibrary(fileName);
 		}

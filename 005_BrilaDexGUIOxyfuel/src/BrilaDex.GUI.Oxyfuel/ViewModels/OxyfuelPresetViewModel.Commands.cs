@@ -28,8 +28,8 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
     {
         #region EventHandler
 
-        public event EventHandler SelectedPresetChanged { add { FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI += value; } remove { FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI -= value; } }
-        public event EventHandler PresetLibraryImported { add { EBBIHEDPONCIGHGFENMIMKMDBBILFPLLNNCG += value; } remove { EBBIHEDPONCIGHGFENMIMKMDBBILFPLLNNCG -= value; } }
+        public event EventHandler SelectedPresetChanged { add { _selectedPresetChanged += value; } remove { _selectedPresetChanged -= value; } }
+        public event EventHandler PresetLibraryImported { add { _presetLibraryImported += value; } remove { _presetLibraryImported -= value; } }
         public EventHandler<EventArgs<List<Enum>>> ReplaceParametersHandler { get { return _ReplaceParametersHandler; } }
         public EventHandler<SettingsUpdatedEventArgs> SettingsUpdatedEventHandler { get { return _SettingsUpdatedEventHandler; } }
 
@@ -64,8 +64,8 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #endregion
 
         #region Field
-        EventHandler<EventArgs<List<Enum>>> _ReplaceParametersHandler => OEBDECJKLMPOFMLFFIFBLIINHMHKBJEPFHAC;
-        EventHandler<SettingsUpdatedEventArgs> _SettingsUpdatedEventHandler => DPMJDDMFCONGJGBHNHHECNPJKAFKEDGIABGK;
+        EventHandler<EventArgs<List<Enum>>> _ReplaceParametersHandler => _presetUpdatedFromClientHandler;
+        EventHandler<SettingsUpdatedEventArgs> _SettingsUpdatedEventHandler => _clientSettingsSavedHandler;
 
         FrameworkElement _PresetLibraryWindow;
 

@@ -23,48 +23,47 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
     public partial class OxyfuelPresetViewModel
     {
         // language dictionaries: the host's and the module's
-        private ResourceDictionary JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH;
-        private ResourceDictionary MPGHJCDNLGIFLADEGEPNDOOLDBFDAEHHGMBM;
+        private ResourceDictionary _hostLanguageDictionary;
+        private ResourceDictionary _oxyfuelLanguageDictionary;
 
         // services
-        private PmControls BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        private ConfigurationDataViewModel EDLHADMALKMOFPPGMIHPCIPGAMAHEAJKCEMP;
-        private ClientVisualState KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG;
-        private ParametersViewModel HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC;
-        private PreheatViewModel CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH;
-        private CuttingViewModel FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL;
-        private OxyPresetLibrary FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD;
-        private AccessControlViewModel KHBDBMPECNFMELFBMPIAIHFGGKLBEMFGCMCH;
-        private OxyfuelPresetApplyForEachViewModel ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA;
+        private PmControls _pmControlsService;
+        private ConfigurationDataViewModel _configurationDataViewModel;
+        private ClientVisualState _visualState;
+        private ParametersViewModel _parametersViewModel;
+        private PreheatViewModel _preheatViewModel;
+        private CuttingViewModel _cuttingViewModel;
+        private OxyPresetLibrary _presetLibrary;
+        private AccessControlViewModel _accessControl;
+        private OxyfuelPresetApplyForEachViewModel _applyForEachViewModel;
 
         // new-name history, the window's default focus element, the name a preset had before its rename
-        private ObservableCollection<string> OIBCLMIGOCAJFLGECPBHBBCKOBPMEIGMIPIE;
-        private FrameworkElement CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE;
-        private string FDJOCLMNEDAOCOJNECJEHBFOLDDMAEBKMLGJ;
+        private ObservableCollection<string> _newNameHistory;
+        private FrameworkElement _defaultFocusedElement;
+        private string _presetNameBeforeRename;
 
         // ReplaceParametersHandler, SettingsUpdatedEventHandler, and the delegates of SelectedPresetChanged, PresetLibraryImported
-        private EventHandler<EventArgs<List<Enum>>> OEBDECJKLMPOFMLFFIFBLIINHMHKBJEPFHAC;
-        private EventHandler<SettingsUpdatedEventArgs> DPMJDDMFCONGJGBHNHHECNPJKAFKEDGIABGK;
-        private EventHandler FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI;
-        private EventHandler EBBIHEDPONCIGHGFENMIMKMDBBILFPLLNNCG;
+        private EventHandler<EventArgs<List<Enum>>> _presetUpdatedFromClientHandler;
+        private EventHandler<SettingsUpdatedEventArgs> _clientSettingsSavedHandler;
+        private EventHandler _selectedPresetChanged;
+        private EventHandler _presetLibraryImported;
 
         // the selected preset and the preset list under the pieces' other names
-        private OxyPreset LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD => _selectedPreset;
         private OxyPreset _Preset => _selectedPreset;
         private OxyPreset LastAddedEditPreset => _selectedPreset;
         private ObservableSortedList<OxyPreset> PresetList => _presetsList;
 
-        private ObservableSortedList<OxyPreset> LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP
+        private ObservableSortedList<OxyPreset> Presets
         {
             get { return _presetsList; }
             set { PresetsList = value; }
         }
 
         // the services under the pieces' other names
-        private PmControls _PmControls => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        private PmControls ClientPMControls => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        private ParametersViewModel Parameters => HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC;
-        private OxyPresetLibrary PresetDataAccessService => FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD;
+        private PmControls _PmControls => _pmControlsService;
+        private PmControls ClientPMControls => _pmControlsService;
+        private ParametersViewModel Parameters => _parametersViewModel;
+        private OxyPresetLibrary PresetDataAccessService => _presetLibrary;
 
         // two values closer than this are equal
         private static double MicroDelta => SharedConstants.DoubleValueDifference;
@@ -83,7 +82,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         /// <summary>
         /// The ± buttons of the library window change the selected preset's values.
         /// </summary>
-        private bool CanEdit => LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD != null;
+        private bool CanEdit => _selectedPreset != null;
 
         private void Plus(Enum parameter)
         {
@@ -98,7 +97,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         /// <summary>
         /// Select: the selected preset's edited values are stored before they are applied.
         /// </summary>
-        private void NNADNJDIFFKCADBHLHAPFOAEPNOCMFBOIEIJ()
+        private void StorePresetEdits()
         {
             UpdatePreset();
         }
@@ -106,7 +105,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         /// <summary>
         /// Select: the preset's values go to the cutting parameters, preheat and cutting view models, which send them to the controller.
         /// </summary>
-        private void FCJGFDPBPCLFOPPFNPNHAPHBJMBPPKKGHABN(OxyPreset preset)
+        private void ApplyPresetParameters(OxyPreset preset)
         {
             ProvideParametersToTextBoxes();
         }
@@ -115,7 +114,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         /// The library window follows the selection: its buttons' states and the selected preset's values (SelectChanged
         /// raises the names of another version's properties).
         /// </summary>
-        private void CEBNJMOOECOFPJJBHEDBGOLAGOEGBFCHEBBG()
+        private void RefreshLibraryWindow()
         {
             RaisePropertyChanged(string.Empty);
         }
@@ -123,14 +122,14 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         /// <summary>
         /// Import: the presets of the chosen file become the library.
         /// </summary>
-        private void GJEDJFHFFHBKMFKCENGGODJACPMPHOOFOLPC(string fileName)
+        private void ImportPresetsFromFile(string fileName)
         {
             LoadPresets(fileName);
         }
 
         private void InitializeDataManager()
         {
-            FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD = new OxyPresetLibrary();
+            _presetLibrary = new OxyPresetLibrary();
         }
 
         /// <summary>
@@ -146,7 +145,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         /// </summary>
         private void SetParameterToReplace(Enum parameter, bool replace)
         {
-            OxyfuelPresetApplyForEachViewModel choice = ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA;
+            OxyfuelPresetApplyForEachViewModel choice = _applyForEachViewModel;
             if (choice == null)
                 return;
             if (Equals(parameter, OxyfuelParameterType.CuttingFeed)) choice.CuttingFeedIsChecked = replace;

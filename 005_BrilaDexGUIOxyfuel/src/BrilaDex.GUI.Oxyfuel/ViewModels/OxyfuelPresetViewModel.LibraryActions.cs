@@ -45,16 +45,16 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             OpenFileDialog dlg = new OpenFileDialog
             {
-                Title = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["OpenPresetFileTitle"],
+                Title = (string)_hostLanguageDictionary["OpenPresetFileTitle"],
                 InitialDirectory = path,
-                DefaultExt = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["PresetFileExtension"],
-                Filter = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["SavePresetFileFilter"]
+                DefaultExt = (string)_hostLanguageDictionary["PresetFileExtension"],
+                Filter = (string)_hostLanguageDictionary["SavePresetFileFilter"]
             };
 
             bool? result = dlg.ShowDialog();
             if (result.HasValue && result.Value == true && dlg.FileName != string.Empty)
             {
-                GJEDJFHFFHBKMFKCENGGODJACPMPHOOFOLPC(dlg.FileName);
+                ImportPresetsFromFile(dlg.FileName);
             }
         }
 
@@ -68,9 +68,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             SaveFileDialog dlg = new SaveFileDialog
             {
-                Title = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["SavePresetFileTitle"],
-                DefaultExt = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["PresetFileExtension"],
-                Filter = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH["SavePresetFileFilter"]
+                Title = (string)_hostLanguageDictionary["SavePresetFileTitle"],
+                DefaultExt = (string)_hostLanguageDictionary["PresetFileExtension"],
+                Filter = (string)_hostLanguageDictionary["SavePresetFileFilter"]
             };
 
             // Show save file dialog box
@@ -79,10 +79,10 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             // Process save file dialog box results
             if (result.HasValue && result.Value == true)
             {
-                FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.ExportLibrary(dlg.FileName);
+                _presetLibrary.ExportLibrary(dlg.FileName);
                 Application.Current.Dispatcher.Invoke(new Action(delegate ()
                 {
-                    EventHandler handler = FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI;
+                    EventHandler handler = _selectedPresetChanged;
                     if (handler != null)
                         handler(this, EventArgs.Empty);
                 }), null);
@@ -94,25 +94,25 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #region Select
         private void Select(object arg)
         {
-            if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD != null)
+            if (_selectedPreset != null)
             {
-                string presetName = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.Name;
+                string presetName = _selectedPreset.Metadata.Name;
 
                 PMExceptionHandler.Error(new PMException("Selected oxyfuel preset: " + presetName),
                                          PMExceptionHandler.Level.Three, "Oxyfuel presets");
-                NNADNJDIFFKCADBHLHAPFOAEPNOCMFBOIEIJ();
-                FCJGFDPBPCLFOPPFNPNHAPHBJMBPPKKGHABN(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD);
+                StorePresetEdits();
+                ApplyPresetParameters(_selectedPreset);
 
-                EventHandler handler = FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI;
+                EventHandler handler = _selectedPresetChanged;
                 if (handler != null)
                     handler(this, EventArgs.Empty);
 
                 ModuleEntity entity = null;
-                if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.Modules).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule, out entity))
+                if (((ModuleSettings)_pmControlsService.ClientSettings.Modules).Entities.TryGetValue(_visualState.LoadedModule, out entity))
                 {
                     entity.LastUsedProcess = presetName;
                 }
-                else if (((ModuleSettings)EDLHADMALKMOFPPGMIHPCIPGAMAHEAJKCEMP.ClientSettingsLocalCopy.Modules).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule, out entity))
+                else if (((ModuleSettings)_configurationDataViewModel.ClientSettingsLocalCopy.Modules).Entities.TryGetValue(_visualState.LoadedModule, out entity))
                 {
                     entity.LastUsedProcess = presetName;
                 }
@@ -143,7 +143,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #region SelectedChanged
         private void SelectChanged()
         {
-            PresetIsSelected = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD != null;
+            PresetIsSelected = _selectedPreset != null;
             RaisePropertyChanged("PresetName");
             RaisePropertyChanged("PreheatingTime");
             RaisePropertyChanged("PiercingTime");
@@ -158,7 +158,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             RaisePropertyChanged("IsPresetEditable");
             RaisePropertyChanged("CanDeletePreset");
             RaisePropertyChanged("CanDuplicatePreset");
-            CEBNJMOOECOFPJJBHEDBGOLAGOEGBFCHEBBG();
+            RefreshLibraryWindow();
         }
         #endregion
 
@@ -196,29 +196,29 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #region DeleteSelected
         private void DeleteSelP()
         {
-            if (!FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.DeletePreset(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD))
+            if (!_presetLibrary.DeletePreset(_selectedPreset))
             {
-                PMExceptionHandler.Error(new PMException("Oxyfuel preset could not be deleted: " + LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.Name),
+                PMExceptionHandler.Error(new PMException("Oxyfuel preset could not be deleted: " + _selectedPreset.Metadata.Name),
                                          PMExceptionHandler.Level.Critical, "Oxyfuel preset deletion");
                 return;
             }
 
-            OxyPreset preset = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD;
-            int index = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.IndexOf(preset);
+            OxyPreset preset = _selectedPreset;
+            int index = Presets.IndexOf(preset);
 
-            if (LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Count > 0)
+            if (Presets.Count > 0)
             {
                 if (index > 0)
-                    SelectedPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP[index - 1];
+                    SelectedPreset = Presets[index - 1];
                 else if (index == 0)
-                    SelectedPreset = (LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Count > 1) ? LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP[index + 1] : null;
+                    SelectedPreset = (Presets.Count > 1) ? Presets[index + 1] : null;
                 else
                     SelectedPreset = null;
             }
             else
                 SelectedPreset = null;
 
-            LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Remove(preset);
+            Presets.Remove(preset);
         }
         #endregion
 
@@ -230,7 +230,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 if (this.PresetNewName != null && this.PresetNewName != string.Empty)
                     presetName = this.PresetNewName;
                 else
-                    presetName = (MPGHJCDNLGIFLADEGEPNDOOLDBFDAEHHGMBM["Preset"] as string) + " " + DateTime.Now.ToString("dd-MM-yyyy HH-mm-ss");
+                    presetName = (_oxyfuelLanguageDictionary["Preset"] as string) + " " + DateTime.Now.ToString("dd-MM-yyyy HH-mm-ss");
             }
 
             OxyPreset newPreset = new OxyPreset(new OxyPresetMetadata(PresetType.Oxyfuel, presetName)
@@ -238,7 +238,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 DistanceUnits = DistanceUnits.Millimeters
             });
 
-            OxyPreset existingPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault(
+            OxyPreset existingPreset = Presets.FirstOrDefault(
                 p => string.Equals(p.Metadata.Name, newPreset.Metadata.Name, StringComparison.OrdinalIgnoreCase));
             if (existingPreset != null)
                 newPreset.Metadata.Name = HelperMethods.GenerateUniqueName(existingPreset.Metadata.Name, PresetNames, StringComparison.OrdinalIgnoreCase);
@@ -247,7 +247,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             SelectedPreset = newPreset;
 
-            FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.BFONFPMLDLINMOHHEALNPDJKICPBKHEAEEOB(newPreset, null, null, null);
+            _presetLibrary.WritePreset(newPreset, null, null, null);
 
             PresetNewName = string.Empty;
         }
@@ -256,10 +256,10 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         #region Duplicate
         private void Duplicate()
         {
-            if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+            if (_selectedPreset == null)
                 return;
 
-            OxyPreset copyPreset = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.DeepClone();
+            OxyPreset copyPreset = _selectedPreset.DeepClone();
             copyPreset.Metadata.Name = HelperMethods.GenerateUniqueName(copyPreset.Metadata.Name, PresetNames, StringComparison.OrdinalIgnoreCase);
 
             this.PresetsList.Add(copyPreset);

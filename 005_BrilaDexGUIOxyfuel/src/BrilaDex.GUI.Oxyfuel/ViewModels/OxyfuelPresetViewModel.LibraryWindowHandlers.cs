@@ -18,20 +18,20 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
     {
         private void ComputeAndSetChPresetApplyForEachWindowPosition()
         {
-            if (ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA == null)
-                ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA = SimpleIoc.Default.GetInstance<OxyfuelPresetApplyForEachViewModel>();
+            if (_applyForEachViewModel == null)
+                _applyForEachViewModel = SimpleIoc.Default.GetInstance<OxyfuelPresetApplyForEachViewModel>();
 
-            ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA.CloseTrigger = false;
+            _applyForEachViewModel.CloseTrigger = false;
 
             var chPresetApplyForEachWindow = new chPresetApplyForEachWindow();
             Window presetLibraryWindow = Application.Current.Windows.OfType<PresetLibraryWindow>().FirstOrDefault();
 
             chPresetApplyForEachWindow.Owner = presetLibraryWindow;
-            chPresetApplyForEachWindow.DataContext = ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA;
+            chPresetApplyForEachWindow.DataContext = _applyForEachViewModel;
 
             var wndPositions = presetLibraryWindow.GetWindowInfo();
-            var scaleX = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.DpiScaleX;
-            var scaleY = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.DpiScaleY;
+            var scaleX = _visualState.DpiScaleX;
+            var scaleY = _visualState.DpiScaleY;
             var chPresetApplyForEachWindow_Height = wndPositions.rcWindow.Height * ApplyForEachWindowHeightRatio * scaleY;
             var chPresetApplyForEachWindow_Width = wndPositions.rcWindow.Width * ApplyForEachWindowWidthRatio * scaleX;
 
@@ -51,11 +51,11 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             chPresetApplyForEachWindow.Left = xLeft;
             chPresetApplyForEachWindow.Top = yTop;
 
-            ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA.OnReplaceParameters += ReplaceParametersHandler;
+            _applyForEachViewModel.OnReplaceParameters += ReplaceParametersHandler;
 
             chPresetApplyForEachWindow.ShowDialog();
 
-            ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA.OnReplaceParameters -= ReplaceParametersHandler;
+            _applyForEachViewModel.OnReplaceParameters -= ReplaceParametersHandler;
 
             chPresetApplyForEachWindow.DataContext = null;
             chPresetApplyForEachWindow.Owner = null;
@@ -68,7 +68,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             TextBox editTextbox = e.OriginalSource as TextBox;
 
             if (editTextbox != null)
-                FDJOCLMNEDAOCOJNECJEHBFOLDDMAEBKMLGJ = editTextbox.Text;
+                _presetNameBeforeRename = editTextbox.Text;
         }
 
         private void ApplyButton_Click(RoutedEventArgs e)
@@ -80,9 +80,9 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             if (editTextbox.IsEnabled)
             {
-                FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.RenamePreset(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD, true, FDJOCLMNEDAOCOJNECJEHBFOLDDMAEBKMLGJ, editTextbox.Text);
+                _presetLibrary.RenamePreset(_selectedPreset, true, _presetNameBeforeRename, editTextbox.Text);
                 SelectedPreset.Metadata.Name = editTextbox.Text;
-                CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE.Focus();
+                _defaultFocusedElement.Focus();
             }
             else
             {
@@ -127,7 +127,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
             if (b != null)
             {
                 if (!b.HasError)
-                    CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE.Focus();
+                    _defaultFocusedElement.Focus();
             }
         }
 
@@ -201,7 +201,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 
             PresetNewName = (String)autoCompleteBox.Text;
             RaisePropertyChanged("EditEnabled");
-            CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE.BringIntoView();
+            _defaultFocusedElement.BringIntoView();
         }
 
         private void RemoveParameterToReplace(Enum parameter)
@@ -232,7 +232,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                     return;
                 }
 
-                string targetFile = FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.LibraryFilePath;
+                string targetFile = _presetLibrary.LibraryFilePath;
                 if (!Directory.Exists(Path.GetDirectoryName(targetFile)))
                 {
                     string targetFolder = Path.GetDirectoryName(targetFile);

@@ -30,7 +30,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				PMExceptionHandler.LogException(String.Format("File name - {0}", fileName), 
 					PMExceptionHandler.Level.trace, "OxyfuelPresetViewModel");
 
-				data = FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.ImportLibrary(fileName);
+				data = _presetLibrary.ImportLibrary(fileName);
 
 				if (data == null)
 				{
@@ -40,11 +40,11 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				}
 
 				PresetsList = new ObservableSortedList<OxyPreset>(data);
-				SelectedPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault();
+				SelectedPreset = Presets.FirstOrDefault();
 
-				EBBIHEDPONCIGHGFENMIMKMDBBILFPLLNNCG(this, EventArgs.Empty);
+				_presetLibraryImported(this, EventArgs.Empty);
 
-				PMExceptionHandler.LogException(String.Format("Count - {0}", LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Count), 
+				PMExceptionHandler.LogException(String.Format("Count - {0}", Presets.Count), 
 					PMExceptionHandler.Level.trace, "OxyfuelPresetViewModel");
 			}
 			catch (Exception ex)
@@ -61,35 +61,35 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 		{
 			try
 			{
-				if (!FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.IsInitialized)
+				if (!_presetLibrary.IsInitialized)
 					InitializeDataManager();
 
-				FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.LoadPresetFiles();
+				_presetLibrary.LoadPresetFiles();
 
 				bool saved;
-				LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP = new ObservableSortedList<OxyPreset>(FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.ReadDefinedPresets(out saved));
+				Presets = new ObservableSortedList<OxyPreset>(_presetLibrary.ReadDefinedPresets(out saved));
 
 				PresetNewName = string.Empty;
 
-				if (LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Count <= 0)
+				if (Presets.Count <= 0)
 				{
 					return;
 				}
 
-				foreach (var item in LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP)
+				foreach (var item in Presets)
 				{
-					FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.SavePreset(item);
+					_presetLibrary.SavePreset(item);
 				}
 
 				ModuleEntity entity;
-				if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.Modules).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule, out entity))
+				if (((ModuleSettings)_pmControlsService.ClientSettings.Modules).Entities.TryGetValue(_visualState.LoadedModule, out entity))
 				{
 					var lastPresetName = (string) entity.LastUsedProcess;
-					var lastPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault(i => i.Name == lastPresetName);
-					SelectedPreset = lastPreset ?? LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault();
+					var lastPreset = Presets.FirstOrDefault(i => i.Name == lastPresetName);
+					SelectedPreset = lastPreset ?? Presets.FirstOrDefault();
 				}
 
-				FOCENEKODGKBGKENGKGLLNFOKFLCICLEJKOI(this, EventArgs.Empty);
+				_selectedPresetChanged(this, EventArgs.Empty);
 			}
 			catch (Exception ex)
 			{
@@ -110,7 +110,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 					return;
 				}
 
-				var isSaved = FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD.SavePreset(oxyfuelPreset);
+				var isSaved = _presetLibrary.SavePreset(oxyfuelPreset);
 
 				PMExceptionHandler.LogException($"{oxyfuelPreset.Name} - {isSaved}", 
 					PMExceptionHandler.Level.trace, "SaveParameters method in OxyfuelPresetViewModel class.");
@@ -126,20 +126,20 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 		/// </summary>
 		private void ProvideParametersToTextBoxes()
 		{
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingFeed = CuttingFeed;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeStartHeight = ProbeStartHeight;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeFeed = ProbeFeed;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingHeight = CuttingHeight;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RapidHeight = RapidHeight;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeRadius = ProbeRadius;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.NozzleHeight = NozzleHeight;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegDelay = RegDelay;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegSpeed = RegSpeed;
-			HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.PipeDiameter = PipeDiameter;
-			CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay = PreheatDelay;
-			CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay = PreheatOffDelay;
-			FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay = BurningDelay;
-			FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay = CutOffDelay;
+			_parametersViewModel.CuttingFeed = CuttingFeed;
+			_parametersViewModel.ProbeStartHeight = ProbeStartHeight;
+			_parametersViewModel.ProbeFeed = ProbeFeed;
+			_parametersViewModel.CuttingHeight = CuttingHeight;
+			_parametersViewModel.RapidHeight = RapidHeight;
+			_parametersViewModel.ProbeRadius = ProbeRadius;
+			_parametersViewModel.NozzleHeight = NozzleHeight;
+			_parametersViewModel.RegDelay = RegDelay;
+			_parametersViewModel.RegSpeed = RegSpeed;
+			_parametersViewModel.PipeDiameter = PipeDiameter;
+			_preheatViewModel.PreheatDelay = PreheatDelay;
+			_preheatViewModel.PreheatOffDelay = PreheatOffDelay;
+			_cuttingViewModel.BurningDelay = BurningDelay;
+			_cuttingViewModel.CutOffDelay = CutOffDelay;
 		}
 
 		/// <summary>
@@ -167,51 +167,51 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				switch ((OxyfuelParameterType)param)
 				{
 				case OxyfuelParameterType.CuttingFeed:
-					CuttingFeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingFeedIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingFeedIncVal;
+					CuttingFeed += isDec ? -_parametersViewModel.CuttingFeedIncVal : _parametersViewModel.CuttingFeedIncVal;
 					CuttingFeed = CuttingFeed >= 0 ? CuttingFeed : 0;
 					break;
 
 				case OxyfuelParameterType.ProbeStartHeight:
-					ProbeStartHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeStartHeightIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeStartHeightIncVal;
+					ProbeStartHeight += isDec ? -_parametersViewModel.ProbeStartHeightIncVal : _parametersViewModel.ProbeStartHeightIncVal;
 					ProbeStartHeight = ProbeStartHeight >= 0 ? ProbeStartHeight : 0;
 					break;
 
 				case OxyfuelParameterType.ProbeFeed:
-					ProbeFeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeFeedIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeFeedIncVal;
+					ProbeFeed += isDec ? -_parametersViewModel.ProbeFeedIncVal : _parametersViewModel.ProbeFeedIncVal;
 					ProbeFeed = ProbeFeed >= 0 ? ProbeFeed : 0;
 					break;
 
 				case OxyfuelParameterType.CuttingHeight:
-					CuttingHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingHeightIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.CuttingHeightIncVal;
+					CuttingHeight += isDec ? -_parametersViewModel.CuttingHeightIncVal : _parametersViewModel.CuttingHeightIncVal;
 					CuttingHeight = CuttingHeight >= 0 ? CuttingHeight : 0;
 					break;
 
 				case OxyfuelParameterType.RapidHeight:
-					RapidHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RapidHeightIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RapidHeightIncVal;
+					RapidHeight += isDec ? -_parametersViewModel.RapidHeightIncVal : _parametersViewModel.RapidHeightIncVal;
 					RapidHeight = RapidHeight >= 0 ? RapidHeight : 0;
 					break;
 
 				case OxyfuelParameterType.ProbeRadius:
-					ProbeRadius += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeRadiusIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.ProbeRadiusIncVal;
+					ProbeRadius += isDec ? -_parametersViewModel.ProbeRadiusIncVal : _parametersViewModel.ProbeRadiusIncVal;
 					ProbeRadius = ProbeRadius >= 0 ? ProbeRadius : 0;
 					break;
 
 				case OxyfuelParameterType.NozzleHeight:
-					NozzleHeight += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.NozzleHeightIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.NozzleHeightIncVal;
+					NozzleHeight += isDec ? -_parametersViewModel.NozzleHeightIncVal : _parametersViewModel.NozzleHeightIncVal;
 					break;
 
 				case OxyfuelParameterType.RegDelay:
-					RegDelay += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegDelayIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegDelayIncVal;
+					RegDelay += isDec ? -_parametersViewModel.RegDelayIncVal : _parametersViewModel.RegDelayIncVal;
 					RegDelay = RegDelay >= 0 ? RegDelay : 0;
 					break;
 
 				case OxyfuelParameterType.RegSpeed:
-					RegSpeed += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegSpeedIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.RegSpeedIncVal;
+					RegSpeed += isDec ? -_parametersViewModel.RegSpeedIncVal : _parametersViewModel.RegSpeedIncVal;
 					RegSpeed = RegSpeed >= 0 ? RegSpeed : 0;
 					break;
 			
 				case OxyfuelParameterType.PipeDiameter:
-					PipeDiameter += isDec ? -HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.PipeDiameterIncVal : HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC.PipeDiameterIncVal;
+					PipeDiameter += isDec ? -_parametersViewModel.PipeDiameterIncVal : _parametersViewModel.PipeDiameterIncVal;
 					PipeDiameter = PipeDiameter >= 0 ? PipeDiameter : 0;
 					break;
 
@@ -229,26 +229,26 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				{
 					case OxyfuelDelayType.Preheat:
 						PreheatDelay += isDec
-							? -CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelayIncVal
-							: CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelayIncVal;
+							? -_preheatViewModel.PreheatDelayIncVal
+							: _preheatViewModel.PreheatDelayIncVal;
 						PreheatDelay = PreheatDelay >= 0 ? PreheatDelay : 0;
 						break;
 					case OxyfuelDelayType.PreheatOff:
 						PreheatOffDelay += isDec
-							? -CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelayIncVal
-							: CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelayIncVal;
+							? -_preheatViewModel.PreheatOffDelayIncVal
+							: _preheatViewModel.PreheatOffDelayIncVal;
 						PreheatOffDelay = PreheatOffDelay >= 0 ? PreheatOffDelay : 0;
 						break;
 					case OxyfuelDelayType.Burning:
 						BurningDelay += isDec
-							? -FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelayIncVal
-							: FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelayIncVal;
+							? -_cuttingViewModel.BurningDelayIncVal
+							: _cuttingViewModel.BurningDelayIncVal;
 						BurningDelay = BurningDelay >= 0 ? BurningDelay : 0;
 						break;
 					case OxyfuelDelayType.CutOff:
 						CutOffDelay += isDec
-							? -FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelayIncVal
-							: FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelayIncVal;
+							? -_cuttingViewModel.CutOffDelayIncVal
+							: _cuttingViewModel.CutOffDelayIncVal;
 						CutOffDelay = CutOffDelay >= 0 ? CutOffDelay : 0;
 						break;
 					case OxyfuelDelayType.Unknown:

@@ -40,10 +40,10 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				LastAddedEditPreset.RegDelay = PMID.OxyRegDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RegDelay, false) : Parameters.RegDelay;
 				LastAddedEditPreset.RegSpeed = PMID.OxyRegSpeedID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RegSpeed, false) : Parameters.RegSpeed;
 				LastAddedEditPreset.PipeDiameter = PMID.OxyPipeDiameterID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.PipeDiameter, false) : Parameters.PipeDiameter;
-				LastAddedEditPreset.PreheatDelay = PMID.OxyPreheatDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay, false) : CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay;
-				LastAddedEditPreset.BurningDelay = PMID.OxyBurningDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay, false) : FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay;
-				LastAddedEditPreset.CutOffDelay = PMID.OxyCutOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay, false) : FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay;
-				LastAddedEditPreset.PreheatOffDelay = PMID.OxyPreheatOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay, false) : CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay;
+				LastAddedEditPreset.PreheatDelay = PMID.OxyPreheatDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, _preheatViewModel.PreheatDelay, false) : _preheatViewModel.PreheatDelay;
+				LastAddedEditPreset.BurningDelay = PMID.OxyBurningDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, _cuttingViewModel.BurningDelay, false) : _cuttingViewModel.BurningDelay;
+				LastAddedEditPreset.CutOffDelay = PMID.OxyCutOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, _cuttingViewModel.CutOffDelay, false) : _cuttingViewModel.CutOffDelay;
+				LastAddedEditPreset.PreheatOffDelay = PMID.OxyPreheatOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, _preheatViewModel.PreheatOffDelay, false) : _preheatViewModel.PreheatOffDelay;
 				LastAddedEditPreset.Metadata.DistanceUnits = DistanceUnits.Millimeters;
 				PresetDataAccessService.SavePreset(LastAddedEditPreset);
 				return;
@@ -62,10 +62,10 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 				RegDelay = PMID.OxyRegDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RegDelay, false) : Parameters.RegDelay,
 				RegSpeed = PMID.OxyRegSpeedID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.RegSpeed, false) : Parameters.RegSpeed,
 				PipeDiameter = PMID.OxyPipeDiameterID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, Parameters.PipeDiameter, false) : Parameters.PipeDiameter,
-				PreheatDelay = PMID.OxyPreheatDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay, false) : CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatDelay,
-				BurningDelay = PMID.OxyBurningDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay, false) : FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.BurningDelay,
-				CutOffDelay = PMID.OxyCutOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay, false) : FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL.CutOffDelay,
-				PreheatOffDelay = PMID.OxyPreheatOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay, false) : CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH.PreheatOffDelay
+				PreheatDelay = PMID.OxyPreheatDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, _preheatViewModel.PreheatDelay, false) : _preheatViewModel.PreheatDelay,
+				BurningDelay = PMID.OxyBurningDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, _cuttingViewModel.BurningDelay, false) : _cuttingViewModel.BurningDelay,
+				CutOffDelay = PMID.OxyCutOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, _cuttingViewModel.CutOffDelay, false) : _cuttingViewModel.CutOffDelay,
+				PreheatOffDelay = PMID.OxyPreheatOffDelayID.UnitConversionNecessary ? ClientPMControls.ConvertControlValue(unit, DistanceUnits.Millimeters, _preheatViewModel.PreheatOffDelay, false) : _preheatViewModel.PreheatOffDelay
 			};
 
 			PresetList.Add(preset);

@@ -13,8 +13,8 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 {
     public partial class OxyfuelPresetViewModel : ViewModelBase
     {
-        private PmControls _pmControls => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        private AccessControlViewModel _accessControlViewModel => KHBDBMPECNFMELFBMPIAIHFGGKLBEMFGCMCH;
+        private PmControls _pmControls => _pmControlsService;
+        private AccessControlViewModel _accessControlViewModel => _accessControl;
 
         private OxyPreset _selectedPreset;
         private ObservableSortedList<OxyPreset> _presetsList;
@@ -23,7 +23,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         private bool _btnApplyForEachState;
         private bool _newNameIsValid;
 
-        private ObservableCollection<string> _presetsNamesHistory => OIBCLMIGOCAJFLGECPBHBBCKOBPMEIGMIPIE;
+        private ObservableCollection<string> _presetsNamesHistory => _newNameHistory;
 
 
         public bool NewNameIsValid

@@ -21,41 +21,41 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         {
             get
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (_selectedPreset == null)
                 {
                     return 0;
                 }
                 if (!PMID.OxyPreheatDelayID.UnitConversionNecessary)
                 {
-                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay;
+                    return _selectedPreset.PreheatDelay;
                 }
-                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(presetUnits, displayUnits,
-                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay, inversed: false);
+                DistanceUnits displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+                DistanceUnits presetUnits = _selectedPreset.Metadata.DistanceUnits;
+                return _pmControlsService.ConvertControlValue(presetUnits, displayUnits,
+                    _selectedPreset.PreheatDelay, inversed: false);
             }
             set
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (_selectedPreset == null)
                 {
                     return;
                 }
                 double newValue;
                 if (PMID.OxyPreheatDelayID.UnitConversionNecessary)
                 {
-                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
-                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
+                    DistanceUnits displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+                    DistanceUnits presetUnits = _selectedPreset.Metadata.DistanceUnits;
+                    newValue = _pmControlsService.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
                 }
                 else
                 {
                     newValue = value;
                 }
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay - newValue) < Tolerance)
+                if (Math.Abs(_selectedPreset.PreheatDelay - newValue) < Tolerance)
                 {
                     return;
                 }
-                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatDelay = newValue;
+                _selectedPreset.PreheatDelay = newValue;
                 RaisePropertyChanged("PreheatDelay");
             }
         }
@@ -64,41 +64,41 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         {
             get
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (_selectedPreset == null)
                 {
                     return 0;
                 }
                 if (!PMID.OxyPreheatOffDelayID.UnitConversionNecessary)
                 {
-                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay;
+                    return _selectedPreset.PreheatOffDelay;
                 }
-                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(presetUnits, displayUnits,
-                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay, inversed: false);
+                DistanceUnits displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+                DistanceUnits presetUnits = _selectedPreset.Metadata.DistanceUnits;
+                return _pmControlsService.ConvertControlValue(presetUnits, displayUnits,
+                    _selectedPreset.PreheatOffDelay, inversed: false);
             }
             set
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (_selectedPreset == null)
                 {
                     return;
                 }
                 double newValue;
                 if (PMID.OxyPreheatOffDelayID.UnitConversionNecessary)
                 {
-                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
-                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
+                    DistanceUnits displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+                    DistanceUnits presetUnits = _selectedPreset.Metadata.DistanceUnits;
+                    newValue = _pmControlsService.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
                 }
                 else
                 {
                     newValue = value;
                 }
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay - newValue) < Tolerance)
+                if (Math.Abs(_selectedPreset.PreheatOffDelay - newValue) < Tolerance)
                 {
                     return;
                 }
-                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.PreheatOffDelay = newValue;
+                _selectedPreset.PreheatOffDelay = newValue;
                 RaisePropertyChanged("PreheatOffDelay");
             }
         }
@@ -107,41 +107,41 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         {
             get
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (_selectedPreset == null)
                 {
                     return 0;
                 }
                 if (!PMID.OxyBurningDelayID.UnitConversionNecessary)
                 {
-                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay;
+                    return _selectedPreset.BurningDelay;
                 }
-                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(presetUnits, displayUnits,
-                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay, inversed: false);
+                DistanceUnits displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+                DistanceUnits presetUnits = _selectedPreset.Metadata.DistanceUnits;
+                return _pmControlsService.ConvertControlValue(presetUnits, displayUnits,
+                    _selectedPreset.BurningDelay, inversed: false);
             }
             set
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (_selectedPreset == null)
                 {
                     return;
                 }
                 double newValue;
                 if (PMID.OxyBurningDelayID.UnitConversionNecessary)
                 {
-                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
-                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
+                    DistanceUnits displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+                    DistanceUnits presetUnits = _selectedPreset.Metadata.DistanceUnits;
+                    newValue = _pmControlsService.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
                 }
                 else
                 {
                     newValue = value;
                 }
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay - newValue) < Tolerance)
+                if (Math.Abs(_selectedPreset.BurningDelay - newValue) < Tolerance)
                 {
                     return;
                 }
-                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.BurningDelay = newValue;
+                _selectedPreset.BurningDelay = newValue;
                 RaisePropertyChanged("BurningDelay");
             }
         }
@@ -150,41 +150,41 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
         {
             get
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (_selectedPreset == null)
                 {
                     return 0;
                 }
                 if (!PMID.OxyCutOffDelayID.UnitConversionNecessary)
                 {
-                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay;
+                    return _selectedPreset.CutOffDelay;
                 }
-                DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(presetUnits, displayUnits,
-                    LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay, inversed: false);
+                DistanceUnits displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+                DistanceUnits presetUnits = _selectedPreset.Metadata.DistanceUnits;
+                return _pmControlsService.ConvertControlValue(presetUnits, displayUnits,
+                    _selectedPreset.CutOffDelay, inversed: false);
             }
             set
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (_selectedPreset == null)
                 {
                     return;
                 }
                 double newValue;
                 if (PMID.OxyCutOffDelayID.UnitConversionNecessary)
                 {
-                    DistanceUnits displayUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ClientSettings.System.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Metadata.DistanceUnits;
-                    newValue = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
+                    DistanceUnits displayUnits = _pmControlsService.ClientSettings.System.DistanceUnits;
+                    DistanceUnits presetUnits = _selectedPreset.Metadata.DistanceUnits;
+                    newValue = _pmControlsService.ConvertControlValue(displayUnits, presetUnits, value, inversed: false);
                 }
                 else
                 {
                     newValue = value;
                 }
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay - newValue) < Tolerance)
+                if (Math.Abs(_selectedPreset.CutOffDelay - newValue) < Tolerance)
                 {
                     return;
                 }
-                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CutOffDelay = newValue;
+                _selectedPreset.CutOffDelay = newValue;
                 RaisePropertyChanged("CutOffDelay");
             }
         }
@@ -196,45 +196,45 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
                 return;
             }
 
-            JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH = (ResourceDictionary)SimpleIoc.Default.GetInstance<LocalizationManager>().CurrentDictionary;
-            MPGHJCDNLGIFLADEGEPNDOOLDBFDAEHHGMBM = (ResourceDictionary)SimpleIoc.Default.GetInstance<OxyfuelLocalizationManager>().LanguageDictionary;
+            _hostLanguageDictionary = (ResourceDictionary)SimpleIoc.Default.GetInstance<LocalizationManager>().CurrentDictionary;
+            _oxyfuelLanguageDictionary = (ResourceDictionary)SimpleIoc.Default.GetInstance<OxyfuelLocalizationManager>().LanguageDictionary;
 
-            BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN = SimpleIoc.Default.GetInstance<PmControls>();
-            EDLHADMALKMOFPPGMIHPCIPGAMAHEAJKCEMP = SimpleIoc.Default.GetInstance<ConfigurationDataViewModel>();
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG = SimpleIoc.Default.GetInstance<ClientVisualState>();
-            HAAINEPJPJOAEJFMFMEDHHKENBMKDPFCHGFC = SimpleIoc.Default.GetInstance<ParametersViewModel>();
-            CMJBADDLOCKAGJPMFLBAJLAHJNJPOIENNPPH = SimpleIoc.Default.GetInstance<PreheatViewModel>();
-            FBLDMLBPMEOHLHKGMMFLFCMEHEOCFODGKPBL = SimpleIoc.Default.GetInstance<CuttingViewModel>();
-            FCPKCFMACEIGCGKBNAIIEENBBLLIFKKECJPD = new Library.OxyPresetLibrary();
-            KHBDBMPECNFMELFBMPIAIHFGGKLBEMFGCMCH = SimpleIoc.Default.GetInstance<AccessControlViewModel>();
+            _pmControlsService = SimpleIoc.Default.GetInstance<PmControls>();
+            _configurationDataViewModel = SimpleIoc.Default.GetInstance<ConfigurationDataViewModel>();
+            _visualState = SimpleIoc.Default.GetInstance<ClientVisualState>();
+            _parametersViewModel = SimpleIoc.Default.GetInstance<ParametersViewModel>();
+            _preheatViewModel = SimpleIoc.Default.GetInstance<PreheatViewModel>();
+            _cuttingViewModel = SimpleIoc.Default.GetInstance<CuttingViewModel>();
+            _presetLibrary = new Library.OxyPresetLibrary();
+            _accessControl = SimpleIoc.Default.GetInstance<AccessControlViewModel>();
 
-            OIBCLMIGOCAJFLGECPBHBBCKOBPMEIGMIPIE = new ObservableCollection<string>();
+            _newNameHistory = new ObservableCollection<string>();
 
-            OEBDECJKLMPOFMLFFIFBLIINHMHKBJEPFHAC = OnPresetUpdatedFromClient;
-            DPMJDDMFCONGJGBHNHHECNPJKAFKEDGIABGK = OnClientSettingsSaved;
+            _presetUpdatedFromClientHandler = OnPresetUpdatedFromClient;
+            _clientSettingsSavedHandler = OnClientSettingsSaved;
         }
 
         #region Methods
         private void CloseWindow(RoutedEventArgs d)
         {
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ChildWindowOpened = true;
+            _visualState.ChildWindowOpened = true;
             var win = (Window)d.OriginalSource;
-            CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE = win.GetValue(AttachedProperties.DefaultFocusedElementProperty) as FrameworkElement;
-            if (CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE != null)
+            _defaultFocusedElement = win.GetValue(AttachedProperties.DefaultFocusedElementProperty) as FrameworkElement;
+            if (_defaultFocusedElement != null)
             {
-                CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE.Focus();
+                _defaultFocusedElement.Focus();
             }
             else
             {
                 PMExceptionHandler.Capture("", PMExceptionHandler.Level.SILENT, "");
             }
-            PresetIsSelected = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD != null;
+            PresetIsSelected = _selectedPreset != null;
             RestoreCommonSettings();
         }
 
         private void HideOxyfuelPreset()
         {
-            KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.ChildWindowOpened = false;
+            _visualState.ChildWindowOpened = false;
         }
         #endregion
     }

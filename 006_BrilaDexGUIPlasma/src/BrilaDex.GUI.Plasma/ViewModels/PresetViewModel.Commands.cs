@@ -121,42 +121,42 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetImportCommand ?? (_CallPresetImportCommand = new RelayCommand(FOHPKFPKFLNCDKKPEGLKEJDCMGPKMCGPACDL));
+				return _CallPresetImportCommand ?? (_CallPresetImportCommand = new RelayCommand(OpenPresetFile));
 			}
 		}
 		public ICommand PresetExportCommand
 		{
 			get
 			{
-				return _CallPresetExportCommand ?? (_CallPresetExportCommand = new RelayCommand(EALKHMGIMIEBIKDNPBAADDELEPHBAKPKJIHL));
+				return _CallPresetExportCommand ?? (_CallPresetExportCommand = new RelayCommand(SavePresetFileAs));
 			}
 		}
 		public ICommand PresetDeleteCommand
 		{
 			get
 			{
-				return _CallPresetDeleteCommand ?? (_CallPresetDeleteCommand = new RelayCommand(MPBDDBCJOFBHGAMEEIMOKONCACKHCCBJJKNJ));
+				return _CallPresetDeleteCommand ?? (_CallPresetDeleteCommand = new RelayCommand(DeleteSelectedPreset));
 			}
 		}
 		public ICommand PresetSaveCommand
 		{
 			get
 			{
-				return _CallPresetSaveCommand ?? (_CallPresetSaveCommand = new RelayCommand(EDEBDOKCEIEPLAPACNPOMGBGPMGBAMDBPLHE));
+				return _CallPresetSaveCommand ?? (_CallPresetSaveCommand = new RelayCommand(SaveSelectedPreset));
 			}
 		}
 		public ICommand PresetCreateEmptyCommand
 		{
 			get
 			{
-				return _CallPresetCreateEmptyCommand ?? (_CallPresetCreateEmptyCommand = new RelayCommand<String>(AAEIFLIBMFJIADHGCPPOLDEADJCOKEDGOCED));
+				return _CallPresetCreateEmptyCommand ?? (_CallPresetCreateEmptyCommand = new RelayCommand<String>(CreatePreset));
 			}
 		}
 		public ICommand PresetCreateCopyCommand
 		{
 			get
 			{
-				return _CallPresetCreateCopyCommand ?? (_CallPresetCreateCopyCommand = new RelayCommand(INBEJFMLKPILNIKDMOLMPHCGKDPJOEPIBNJK));
+				return _CallPresetCreateCopyCommand ?? (_CallPresetCreateCopyCommand = new RelayCommand(DuplicateSelectedPreset));
 			}
 		}
 		#region [Кнопки Autonumber]
@@ -164,7 +164,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetApplyForEachActivateCommand ?? (_CallPresetApplyForEachActivateCommand = new RelayCommand<Object>(OGAGDNCLFMPLGIECHKFJPJFICNNMMPJCOCPP));
+				return _CallPresetApplyForEachActivateCommand ?? (_CallPresetApplyForEachActivateCommand = new RelayCommand<Object>(ShowApplyForEachWindow));
 			}
 		}
 		#endregion [Кнопки Autonumber]
@@ -174,14 +174,14 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetNameTextBoxGotFocusCommand ?? (_CallPresetNameTextBoxGotFocusCommand = new RelayCommand<RoutedEventArgs>(LEHPFFJIJIOPEAGGKFHIDMNIOKFBCOEBNGNL));
+				return _CallPresetNameTextBoxGotFocusCommand ?? (_CallPresetNameTextBoxGotFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNameGotFocus));
 			}
 		}
 		public ICommand PresetNameTextBoxLostFocusCommand
 		{
 			get
 			{
-				return _CallPresetNameTextBoxLostFocusCommand ?? (_CallPresetNameTextBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OCMMBPKOEGAEBFBHJHCIBFHMODLFMCBJCFFM));
+				return _CallPresetNameTextBoxLostFocusCommand ?? (_CallPresetNameTextBoxLostFocusCommand = new RelayCommand<RoutedEventArgs>(OnPresetNameLostFocus));
 			}
 		}
 		public ICommand PresetTextBoxEditNameValueEnteredCommand
@@ -221,28 +221,28 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallPresetLbToFirstLineCommand ?? (_CallPresetLbToFirstLineCommand = new RelayCommand<ListBox>(IELCCGJBFIFPPBMDDNFKCBGPPBHNMKPFKHAN));
+				return _CallPresetLbToFirstLineCommand ?? (_CallPresetLbToFirstLineCommand = new RelayCommand<ListBox>(SelectFirstItem));
 			}
 		}
 		public ICommand PresetLbLineUpCommand
 		{
 			get
 			{
-				return _CallPresetLbLineUpCommand ?? (_CallPresetLbLineUpCommand = new RelayCommand<ListBox>(BBOOAAOADPAKNEFOFHNLGACFDKHLCJKCDOGB));
+				return _CallPresetLbLineUpCommand ?? (_CallPresetLbLineUpCommand = new RelayCommand<ListBox>(SelectPreviousItem));
 			}
 		}
 		public ICommand PresetLbLineDownCommand
 		{
 			get
 			{
-				return _CallPresetLbLineDownCommand ?? (_CallPresetLbLineDownCommand = new RelayCommand<ListBox>(CBMOKPBIIBFOPACOKEPBLCJGCMFENKAHFPGP));
+				return _CallPresetLbLineDownCommand ?? (_CallPresetLbLineDownCommand = new RelayCommand<ListBox>(SelectNextItem));
 			}
 		}
 		public ICommand PresetLbToLastLineCommand
 		{
 			get
 			{
-				return _CallPresetLbToLastLineCommand ?? (_CallPresetLbToLastLineCommand = new RelayCommand<ListBox>(IGMGAFDBIFHGKLNGODOOJKMHJFDJPPKJNJLL));
+				return _CallPresetLbToLastLineCommand ?? (_CallPresetLbToLastLineCommand = new RelayCommand<ListBox>(SelectLastItem));
 			}
 		}
 		#endregion [Кнопки LB_Autonumber]
@@ -251,14 +251,14 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		{
 			get
 			{
-				return _CallParameterPlusCommand ?? (_CallParameterPlusCommand = new RelayCommand<CuttingParameterType>(KOLFMJHLABPOHKJEBCNPNGGHHDPJPLMIABJD, CanUpdateParameter));
+				return _CallParameterPlusCommand ?? (_CallParameterPlusCommand = new RelayCommand<CuttingParameterType>(IncreaseParameter, CanUpdateParameter));
 			}
 		}
 		public ICommand ParameterMinusCommand
 		{
 			get
 			{
-				return _CallParameterMinusCommand ?? (_CallParameterMinusCommand = new RelayCommand<CuttingParameterType>(PDMJPGJADOENCJDKFJBCBHCBOPGKCKAGJAJF, CanUpdateParameter));
+				return _CallParameterMinusCommand ?? (_CallParameterMinusCommand = new RelayCommand<CuttingParameterType>(DecreaseParameter, CanUpdateParameter));
 			}
 		}
 		#endregion

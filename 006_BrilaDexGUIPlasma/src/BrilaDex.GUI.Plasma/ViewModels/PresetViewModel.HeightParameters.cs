@@ -16,27 +16,27 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return 0;
                 }
 
                 if (!IsCuttingHeightConverted)
                 {
-                    return this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CuttingHeight;
+                    return this.SelectedPreset.CuttingHeight;
                 }
 
-                DistanceUnits current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
+                DistanceUnits current = this._pmControlsService.Settings.Units.CurrentUnits;
+                DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
 
-                return this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(
-                    stored, current, this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CuttingHeight, false);
+                return this._pmControlsService.ConvertDistance(
+                    stored, current, this.SelectedPreset.CuttingHeight, false);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return;
                 }
@@ -45,17 +45,17 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
                 if (IsCuttingHeightConverted)
                 {
-                    DistanceUnits current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                    DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
-                    inner = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(current, stored, value, false);
+                    DistanceUnits current = this._pmControlsService.Settings.Units.CurrentUnits;
+                    DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
+                    inner = this._pmControlsService.ConvertDistance(current, stored, value, false);
                 }
 
-                if (Math.Abs(this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CuttingHeight - inner) < MathConstants.DoubleEpsilon)
+                if (Math.Abs(this.SelectedPreset.CuttingHeight - inner) < MathConstants.DoubleEpsilon)
                 {
                     return;
                 }
 
-                this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.CuttingHeight = inner;
+                this.SelectedPreset.CuttingHeight = inner;
                 this.RaisePropertyChanged(nameof(this.CuttingHeight));
             }
         }
@@ -65,27 +65,27 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return 0;
                 }
 
                 if (!IsDurationArcTransferConverted)
                 {
-                    return this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.DurationArcTransfer;
+                    return this.SelectedPreset.DurationArcTransfer;
                 }
 
-                DistanceUnits current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
+                DistanceUnits current = this._pmControlsService.Settings.Units.CurrentUnits;
+                DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
 
-                return this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(
-                    stored, current, this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.DurationArcTransfer, false);
+                return this._pmControlsService.ConvertDistance(
+                    stored, current, this.SelectedPreset.DurationArcTransfer, false);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return;
                 }
@@ -94,17 +94,17 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
                 if (IsDurationArcTransferConverted)
                 {
-                    DistanceUnits currentUnits = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                    DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
-                    current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(currentUnits, stored, value, false);
+                    DistanceUnits currentUnits = this._pmControlsService.Settings.Units.CurrentUnits;
+                    DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
+                    current = this._pmControlsService.ConvertDistance(currentUnits, stored, value, false);
                 }
 
-                if (Math.Abs(this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.DurationArcTransfer - current) < MathConstants.DoubleEpsilon)
+                if (Math.Abs(this.SelectedPreset.DurationArcTransfer - current) < MathConstants.DoubleEpsilon)
                 {
                     return;
                 }
 
-                this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.DurationArcTransfer = current;
+                this.SelectedPreset.DurationArcTransfer = current;
                 this.RaisePropertyChanged(nameof(this.DurationArcTransfer));
             }
         }
@@ -114,27 +114,27 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return 0;
                 }
 
                 if (!IsRapidHeightConverted)
                 {
-                    return this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.RapidHeight;
+                    return this.SelectedPreset.RapidHeight;
                 }
 
-                DistanceUnits current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
+                DistanceUnits current = this._pmControlsService.Settings.Units.CurrentUnits;
+                DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
 
-                return this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(
-                    stored, current, this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.RapidHeight, false);
+                return this._pmControlsService.ConvertDistance(
+                    stored, current, this.SelectedPreset.RapidHeight, false);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return;
                 }
@@ -143,17 +143,17 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
                 if (IsRapidHeightConverted)
                 {
-                    DistanceUnits currentUnits = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                    DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
-                    current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(currentUnits, stored, value, false);
+                    DistanceUnits currentUnits = this._pmControlsService.Settings.Units.CurrentUnits;
+                    DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
+                    current = this._pmControlsService.ConvertDistance(currentUnits, stored, value, false);
                 }
 
-                if (Math.Abs(this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.RapidHeight - current) < MathConstants.DoubleEpsilon)
+                if (Math.Abs(this.SelectedPreset.RapidHeight - current) < MathConstants.DoubleEpsilon)
                 {
                     return;
                 }
 
-                this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.RapidHeight = current;
+                this.SelectedPreset.RapidHeight = current;
                 this.RaisePropertyChanged(nameof(this.RapidHeight));
             }
         }
@@ -163,27 +163,27 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return 0;
                 }
 
                 if (!IsProbeRadiusConverted)
                 {
-                    return this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.ProbeRadius;
+                    return this.SelectedPreset.ProbeRadius;
                 }
 
-                DistanceUnits current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
+                DistanceUnits current = this._pmControlsService.Settings.Units.CurrentUnits;
+                DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
 
-                return this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(
-                    stored, current, this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.ProbeRadius, false);
+                return this._pmControlsService.ConvertDistance(
+                    stored, current, this.SelectedPreset.ProbeRadius, false);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return;
                 }
@@ -192,17 +192,17 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
                 if (IsProbeRadiusConverted)
                 {
-                    DistanceUnits currentUnits = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                    DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
-                    current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(currentUnits, stored, value, false);
+                    DistanceUnits currentUnits = this._pmControlsService.Settings.Units.CurrentUnits;
+                    DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
+                    current = this._pmControlsService.ConvertDistance(currentUnits, stored, value, false);
                 }
 
-                if (Math.Abs(this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.ProbeRadius - current) < MathConstants.DoubleEpsilon)
+                if (Math.Abs(this.SelectedPreset.ProbeRadius - current) < MathConstants.DoubleEpsilon)
                 {
                     return;
                 }
 
-                this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.ProbeRadius = current;
+                this.SelectedPreset.ProbeRadius = current;
                 this.RaisePropertyChanged(nameof(this.ProbeRadius));
             }
         }
@@ -212,27 +212,27 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return 0;
                 }
 
                 if (!IsNozzleHeightConverted)
                 {
-                    return this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.NozzleHeight;
+                    return this.SelectedPreset.NozzleHeight;
                 }
 
-                DistanceUnits current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
+                DistanceUnits current = this._pmControlsService.Settings.Units.CurrentUnits;
+                DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
 
-                return this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(
-                    stored, current, this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.NozzleHeight, false);
+                return this._pmControlsService.ConvertDistance(
+                    stored, current, this.SelectedPreset.NozzleHeight, false);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return;
                 }
@@ -241,17 +241,17 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
                 if (IsNozzleHeightConverted)
                 {
-                    DistanceUnits currentUnits = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                    DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
-                    current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(currentUnits, stored, value, false);
+                    DistanceUnits currentUnits = this._pmControlsService.Settings.Units.CurrentUnits;
+                    DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
+                    current = this._pmControlsService.ConvertDistance(currentUnits, stored, value, false);
                 }
 
-                if (Math.Abs(this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.NozzleHeight - current) < MathConstants.DoubleEpsilon)
+                if (Math.Abs(this.SelectedPreset.NozzleHeight - current) < MathConstants.DoubleEpsilon)
                 {
                     return;
                 }
 
-                this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.NozzleHeight = current;
+                this.SelectedPreset.NozzleHeight = current;
                 this.RaisePropertyChanged(nameof(this.NozzleHeight));
             }
         }
@@ -261,27 +261,27 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return 0;
                 }
 
                 if (!IsVoltageDesiredConverted)
                 {
-                    return this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.VoltageDesired;
+                    return this.SelectedPreset.VoltageDesired;
                 }
 
-                DistanceUnits current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
+                DistanceUnits current = this._pmControlsService.Settings.Units.CurrentUnits;
+                DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
 
-                return this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(
-                    stored, current, this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.VoltageDesired, false);
+                return this._pmControlsService.ConvertDistance(
+                    stored, current, this.SelectedPreset.VoltageDesired, false);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                if (this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (this.SelectedPreset == null)
                 {
                     return;
                 }
@@ -290,17 +290,17 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
                 if (IsVoltageDesiredConverted)
                 {
-                    DistanceUnits currentUnits = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Units.CurrentUnits;
-                    DistanceUnits stored = this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Units.DistanceUnits;
-                    current = this.BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertDistance(currentUnits, stored, value, false);
+                    DistanceUnits currentUnits = this._pmControlsService.Settings.Units.CurrentUnits;
+                    DistanceUnits stored = this.SelectedPreset.Units.DistanceUnits;
+                    current = this._pmControlsService.ConvertDistance(currentUnits, stored, value, false);
                 }
 
-                if (Math.Abs(this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.VoltageDesired - current) < MathConstants.DoubleEpsilon)
+                if (Math.Abs(this.SelectedPreset.VoltageDesired - current) < MathConstants.DoubleEpsilon)
                 {
                     return;
                 }
 
-                this.LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.VoltageDesired = current;
+                this.SelectedPreset.VoltageDesired = current;
                 this.RaisePropertyChanged(nameof(this.VoltageDesired));
             }
         }

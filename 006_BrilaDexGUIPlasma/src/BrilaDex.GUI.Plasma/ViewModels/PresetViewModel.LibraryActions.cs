@@ -27,7 +27,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         /// <summary>
         /// Open preset file using dialog window
         /// </summary>
-        private void FOHPKFPKFLNCDKKPEGLKEJDCMGPKMCGPACDL()
+        private void OpenPresetFile()
         {
             string psPath = AppHelper.ProductionPath,
             folderPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
@@ -44,18 +44,18 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             OpenFileDialog openDialog = new OpenFileDialog()
             {
                 Filter = "XML Documents (*.xml)|*.xml",
-                InitialDirectory = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH[AppConstants.SharedStrUserDocumentsPath],
+                InitialDirectory = (string)rssLanguageDictionary[AppConstants.SharedStrUserDocumentsPath],
                 FileName = folderPath,
                 Title = "[ResPresets:dlgSaveFile.Title]"
             };
             bool? result = openDialog.ShowDialog();
             if (result.HasValue && result.Value && openDialog.FileName != string.Empty)
-                AOKBEKEMBBIDEANBILEKJGIMIIPKLDPKAOGD(openDialog.FileName);
+                LoadPresetsFrom(openDialog.FileName);
         }
         /// <summary>
         /// Save preset as using dialog window
         /// </summary>
-        private void EALKHMGIMIEBIKDNPBAADDELEPHBAKPKJIHL()
+        private void SavePresetFileAs()
         {
             PMExceptionHandler.Log("[ResPresets:log.infoCanceledBySave]", PMExceptionHandler.Level.Info);
 
@@ -63,7 +63,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             {
                 Title = "[ResPresetsLibrary:dlgSaveFile.Title]",
                 Filter = "XML Documents (*.xml)|*.xml",
-                InitialDirectory = (string)JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH[AppConstants.SharedStrUserDocumentsPath]
+                InitialDirectory = (string)rssLanguageDictionary[AppConstants.SharedStrUserDocumentsPath]
             };
             bool? nodl = dialog.ShowDialog();
 
@@ -73,68 +73,68 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             Application.Current.Dispatcher.Invoke(new Action(() => Save(dialog.FileName)), null);
         }
                 
-        private void MPBDDBCJOFBHGAMEEIMOKONCACKHCCBJJKNJ()
+        private void DeleteSelectedPreset()
         {
-            if (!LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.DeletePreset(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD))
+            if (!_PresetStorage.DeletePreset(SelectedPreset))
             {
-                PMExceptionHandler.Log("[ResPresets:log.errDeletePreset]" + LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.MetaData.Name, PMExceptionHandler.Level.Error);
+                PMExceptionHandler.Log("[ResPresets:log.errDeletePreset]" + SelectedPreset.MetaData.Name, PMExceptionHandler.Level.Error);
                 return;
             }
 
-            Preset removedPreset = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD;
-            int index = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.IndexOf(removedPreset);
-            if (LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Count <= 0)
+            Preset removedPreset = SelectedPreset;
+            int index = Presets.IndexOf(removedPreset);
+            if (Presets.Count <= 0)
             {
                 SelectedPreset = null;
             }
             else if (index > 0)
             {
-                SelectedPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP[index - 1];
+                SelectedPreset = Presets[index - 1];
             }
             else if (index == 0)
             {
-                SelectedPreset = (LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Count > 1) ? LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP[index + 1] : null;
+                SelectedPreset = (Presets.Count > 1) ? Presets[index + 1] : null;
             }
             else
             {
                 SelectedPreset = null;
             }
 
-            LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Remove(removedPreset);
+            Presets.Remove(removedPreset);
         }
                 
-        private void AAEIFLIBMFJIADHGCPPOLDEADJCOKEDGOCED(string name = null)
+        private void CreatePreset(string name = null)
         {
             // Use the given name, then the entered one, otherwise a default name with the date
-            string presetName = name ?? (string.IsNullOrEmpty(DPIHLDFAHJJHHCKLNJPAMKBHJDLHKGFKIKDO)
-                ? (AAHBGAFHMAPHAILDJNCLMKIKPELFFAIPGBEC["PresetName"] as string) + " " + DateTime.Now.ToString("yyyyMMMM")
-                : DPIHLDFAHJJHHCKLNJPAMKBHJDLHKGFKIKDO);
+            string presetName = name ?? (string.IsNullOrEmpty(PresetNewName)
+                ? (plasmaLanguageDictionary["PresetName"] as string) + " " + DateTime.Now.ToString("yyyyMMMM")
+                : PresetNewName);
 
             // Create a new preset 
             Preset newPreset = new Preset(new PresetMetadata(PresetType.FavoritePreset, presetName) { Units = DistanceUnits.mm });
 
             // Make the name unique if a preset with this name already exists
-            Preset existingPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault(preset => string.Equals(preset.MetaData.Name, newPreset.MetaData.Name, StringComparison.OrdinalIgnoreCase));
+            Preset existingPreset = Presets.FirstOrDefault(preset => string.Equals(preset.MetaData.Name, newPreset.MetaData.Name, StringComparison.OrdinalIgnoreCase));
             if (existingPreset != null)
                 newPreset.MetaData.Name = HelperMethods.GenerateUniqueName(existingPreset.MetaData.Name, PresetNames, StringComparison.OrdinalIgnoreCase);
 
             PresetsList.Add(newPreset);
             SelectedPreset = newPreset;
 
-            LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.MBBCNEADFHDFKLKJBHDFNDIFDCADNHFNBNBP(newPreset, null, null, null);
+            _PresetStorage.SavePreset(newPreset, null, null, null);
 
             PresetNewName = string.Empty;
         }
 
-        private void EDEBDOKCEIEPLAPACNPOMGBGPMGBAMDBPLHE()
+        private void SaveSelectedPreset()
         {
                 if (SelectedPreset != null)
                 {
-                    LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.MBBCNEADFHDFKLKJBHDFNDIFDCADNHFNBNBP(SelectedPreset, null, null, null);
+                    _PresetStorage.SavePreset(SelectedPreset, null, null, null);
                 }
         }
 
-        private void INBEJFMLKPILNIKDMOLMPHCGKDPJOEPIBNJK()
+        private void DuplicateSelectedPreset()
         {
             // If selected preset is null silently drop fuction execution
             if (SelectedPreset == null) return;
@@ -150,12 +150,12 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             RaisePropertyChanged("PresetNames");
         }
 
-        private void OGAGDNCLFMPLGIECHKFJPJFICNNMMPJCOCPP(object parameter)
+        private void ShowApplyForEachWindow(object parameter)
         {
-            if (ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA == null)
-                ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA = SimpleIoc.Default.GetInstance<PresetApplyForEachViewModel>();
+            if (_applyForEachViewModel == null)
+                _applyForEachViewModel = SimpleIoc.Default.GetInstance<PresetApplyForEachViewModel>();
 
-            ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA.IsApplied = false;
+            _applyForEachViewModel.IsApplied = false;
 
             chPresetApplyForEachWindow applyWindow = new chPresetApplyForEachWindow();
 
@@ -163,12 +163,12 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             applyWindow.Owner = owner;
 
             //Update the content
-            applyWindow.DataContext = ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA;
+            applyWindow.DataContext = _applyForEachViewModel;
 
             // Calculate the window size
             OsInterop.WindowInfo ownerInfo = OsInterop.GetWindowInfo(owner);
-            double scaleX = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.DpiScaleX;
-            double scaleY = KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.DpiScaleY;
+            double scaleX = ClientVisualState.DpiScaleX;
+            double scaleY = ClientVisualState.DpiScaleY;
             double height = ownerInfo.rcWindow.Height * ApplyForEachHeightRatio * scaleY;
             double width = ownerInfo.rcWindow.Width * ApplyForEachWidthRatio * scaleX;
 
@@ -197,11 +197,11 @@ namespace BrilaDex.GUI.Plasma.ViewModels
             applyWindow.Left = ownerInfo.rcWindow.Left + (ownerInfo.rcWindow.Width * scaleX - applyWindow.ActualWidth) / 2;
             applyWindow.Top = ownerInfo.rcWindow.Top + (ownerInfo.rcWindow.Height * scaleY - applyWindow.ActualHeight) / 1.4;
 
-            ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA.OnReplaceParameters += ReplaceParametersHandler;
+            _applyForEachViewModel.OnReplaceParameters += ReplaceParametersHandler;
             
             applyWindow.ShowDialog();
             
-            ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA.OnReplaceParameters -= ReplaceParametersHandler;
+            _applyForEachViewModel.OnReplaceParameters -= ReplaceParametersHandler;
 
             applyWindow.DataContext = null;
             applyWindow.Owner = null;
@@ -211,22 +211,22 @@ namespace BrilaDex.GUI.Plasma.ViewModels
                             
         #region ConfigPanel handlers
         
-        private static void IELCCGJBFIFPPBMDDNFKCBGPPBHNMKPFKHAN(object parameter)
+        private static void SelectFirstItem(object parameter)
         {
             if (parameter != null)
                 ((Selector)parameter).SelectedIndex = (((Selector)parameter).Items.Count > 0) ? 0 : -1;
         }
-        private static void BBOOAAOADPAKNEFOFHNLGACFDKHLCJKCDOGB(object parameter)
+        private static void SelectPreviousItem(object parameter)
         {
             if (parameter != null)
                 ((Selector)parameter).SelectedIndex = ((Selector)parameter).SelectedIndex > 0 ? ((Selector)parameter).SelectedIndex - 1 : ((Selector)parameter).SelectedIndex;
         }
-        private static void CBMOKPBIIBFOPACOKEPBLCJGCMFENKAHFPGP(object parameter)
+        private static void SelectNextItem(object parameter)
         {
             if (parameter != null)
                 ((Selector)parameter).SelectedIndex = ((Selector)parameter).SelectedIndex != ((Selector)parameter).Items.Count - 1 ? ((Selector)parameter).SelectedIndex + 1 : ((Selector)parameter).SelectedIndex;
         }
-        private static void IGMGAFDBIFHGKLNGODOOJKMHJFDJPPKJNJLL(object parameter)
+        private static void SelectLastItem(object parameter)
         {
             if (parameter != null)
                 ((Selector)parameter).SelectedIndex = ((Selector)parameter).Items.Count > 0 ? ((Selector)parameter).Items.Count - 1 : 0;
@@ -234,34 +234,34 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
         #endregion
 
-        private void PDMJPGJADOENCJDKFJBCBHCBOPGKCKAGJAJF(CuttingParameterType parameterType)
+        private void DecreaseParameter(CuttingParameterType parameterType)
         {
             SetParameter(parameterType, false);
         }
 
-        private void KOLFMJHLABPOHKJEBCNPNGGHHDPJPLMIABJD(CuttingParameterType parameterType)
+        private void IncreaseParameter(CuttingParameterType parameterType)
         {
             SetParameter(parameterType, true);
         }
 
-        private void LEHPFFJIJIOPEAGGKFHIDMNIOKFBCOEBNGNL(RoutedEventArgs args)
+        private void OnPresetNameGotFocus(RoutedEventArgs args)
         {
             if (args.OriginalSource is TextBox)
-                FDJOCLMNEDAOCOJNECJEHBFOLDDMAEBKMLGJ = ((TextBox)args.OriginalSource).Text;
+                _presetNameBeforeRename = ((TextBox)args.OriginalSource).Text;
         }
 
-        private void OCMMBPKOEGAEBFBHJHCIBFHMODLFMCBJCFFM(RoutedEventArgs args)
+        private void OnPresetNameLostFocus(RoutedEventArgs args)
         {
             var refTbx = args.OriginalSource as TextBox;
             if (refTbx == null) return;
 
             if (AppHelper.IsValidFileName(refTbx))
             {
-                LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.MBBCNEADFHDFKLKJBHDFNDIFDCADNHFNBNBP(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD, true, FDJOCLMNEDAOCOJNECJEHBFOLDDMAEBKMLGJ, refTbx.Text);
+                _PresetStorage.SavePreset(SelectedPreset, true, _presetNameBeforeRename, refTbx.Text);
 
                 SelectedPreset.MetaData.Name = refTbx.Text;
 
-                CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE.Focus();
+                defaultElement.Focus();
             }
             else
             {

@@ -31,7 +31,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
                 if (expression != null && !expression.HasError)
                 {
-                    CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE.Focus();
+                    defaultElement.Focus();
                 }
             }
         }
@@ -91,7 +91,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
                 {
                     if (!autoCompleteBox.IsDropDownOpen || autoCompleteBox.SelectedItem == null)
                     {
-                        JBNFCECGLDACPJMGOFKEPOGEDNJDLIMMLNEK(autoCompleteBox);
+                        AddToNameHistory(autoCompleteBox);
                     }
                 }
             }
@@ -103,30 +103,30 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
         internal void LoadPresets()
         {
-            if (!LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.IFLJBDOMEMEOMEOPBJDNNGDKEJKCDFIODMJI)
+            if (!_PresetStorage.LibraryExists)
             {
                 ImportPresets();
             }
-            LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.Load();
-            LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP = new ObservableSortedList<BrilaDex.GUI.Plasma.Models.Preset>(LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.HDICDICEDPDEIHINMCKMGEAEKIOJIFJHCMCL(out bool isDefault));
+            _PresetStorage.Load();
+            Presets = new ObservableSortedList<BrilaDex.GUI.Plasma.Models.Preset>(_PresetStorage.LoadPresets(out bool isDefault));
             PresetNewName = string.Empty;
 
-            if (LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.Count > 0)
+            if (Presets.Count > 0)
             {
-                foreach (var preset in LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP)
+                foreach (var preset in Presets)
                 {
-                    LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.MBBCNEADFHDFKLKJBHDFNDIFDCADNHFNBNBP(preset, null, null, null);
+                    _PresetStorage.SavePreset(preset, null, null, null);
                 }
 
-                if (((ModuleSettings)BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Module.Modules).Entities.TryGetValue(KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG.LoadedModule, out ModuleEntity entity))
+                if (((ModuleSettings)_pmControlsService.Module.Modules).Entities.TryGetValue(ClientVisualState.LoadedModule, out ModuleEntity entity))
                 {
                     var lastPresetName = entity.LastUsedProcess;
-                    var lastPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault(p => string.Equals(p.Name, lastPresetName, StringComparison.InvariantCultureIgnoreCase));
+                    var lastPreset = Presets.FirstOrDefault(p => string.Equals(p.Name, lastPresetName, StringComparison.InvariantCultureIgnoreCase));
 
-                    SelectedPreset = lastPreset ?? LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault();
+                    SelectedPreset = lastPreset ?? Presets.FirstOrDefault();
                 }
 
-                this.LKAJMCMDMICPHJGLFMJFKBBFADEPBIJFOICI.Raise(this, new EventArgs<Preset>(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD));
+                this.PresetSelected.Raise(this, new EventArgs<Preset>(SelectedPreset));
             }
         }
 
@@ -155,7 +155,7 @@ namespace BrilaDex.GUI.Plasma.ViewModels
                         return;
                     }
 
-                    var targetFile = LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.FilePath;
+                    var targetFile = _PresetStorage.FilePath;
                     if (!Directory.Exists(Path.GetDirectoryName(targetFile)))
                     {
                         var targetFolder = Path.GetDirectoryName(targetFile);
@@ -186,12 +186,12 @@ namespace BrilaDex.GUI.Plasma.ViewModels
                 return;
             }
 
-            PresetsList = new ObservableSortedList<Preset>(LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP.GJEDJFHFFHBKMFKCENGGODJACPMPHOOFOLPC(path));
-            if (LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP != null)
+            PresetsList = new ObservableSortedList<Preset>(_PresetStorage.ImportPresetsFromFile(path));
+            if (Presets != null)
             {
-                SelectedPreset = LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP.FirstOrDefault();
+                SelectedPreset = Presets.FirstOrDefault();
             }
-            this.EBBIHEDPONCIGHGFENMIMKMDBBILFPLLNNCG.Raise(this);
+            this.PresetLibraryImported.Raise(this);
             string.Format("Presets loaded from {0}", path).HandleException(PMExceptionHandler.Level.Info, "");
         }
         #endregion

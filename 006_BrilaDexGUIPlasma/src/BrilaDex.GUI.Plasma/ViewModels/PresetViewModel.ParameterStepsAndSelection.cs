@@ -27,64 +27,64 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 			switch (parameter)
 			{
 				case Enumerations.CuttingParameterType.CuttingFeed:
-					CuttingFeed = CuttingFeed + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MMperMIN : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MMperMIN) < 0d ? 0d : CuttingFeed + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MMperMIN : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MMperMIN);
+					CuttingFeed = CuttingFeed + (plus ? moveParamsVM.KeyboardStep.Linear.MMperMIN : -moveParamsVM.KeyboardStep.Linear.MMperMIN) < 0d ? 0d : CuttingFeed + (plus ? moveParamsVM.KeyboardStep.Linear.MMperMIN : -moveParamsVM.KeyboardStep.Linear.MMperMIN);
 					break;
 				case Enumerations.CuttingParameterType.ProbeStartHeight:
-					ProbeStartHeight = ProbeStartHeight + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM) < 0d ? 0d : ProbeStartHeight + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM);
+					ProbeStartHeight = ProbeStartHeight + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM) < 0d ? 0d : ProbeStartHeight + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM);
 					break;
 				case Enumerations.CuttingParameterType.ProbeFeed:
-					ProbeFeed = ProbeFeed + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MMperMIN : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MMperMIN) < 0d ? 0d : ProbeFeed + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MMperMIN : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MMperMIN);
+					ProbeFeed = ProbeFeed + (plus ? moveParamsVM.KeyboardStep.Linear.MMperMIN : -moveParamsVM.KeyboardStep.Linear.MMperMIN) < 0d ? 0d : ProbeFeed + (plus ? moveParamsVM.KeyboardStep.Linear.MMperMIN : -moveParamsVM.KeyboardStep.Linear.MMperMIN);
 					break;
 				case Enumerations.CuttingParameterType.PierceHeight:
-					PierceHeight = PierceHeight + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM) < 0d ? 0d : PierceHeight + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM);
+					PierceHeight = PierceHeight + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM) < 0d ? 0d : PierceHeight + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM);
 					break;
 				case Enumerations.CuttingParameterType.PierceDelay:
-					PierceDelay = PierceDelay + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.PureMS : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.PureMS) < 0d ? 0d : PierceDelay + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.PureMS : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.PureMS);
+					PierceDelay = PierceDelay + (plus ? moveParamsVM.KeyboardStep.PureMS : -moveParamsVM.KeyboardStep.PureMS) < 0d ? 0d : PierceDelay + (plus ? moveParamsVM.KeyboardStep.PureMS : -moveParamsVM.KeyboardStep.PureMS);
 					break;
 				case Enumerations.CuttingParameterType.CuttingHeight:
-					CuttingHeight = CuttingHeight + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM) < 0d ? 0d : CuttingHeight + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM);
+					CuttingHeight = CuttingHeight + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM) < 0d ? 0d : CuttingHeight + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM);
 					break;
 				case Enumerations.CuttingParameterType.DurationArcTransfer:
-					DurationArcTransfer = DurationArcTransfer + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.PureMS : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.PureMS) < 0d ? 0d : DurationArcTransfer + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.PureMS : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.PureMS);
+					DurationArcTransfer = DurationArcTransfer + (plus ? moveParamsVM.KeyboardStep.PureMS : -moveParamsVM.KeyboardStep.PureMS) < 0d ? 0d : DurationArcTransfer + (plus ? moveParamsVM.KeyboardStep.PureMS : -moveParamsVM.KeyboardStep.PureMS);
 					break;
 				case Enumerations.CuttingParameterType.RapidHeight:
-					RapidHeight = RapidHeight + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM) < 0d ? 0d : RapidHeight + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM);
+					RapidHeight = RapidHeight + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM) < 0d ? 0d : RapidHeight + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM);
 					break;
 				case Enumerations.CuttingParameterType.ProbeRadius:
-					ProbeRadius = ProbeRadius + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM) < 0d ? 0d : ProbeRadius + (plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM);
+					ProbeRadius = ProbeRadius + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM) < 0d ? 0d : ProbeRadius + (plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM);
 					break;
 				case Enumerations.CuttingParameterType.NozzleHeight:
-					NozzleHeight += plus ? AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM : -AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.KeyboardStep.Linear.MM;
+					NozzleHeight += plus ? moveParamsVM.KeyboardStep.Linear.MM : -moveParamsVM.KeyboardStep.Linear.MM;
 					break;
 				case Enumerations.CuttingParameterType.VoltageDesired:
-					VoltageDesired = VoltageDesired + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Voltage_V : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Voltage_V) < 0d ? 0d : VoltageDesired + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Voltage_V : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Voltage_V);
+					VoltageDesired = VoltageDesired + (plus ? (double)regulationParamsVM.KeyboardStep.Voltage_V : -(double)regulationParamsVM.KeyboardStep.Voltage_V) < 0d ? 0d : VoltageDesired + (plus ? (double)regulationParamsVM.KeyboardStep.Voltage_V : -(double)regulationParamsVM.KeyboardStep.Voltage_V);
 					break;
 				case Enumerations.CuttingParameterType.VoltageExcess:
-					VoltageExcess = VoltageExcess + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Voltage_V : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Voltage_V) < 0d ? 0d : VoltageExcess + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Voltage_V : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Voltage_V);
+					VoltageExcess = VoltageExcess + (plus ? (double)regulationParamsVM.KeyboardStep.Voltage_V : -(double)regulationParamsVM.KeyboardStep.Voltage_V) < 0d ? 0d : VoltageExcess + (plus ? (double)regulationParamsVM.KeyboardStep.Voltage_V : -(double)regulationParamsVM.KeyboardStep.Voltage_V);
 					break;
 				case Enumerations.CuttingParameterType.VoltageDivider:
-					VoltageDivider = VoltageDivider + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Divider : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Divider) < 0d ? 0d : VoltageDivider + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Divider : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Divider);
+					VoltageDivider = VoltageDivider + (plus ? (double)regulationParamsVM.KeyboardStep.Divider : -(double)regulationParamsVM.KeyboardStep.Divider) < 0d ? 0d : VoltageDivider + (plus ? (double)regulationParamsVM.KeyboardStep.Divider : -(double)regulationParamsVM.KeyboardStep.Divider);
 					break;
 				case Enumerations.CuttingParameterType.RegulationDelay:
-					RegulationDelay = RegulationDelay + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Delay_iS : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Delay_iS) < 0d ? 0d : RegulationDelay + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Delay_iS : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Delay_iS);
+					RegulationDelay = RegulationDelay + (plus ? (double)regulationParamsVM.KeyboardStep.Delay_iS : -(double)regulationParamsVM.KeyboardStep.Delay_iS) < 0d ? 0d : RegulationDelay + (plus ? (double)regulationParamsVM.KeyboardStep.Delay_iS : -(double)regulationParamsVM.KeyboardStep.Delay_iS);
 					break;
 				case Enumerations.CuttingParameterType.SmartBurnHeight:
-					SmartBurnHeight = SmartBurnHeight + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.BurnAmount_MM : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.BurnAmount_MM) < 0d ? 0d : SmartBurnHeight + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.BurnAmount_MM : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.BurnAmount_MM);
+					SmartBurnHeight = SmartBurnHeight + (plus ? (double)regulationParamsVM.KeyboardStep.BurnAmount_MM : -(double)regulationParamsVM.KeyboardStep.BurnAmount_MM) < 0d ? 0d : SmartBurnHeight + (plus ? (double)regulationParamsVM.KeyboardStep.BurnAmount_MM : -(double)regulationParamsVM.KeyboardStep.BurnAmount_MM);
 					break;
 				case Enumerations.CuttingParameterType.RegulationSpeed:
-					RegulationSpeed = RegulationSpeed + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Speed.MMperMIN : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Speed.MMperMIN) < 0d ? 0d : RegulationSpeed + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Speed.MMperMIN : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Speed.MMperMIN);
+					RegulationSpeed = RegulationSpeed + (plus ? (double)regulationParamsVM.KeyboardStep.Speed.MMperMIN : -(double)regulationParamsVM.KeyboardStep.Speed.MMperMIN) < 0d ? 0d : RegulationSpeed + (plus ? (double)regulationParamsVM.KeyboardStep.Speed.MMperMIN : -(double)regulationParamsVM.KeyboardStep.Speed.MMperMIN);
 					break;
 				case Enumerations.CuttingParameterType.RegulationSpeedMin:
-					RegulationSpeedMin = RegulationSpeedMin + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Speed.MMperMIN : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Speed.MMperMIN) < 0d ? 0d : RegulationSpeedMin + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Speed.MMperMIN : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Speed.MMperMIN);
+					RegulationSpeedMin = RegulationSpeedMin + (plus ? (double)regulationParamsVM.KeyboardStep.Speed.MMperMIN : -(double)regulationParamsVM.KeyboardStep.Speed.MMperMIN) < 0d ? 0d : RegulationSpeedMin + (plus ? (double)regulationParamsVM.KeyboardStep.Speed.MMperMIN : -(double)regulationParamsVM.KeyboardStep.Speed.MMperMIN);
 					break;
 				case Enumerations.CuttingParameterType.TubeDiameter:
-					TubeDiameter = TubeDiameter + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Diameter : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Diameter) < 0d ? 0d : TubeDiameter + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Diameter : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.Diameter);
+					TubeDiameter = TubeDiameter + (plus ? (double)regulationParamsVM.KeyboardStep.Diameter : -(double)regulationParamsVM.KeyboardStep.Diameter) < 0d ? 0d : TubeDiameter + (plus ? (double)regulationParamsVM.KeyboardStep.Diameter : -(double)regulationParamsVM.KeyboardStep.Diameter);
 					break;
 				case Enumerations.CuttingParameterType.ArcSlowdownRadius:
-					ArcSlowdownRadius = ArcSlowdownRadius + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.ArcSlowdownRadius : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.ArcSlowdownRadius) < 0d ? 0d : ArcSlowdownRadius + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.ArcSlowdownRadius : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.ArcSlowdownRadius);
+					ArcSlowdownRadius = ArcSlowdownRadius + (plus ? (double)regulationParamsVM.KeyboardStep.ArcSlowdownRadius : -(double)regulationParamsVM.KeyboardStep.ArcSlowdownRadius) < 0d ? 0d : ArcSlowdownRadius + (plus ? (double)regulationParamsVM.KeyboardStep.ArcSlowdownRadius : -(double)regulationParamsVM.KeyboardStep.ArcSlowdownRadius);
 					break;
 				case Enumerations.CuttingParameterType.ArcSlowdownPercent:
-					ArcSlowdownPercent = ArcSlowdownPercent + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.ArcSlowdownPercent : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.ArcSlowdownPercent) < 0d ? 0d : ArcSlowdownPercent + (plus ? (double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.ArcSlowdownPercent : -(double)NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.KeyboardStep.ArcSlowdownPercent);
+					ArcSlowdownPercent = ArcSlowdownPercent + (plus ? (double)regulationParamsVM.KeyboardStep.ArcSlowdownPercent : -(double)regulationParamsVM.KeyboardStep.ArcSlowdownPercent) < 0d ? 0d : ArcSlowdownPercent + (plus ? (double)regulationParamsVM.KeyboardStep.ArcSlowdownPercent : -(double)regulationParamsVM.KeyboardStep.ArcSlowdownPercent);
 					break;
 				case Enumerations.CuttingParameterType.Any:
 					break;
@@ -114,34 +114,34 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 		/// </summary>
 		void SelectPreset()
 		{
-			if (CuttingFeed > AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.CuttingFeed)
+			if (CuttingFeed > moveParamsVM.CuttingFeed)
 			{
-				AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.CuttingFeed = CuttingFeed;
-				NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.RegulationSpeedMin = RegulationSpeedMin;
+				moveParamsVM.CuttingFeed = CuttingFeed;
+				regulationParamsVM.RegulationSpeedMin = RegulationSpeedMin;
 			}
 			else
 			{
-				NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.RegulationSpeedMin = RegulationSpeedMin;
-				AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.CuttingFeed = CuttingFeed;
+				regulationParamsVM.RegulationSpeedMin = RegulationSpeedMin;
+				moveParamsVM.CuttingFeed = CuttingFeed;
 			}
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.ProbeFeed = ProbeFeed;
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.ProbeStartHeight = ProbeStartHeight;
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.PierceHeight = PierceHeight;
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.PierceDelay = PierceDelay;
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.CuttingHeight = CuttingHeight;
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.DurationArcTransfer = DurationArcTransfer;
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.RapidHeight = RapidHeight;
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.ProbeRadius = ProbeRadius;
-			AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN.NozzleHeight = NozzleHeight;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.VoltageDesired = VoltageDesired;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.VoltageExcess = VoltageExcess;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.VoltageDivider = VoltageDivider;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.RegulationDelay = RegulationDelay;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.RegulationSpeed = RegulationSpeed;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.SmartBurnHeight = SmartBurnHeight;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.TubeDiameter = TubeDiameter;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.ArcSlowdownRadius = ArcSlowdownRadius;
-			NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL.ArcSlowdownPercent = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.ArcSlowdownPercent;
+			moveParamsVM.ProbeFeed = ProbeFeed;
+			moveParamsVM.ProbeStartHeight = ProbeStartHeight;
+			moveParamsVM.PierceHeight = PierceHeight;
+			moveParamsVM.PierceDelay = PierceDelay;
+			moveParamsVM.CuttingHeight = CuttingHeight;
+			moveParamsVM.DurationArcTransfer = DurationArcTransfer;
+			moveParamsVM.RapidHeight = RapidHeight;
+			moveParamsVM.ProbeRadius = ProbeRadius;
+			moveParamsVM.NozzleHeight = NozzleHeight;
+			regulationParamsVM.VoltageDesired = VoltageDesired;
+			regulationParamsVM.VoltageExcess = VoltageExcess;
+			regulationParamsVM.VoltageDivider = VoltageDivider;
+			regulationParamsVM.RegulationDelay = RegulationDelay;
+			regulationParamsVM.RegulationSpeed = RegulationSpeed;
+			regulationParamsVM.SmartBurnHeight = SmartBurnHeight;
+			regulationParamsVM.TubeDiameter = TubeDiameter;
+			regulationParamsVM.ArcSlowdownRadius = ArcSlowdownRadius;
+			regulationParamsVM.ArcSlowdownPercent = SelectedPreset.ArcSlowdownPercent;
 		}
 	}
 }

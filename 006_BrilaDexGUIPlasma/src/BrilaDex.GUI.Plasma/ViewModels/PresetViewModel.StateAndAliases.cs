@@ -45,8 +45,8 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         private bool newNameIsValid;
         private string presetNewName;
         private FrameworkElement defaultElement;
-        private string FDJOCLMNEDAOCOJNECJEHBFOLDDMAEBKMLGJ;
-        private PresetApplyForEachViewModel ENGAEPAIGBBPHMGKFGECCLMFHGHJHGOKPNOA;
+        private string _presetNameBeforeRename;
+        private PresetApplyForEachViewModel _applyForEachViewModel;
 
         // The apply-for-each window: share of the library window it takes, and its largest size.
         private const double ApplyForEachHeightRatio = 0.9;
@@ -57,13 +57,11 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         #endregion
 
         #region Other names of the same state
-
-        private Preset LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD => SelectedPreset;
         private Preset _selectedPreset => SelectedPreset;
         private Preset selectedPreset => SelectedPreset;
         private Preset activePreset => SelectedPreset;
 
-        private ObservableSortedList<Preset> LGJJIDCEOCHPKLKFFBHKPOLGGCDGEHGAFBMP
+        private ObservableSortedList<Preset> Presets
         {
             get { return PresetsList; }
             set { PresetsList = value; }
@@ -71,34 +69,22 @@ namespace BrilaDex.GUI.Plasma.ViewModels
 
         private bool presetIsSelected => _presetIsSelected;
 
-        private Library.PresetLibrary LAMKKGGGHNHBJEOKFDCMIAFOHHDMHNIIGMMP => _PresetStorage;
         private Library.PresetLibrary presetRepository => _PresetStorage;
 
-        private MoveParamsViewModel AIGHKMOAFHEOMBANODPNCJDFBACBCNKHOCEN => moveParamsVM;
         private MoveParamsViewModel cuttingParameters => moveParamsVM;
-        private RegulationParamsViewModel NHBKICCDOJNONKICOLFEKOFOPJFLDEOPGIOL => regulationParamsVM;
         private RegulationParamsViewModel heightControlParameters => regulationParamsVM;
 
-        private PresetControls BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN => pmControls == null ? null : new PresetControls(pmControls);
-        private PresetControls _controls => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-        private PresetControls settingsManager => BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN;
-
-        private ClientVisualState KHKKAAAOPPKHDCFBPBLCBNDMNHEGOGFPKICG => ClientVisualState;
+        private PresetControls _pmControlsService => pmControls == null ? null : new PresetControls(pmControls);
+        private PresetControls _controls => _pmControlsService;
+        private PresetControls settingsManager => _pmControlsService;
 
         /// <summary>The host's language dictionary.</summary>
-        private ResourceDictionary JNLBIDOCOBEDAAFLGECMMOBHPMJBPOJBFHJH => rssLanguageDictionary;
 
         /// <summary>The module's language dictionary.</summary>
-        private ResourceDictionary AAHBGAFHMAPHAILDJNCLMKIKPELFFAIPGBEC => plasmaLanguageDictionary;
 
         /// <summary>The name typed for a new preset.</summary>
-        private string DPIHLDFAHJJHHCKLNJPAMKBHJDLHKGFKIKDO => PresetNewName;
 
         /// <summary>The element the library window focuses (its attached DefaultFocusedElement).</summary>
-        private FrameworkElement CIEDNGCNJJMIOFHFCPEONLMHBMFPAPBPKECE => defaultElement;
-
-        private EventHandler<EventArgs<Preset>> LKAJMCMDMICPHJGLFMJFKBBFADEPBIJFOICI => PresetSelected;
-        private EventHandler EBBIHEDPONCIGHGFENMIMKMDBBILFPLLNNCG => PresetLibraryImported;
 
         /// <summary>The name given to a preset saved as new, before its time stamp.</summary>
         private object PresetName => plasmaLanguageDictionary?["PresetName"];
@@ -149,10 +135,9 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         private void Save(string path) => _PresetStorage.ExportPresets(path);
 
         /// <summary>Imports the library from the file chosen, then shows its presets.</summary>
-        private void AOKBEKEMBBIDEANBILEKJGIMIIPKLDPKAOGD(string path) => LoadPresetsFrom(path);
 
         /// <summary>Keeps a name entered for a new preset in the names offered next time.</summary>
-        private void JBNFCECGLDACPJMGOFKEPOGEDNJDLIMMLNEK(AutoCompleteBox box)
+        private void AddToNameHistory(AutoCompleteBox box)
         {
             if (!string.IsNullOrWhiteSpace(box.Text) && !_presetsNamesHistory.Contains(box.Text))
                 _presetsNamesHistory.Add(box.Text);

@@ -25,35 +25,35 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         {
             get
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (SelectedPreset == null)
                     return 0d;
 
                 if (!Parameters.TubeDiameter.IsDistance)
-                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.TubeDiameter;
+                    return SelectedPreset.Technical.TubeDiameter;
 
-                DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(presetUnits, distanceUnits, LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.TubeDiameter, false);
+                DistanceUnits distanceUnits = _pmControlsService.Settings.Display.DistanceUnits;
+                DistanceUnits presetUnits = SelectedPreset.Technical.DistanceUnits;
+                return _pmControlsService.ConvertUnits(presetUnits, distanceUnits, SelectedPreset.Technical.TubeDiameter, false);
             }
             set
             {
                 double cutHeight;
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (SelectedPreset == null)
                     return;
 
                 if (Parameters.TubeDiameter.IsDistance)
                 {
-                    DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
-                    cutHeight = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(distanceUnits, presetUnits, value, false);
+                    DistanceUnits distanceUnits = _pmControlsService.Settings.Display.DistanceUnits;
+                    DistanceUnits presetUnits = SelectedPreset.Technical.DistanceUnits;
+                    cutHeight = _pmControlsService.ConvertUnits(distanceUnits, presetUnits, value, false);
                 }
                 else
                     cutHeight = value;
 
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.TubeDiameter - cutHeight) < Constant.VelocityEpsilon)
+                if (Math.Abs(SelectedPreset.Technical.TubeDiameter - cutHeight) < Constant.VelocityEpsilon)
                     return;
 
-                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.TubeDiameter = cutHeight;
+                SelectedPreset.Technical.TubeDiameter = cutHeight;
                 RaisePropertyChanged("PROPERTY_NAME");
             }
         }
@@ -62,35 +62,35 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         {
             get
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (SelectedPreset == null)
                     return 0d;
 
                 if (!Parameters.ArcSlowdownRadius.IsDistance)
-                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadius;
+                    return SelectedPreset.Technical.ArcSlowdownRadius;
 
-                DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(presetUnits, distanceUnits, LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadius, false);
+                DistanceUnits distanceUnits = _pmControlsService.Settings.Display.DistanceUnits;
+                DistanceUnits presetUnits = SelectedPreset.Technical.DistanceUnits;
+                return _pmControlsService.ConvertUnits(presetUnits, distanceUnits, SelectedPreset.Technical.ArcSlowdownRadius, false);
             }
             set
             {
                 double arcSlowdownRadius;
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (SelectedPreset == null)
                     return;
 
                 if (Parameters.ArcSlowdownRadius.IsDistance)
                 {
-                    DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
-                    arcSlowdownRadius = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(distanceUnits, presetUnits, value, false);
+                    DistanceUnits distanceUnits = _pmControlsService.Settings.Display.DistanceUnits;
+                    DistanceUnits presetUnits = SelectedPreset.Technical.DistanceUnits;
+                    arcSlowdownRadius = _pmControlsService.ConvertUnits(distanceUnits, presetUnits, value, false);
                 }
                 else
                     arcSlowdownRadius = value;
 
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadius - arcSlowdownRadius) < Constant.VelocityEpsilon)
+                if (Math.Abs(SelectedPreset.Technical.ArcSlowdownRadius - arcSlowdownRadius) < Constant.VelocityEpsilon)
                     return;
 
-                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadius = arcSlowdownRadius;
+                SelectedPreset.Technical.ArcSlowdownRadius = arcSlowdownRadius;
                 RaisePropertyChanged("PROPERTY_NAME");
             }
         }
@@ -99,35 +99,35 @@ namespace BrilaDex.GUI.Plasma.ViewModels
         {
             get
             {
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (SelectedPreset == null)
                     return 0d;
 
                 if (!Parameters.ArcSlowdownPercent.IsDistance)
-                    return LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadiusPercent;
+                    return SelectedPreset.Technical.ArcSlowdownRadiusPercent;
 
-                DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
-                DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
-                return BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(presetUnits, distanceUnits, LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadiusPercent, false);
+                DistanceUnits distanceUnits = _pmControlsService.Settings.Display.DistanceUnits;
+                DistanceUnits presetUnits = SelectedPreset.Technical.DistanceUnits;
+                return _pmControlsService.ConvertUnits(presetUnits, distanceUnits, SelectedPreset.Technical.ArcSlowdownRadiusPercent, false);
             }
             set
             {
                 double arcSlowdownPercent;
-                if (LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD == null)
+                if (SelectedPreset == null)
                     return;
 
                 if (Parameters.ArcSlowdownPercent.IsDistance)
                 {
-                    DistanceUnits distanceUnits = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.Settings.Display.DistanceUnits;
-                    DistanceUnits presetUnits = LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.DistanceUnits;
-                    arcSlowdownPercent = BIFNGOMIHEDHMEDDDLMAPEHLEJFFGFANIEHN.ConvertUnits(distanceUnits, presetUnits, value, false);
+                    DistanceUnits distanceUnits = _pmControlsService.Settings.Display.DistanceUnits;
+                    DistanceUnits presetUnits = SelectedPreset.Technical.DistanceUnits;
+                    arcSlowdownPercent = _pmControlsService.ConvertUnits(distanceUnits, presetUnits, value, false);
                 }
                 else
                     arcSlowdownPercent = value;
 
-                if (Math.Abs(LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadiusPercent - arcSlowdownPercent) < Constant.VelocityEpsilon)
+                if (Math.Abs(SelectedPreset.Technical.ArcSlowdownRadiusPercent - arcSlowdownPercent) < Constant.VelocityEpsilon)
                     return;
 
-                LHDMNGOHNMPJDCJDNDBLKGLKOOFBMEALLJDD.Technical.ArcSlowdownRadiusPercent = arcSlowdownPercent;
+                SelectedPreset.Technical.ArcSlowdownRadiusPercent = arcSlowdownPercent;
                 RaisePropertyChanged("PROPERTY_NAME");
             }
         }
