@@ -15,124 +15,124 @@ namespace BrilaDex.GUI.ViewModels
 {
     public partial class AxisControlViewModel : ViewModelBase, IControlActionEventPublisher, IControlsUpdatedEventSubscriber
     {
-        private void AxisAction_1()
+        private void HalfX()
         {
-            if ( _pmControlsService.IsEnabled ( AxisActionId1 ( ) ) )
+            if ( _pmControlsService.IsEnabled ( PMID.BtnHalfXId ) )
             {
-                _pmControlsService.SetValue ( AxisActionId1 ( ), 1 );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(AxisActionId1(), 1, "", CMDModifiers.None)));
+                _pmControlsService.SetValue ( PMID.BtnHalfXId, 1 );
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHalfXId, 1, "", CMDModifiers.None)));
             }
         }
-        private void AxisAction_2()
+        private void HalfY()
         {
-            if ( _pmControlsService.IsEnabled ( AxisActionId2 ( ) ) )
+            if ( _pmControlsService.IsEnabled ( PMID.BtnHalfYId ) )
             {
-                _pmControlsService.SetValue ( AxisActionId2 ( ), 1 );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(AxisActionId2(), 1, "", CMDModifiers.None)));
+                _pmControlsService.SetValue ( PMID.BtnHalfYId, 1 );
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHalfYId, 1, "", CMDModifiers.None)));
             }
         }
-        private void AxisAction_3()
+        private void HalfZ()
         {
-            if ( _pmControlsService.IsEnabled ( AxisActionId3 ( ) ) )
+            if ( _pmControlsService.IsEnabled ( PMID.BtnHalfZId ) )
             {
-                _pmControlsService.SetValue ( AxisActionId3 ( ), 1 );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(AxisActionId3(), 1, "", CMDModifiers.None)));
+                _pmControlsService.SetValue ( PMID.BtnHalfZId, 1 );
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHalfZId, 1, "", CMDModifiers.None)));
             }
         }
-        private void AxisAction_4()
+        private void HalfA()
         {
-            if ( _pmControlsService.IsEnabled ( AxisActionId4 ( ) ) )
+            if ( _pmControlsService.IsEnabled ( PMID.BtnHalfAId ) )
             {
-                _pmControlsService.SetValue ( AxisActionId4 ( ), 1 );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(AxisActionId4(), 1, "", CMDModifiers.None)));
+                _pmControlsService.SetValue ( PMID.BtnHalfAId, 1 );
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHalfAId, 1, "", CMDModifiers.None)));
             }
         }
-        private void AxisAction_5()
+        private void HalfB()
         {
-            if ( _pmControlsService.IsEnabled ( AxisActionId5 ( ) ) )
+            if ( _pmControlsService.IsEnabled ( PMID.BtnHalfBId ) )
             {
-                _pmControlsService.SetValue ( AxisActionId5 ( ), 1 );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(AxisActionId5(), 1, "", CMDModifiers.None)));
+                _pmControlsService.SetValue ( PMID.BtnHalfBId, 1 );
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHalfBId, 1, "", CMDModifiers.None)));
             }
         }
-        private void AxisAction_6()
+        private void HalfC()
         {
-            if ( _pmControlsService.IsEnabled ( AxisActionId6 ( ) ) )
+            if ( _pmControlsService.IsEnabled ( PMID.BtnHalfCId ) )
             {
-                _pmControlsService.SetValue ( AxisActionId6 ( ), 1 );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(AxisActionId6(), 1, "", CMDModifiers.None)));
+                _pmControlsService.SetValue ( PMID.BtnHalfCId, 1 );
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHalfCId, 1, "", CMDModifiers.None)));
             }
         }
         private void ZeroAction_X()
         {
             if ( BtnZeroXEnabled )
             {
-                _pmControlsService.SetValue ( ZeroXId ( ), 1 );
+                _pmControlsService.SetValue ( PMID.BtnZeroXID, 1 );
                 RaisePropertyChanged ( "" );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ZeroXId(), 1, "", CMDModifiers.None)));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroXID, 1, "", CMDModifiers.None)));
             }
         }
         private void ZeroAction_Y()
         {
             if ( BtnZeroYEnabled )
             {
-                _pmControlsService.SetValue ( ZeroYId ( ), 1 );
+                _pmControlsService.SetValue ( PMID.BtnZeroYID, 1 );
                 RaisePropertyChanged ( "" );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ZeroYId(), 1, "", CMDModifiers.None)));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroYID, 1, "", CMDModifiers.None)));
             }
         }
         private void ZeroAction_Z()
         {
             if ( BtnZeroZEnabled )
             {
-                _pmControlsService.SetValue ( ZeroZId ( ), 1 );
+                _pmControlsService.SetValue ( PMID.BtnZeroZID, 1 );
                 RaisePropertyChanged ( "" );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ZeroZId(), 1, "", CMDModifiers.None)));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroZID, 1, "", CMDModifiers.None)));
             }
         }
         private void ZeroAction_A()
         {
             if ( BtnZeroAEnabled )
             {
-                _pmControlsService.SetValue ( ZeroAId ( ), 1 );
+                _pmControlsService.SetValue ( PMID.BtnZeroAID, 1 );
                 RaisePropertyChanged ( "" );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ZeroAId(), 1, "", CMDModifiers.None)));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroAID, 1, "", CMDModifiers.None)));
             }
         }
         private void ZeroAction_B()
         {
             if ( BtnZeroBEnabled )
             {
-                _pmControlsService.SetValue ( ZeroBId ( ), 1 );
+                _pmControlsService.SetValue ( PMID.BtnZeroBID, 1 );
                 RaisePropertyChanged ( "" );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ZeroBId(), 1, "", CMDModifiers.None)));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroBID, 1, "", CMDModifiers.None)));
             }
         }
         private void ZeroAction_C()
         {
             if ( BtnZeroCEnabled )
             {
-                _pmControlsService.SetValue ( ZeroCId ( ), 1 );
+                _pmControlsService.SetValue ( PMID.BtnZeroCID, 1 );
                 RaisePropertyChanged ( "" );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ZeroCId(), 1, "", CMDModifiers.None)));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroCID, 1, "", CMDModifiers.None)));
             }
         }
         private void ZeroAction_U()
         {
             if ( BtnZeroUEnabled )
             {
-                _pmControlsService.SetValue ( ZeroUId ( ), 1 );
+                _pmControlsService.SetValue ( PMID.BtnZeroUID, 1 );
                 RaisePropertyChanged ( "" );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ZeroUId(), 1, "", CMDModifiers.None)));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroUID, 1, "", CMDModifiers.None)));
             }
         }
         private void ZeroAction_V()
         {
             if ( BtnZeroVEnabled )
             {
-                _pmControlsService.SetValue ( ZeroVId ( ), 1 );
+                _pmControlsService.SetValue ( PMID.BtnZeroVID, 1 );
                 RaisePropertyChanged ( "" );
-                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ZeroVId(), 1, "", CMDModifiers.None)));
+                ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroVID, 1, "", CMDModifiers.None)));
             }
         }
     }

@@ -114,34 +114,6 @@ namespace BrilaDex.GUI.ViewModels
                 RaisePropertyChanged(property);
         }
 
-        private static CompositeID ZeroXId() => PMID.BtnZeroXID;
-        private static CompositeID ZeroYId() => PMID.BtnZeroYID;
-        private static CompositeID ZeroZId() => PMID.BtnZeroZID;
-        private static CompositeID ZeroAId() => PMID.BtnZeroAID;
-        private static CompositeID ZeroBId() => PMID.BtnZeroBID;
-        private static CompositeID ZeroCId() => PMID.BtnZeroCID;
-        private static CompositeID ZeroUId() => PMID.BtnZeroUID;
-        private static CompositeID ZeroVId() => PMID.BtnZeroVID;
-        private static CompositeID amg() => PMID.BtnZeroWID;
-        private static CompositeID amz() => PMID.BtnHomingAndZeroID;
-        private static CompositeID amh() => PMID.BtnHomeXID;
-        private static CompositeID ami() => PMID.BtnHomeYID;
-        private static CompositeID amj() => PMID.BtnHomeZID;
-        private static CompositeID amk() => PMID.BtnHomeAID;
-        private static CompositeID aml() => PMID.BtnHomeBID;
-        private static CompositeID amm() => PMID.BtnHomeCID;
-        private static CompositeID amn() => PMID.BtnHomeUID;
-        private static CompositeID amo() => PMID.BtnHomeVID;
-        private static CompositeID amp() => PMID.BtnHomeWID;
-        private static CompositeID ana() => PMID.BtnHomingID;
-        private static CompositeID anc() => PMID.BtnSoftLimitsID;
-        private static CompositeID AxisActionId1() => PMID.BtnHalfXId;
-        private static CompositeID AxisActionId2() => PMID.BtnHalfYId;
-        private static CompositeID AxisActionId3() => PMID.BtnHalfZId;
-        private static CompositeID AxisActionId4() => PMID.BtnHalfAId;
-        private static CompositeID AxisActionId5() => PMID.BtnHalfBId;
-        private static CompositeID AxisActionId6() => PMID.BtnHalfCId;
-
         private void ZeroAxisX() => ZeroAction_X();
         private void ZeroAxisY() => ZeroAction_Y();
         private void ZeroAxisZ() => ZeroAction_Z();
@@ -184,17 +156,10 @@ namespace BrilaDex.GUI.ViewModels
             window.Show();
         }
 
-        private void HalfX() => AxisAction_1();
-        private void HalfY() => AxisAction_2();
-        private void HalfZ() => AxisAction_3();
-        private void HalfA() => AxisAction_4();
-        private void HalfB() => AxisAction_5();
-        private void HalfC() => AxisAction_6();
         private void HalfU() => SendAxisAction(PMID.BtnHalfUId);
         private void HalfV() => SendAxisAction(PMID.BtnHalfVId);
         private void HalfW() => SendAxisAction(PMID.BtnHalfWId);
         private void GoToSafeZ() => SendAxisAction(PMID.BtnSafeZId);
-        private void ZeroAllAxis() => UpdateControls();
 
         /// <summary>
         /// Presses an axis button that has no handler of its own, as the other axis buttons do.

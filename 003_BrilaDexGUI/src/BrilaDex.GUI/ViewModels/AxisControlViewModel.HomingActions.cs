@@ -15,13 +15,13 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnZeroWEnabled)
 			{
-				_pmControlsService.SetValue(amg(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnZeroWID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(43264));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amg(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnZeroWID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
-		private void UpdateControls()
+		private void ZeroAllAxis()
 		{
 			ZeroAction_X();
 			ZeroAction_Y();
@@ -38,9 +38,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomingAndZeroEnabled)
 			{
-				_pmControlsService.SetValue(amz(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomingAndZeroID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45706));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amz(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomingAndZeroID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -48,9 +48,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeXEnabled)
 			{
-				_pmControlsService.SetValue(amh(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeXID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45802));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amh(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeXID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -58,9 +58,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeYEnabled)
 			{
-				_pmControlsService.SetValue(ami(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeYID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45866));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ami(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeYID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -68,9 +68,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeZEnabled)
 			{
-				_pmControlsService.SetValue(amj(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeZID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45930));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amj(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeZID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -78,9 +78,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeAEnabled)
 			{
-				_pmControlsService.SetValue(amk(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeAID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(45994));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amk(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeAID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -88,9 +88,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeBEnabled)
 			{
-				_pmControlsService.SetValue(aml(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeBID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46058));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(aml(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeBID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -98,9 +98,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeCEnabled)
 			{
-				_pmControlsService.SetValue(amm(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeCID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46122));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amm(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeCID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -108,9 +108,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeUEnabled)
 			{
-				_pmControlsService.SetValue(amn(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeUID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46186));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amn(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeUID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -118,9 +118,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeVEnabled)
 			{
-				_pmControlsService.SetValue(amo(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeVID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46250));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amo(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeVID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -128,9 +128,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomeWEnabled)
 			{
-				_pmControlsService.SetValue(amp(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomeWID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46314));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(amp(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomeWID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -138,9 +138,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnHomingEnabled)
 			{
-				_pmControlsService.SetValue(ana(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnHomingID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46378));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(ana(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnHomingID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 
@@ -157,9 +157,9 @@ namespace BrilaDex.GUI.ViewModels
 		{
 			if (BtnSoftLimitsEnabled)
 			{
-				_pmControlsService.SetValue(anc(), 1.0);
+				_pmControlsService.SetValue(PMID.BtnSoftLimitsID, 1.0);
 				RaisePropertyChanged(AENHFKOMDOELCJJKFJCDPBLMPIFDPLMEIOHL(46482));
-				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(anc(), 1.0, "", CMDModifiers.None)));
+				ControlActionDone.Raise(this, new EventArgs<ControlAction>(new ControlAction(PMID.BtnSoftLimitsID, 1.0, "", CMDModifiers.None)));
 			}
 		}
 	}
