@@ -7,7 +7,7 @@ using BrilaDex.GUI.Shared.Models;
 namespace BrilaDex.GUI.Constants
 {
     /// <summary>
-    /// Language-dictionary keys MainWindowViewModel.4.cs reads (the plug-in keys take the plug-in's name).
+    /// Language-dictionary keys MainWindowViewModel.PluginsAndClosing.cs reads (the plug-in keys take the plug-in's name).
     /// </summary>
     public static class AppResources
     {
@@ -41,7 +41,7 @@ namespace BrilaDex.GUI.Constants
 namespace BrilaDex.GUI.Helpers
 {
     /// <summary>
-    /// The message service MainWindowViewModel.4.cs names (and MainWindowViewModel.3.cs as MainCore's handler):
+    /// The message service MainWindowViewModel.PluginsAndClosing.cs names (and MainWindowViewModel.EventHandlers.cs as MainCore's handler):
     /// the message window, shown on the UI thread.
     /// </summary>
     internal static class IoC

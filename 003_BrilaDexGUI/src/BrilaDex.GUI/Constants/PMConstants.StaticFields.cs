@@ -8,7 +8,7 @@ namespace BrilaDex.GUI.Constants
     /// </summary>
     public static partial class PMConstants
     {
-        // Set by the static constructor (DACServiceConfiguration.cs): 500000, 0, 39, 25.4.
+        // Set by the static constructor (PMConstants.ToolsAndJogIncrements.cs): 500000, 0, 39, 25.4.
         private static readonly int _maxGcodeLinesCountForReduceVisQuality;
 
         private static readonly int _minDeviceTagBytesCount;

@@ -8,7 +8,7 @@ using BrilaDex.GUI.Persistence;
 namespace BrilaDex.GUI.Core
 {
     /// <summary>
-    /// The file actions and the message service MainWindowViewModel.3.cs reaches through MainCore, under the names of the
+    /// The file actions and the message service MainWindowViewModel.EventHandlers.cs reaches through MainCore, under the names of the
     /// version it was written for: a program (PGM) or project (ADX) file is opened as any file the user loads
     /// (FileOperations tells its kind from its extension), saving an ADX file writes the loaded file's contents.
     /// </summary>

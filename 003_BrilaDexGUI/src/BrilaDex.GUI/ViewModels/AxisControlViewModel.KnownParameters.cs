@@ -6,7 +6,7 @@ using BrilaDex.GUI.Shared.Models;
 namespace BrilaDex.GUI.ViewModels
 {
     /// <summary>
-    /// The services and controls src/BrilaDex.GUI.Library/ViewModels/AxisControlViewModel.cs names: its keyboard
+    /// The services and controls AxisControlViewModel.Offsets.cs names: its keyboard
     /// commands and the offsets it shows.
     /// </summary>
     public partial class AxisControlViewModel

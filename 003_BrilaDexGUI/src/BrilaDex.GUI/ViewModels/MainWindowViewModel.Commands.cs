@@ -19,12 +19,12 @@ using BrilaDex.GUI.Shared.Models;
 namespace BrilaDex.GUI.ViewModels
 {
     /// <summary>
-    /// The main window's commands (MainWindowViewModel.2.cs) joined to the handlers the other pieces hold, the names
+    /// The main window's commands (MainWindowViewModel.PropertiesAndCommands.cs) joined to the handlers the other pieces hold, the names
     /// the pieces give the fields of MainWindowViewModel.cs, and the handlers no piece holds.
     /// </summary>
     public partial class MainWindowViewModel
     {
-        #region Command fields (MainWindowViewModel.2.cs)
+        #region Command fields (MainWindowViewModel.PropertiesAndCommands.cs)
 
         private ICommand _selectThemeCommand;
         private ICommand _showSettingsCommand;
@@ -103,7 +103,7 @@ namespace BrilaDex.GUI.ViewModels
         private EventHandler<SettingsUpdatedEventArgs> ModuleSettingsUpdatedEventHandler => SettingsUpdatedEventHandler;
 
         /// <summary>
-        /// The controls MainWindowViewModel.2.cs shows, under the names of the version it was written for.
+        /// The controls MainWindowViewModel.PropertiesAndCommands.cs shows, under the names of the version it was written for.
         /// </summary>
         private static class SDatabase
         {
@@ -170,8 +170,8 @@ namespace BrilaDex.GUI.ViewModels
         #region Handlers no piece holds
 
         /// <summary>
-        /// The controls behind the properties the main window shows: the bound controls of MainWindowViewModel.3.cs
-        /// and those of the properties of MainWindowViewModel.2.cs.
+        /// The controls behind the properties the main window shows: the bound controls of MainWindowViewModel.EventHandlers.cs
+        /// and those of the properties of MainWindowViewModel.PropertiesAndCommands.cs.
         /// </summary>
         private void ManagesControlsUpdatedEvent()
         {
@@ -329,7 +329,7 @@ namespace BrilaDex.GUI.ViewModels
     }
 
     /// <summary>
-    /// The controls MainWindowViewModel.3.cs binds, under the names of the version it was written for.
+    /// The controls MainWindowViewModel.EventHandlers.cs binds, under the names of the version it was written for.
     /// </summary>
     internal static class MainWindowCompositeIDs
     {

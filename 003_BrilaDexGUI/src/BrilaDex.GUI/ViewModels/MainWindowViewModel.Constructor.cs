@@ -22,8 +22,8 @@ using BrilaDex.GUI.Shared.Models;
 namespace BrilaDex.GUI.ViewModels
 {
     /// <summary>
-    /// The MainWindowViewModel constructor (services from SimpleIoc, then MainWindowViewModel.2.cs's InitializeViewModel:
-    /// the handlers App.Main and MainCore hook), the names MainWindowViewModel.4.cs reads for the fields of
+    /// The MainWindowViewModel constructor (services from SimpleIoc, then MainWindowViewModel.PropertiesAndCommands.cs's InitializeViewModel:
+    /// the handlers App.Main and MainCore hook), the names MainWindowViewModel.PluginsAndClosing.cs reads for the fields of
     /// MainWindowViewModel.cs, and the members MainCore, App and the settings/plug-in/notification view models call.
     /// </summary>
     public partial class MainWindowViewModel
