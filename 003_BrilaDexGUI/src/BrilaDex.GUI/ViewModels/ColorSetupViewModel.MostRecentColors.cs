@@ -24,7 +24,7 @@ namespace BrilaDex.GUI.ViewModels
 
             if(Directory.Exists(path))
             {
-                var files = new DirectoryInfo(path).GetFiles("*.txt");
+                var files = new DirectoryInfo(path).GetFiles("*.xml");
                 var mostRecentFile = files.OrderByDescending(f => f.LastWriteTime).FirstOrDefault();
                 if (mostRecentFile != null)
                 {

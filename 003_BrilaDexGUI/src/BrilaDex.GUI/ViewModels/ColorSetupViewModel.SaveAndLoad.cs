@@ -8,6 +8,7 @@ using BrilaDex.GUI.Shared.Core;
 using Microsoft.Win32;
 using System.IO;
 using System.Windows;
+using Newtonsoft.Json;
 
 namespace BrilaDex.GUI.ViewModels
 {
@@ -24,161 +25,161 @@ namespace BrilaDex.GUI.ViewModels
                     Directory.CreateDirectory(themeFileDir);
                 }
 
-                string name = Path.Combine(themeFileDir, string.Concat("theme_", Guid.NewGuid()));
+                string name = Path.Combine(themeFileDir, string.Concat("theme_", Guid.NewGuid(), ".xml"));
 
                 PMExceptionHandler.Log(string.Concat("Saving theme file to: ", name), PMExceptionHandler.Level.Information, "");
 
                 using (StreamWriter output = new StreamWriter(name))
                 {
-                    output.WriteLine(string.Concat("FontColorHex", FontColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(FontColorHex));
 
-                    output.WriteLine(string.Concat("DisabledFontColorHex", DisabledFontColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(DisabledFontColorHex));
 
-                    output.WriteLine(string.Concat("PrimaryBackgroundColorHex", PrimaryBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(PrimaryBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("SecondaryBackgroundHex", SecondaryBackgroundHex));
+                    output.WriteLine(JsonConvert.SerializeObject(SecondaryBackgroundHex));
 
-                    output.WriteLine(string.Concat("DisabledPrimaryBackgroundColorHex", DisabledPrimaryBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(DisabledPrimaryBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("DisabledSecondaryBackgroundColorHex", DisabledSecondaryBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(DisabledSecondaryBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("TertiaryBackgroundColorHex", TertiaryBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(TertiaryBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("ScrollBarThumbBackgroundColorHex", ScrollBarThumbBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(ScrollBarThumbBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("GlowEffectColorHex", GlowEffectColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(GlowEffectColorHex));
 
-                    output.WriteLine(string.Concat("HighlightColorHex", HighlightColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(HighlightColorHex));
 
-                    output.WriteLine(string.Concat("ButtonBackgroundColorHex", ButtonBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(ButtonBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("DisabledButtonBackgroundColorHex", DisabledButtonBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(DisabledButtonBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("ButtonDownBackgroundColorHex", ButtonDownBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(ButtonDownBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("ButtonDownBorderColorHex", ButtonDownBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(ButtonDownBorderColorHex));
 
-                    output.WriteLine(string.Concat("ButtonDownMouseOverBorderColorHex", ButtonDownMouseOverBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(ButtonDownMouseOverBorderColorHex));
 
-                    output.WriteLine(string.Concat("ButtonDownDisabledBorderColorHex", ButtonDownDisabledBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(ButtonDownDisabledBorderColorHex));
 
-                    output.WriteLine(string.Concat("ButtonDisabledLedTriggerColorHex", ButtonDisabledLedTriggerColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(ButtonDisabledLedTriggerColorHex));
 
-                    output.WriteLine(string.Concat("GroupBoxBorderColorHex", GroupBoxBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(GroupBoxBorderColorHex));
 
-                    output.WriteLine(string.Concat("AlternateBorderColorHex", AlternateBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(AlternateBorderColorHex));
 
-                    output.WriteLine(string.Concat("AlternateLightBorderColorHex", AlternateLightBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(AlternateLightBorderColorHex));
 
-                    output.WriteLine(string.Concat("GroupBodyBackgroundColorHex", GroupBodyBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(GroupBodyBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("TabControlHeaderMouseOverColorHex", TabControlHeaderMouseOverColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(TabControlHeaderMouseOverColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffIconOffColorHex", BtnOnOffIconOffColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffIconOffColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffIconOnColorHex", BtnOnOffIconOnColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffIconOnColorHex));
 
-                    output.WriteLine(string.Concat("ErrorColorHex", ErrorColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(ErrorColorHex));
 
-                    output.WriteLine(string.Concat("WarningIconColorHex", WarningIconColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(WarningIconColorHex));
 
-                    output.WriteLine(string.Concat("LedGreenColorHex", LedGreenColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedGreenColorHex));
 
-                    output.WriteLine(string.Concat("LedGreenBorderColorHex", LedGreenBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedGreenBorderColorHex));
 
-                    output.WriteLine(string.Concat("LedGreenOffColorHex", LedGreenOffColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedGreenOffColorHex));
 
-                    output.WriteLine(string.Concat("GreenGlowEffectColorHex", GreenGlowEffectColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(GreenGlowEffectColorHex));
 
-                    output.WriteLine(string.Concat("LedYellowColorHex", LedYellowColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedYellowColorHex));
 
-                    output.WriteLine(string.Concat("LedYellowOffColorHex", LedYellowOffColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedYellowOffColorHex));
 
-                    output.WriteLine(string.Concat("LedYellowBorderColorHex", LedYellowBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedYellowBorderColorHex));
 
-                    output.WriteLine(string.Concat("YellowGlowEffectColorHex", YellowGlowEffectColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(YellowGlowEffectColorHex));
 
-                    output.WriteLine(string.Concat("LedRedColorHex", LedRedColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedRedColorHex));
 
-                    output.WriteLine(string.Concat("LedRedBorderColorHex", LedRedBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedRedBorderColorHex));
 
-                    output.WriteLine(string.Concat("LedRedOffColorHex", LedRedOffColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LedRedOffColorHex));
 
-                    output.WriteLine(string.Concat("RedGlowEffectColorHex", RedGlowEffectColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(RedGlowEffectColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffPressedBackgroundColorHex", BtnOnOffPressedBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(AxisFontColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffPressedMouseOverBackgroundColorHex", BtnOnOffPressedMouseOverBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(AxisDisabledFontColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffPressedBorderColorHex", BtnOnOffPressedBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(AxisReadonlyFontColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffReleasedBackgroundColorHex", BtnOnOffReleasedBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LogoBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffReleasedMouseOverBackgroundColorHex", BtnOnOffReleasedMouseOverBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LogoFontColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffReleasedBorderColorHex", BtnOnOffReleasedBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(LogoPolylineColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffPressedDisabledBackgroundColorHex", BtnOnOffPressedDisabledBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffPressedBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffPressedDisabledBorderColorHex", BtnOnOffPressedDisabledBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffPressedMouseOverBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffReleasedDisabledBackgroundColorHex", BtnOnOffReleasedDisabledBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffPressedBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnOnOffReleasedDisabledBorderColorHex", BtnOnOffReleasedDisabledBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffReleasedBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopPressedBackgroundColorHex", BtnStopPressedBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffReleasedMouseOverBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopPressedMouseOverBackgroundColorHex", BtnStopPressedMouseOverBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffReleasedBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopPressedBorderColorHex", BtnStopPressedBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffPressedDisabledBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopReleasedBackgroundColorHex", BtnStopReleasedBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffPressedDisabledBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopReleasedMouseOverBackgroundColorHex", BtnStopReleasedMouseOverBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffReleasedDisabledBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopReleasedBorderColorHex", BtnStopReleasedBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnOnOffReleasedDisabledBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopPressedDisabledBackgroundColorHex", BtnStopPressedDisabledBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopPressedBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopPressedDisabledBorderColorHex", BtnStopPressedDisabledBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopPressedMouseOverBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopReleasedDisabledBackgroundColorHex", BtnStopReleasedDisabledBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopPressedBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnStopReleasedDisabledBorderColorHex", BtnStopReleasedDisabledBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopReleasedBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartPressedBackgroundColorHex", BtnStartPressedBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopReleasedMouseOverBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartPressedMouseOverBackgroundColorHex", BtnStartPressedMouseOverBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopReleasedBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartPressedBorderColorHex", BtnStartPressedBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopPressedDisabledBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartReleasedBackgroundColorHex", BtnStartReleasedBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopPressedDisabledBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartReleasedMouseOverBackgroundColorHex", BtnStartReleasedMouseOverBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopReleasedDisabledBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartReleasedBorderColorHex", BtnStartReleasedBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStopReleasedDisabledBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartPressedDisabledBackgroundColorHex", BtnStartPressedDisabledBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartPressedBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartPressedDisabledBorderColorHex", BtnStartPressedDisabledBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartPressedMouseOverBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartReleasedDisabledBackgroundColorHex", BtnStartReleasedDisabledBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartPressedBorderColorHex));
 
-                    output.WriteLine(string.Concat("BtnStartReleasedDisabledBorderColorHex", BtnStartReleasedDisabledBorderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartReleasedBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("LogoBackgroundColorHex", LogoBackgroundColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartReleasedMouseOverBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("LogoFontColorHex", LogoFontColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartReleasedBorderColorHex));
 
-                    output.WriteLine(string.Concat("LogoPolylineColorHex", LogoPolylineColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartPressedDisabledBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("AxisFontColorHex", AxisFontColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartPressedDisabledBorderColorHex));
 
-                    output.WriteLine(string.Concat("AxisDisabledFontColorHex", AxisDisabledFontColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartReleasedDisabledBackgroundColorHex));
 
-                    output.WriteLine(string.Concat("AxisReadonlyFontColorHex", AxisReadonlyFontColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(BtnStartReleasedDisabledBorderColorHex));
 
-                    output.WriteLine(string.Concat("TabControlHeaderColorHex", TabControlHeaderColorHex));
+                    output.WriteLine(JsonConvert.SerializeObject(TabControlHeaderColorHex));
                 }
 
                 PMExceptionHandler.Log(string.Concat("Saved theme file to: ", name), PMExceptionHandler.Level.Information, "");
