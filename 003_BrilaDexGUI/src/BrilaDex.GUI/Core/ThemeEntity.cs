@@ -43,7 +43,7 @@ namespace BrilaDex.GUI.Core
 
         public override string ToString()
         {
-            return Name;
+            return ThemeId;
         }
     }
 
