@@ -266,8 +266,8 @@ namespace ZennoRix
 					return DevTypes.PLX1;
 				else if( (pos = o.IndexOf("PLD880")) >= 0 )
 					return DevTypes.PLD880_G2;
-				else if( (pos = o.IndexOf("PLDS880")) >= 0 )
-					return DevTypes.PLDS880;
+				else if( (pos = o.IndexOf("PLDS880_L4")) >= 0 )
+					return DevTypes.PLDS880_L4;
 				else if( (pos = o.IndexOf("PLD8220_G3")) >= 0 )
 					return DevTypes.PLD8220_G3;
 				else if( (pos = o.IndexOf("PLD545")) >= 0 )
@@ -281,7 +281,7 @@ namespace ZennoRix
 				else if( (pos = o.IndexOf("PLC001")) >= 0 )
 					return DevTypes.PLC001;
                 else if ((pos = o.IndexOf("PLDS880")) >= 0 )
-                    return DevTypes.PLDS880_L4;
+                    return DevTypes.PLDS880;
 				else if( (pos = o.IndexOf("PLA") ) >= 0 )
 					return DevTypes.PX1;
 				else if( (pos = o.IndexOf("PLD1090S")) >= 0 )

@@ -29,6 +29,10 @@ namespace BrilaDex.Tests.Devices
             Assert.True(legacy.BLMode);
             Assert.Equal(0x05000007u, legacy.Serial);
             Assert.Equal("1.2.0", legacy.VerStr);
+
+            // the L4 board's id holds the plain board's name
+            Assert.Equal(DevTypes.PLDS880_L4, new DevDescr("PLDS880_L4 v1.2 (05000009)").Type);
+            Assert.Equal(DevTypes.PLDS880, new DevDescr("PLDS880 v1.2 (05000008)").Type);
         }
 
         [Fact]
