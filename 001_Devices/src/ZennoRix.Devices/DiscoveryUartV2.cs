@@ -11,6 +11,7 @@ namespace ZennoRix.Devices
     public class DiscoveryUartV2
     {
         private static string[] _serialPorts;
+        private static string[] _androidPorts = new string[0];
         private static ManagementEventWatcher _watcher;
 
         static DiscoveryUartV2()
@@ -107,18 +108,18 @@ namespace ZennoRix.Devices
                         androidPorts.Add(port);
                     }
 
-                    if (_serialPorts.Count() < androidPorts.Count())
+                    if (_androidPorts.Count() < androidPorts.Count())
                     {
                         changeType = EventType.Insertion;
-                        changedPorts = androidPorts.Except(_serialPorts).ToArray();
+                        changedPorts = androidPorts.Except(_androidPorts).ToArray();
                     }
-                    else if (_serialPorts.Count() > androidPorts.Count())
+                    else if (_androidPorts.Count() > androidPorts.Count())
                     {
                         changeType = EventType.Removal;
-                        changedPorts = _serialPorts.Except(androidPorts).ToArray();
+                        changedPorts = _androidPorts.Except(androidPorts).ToArray();
                     }
 
-                    _serialPorts = androidPorts.ToArray();
+                    _androidPorts = androidPorts.ToArray();
                 }
 
                 RaisePortsChanged(null, new PortsChangedArgs(changeType, changedPorts));
