@@ -877,6 +877,8 @@ namespace BrilaDex.GUI.ViewModels
         {
             if (!_toolTableAccepted)
             {
+                // the edits were made on these tools: take them again from the table the controls hold
+                LoadToolTableConfig(_pmControls.GetStringValue(PMID.ToolTableConfigID));
                 _tools = new ObservableSortedList<Tool>(_toolTableConfig.Tools, null);
 
                 RestoreUsedNumbers();
