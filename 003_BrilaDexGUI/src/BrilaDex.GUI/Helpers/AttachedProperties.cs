@@ -362,9 +362,9 @@ namespace BrilaDex.GUI.Helpers
                                                 new FrameworkPropertyMetadata(null,
                                                     FocusedElementOnEnterChanged));
 
-        public static bool GetFocusedElementOnEnter(DependencyObject obj)
+        public static UIElement GetFocusedElementOnEnter(DependencyObject obj)
         {
-            return (bool)obj.GetValue(FocusedElementOnEnterProperty);
+            return (UIElement)obj.GetValue(FocusedElementOnEnterProperty);
         }
 
         public static void SetFocusedElementOnEnter(DependencyObject obj, object value)
