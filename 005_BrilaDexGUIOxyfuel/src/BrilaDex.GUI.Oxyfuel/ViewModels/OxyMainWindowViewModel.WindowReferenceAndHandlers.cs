@@ -6,7 +6,7 @@ namespace BrilaDex.GUI.Oxyfuel.ViewModels
 	public partial class OxyMainWindowViewModel
 	{
 		/// <summary>
-		/// The module's main view last created (mwUserControl and mSharedPresetSelectionView set it).
+		/// The module's main view last created (mwUserControl sets it).
 		/// </summary>
 		internal static UserControl _windowReference;
 

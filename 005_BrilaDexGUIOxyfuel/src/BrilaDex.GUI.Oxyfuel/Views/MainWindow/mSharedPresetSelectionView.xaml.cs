@@ -1,5 +1,5 @@
 using System.Windows;
-using mSharedPresetSelectionViewModel = BrilaDex.GUI.Oxyfuel.ViewModels.OxyMainWindowViewModel;
+using BrilaDex.GUI.Oxyfuel.ViewModels;
 using System.Windows.Controls;
 
 namespace BrilaDex.GUI.Oxyfuel.Views.MainWindow
